@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+
+namespace ArmSADIS.Classes.StaticList
+{
+    /// <summary>
+    /// Builds the object key/title list for drop-downs.
+    /// </summary>
+    public class StaticObject
+    {
+        private const string FIELD_KEY = "C_OBJECT";
+        private const string FIELD_TITLE = "NAME_OBJECT";
+
+        /// <summary>
+        /// The list is static, so every instance and request shares it. The constructor and each
+        /// call clear it.
+        /// </summary>
+        private static IList<StaticSimpleItem> _list;
+
+        public StaticObject()
+        {
+            _list = new List<StaticSimpleItem>();
+        }
+
+        public IList<StaticSimpleItem> GetObjectList()
+        {
+            _list.Clear();
+
+            System.Data.DataTable dt;
+            QueriesStaticSql.GetObjectList(out dt);
+
+            // The rows are added in the order the query returns them. An empty table gives an
+            // empty list.
+            if (dt.Rows.Count > 0)
+            {
+                foreach (System.Data.DataRow dr in dt.Rows)
+                    _list.Add(
+                        new StaticSimpleItem(Convert.ToInt32(dr[FIELD_KEY]),
+                                             Convert.ToString(dr[FIELD_TITLE])));
+            }
+
+            return _list;
+        }
+    }
+}

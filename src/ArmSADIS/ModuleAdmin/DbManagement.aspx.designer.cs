@@ -1,0 +1,42 @@
+namespace ArmSADIS.ModuleAdmin {
+    public partial class DbManagement {
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+        protected global::DevExpress.Web.ASPxPopupControl.ASPxPopupControl ASPxPopupControl1;
+        protected global::DevExpress.Web.ASPxPopupControl.PopupControlContentControl PopupControlContentControl1;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel DialogText;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnOK;
+        protected global::DevExpress.Web.ASPxPopupControl.ASPxPopupControl ASPxPopupControl2;
+        protected global::DevExpress.Web.ASPxPopupControl.PopupControlContentControl PopupControlContentControl2;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel9;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnConfirmAccept;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnConfirmCancel;
+        protected global::System.Web.UI.UpdateProgress UpdateProgress2;
+        protected global::System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel1;
+        protected global::System.Web.UI.WebControls.Panel Panel1;
+        protected global::DevExpress.Web.ASPxEditors.ASPxComboBox cbServerList;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnUpdate;
+        protected global::System.Web.UI.WebControls.SqlDataSource dsApplication;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel2;
+        protected global::System.Web.UI.WebControls.CustomValidator CustomValidator1;
+        protected global::DevExpress.Web.ASPxEditors.ASPxRadioButtonList rblAuthType;
+        protected global::System.Web.UI.WebControls.Panel Panel2;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel3;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel4;
+        protected global::DevExpress.Web.ASPxEditors.ASPxTextBox tbLogin;
+        protected global::DevExpress.Web.ASPxEditors.ASPxTextBox tbPassword;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnConnect;
+        protected global::System.Web.UI.WebControls.Panel Panel3;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel6;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel5;
+        protected global::DevExpress.Web.ASPxEditors.ASPxTextBox tbPostfixName;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnNewdatabase;
+        protected global::System.Web.UI.WebControls.Panel Panel4;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel7;
+        protected global::DevExpress.Web.ASPxEditors.ASPxLabel ASPxLabel8;
+        protected global::DevExpress.Web.ASPxEditors.ASPxComboBox cbDatabases;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton btnDeleteDatabase;
+    }
+}

@@ -1,0 +1,373 @@
+namespace ArmSADIS.ModuleAdmin.Reports
+{
+    using DevExpress.XtraReports.UI;
+    using System;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Landscape list over the D_USER table of dsKuratorList, one detail row per supervisor. Header
+    /// and detail cells share near-equal weights so their borders line up.
+    /// </summary>
+    public class xrKuratorList : XtraReport
+    {
+        private XRPageInfo xrPageInfo2;
+        private BottomMarginBand bottomMarginBand1;
+        private XRLabel xrLabel10;
+        private XRControlStyle DataField;
+        private TopMarginBand topMarginBand1;
+        private ReportHeaderBand reportHeaderBand1;
+        private XRLabel xrLabel9;
+        private XRControlStyle PageInfo;
+        private PageFooterBand pageFooterBand1;
+        private XRPageInfo xrPageInfo1;
+        private XRControlStyle Title;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private XRTable xrTable1;
+        private XRTableRow xrTableRow1;
+        private XRTableCell xrTableCell1;
+        private XRTableCell xrTableCell3;
+        private XRTableCell xrTableCell8;
+        private XRTableCell xrTableCell9;
+        private XRTableCell xrTableCell10;
+        private XRTableCell xrTableCell21;
+        private XRTableCell xrTableCell19;
+        private XRTableCell xrTableCell20;
+        private XRTableCell xrTableCell22;
+        /// <summary>
+        /// The access-column detail cell binds to "D_USER.calculatedField1", so renaming this field
+        /// also requires changing that binding.
+        /// </summary>
+        private CalculatedField calculatedField1;
+        private XRTable xrTable2;
+        private XRTableRow xrTableRow2;
+        private XRTableCell xrTableCell2;
+        private XRTableCell xrTableCell7;
+        private XRTableCell xrTableCell5;
+        private XRTableCell xrTableCell11;
+        private XRTableCell xrTableCell13;
+        private XRTableCell xrTableCell4;
+        private XRTableCell xrTableCell6;
+        private XRTableCell xrTableCell12;
+        private XRTableCell xrTableCell14;
+        private DataSource.dsKuratorList dsKuratorList1;
+        private DataSource.dsKuratorListTableAdapters.AdapterKurator adapterKurator1;
+        private IContainer components = null;
+
+        public xrKuratorList()
+        {
+            this.InitializeComponent();
+        }
+
+        private void calculatedField1_GetValue(object sender, GetValueEventArgs e)
+        {
+            // The cast assumes D_USER rows arrive as DataRowView. Any nonzero ENABLED, negatives
+            // included, counts as access granted, so only exactly 0 prints "Нет".
+            int num = Convert.ToInt32(((DataRowView) e.Row).Row["ENABLED"]);
+            e.Value = num == 0 ? "Нет" : "Есть";
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.xrPageInfo2 = new XRPageInfo();
+            this.bottomMarginBand1 = new BottomMarginBand();
+            this.xrLabel10 = new XRLabel();
+            this.DataField = new XRControlStyle();
+            this.topMarginBand1 = new TopMarginBand();
+            this.reportHeaderBand1 = new ReportHeaderBand();
+            this.xrLabel9 = new XRLabel();
+            this.PageInfo = new XRControlStyle();
+            this.pageFooterBand1 = new PageFooterBand();
+            this.xrPageInfo1 = new XRPageInfo();
+            this.Title = new XRControlStyle();
+            this.Detail = new DetailBand();
+            this.xrTable2 = new XRTable();
+            this.xrTableRow2 = new XRTableRow();
+            this.xrTableCell2 = new XRTableCell();
+            this.xrTableCell7 = new XRTableCell();
+            this.xrTableCell5 = new XRTableCell();
+            this.xrTableCell11 = new XRTableCell();
+            this.xrTableCell13 = new XRTableCell();
+            this.xrTableCell4 = new XRTableCell();
+            this.xrTableCell6 = new XRTableCell();
+            this.xrTableCell12 = new XRTableCell();
+            this.xrTableCell14 = new XRTableCell();
+            this.PageHeader = new PageHeaderBand();
+            this.xrTable1 = new XRTable();
+            this.xrTableRow1 = new XRTableRow();
+            this.xrTableCell1 = new XRTableCell();
+            this.xrTableCell8 = new XRTableCell();
+            this.xrTableCell3 = new XRTableCell();
+            this.xrTableCell9 = new XRTableCell();
+            this.xrTableCell21 = new XRTableCell();
+            this.xrTableCell19 = new XRTableCell();
+            this.xrTableCell20 = new XRTableCell();
+            this.xrTableCell22 = new XRTableCell();
+            this.xrTableCell10 = new XRTableCell();
+            this.calculatedField1 = new CalculatedField();
+            this.dsKuratorList1 = new DataSource.dsKuratorList();
+            this.adapterKurator1 = new DataSource.dsKuratorListTableAdapters.AdapterKurator();
+            ((ISupportInitialize) this.xrTable2).BeginInit();
+            ((ISupportInitialize) this.xrTable1).BeginInit();
+            this.dsKuratorList1.BeginInit();
+            ((ISupportInitialize) this).BeginInit();
+            this.xrPageInfo2.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrPageInfo2.Format = "Страница {0} из {1}";
+            this.xrPageInfo2.LocationFloat = new DevExpress.Utils.PointFloat(456f, 6.00001f);
+            this.xrPageInfo2.Name = "xrPageInfo2";
+            this.xrPageInfo2.SizeF = new SizeF(518.9999f, 23f);
+            this.xrPageInfo2.StyleName = "PageInfo";
+            this.xrPageInfo2.StylePriority.UseFont = false;
+            this.xrPageInfo2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.bottomMarginBand1.HeightF = 61f;
+            this.bottomMarginBand1.Name = "bottomMarginBand1";
+            this.xrLabel10.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrLabel10.LocationFloat = new DevExpress.Utils.PointFloat(6.00001f, 6.00001f);
+            this.xrLabel10.Name = "xrLabel10";
+            this.xrLabel10.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100f);
+            this.xrLabel10.SizeF = new SizeF(270.8334f, 23f);
+            this.xrLabel10.StyleName = "PageInfo";
+            this.xrLabel10.StylePriority.UseFont = false;
+            this.xrLabel10.Text = "Сформировано ПМ САДиС - Администратор. ";
+            this.DataField.BackColor = Color.White;
+            this.DataField.BorderColor = SystemColors.ControlText;
+            this.DataField.Borders = DevExpress.XtraPrinting.BorderSide.All;
+            this.DataField.BorderWidth = 1;
+            this.DataField.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.DataField.ForeColor = SystemColors.ControlText;
+            this.DataField.Name = "DataField";
+            this.DataField.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100f);
+            this.topMarginBand1.HeightF = 43f;
+            this.topMarginBand1.Name = "topMarginBand1";
+            this.reportHeaderBand1.Controls.AddRange(new XRControl[] { this.xrLabel9 });
+            this.reportHeaderBand1.HeightF = 32f;
+            this.reportHeaderBand1.Name = "reportHeaderBand1";
+            this.xrLabel9.Font = new Font("Arial", 15.75f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrLabel9.LocationFloat = new DevExpress.Utils.PointFloat(5.999915f, 0f);
+            this.xrLabel9.Name = "xrLabel9";
+            this.xrLabel9.SizeF = new SizeF(968.9999f, 32f);
+            this.xrLabel9.StyleName = "Title";
+            this.xrLabel9.StylePriority.UseFont = false;
+            this.xrLabel9.StylePriority.UseTextAlignment = false;
+            this.xrLabel9.Text = "Справочник \"Кураторы ПК САДиС\"";
+            this.xrLabel9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.PageInfo.BackColor = Color.White;
+            this.PageInfo.BorderColor = SystemColors.ControlText;
+            this.PageInfo.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.PageInfo.BorderWidth = 1;
+            this.PageInfo.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.PageInfo.ForeColor = Color.Black;
+            this.PageInfo.Name = "PageInfo";
+            this.pageFooterBand1.Controls.AddRange(new XRControl[] { this.xrLabel10, this.xrPageInfo1, this.xrPageInfo2 });
+            this.pageFooterBand1.HeightF = 29.00001f;
+            this.pageFooterBand1.Name = "pageFooterBand1";
+            this.xrPageInfo1.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrPageInfo1.LocationFloat = new DevExpress.Utils.PointFloat(276.8333f, 6.00001f);
+            this.xrPageInfo1.Name = "xrPageInfo1";
+            this.xrPageInfo1.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
+            this.xrPageInfo1.SizeF = new SizeF(167.1666f, 23f);
+            this.xrPageInfo1.StyleName = "PageInfo";
+            this.xrPageInfo1.StylePriority.UseFont = false;
+            this.Title.BackColor = Color.White;
+            this.Title.BorderColor = SystemColors.ControlText;
+            this.Title.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Title.BorderWidth = 1;
+            this.Title.Font = new Font("Arial", 18f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.Title.ForeColor = Color.Black;
+            this.Title.Name = "Title";
+            this.Detail.Borders = DevExpress.XtraPrinting.BorderSide.All;
+            this.Detail.BorderWidth = 1;
+            this.Detail.Controls.AddRange(new XRControl[] { this.xrTable2 });
+            this.Detail.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.Detail.HeightF = 25f;
+            this.Detail.MultiColumn.ColumnCount = 9;
+            this.Detail.MultiColumn.Mode = MultiColumnMode.UseColumnWidth;
+            this.Detail.Name = "Detail";
+            this.Detail.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100f);
+            this.Detail.StyleName = "DataField";
+            this.Detail.StylePriority.UseBorders = false;
+            this.Detail.StylePriority.UseBorderWidth = false;
+            this.Detail.StylePriority.UseFont = false;
+            this.Detail.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            this.xrTable2.LocationFloat = new DevExpress.Utils.PointFloat(5.999915f, 0f);
+            this.xrTable2.Name = "xrTable2";
+            this.xrTable2.Rows.AddRange(new XRTableRow[] { this.xrTableRow2 });
+            this.xrTable2.SizeF = new SizeF(968.9998f, 25f);
+            this.xrTableRow2.Cells.AddRange(new XRTableCell[] { this.xrTableCell2, this.xrTableCell7, this.xrTableCell5, this.xrTableCell11, this.xrTableCell13, this.xrTableCell4, this.xrTableCell6, this.xrTableCell12, this.xrTableCell14 });
+            this.xrTableRow2.Name = "xrTableRow2";
+            this.xrTableRow2.Weight = 1.0;
+            this.xrTableCell2.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell2.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.LOGIN") });
+            this.xrTableCell2.Name = "xrTableCell2";
+            this.xrTableCell2.StylePriority.UseBorders = false;
+            this.xrTableCell2.Text = "xrTableCell2";
+            this.xrTableCell2.Weight = 0.28741723508480554;
+            this.xrTableCell7.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell7.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.DISPLAY_NAME") });
+            this.xrTableCell7.Name = "xrTableCell7";
+            this.xrTableCell7.StylePriority.UseBorders = false;
+            this.xrTableCell7.Text = "xrTableCell7";
+            this.xrTableCell7.Weight = 0.48154371236307997;
+            this.xrTableCell5.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell5.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.NAME1") });
+            this.xrTableCell5.Name = "xrTableCell5";
+            this.xrTableCell5.StylePriority.UseBorders = false;
+            this.xrTableCell5.Text = "xrTableCell5";
+            this.xrTableCell5.Weight = 0.30104535114534076;
+            this.xrTableCell11.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell11.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.NAME2") });
+            this.xrTableCell11.Name = "xrTableCell11";
+            this.xrTableCell11.StylePriority.UseBorders = false;
+            this.xrTableCell11.Text = "xrTableCell11";
+            this.xrTableCell11.Weight = 0.33807573153777287;
+            this.xrTableCell13.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell13.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.NAME3") });
+            this.xrTableCell13.Name = "xrTableCell13";
+            this.xrTableCell13.StylePriority.UseBorders = false;
+            this.xrTableCell13.Text = "xrTableCell13";
+            this.xrTableCell13.Weight = 0.40262354950473006;
+            this.xrTableCell4.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell4.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.DEPARTMENT") });
+            this.xrTableCell4.Name = "xrTableCell4";
+            this.xrTableCell4.StylePriority.UseBorders = false;
+            this.xrTableCell4.Text = "xrTableCell4";
+            this.xrTableCell4.Weight = 0.4026232672297185;
+            this.xrTableCell6.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell6.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.POST") });
+            this.xrTableCell6.Name = "xrTableCell6";
+            this.xrTableCell6.StylePriority.UseBorders = false;
+            this.xrTableCell6.Text = "xrTableCell6";
+            this.xrTableCell6.Weight = 0.40262383528986195;
+            this.xrTableCell12.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell12.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.PHONE") });
+            this.xrTableCell12.Name = "xrTableCell12";
+            this.xrTableCell12.StylePriority.UseBorders = false;
+            this.xrTableCell12.Text = "xrTableCell12";
+            this.xrTableCell12.Weight = 0.26296552173870175;
+            this.xrTableCell14.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.xrTableCell14.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "D_USER.calculatedField1") });
+            this.xrTableCell14.Name = "xrTableCell14";
+            this.xrTableCell14.StylePriority.UseBorders = false;
+            this.xrTableCell14.Text = "xrTableCell14";
+            this.xrTableCell14.Weight = 0.13965746204596524;
+            this.PageHeader.Controls.AddRange(new XRControl[] { this.xrTable1 });
+            this.PageHeader.HeightF = 20f;
+            this.PageHeader.Name = "PageHeader";
+            this.xrTable1.AnchorVertical = DevExpress.XtraReports.UI.VerticalAnchorStyles.Bottom;
+            this.xrTable1.Borders = DevExpress.XtraPrinting.BorderSide.All;
+            this.xrTable1.LocationFloat = new DevExpress.Utils.PointFloat(6.25f, 0f);
+            this.xrTable1.Name = "xrTable1";
+            this.xrTable1.Rows.AddRange(new XRTableRow[] { this.xrTableRow1 });
+            this.xrTable1.SizeF = new SizeF(968.7499f, 20f);
+            this.xrTable1.StylePriority.UseBorders = false;
+            this.xrTable1.StylePriority.UseTextAlignment = false;
+            this.xrTable1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableRow1.Cells.AddRange(new XRTableCell[] { this.xrTableCell1, this.xrTableCell8, this.xrTableCell3, this.xrTableCell9, this.xrTableCell21, this.xrTableCell19, this.xrTableCell20, this.xrTableCell22, this.xrTableCell10 });
+            this.xrTableRow1.Name = "xrTableRow1";
+            this.xrTableRow1.Weight = 1.0;
+            this.xrTableCell1.CanGrow = false;
+            this.xrTableCell1.Name = "xrTableCell1";
+            this.xrTableCell1.StyleName = "DataField";
+            this.xrTableCell1.StylePriority.UseTextAlignment = false;
+            this.xrTableCell1.Text = "Логин";
+            this.xrTableCell1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell1.Weight = 0.2849477314200843;
+            this.xrTableCell8.CanGrow = false;
+            this.xrTableCell8.Name = "xrTableCell8";
+            this.xrTableCell8.StyleName = "DataField";
+            this.xrTableCell8.StylePriority.UseTextAlignment = false;
+            this.xrTableCell8.Text = "Отображаемое имя";
+            this.xrTableCell8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell8.Weight = 0.47870381390849426;
+            this.xrTableCell3.CanGrow = false;
+            this.xrTableCell3.Name = "xrTableCell3";
+            this.xrTableCell3.StyleName = "DataField";
+            this.xrTableCell3.StylePriority.UseTextAlignment = false;
+            this.xrTableCell3.Text = "Фамилия";
+            this.xrTableCell3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell3.Weight = 0.2992700004915293;
+            this.xrTableCell9.CanGrow = false;
+            this.xrTableCell9.Name = "xrTableCell9";
+            this.xrTableCell9.StyleName = "DataField";
+            this.xrTableCell9.StylePriority.UseTextAlignment = false;
+            this.xrTableCell9.Text = "Имя";
+            this.xrTableCell9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell9.Weight = 0.3360819348196442;
+            this.xrTableCell21.CanGrow = false;
+            this.xrTableCell21.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrTableCell21.Name = "xrTableCell21";
+            this.xrTableCell21.StylePriority.UseFont = false;
+            this.xrTableCell21.StylePriority.UseTextAlignment = false;
+            this.xrTableCell21.Text = "Отчество";
+            this.xrTableCell21.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell21.Weight = 0.4002490524933384;
+            this.xrTableCell19.CanGrow = false;
+            this.xrTableCell19.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrTableCell19.Name = "xrTableCell19";
+            this.xrTableCell19.StylePriority.UseFont = false;
+            this.xrTableCell19.StylePriority.UseTextAlignment = false;
+            this.xrTableCell19.Text = "Отдел";
+            this.xrTableCell19.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell19.Weight = 0.4002490524933384;
+            this.xrTableCell20.CanGrow = false;
+            this.xrTableCell20.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrTableCell20.Name = "xrTableCell20";
+            this.xrTableCell20.StylePriority.UseFont = false;
+            this.xrTableCell20.StylePriority.UseTextAlignment = false;
+            this.xrTableCell20.Text = "Должность";
+            this.xrTableCell20.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell20.Weight = 0.4002490524933384;
+            this.xrTableCell22.CanGrow = false;
+            this.xrTableCell22.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrTableCell22.Name = "xrTableCell22";
+            this.xrTableCell22.StylePriority.UseFont = false;
+            this.xrTableCell22.StylePriority.UseTextAlignment = false;
+            this.xrTableCell22.Text = "Телефон";
+            this.xrTableCell22.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell22.Weight = 0.26141491323361565;
+            this.xrTableCell10.CanGrow = false;
+            this.xrTableCell10.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0xcc);
+            this.xrTableCell10.Name = "xrTableCell10";
+            this.xrTableCell10.StyleName = "DataField";
+            this.xrTableCell10.StylePriority.UseFont = false;
+            this.xrTableCell10.StylePriority.UseTextAlignment = false;
+            this.xrTableCell10.Text = "Доступ";
+            this.xrTableCell10.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
+            this.xrTableCell10.Weight = 0.13883413925972277;
+            this.calculatedField1.DataMember = "D_USER";
+            this.calculatedField1.Name = "calculatedField1";
+            this.calculatedField1.GetValue += new GetValueEventHandler(this.calculatedField1_GetValue);
+            this.dsKuratorList1.DataSetName = "dsKuratorList";
+            this.dsKuratorList1.SchemaSerializationMode = SchemaSerializationMode.IncludeSchema;
+            this.adapterKurator1.ClearBeforeFill = true;
+            this.Bands.AddRange(new Band[] { this.Detail, this.pageFooterBand1, this.reportHeaderBand1, this.topMarginBand1, this.bottomMarginBand1, this.PageHeader });
+            this.CalculatedFields.AddRange(new CalculatedField[] { this.calculatedField1 });
+            this.DataAdapter = this.adapterKurator1;
+            this.DataMember = "D_USER";
+            this.DataSource = this.dsKuratorList1;
+            this.Landscape = true;
+            this.Margins = new Margins(58, 57, 43, 0x3d);
+            this.PageHeight = 850;
+            this.PageWidth = 0x44c;
+            this.StyleSheet.AddRange(new XRControlStyle[] { this.Title, this.PageInfo, this.DataField });
+            this.Version = "11.2";
+            ((ISupportInitialize) this.xrTable2).EndInit();
+            ((ISupportInitialize) this.xrTable1).EndInit();
+            this.dsKuratorList1.EndInit();
+            ((ISupportInitialize) this).EndInit();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace ArmSADIS.ModuleAdmin.Sprav
+{
+    public partial class SpravAdmin
+    {
+        protected global::DevExpress.Web.ASPxRoundPanel.ASPxRoundPanel Panel_Info;
+
+        protected global::DevExpress.Web.ASPxPanel.PanelContent PanelContent1;
+
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton Button_ExportToXLS;
+
+        protected global::System.Web.UI.WebControls.SqlDataSource DsAccount;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder phTallaza;
+
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView GridAccount;
+
+        protected global::DevExpress.Web.ASPxGridView.GridViewCommandColumnCustomButton del;
+
+        protected global::ArmSADIS.UserControls.PageSizer PageSizer1;
+    }
+}

@@ -1,0 +1,15 @@
+namespace ArmWeb.ModuleUser.PodrContr
+{
+    public partial class Contractors
+    {
+        protected global::DevExpress.Web.ASPxRoundPanel.ASPxRoundPanel Panel_Info;
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton Button_ExportToXLS;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+        protected global::System.Web.UI.WebControls.PlaceHolder phTallaza;
+        protected global::System.Web.UI.WebControls.SqlDataSource dsContractor;
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView gvContractor;
+        protected global::DevExpress.Web.ASPxGridView.GridViewCommandColumnCustomButton del;
+        protected global::ArmSADIS.UserControls.PageSizer PageSizer1;
+    }
+}

@@ -1,0 +1,25 @@
+namespace ArmWeb.ModuleUser.Sprav
+{
+    public partial class SpravResMaterial
+    {
+        protected global::DevExpress.Web.ASPxRoundPanel.ASPxRoundPanel Panel_Info;
+
+        protected global::DevExpress.Web.ASPxEditors.ASPxButton Button_ExportToXLS;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+        protected global::System.Web.UI.WebControls.EntityDataSource MaterialDS;
+
+        protected global::System.Web.UI.WebControls.EntityDataSource UnitDS;
+
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder phTallaza;
+
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView gridMaterial;
+
+        protected global::DevExpress.Web.ASPxGridView.GridViewCommandColumnCustomButton del;
+
+        protected global::ArmSADIS.UserControls.PageSizer PageSizer1;
+    }
+}
