@@ -2,7 +2,7 @@ using System;
 using System.Web.UI;
 using System.Configuration.Provider;
 using ArmSADIS.Classes;
-using ArmSADIS.Classes.ArmAuthentification;
+using static ArmSADIS.Classes.ArmAuthentification;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.DataModels;
 

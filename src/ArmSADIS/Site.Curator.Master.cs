@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxEditors;
 using ArmSADIS.Classes;
-using ArmSADIS.Classes.ArmAuthentification;
+using static ArmSADIS.Classes.ArmAuthentification;
 using ArmSADIS.Classes.Temporary;
 
 namespace ArmSADIS

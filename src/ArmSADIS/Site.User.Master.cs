@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 using DevExpress.Web.ASPxEditors;
-using Tallaza.ArmSADIS.Core.Lib.Concrete.EF;
-using Tallaza.ArmSADIS.Core.Lib.BLL;
 
 namespace ArmSADIS
 {

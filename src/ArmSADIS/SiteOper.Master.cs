@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Security;
 using System.Web.UI;
 using ArmSADIS.Classes;
-using ArmSADIS.Classes.ArmAuthentification;
+using static ArmSADIS.Classes.ArmAuthentification;
 using ArmSADIS.Classes.Temporary;
 
 namespace ArmSADIS

@@ -1,6 +1,6 @@
 using System;
 using System.Web.Security;
-using ArmSADIS.Resources;
+using Resources;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 using System.Configuration;

@@ -30,7 +30,7 @@ namespace ArmSADIS.Classes
             RoleIndex = roleIndex;
             DisplayName = displayName;
             LoginText = loginText;
-            RoleName = typeof (ArmAuthentification.Application).GetEnumName(RoleIndex);
+            RoleName = typeof (ArmAuthentification.Application).GetEnumName(RoleIndex - 1);
         }
     }
 
@@ -128,7 +128,9 @@ namespace ArmSADIS.Classes
         {
             AuthPass,
             AuthDeny,
-            AuthDisable
+            AuthDisable,
+            Success = AuthPass,
+            DisableAccount = AuthDisable
         }
     }
 }

@@ -1,7 +1,6 @@
-using ArmSADIS.Classes.Logger;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.DataModels;
-using ArmSADIS.Resources;
+using Resources;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,18 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
-using ArmSADIS.ModuleAdmin.Models;
 using ArmSADIS.Classes;
-using ArmSADIS.ModuleWork.Models;
-using ArmSADIS.ModuleWork.Models.Simple;
-using ArmSADIS.ModuleSmeta.Models;
-using ArmSADIS.ModuleSmeta.Models.Simple;
-using ArmSADIS.ModuleMaster.Models;
-using ArmSADIS.ModuleMaster.Models.Simple;
-using ArmSADIS.ModuleObject.Models;
-using ArmSADIS.ModuleHelp.Models;
-using ArmSADIS.ModuleAdmin.Models.Simple;
-using ArmSADIS.ModuleHelp.Models.Simple;
 
 namespace ArmSADIS.Classes
 {

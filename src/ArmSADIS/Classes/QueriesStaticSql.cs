@@ -2,7 +2,6 @@
 
 using System.Data;
 using System.Data.SqlClient;
-using ArmSADIS_Operative_ENTITY;
 using Resources;
 
 #endregion

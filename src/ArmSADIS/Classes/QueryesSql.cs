@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using ArmSADIS.Classes.Temporary;
-using ArmSADIS.Resources;
+using Resources;
 using Tallaza.ArmSADIS.Core;
 using System.Text;
 using System.Configuration;

@@ -1,14 +1,7 @@
 using System.Web;
 using ArmSADIS.DataModels;
-using ArmSADIS.Logic.Async.Titul;
 using System.Data.SqlClient;
-using Titul.ArmSADIS.Core.DataModels;
-using Titul.ArmSADIS.Core.Mapping;
 using System.Threading;
-using Titul.Core.DataStorage;
-using ArmSADIS.Logic.Async.TitulList;
-using Titul.ArmSADIS.Core.Modules.Processes.IO.DataControllers;
-using Titul.Core;
 
 namespace ArmSADIS.Classes
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web.UI.WebControls;
 using ArmSADIS.Classes;
-using ArmSADIS.Classes.ArmAuthentification;
+using static ArmSADIS.Classes.ArmAuthentification;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.DataModels;
 using ArmSADIS.UserControls;

@@ -7,7 +7,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using ArmSADIS.Resources;
+using Resources;
 using DevExpress.Web.ASPxEditors;
 
 namespace ArmSADIS.ModuleAdmin

@@ -14,7 +14,7 @@ using ArmSADIS.Classes;
 using ArmSADIS.DataModels;
 using System.Configuration;
 using System.Web.Configuration;
-using ArmSADIS.Resources;
+using Resources;
 
 
 

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.HighLevel;
-using ArmSADIS.Classes.Logging;
 using ArmSADIS.Classes.Temporary;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxTreeList;

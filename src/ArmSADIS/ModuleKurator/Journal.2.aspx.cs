@@ -17,8 +17,6 @@ using ArmSADIS.ModuleOper.Reports;
 using ArmSADIS.UserControls;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.Core.ModuleUser.Journal;
-using ArmSADIS.Utils;
-using ArmSADIS.Properties;
 
 namespace ArmSADIS.ModuleKurator
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using ArmSADIS.Classes.Temporary;
 using DevExpress.Web.ASPxEditors;
-using Tallaza.ArmSADIS.Core.DataModel;
 
 namespace ArmSADIS.ModuleKurator
 {

@@ -11,7 +11,7 @@ using DevExpress.Web.ASPxGridView;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.Classes;
 using ArmSADIS.UserControls;
-using ArmSADIS.Resources;
+using Resources;
 
 namespace ArmSADIS.ModuleOper
 {

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxGridView;
-using Tallaza.DataModels;
 using System.Configuration;
 using ArmSADIS.Classes;
 using System.IO;

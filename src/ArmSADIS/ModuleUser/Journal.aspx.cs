@@ -10,21 +10,16 @@ using DevExpress.Web.ASPxGridView;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.ModuleOper.Reports;
-using ArmSADIS.ModuleOper.Reports.Templates;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxPopupControl;
 using DevExpress.Web.ASPxTabControl;
 using Tallaza.ArmSADIS.Core;
-using Tallaza.ArmSADIS.Core.Abstract;
-using Tallaza.ArmSADIS.Core.AIS.WorkReferences;
 using Tallaza.ArmSADIS.Core.ModuleUser.Journal;
 using Tallaza.ArmSADIS.Core.ModuleUser.Journal.Models;
 using System.Web.UI.WebControls;
 using Tallaza.Core;
-using Tallaza.Core.ControlUtility;
 using ArmSADIS.DataModels;
 using ArmSADIS.Abstract;
-using Tallaza.ArmSADIS.Core.Temporary;
 
 namespace ArmSADIS.ModuleUser
 {

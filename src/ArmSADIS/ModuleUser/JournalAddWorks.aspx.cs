@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using Tallaza.ArmSADIS.Core;
-using Tallaza.ArmSADIS.Core.WorkManager;
 using ArmSADIS.Classes;
 using DevExpress.Web.ASPxGridView;
 using ArmSADIS.Classes.Temporary;
@@ -15,7 +14,6 @@ using ArmSADIS.DataModels;
 using DevExpress.Web.ASPxTabControl;
 using Tallaza.ArmSADIS.Core.ModuleUser.Journal.Models;
 using Tallaza.ArmSADIS.Core.ModuleUser.Journal;
-using Tallaza.ArmSADIS.Core.ModuleUser.Journal.Classes;
 
 namespace ArmSADIS.ModuleUser
 {

@@ -5,15 +5,12 @@ using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxGridView;
 using System.Xml.Linq;
 using DevExpress.Web.ASPxEditors;
-using Tallaza_ARM.Classes;
 using Tallaza.ArmSADIS.Core;
 using System.Data;
 using System.Web.UI;
 using System.Drawing;
-using Tallaza.ArmSADIS.DataContracts;
 using ArmSADIS.ModuleOper;
 using ArmSADIS.Classes.Temporary;
-using ArmSADIS.Classes.ShowPerformanceCounter.Result;
 using ArmSADIS.DataModels;
 
 namespace ArmSADIS.UserControls

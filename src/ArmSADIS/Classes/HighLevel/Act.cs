@@ -3,7 +3,6 @@ using System.Web;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using ArmSADIS.ModuleOper.Reports;
-using ArmSADIS.Classes.Core;
 
 namespace ArmSADIS.Classes.HighLevel
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ArmSADIS.Modules.CalendarScheduler;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxGridView;
 

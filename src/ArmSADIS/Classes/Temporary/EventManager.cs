@@ -1,4 +1,3 @@
-using ArmSADIS.Classes.Logger;
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -2,7 +2,6 @@ using MSO.Excel;
 using System;
 using System.Data;
 using ArmSADIS.Classes;
-using ArmSADIS.Classes.Core;
 using System.Drawing;
 using ArmSADIS.Classes.Temporary;
 

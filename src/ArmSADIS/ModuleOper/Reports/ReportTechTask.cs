@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using ArmSADIS.Classes;
 using ArmSADIS.DataModels;
-using System.Data.Entity.Infrastructure;
 using System.Data.EntityClient;
 
 using MSO.Excel;

@@ -1,8 +1,6 @@
 using System;
 using System.Web;
-using ArmSADIS.Entity;
 using ArmSADIS.Classes;
-using ArmSADIS.ModuleOper.Repositories;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.EntityClient;

@@ -4,8 +4,6 @@ using System.Web;
 using System.IO;
 using Tallaza.ArmSADIS.Core;
 using ArmSADIS.Classes;
-using ArmSADIS.LineGraph;
-using ArmSADIS.Modules.LoadMonitoring;
 
 namespace ArmSADIS.ModuleOper.Reports
 {

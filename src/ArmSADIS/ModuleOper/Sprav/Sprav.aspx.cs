@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using ArmSADIS.Classes;
-using ArmSADIS.Resources;
+using Resources;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxGridView.Export;
 using ArmSADIS.Classes.Temporary;

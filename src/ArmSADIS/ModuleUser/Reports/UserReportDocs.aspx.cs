@@ -5,7 +5,7 @@ using ArmSADIS.Classes.Temporary;
 using ArmSADIS.ModuleOper;
 using ArmSADIS.ModuleOper.Reports;
 using DevExpress.Web.ASPxEditors;
-using ArmSADIS.Resources;
+using Resources;
 
 namespace ArmSADIS.ModuleUser.Reports
 {

@@ -1,0 +1,30 @@
+#!/usr/bin/env bash
+# Starts ArmSADIS on http://127.0.0.1:8080/: fastcgi-mono-server4 for src/ArmSADIS behind nginx.
+# "./start.sh stop" stops what it started. Build first (see README).
+set -e
+root=$(cd "$(dirname "$0")" && pwd)
+run=${ARMSADIS_RUN:-$root/.run}
+mkdir -p "$run"
+
+stop() {
+    [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
+    [ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
+    rm -f "$run/nginx.pid" "$run/fastcgi.pid"
+}
+
+if [ "$1" = stop ]; then stop; exit 0; fi
+stop
+
+export MONO_IOMAP=all
+nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:9000 \
+    > "$run/fastcgi.log" 2>&1 &
+echo $! > "$run/fastcgi.pid"
+sed "s#@RUN@#$run#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
+nginx -c "$run/nginx.conf" -p "$run" -g "error_log $run/nginx-error.log;" 2>/dev/null || nginx -c "$run/nginx.conf" -p "$run"
+
+for i in $(seq 1 120); do
+    code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/Default.aspx || true)
+    [ "$code" = 200 ] && break
+    sleep 1
+done
+echo "ArmSADIS: http://127.0.0.1:8080/ (super administrator: architect / Architect1)"

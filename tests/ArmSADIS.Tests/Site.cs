@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+
+namespace ArmSADIS.Tests
+{
+    /// <summary>Starts the site with start.sh, as a person would, and stops it after the run.</summary>
+    public class SiteFixture : IDisposable
+    {
+        public const string Url = "http://127.0.0.1:8080/";
+        public static readonly string Root = FindRoot();
+
+        public SiteFixture()
+        {
+            Script("");
+        }
+
+        public void Dispose()
+        {
+            Script("stop");
+        }
+
+        private static void Script(string argument)
+        {
+            var start = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh") + " " + argument) { UseShellExecute = false };
+            using (Process process = Process.Start(start))
+                process.WaitForExit();
+        }
+
+        private static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "start.sh")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    /// <summary>A browser session: cookies, GET, postback with the page's hidden fields, forms login.</summary>
+    public class Browser
+    {
+        private readonly HttpClient client;
+
+        public Browser()
+        {
+            client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true })
+            {
+                BaseAddress = new Uri(SiteFixture.Url),
+                Timeout = TimeSpan.FromSeconds(120)
+            };
+        }
+
+        public HttpStatusCode Status { get; private set; }
+        public string Html { get; private set; }
+        public Uri Location { get; private set; }
+
+        public string Get(string path)
+        {
+            return Read(client.GetAsync(path).Result);
+        }
+
+        public string Post(string path, IDictionary<string, string> fields)
+        {
+            return Read(client.PostAsync(path, new FormUrlEncodedContent(fields)).Result);
+        }
+
+        /// <summary>Posts the current page back with its hidden fields, the given fields and the event target.</summary>
+        public string PostBack(IDictionary<string, string> fields, string eventTarget = "", string eventArgument = "")
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            form["__EVENTTARGET"] = eventTarget;
+            form["__EVENTARGUMENT"] = eventArgument;
+            foreach (var field in fields)
+                form[field.Key] = field.Value;
+            return Post(Location.PathAndQuery, form);
+        }
+
+        /// <summary>Logs in on the login page; the page the site lands on is the current page afterwards.</summary>
+        public string Login(string login, string password)
+        {
+            Get("Account/Login.aspx");
+            return PostBack(new Dictionary<string, string>
+            {
+                { Field("UsernameText"), login },
+                { Field("PasswordText"), password },
+                { Field("ButtonLogin") + ".x", "1" },
+                { Field("ButtonLogin") + ".y", "1" }
+            });
+        }
+
+        /// <summary>The posted name of the control whose ID ends with the given one on the current page.</summary>
+        public string Field(string id)
+        {
+            Match match = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            return match.Success ? match.Groups[1].Value : id;
+        }
+
+        private string Read(HttpResponseMessage response)
+        {
+            Status = response.StatusCode;
+            Location = response.RequestMessage.RequestUri;
+            Html = response.Content.ReadAsStringAsync().Result;
+            return Html;
+        }
+    }
+}
