@@ -12,6 +12,18 @@ namespace ArmSADIS.Classes
     /// </summary>
     public class QueriesSpravSql : QueryesSql
     {
+        /// <summary>
+        /// Коды действий с записями архива отчетов для журнала событий; -1 — не журналировать.
+        /// </summary>
+        public enum RightArrayIndex
+        {
+            OszhDisplayContractItem = -1,
+            OszhDeleteContractItem = 2,
+            OszhEditContractItem = 3,
+            OszhEditContractItemName = 3,
+            OszhAddContractItem = 4
+        }
+
         #region CicloEditor
 
         /// <summary>

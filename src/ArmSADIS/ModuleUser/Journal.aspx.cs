@@ -20,6 +20,7 @@ using System.Web.UI.WebControls;
 using Tallaza.Core;
 using ArmSADIS.DataModels;
 using ArmSADIS.Abstract;
+using StatusWork = Tallaza.ArmSADIS.Core.WorkStatus;
 
 namespace ArmSADIS.ModuleUser
 {

@@ -30,6 +30,17 @@ namespace ArmSADIS.Classes.Temporary
             TlModelYears
         }
 
+        /// <summary>
+        /// Действия с базами данных смет (ModuleAdmin/DbManagement).
+        /// </summary>
+        public enum EventType
+        {
+            DateBaseNewCreated = 30,
+            DateBaseNotCreated,
+            DateBaseDeleted,
+            DateBaseNotDeleted
+        }
+
         #endregion
 
         #region Private Methods
@@ -179,6 +190,19 @@ namespace ArmSADIS.Classes.Temporary
             if (allowDelete != -1) dataSource.Deleted += (s, e) => SqlDataSourceChanged(s, e, tableIndex, userIndex, appIndex, allowDelete, denyDelete);
         }
         #endregion
+
+        /// <summary>
+        /// Журналирование с обычными кодами действий: вставка 4/7, изменение 3/6, удаление 2/5.
+        /// </summary>
+        public static void wrapDataSource(Page page, EntityDataSource dataSource)
+        {
+            wrapDataSource(page, dataSource, 4, 7, 3, 6, 2, 5);
+        }
+
+        public static void wrapDataSource(Page page, SqlDataSource dataSource)
+        {
+            wrapDataSource(page, dataSource, 4, 7, 3, 6, 2, 5);
+        }
         #endregion
     }
 }

@@ -42,7 +42,7 @@ namespace ArmSADIS.Classes.Temporary
         /// Applies shared grid styling and the saved page size. Every exception is swallowed, so a
         /// failure leaves the grid partly configured with no error shown.
         /// </summary>
-        public static void wrapGridView(Page page, ASPxGridView gridView)
+        public static void wrapGridView(this Page page, ASPxGridView gridView)
         {
             try
             {

@@ -186,7 +186,7 @@ namespace ArmSADIS.ModuleOper.Reports
                                 excel.SetValueDouble(string.Concat("G", indexRow), Convert.ToDouble(row["SUM_WORK"]), isCPP);
                             
 
-                            ReportUtils.SetBorderInExcel(indexRow, excel);
+                            ReportUtils.SetBorderInExcel(indexRow, excel, 1, 7);
 
                             indexRow += 1;
                         }

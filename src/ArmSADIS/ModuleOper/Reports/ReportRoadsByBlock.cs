@@ -23,11 +23,11 @@ namespace ArmSADIS.ModuleOper.Reports
 
                 String strError = QueryesSql.Report_RoadsByContract(
                     typeObjectId: typeObjectId,
-                    genContractId: genContractId,
+                    genaralContractId: genContractId,
                     contractId: contractId,
-                    navigateUrl: navigateUrl,
+                    reportLink: navigateUrl,
                     userName: userName,
-                    dtQueryList: out dt);
+                    dt: out dt);
 
                 if (string.IsNullOrEmpty(strError))
                 {

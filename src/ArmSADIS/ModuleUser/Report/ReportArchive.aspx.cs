@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 
 namespace ArmWeb.ModuleUser.Report

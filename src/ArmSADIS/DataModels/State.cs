@@ -1,0 +1,10 @@
+namespace ArmSADIS.DataModels
+{
+    /// <summary>
+    /// Состояние сметы в реестре D_SMETA (ENABLED).
+    /// </summary>
+    public enum State
+    {
+        Activated = 1
+    }
+}
