@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts ArmSADIS on http://127.0.0.1:8080/: fastcgi-mono-server4 for src/ArmSADIS behind nginx.
+# Starts ArmSADIS on http://127.0.0.1:8080/: the SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:1433,
+# then fastcgi-mono-server4 for src/ArmSADIS behind nginx.
 # "./start.sh stop" stops what it started. Build first (see README).
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
@@ -9,18 +10,23 @@ mkdir -p "$run"
 stop() {
     [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
     [ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
-    rm -f "$run/nginx.pid" "$run/fastcgi.pid"
+    [ -f "$run/sqlserver.pid" ] && kill "$(cat "$run/sqlserver.pid")" 2>/dev/null || true
+    rm -f "$run/nginx.pid" "$run/fastcgi.pid" "$run/sqlserver.pid"
 }
 
 if [ "$1" = stop ]; then stop; exit 0; fi
 stop
+
+nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
+echo $! > "$run/sqlserver.pid"
+for i in $(seq 1 60); do grep -q listening "$run/sqlserver.log" 2>/dev/null && break; sleep 1; done
 
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:9000 \
     > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 sed "s#@RUN@#$run#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
-nginx -c "$run/nginx.conf" -p "$run" -g "error_log $run/nginx-error.log;" 2>/dev/null || nginx -c "$run/nginx.conf" -p "$run"
+nginx -c "$run/nginx.conf" -p "$run"
 
 for i in $(seq 1 120); do
     code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/Default.aspx || true)

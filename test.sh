@@ -3,11 +3,16 @@
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 cd "$root"
+dotnet build stubs/SqlServer/SqlServer.csproj -v q -nologo
 dotnet build src/ArmSADIS/ArmSADIS.csproj -v q -nologo
 dotnet build tests/ArmSADIS.Tests/ArmSADIS.Tests.csproj -v q -nologo
-runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe)
+# The tests start the site themselves, on their own databases: a site started by start.sh is stopped first.
+./start.sh stop
+# The runner runs from the tests' bin folder, where its configuration is the site's web.config.
+bin=tests/ArmSADIS.Tests/bin
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,runner.*.dll} "$bin"/
 set +e
-mono "$runner" tests/ArmSADIS.Tests/bin/ArmSADIS.Tests.dll -noshadow -parallel none -xml "$root/.run-tests.xml" "$@"
+mono "$bin"/xunit.console.exe "$bin"/ArmSADIS.Tests.dll -noshadow -appdomains denied -parallel none -xml "$root/.run-tests.xml" "$@"
 status=$?
 set -e
 python3 - "$root/.run-tests.xml" <<'PY'

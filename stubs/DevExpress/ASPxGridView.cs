@@ -873,7 +873,7 @@ namespace DevExpress.Web.ASPxGridView
                     td.Controls.Add(c);
                     tr.Cells.Add(td);
                     table.Rows.Add(tr);
-                    if (old == null) c.DataBind();
+                    if (old == null) { c.Page = Page; c.DataBind(); }
                 }
             }
             if (Settings.ShowFooter && totalSummary.Count > 0) table.Rows.Add(FooterRow(cols));
@@ -896,7 +896,7 @@ namespace DevExpress.Web.ASPxGridView
                     c.HeaderTemplate.InstantiateIn(hc);
                     headers[c] = hc;
                     th.Controls.Add(hc);
-                    hc.DataBind();
+                    hc.Page = Page; hc.DataBind();
                 }
                 else
                 {
@@ -975,7 +975,7 @@ namespace DevExpress.Web.ASPxGridView
                     if (old == null) { (d.DataItemTemplate ?? Templates.DataItem).InstantiateIn(container); container.EnableViewState = false; }
                     cells[key] = container;
                     td.Controls.Add(container);
-                    if (old == null) container.DataBind();
+                    if (old == null) { container.Page = Page; container.DataBind(); }
                 }
                 else if (d != null)
                 {
@@ -1056,7 +1056,7 @@ namespace DevExpress.Web.ASPxGridView
                 editForm.EnableViewState = false;
                 if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editForm);
                 else CreateEditors(editForm, true);
-                if (row != null || editValues != null) editForm.DataBind();
+                if (row != null || editValues != null) { editForm.Page = Page; editForm.DataBind(); }
                 if (HtmlEditFormCreated != null) HtmlEditFormCreated(this, new ASPxGridViewEditFormEventArgs(editForm));
             }
             if (!string.IsNullOrEmpty(errorText))

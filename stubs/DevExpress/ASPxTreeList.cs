@@ -402,7 +402,7 @@ namespace DevExpress.Web.ASPxTreeList
                         var container = new TreeListDataCellTemplateContainer(this, n, d) { ID = "DXC" + nodes.IndexOf(n) + "_" + Columns.IndexOf(c), EnableViewState = false };
                         template.InstantiateIn(container);
                         td.Controls.Add(container);
-                        container.DataBind();
+                        container.Page = Page; container.DataBind();
                     }
                     else if (d != null)
                     {
@@ -435,7 +435,7 @@ namespace DevExpress.Web.ASPxTreeList
             var td = new TableCell { ColumnSpan = Math.Max(1, span) };
             bool reuse = old != null && old.Node == node;
             editForm = reuse ? old : new TreeListEditFormTemplateContainer(this, node) { ID = "DXEditForm", EnableViewState = false };
-            if (!reuse && Templates.EditForm != null) { Templates.EditForm.InstantiateIn(editForm); editForm.DataBind(); }
+            if (!reuse && Templates.EditForm != null) { Templates.EditForm.InstantiateIn(editForm); editForm.Page = Page; editForm.DataBind(); }
             td.Controls.Add(editForm);
             tr.Cells.Add(td);
             table.Rows.Add(tr);

@@ -216,10 +216,19 @@ namespace System.Web.UI.WebControls
                 if (t == null) throw new InvalidOperationException("EntityDataSource '" + ID + "': type '" + ContextTypeName + "' not found.");
                 return t;
             }
-            var name = ContainerName();
-            return Assemblies().Where(a => a.IsDefined(typeof(EdmSchemaAttribute), false)).SelectMany(Types)
-                .FirstOrDefault(t => t.Name == name && t.IsSubclassOf(typeof(ObjectContext)) && !t.IsAbstract);
+            var name = ContainerName() ?? "";
+            lock (ContextTypes)
+            {
+                Type found;
+                if (ContextTypes.TryGetValue(name, out found)) return found;
+                found = Assemblies().Where(a => a.IsDefined(typeof(EdmSchemaAttribute), false)).SelectMany(Types)
+                    .FirstOrDefault(t => t.Name == name && t.IsSubclassOf(typeof(ObjectContext)) && !t.IsAbstract);
+                if (found != null) ContextTypes[name] = found;
+                return found;
+            }
         }
+
+        private static readonly Dictionary<string, Type> ContextTypes = new Dictionary<string, Type>();
 
         /// <summary>The entity set, its CLR type and the Entity SQL name of the set.</summary>
         internal SetInfo GetSet()
@@ -262,7 +271,7 @@ namespace System.Web.UI.WebControls
                     var name = (string)e.Key;
                     var p = info.Property(name);
                     parts.Add("it.[" + (p == null ? name : p.Name) + "] = @" + name);
-                    list.Add(Parameter(name, e.Value, p == null ? null : p.PropertyType));
+                    list.Add(MakeParameter(name, e.Value, p == null ? null : p.PropertyType));
                 }
                 text = string.Join(" AND ", parts);
             }
@@ -287,11 +296,11 @@ namespace System.Web.UI.WebControls
                 var declared = collection[name];
                 if (type == null && declared.Type != TypeCode.Empty) type = Type.GetType("System." + declared.Type);
                 else if (type == null && declared.DbType != DbType.Object) type = Type.GetType("System." + Parameter.ConvertDbTypeToTypeCode(declared.DbType));
-                yield return Parameter(name, e.Value, type);
+                yield return MakeParameter(name, e.Value, type);
             }
         }
 
-        private static ObjectParameter Parameter(string name, object value, Type type)
+        private static ObjectParameter MakeParameter(string name, object value, Type type)
         {
             if (type != null) value = EntityDataSourceView.ConvertValue(value, type);
             if (value is DBNull) value = null;
@@ -334,7 +343,7 @@ namespace System.Web.UI.WebControls
 
         internal void RaiseChanged() { OnDataSourceViewChanged(EventArgs.Empty); }
 
-        protected internal override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
+        protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
         {
             arguments.RaiseUnsupportedCapabilitiesError(this);
             var selecting = new EntityDataSourceSelectingEventArgs(owner, arguments);
@@ -465,7 +474,7 @@ namespace System.Web.UI.WebControls
                 }
                 else
                 {
-                    entity = Find(info, keys, op == DataSourceOperation.Update ? values : oldValues);
+                    entity = Find(info, keys, oldValues);
                     if (op == DataSourceOperation.Update) Assign(info, entity, values);
                 }
             }
@@ -526,10 +535,8 @@ namespace System.Web.UI.WebControls
                 parts.Add("it.[" + p.Name + "] = @k" + ps.Count);
                 ps.Add(new ObjectParameter("k" + ps.Count, v));
             }
-            var query = (ObjectQuery)Call(CreateQuery(info), "Where", string.Join(" AND ", parts), ps.ToArray());
-            var found = query.Cast<object>().FirstOrDefault();
-            if (found == null) throw new ObjectNotFoundException("No entity of set '" + info.Set.Name + "' matches the given keys.");
-            return found;
+            foreach (var found in (IEnumerable)Call(CreateQuery(info), "Where", string.Join(" AND ", parts), ps.ToArray())) return found;
+            throw new ObjectNotFoundException("No entity of set '" + info.Set.Name + "' matches the given keys.");
         }
 
         private static bool TryGet(IDictionary source, string name, out object value)

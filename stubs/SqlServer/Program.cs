@@ -60,6 +60,7 @@ sealed class Server
         CreateDatabase("master");
         foreach (var f in Directory.Exists(ScriptDir) ? Directory.GetFiles(ScriptDir, "*.sql").OrderBy(x => Path.GetFileName(x), StringComparer.Ordinal) : Enumerable.Empty<string>())
         {
+            if (restored.Contains(Path.GetFullPath(f))) continue; // a template already used by RESTORE DATABASE
             Console.WriteLine("SqlServer stand-in: running " + Path.GetFileName(f));
             RunScript(f, "master", false);
         }
@@ -70,8 +71,11 @@ sealed class Server
     sealed class NullSink : Sink { public override void Result(string[] n, SqlType[] t, List<object[]> r) { } }
 
     // Runs a T-SQL script (batches split at GO) in database db.
+    readonly HashSet<string> restored = new();
+
     public void RunScript(string path, string db, bool throwOnError)
     {
+        if (throwOnError) restored.Add(Path.GetFullPath(path));
         if (!File.Exists(path)) throw new SqlError($"Cannot open backup device '{path}'. Operating system error 2(The system cannot find the file specified.).", 3201);
         var s = new Session(this, db, new NullSink());
         try
@@ -151,16 +155,11 @@ sealed class Server
         }
     }
 
-    public Dictionary<string, SqlType> Columns(string db, Func<List<object[]>> load)
+    public Dictionary<string, SqlType> Columns(string db, Func<Dictionary<string, SqlType>> load)
     {
         lock (columns)
         {
-            if (!columns.TryGetValue(db, out var m))
-            {
-                m = new Dictionary<string, SqlType>(StringComparer.OrdinalIgnoreCase);
-                foreach (var r in load()) if (!m.ContainsKey((string)r[0]) && SqlType.Parse(r[1] as string) is SqlType t) m[(string)r[0]] = t;
-                columns[db] = m;
-            }
+            if (!columns.TryGetValue(db, out var m)) columns[db] = m = load();
             return m;
         }
     }

@@ -64,6 +64,7 @@ sealed class Rewriter
     {
         var t = toks.Select(x => new Tok(x.K, x.S) { N = x.N, Pos = x.Pos, End = x.End }).ToList();
         ExpandTableFunctions(t);
+        ForXmlPath(t);
         RemoveHints(t);
         Names(t);
         Functions(t);
@@ -113,6 +114,29 @@ sealed class Rewriter
             bool alias = e + 1 < t.Count && (t[e + 1].Is("AS") || (t[e + 1].IsName && !Kw.Contains(t[e + 1].S)));
             if (!alias) rep.AddRange(new[] { new Tok(T.Word, "AS"), new Tok(T.Quoted, m.Name) });
             t.RemoveRange(i, e - i + 1); t.InsertRange(i, rep);
+        }
+    }
+
+    // (SELECT ',' + x FROM ... [ORDER BY o] FOR XML PATH('')) → (SELECT group_concat(',' + x, '' ORDER BY o) FROM ...)
+    void ForXmlPath(List<Tok> t)
+    {
+        for (int i = 0; i + 3 < t.Count; i++)
+        {
+            if (!(t[i].Is("FOR") && t[i + 1].Is("XML") && t[i + 2].Is("PATH"))) continue;
+            int e = Close(t, i + 3) + 1;
+            if (e + 1 < t.Count && t[e].K == T.Comma && t[e + 1].Is("TYPE")) e += 2;
+            int d = 0, sel = i;
+            for (; sel >= 0; sel--) { if (t[sel].K == T.RP) d++; else if (t[sel].K == T.LP) { if (d == 0) break; d--; } else if (d == 0 && t[sel].Is("SELECT")) break; }
+            var items = Items(t, sel, out int le);
+            int ob = -1; d = 0;
+            for (int k = le; k < i; k++) { if (t[k].K == T.LP) d++; else if (t[k].K == T.RP) d--; else if (d == 0 && t[k].Is("ORDER")) ob = k; }
+            var order = ob > 0 ? t.GetRange(ob, i - ob) : new List<Tok>();
+            t.RemoveRange(ob > 0 ? ob : i, e - (ob > 0 ? ob : i));
+            var it = items[0];
+            int eb = it.B; if (it.Name != null && it.Name != "" && it.Col == null) eb = t[it.B - 2].Is("AS") ? it.B - 2 : it.B - 1;
+            var rep = new List<Tok> { W("group_concat"), new(T.LP, "(") };
+            rep.AddRange(t.GetRange(it.A, eb - it.A)); rep.Add(new Tok(T.Comma, ",")); rep.Add(new Tok(T.Str, "")); rep.AddRange(order); rep.Add(new Tok(T.RP, ")"));
+            t.RemoveRange(it.A, it.B - it.A); t.InsertRange(it.A, rep);
         }
     }
 
@@ -215,7 +239,7 @@ sealed class Rewriter
                     break;
                 case "SCOPE_IDENTITY": case "IDENT_CURRENT": case "OBJECT_ID": case "DB_NAME": case "DB_ID": case "SUSER_SNAME": case "SUSER_NAME": case "USER_NAME":
                 case "HOST_NAME": case "APP_NAME": case "ERROR_MESSAGE": case "ERROR_NUMBER": case "ERROR_SEVERITY": case "ERROR_STATE": case "ERROR_LINE": case "ERROR_PROCEDURE":
-                case "@@IDENTITY": case "SERVERPROPERTY": case "DATABASEPROPERTYEX": case "OBJECTPROPERTY": case "COLUMNPROPERTY":
+                case "@@IDENTITY": case "SERVERPROPERTY": case "DATABASEPROPERTYEX": case "OBJECTPROPERTY": case "COLUMNPROPERTY": case "COL_LENGTH":
                     {
                         var args = Split(t, i + 2, e).Select(r => s.Eval(t.GetRange(r.Item1, r.Item2 - r.Item1))).ToList();
                         object v = s.Builtin(f, args);
@@ -463,6 +487,7 @@ sealed class Rewriter
         }
         var f = t[a];
         if (f.K == T.Op && f.S is "-" or "+" or "~") return Hint(t, a + 1, b);
+        if (f.Is("SELECT")) { var its = Items(t, a, out _); return its.Count == 0 ? null : its[0].Hint ?? (its[0].Col != null ? s.ColumnType(its[0].Col) : null); }
         if (f.K == T.Num) return f.S.Contains('e') || f.S.Contains('E') ? SqlType.Float : f.S.Contains('.') ? new SqlType(TK.Decimal) { Scale = (byte)(f.S.Length - f.S.IndexOf('.') - 1) } : long.TryParse(f.S, out var l) && l <= int.MaxValue ? SqlType.Int : SqlType.Decimal0;
         if (f.K == T.Str) return SqlType.NVarChar;
         if (f.K == T.Var) return b - a == 1 ? s.VarType(f.S) : null;
@@ -502,7 +527,7 @@ sealed class Rewriter
                     return null;
                 case "CONVERT": case "TRY_CONVERT": return SqlType.Parse(CastType(TypeText(t, args[0].Item1, args[0].Item2)));
                 case "COUNT": case "DATEPART": case "DATEDIFF": case "YEAR": case "MONTH": case "DAY": case "LEN": case "DATALENGTH": case "CHARINDEX":
-                case "PATINDEX": case "ISNUMERIC": case "ISDATE": case "UNICODE": case "ASCII": case "OBJECT_ID": case "DB_ID": case "SIGN": case "@@ROWCOUNT": return SqlType.Int;
+                case "PATINDEX": case "ISNUMERIC": case "ISDATE": case "UNICODE": case "ASCII": case "OBJECT_ID": case "DB_ID": case "SIGN": case "COL_LENGTH": return SqlType.Int;
                 case "COUNT_BIG": case "ROW_NUMBER": case "RANK": case "DENSE_RANK": case "NTILE": return SqlType.BigInt;
                 case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "DATEADD": case "EOMONTH": case "DATEFROMPARTS": return SqlType.DateTime;
                 case "NEWID": return SqlType.Guid;

@@ -153,6 +153,7 @@ sealed partial class Session
     {
         string m = raw.sqlite3_errmsg(h).utf8_to_string();
         Srv.Log($"SQLite: {m}\n    {sql}");
+        if (SqlError.Last?.Message == m) return SqlError.Last;
         if (m.StartsWith("no such table: ")) return new SqlError($"Invalid object name '{m.Substring(15).Replace("main.", "")}'.", 208);
         if (m.StartsWith("no such column: ")) return new SqlError($"Invalid column name '{m.Substring(16)}'.", 207);
         if (m.StartsWith("UNIQUE constraint failed: ")) return new SqlError($"Violation of PRIMARY KEY constraint. Cannot insert duplicate key ({m.Substring(26)}).", 2627, 14);
@@ -308,7 +309,7 @@ sealed partial class Session
             if (k < b && t[k].Is("TABLE"))
             {
                 string tn = "@" + name.TrimStart('@') + "#" + Interlocked.Increment(ref tempSeq);
-                Run(CreateTableSql(tn, true, t.GetRange(k + 2, Rewriter.Close(t, k + 1) - k - 2)));
+                Exec0(CreateTableSql(tn, true, t.GetRange(k + 2, Rewriter.Close(t, k + 1) - k - 2)));
                 F.Tables[name] = tn; tempUsed = true;
                 continue;
             }
@@ -481,7 +482,7 @@ sealed partial class Session
     {
         var fr = Bind(m, args.Select(v => new Arg { Value = v }).ToList(), F.Depth + 1);
         string tn = "@" + m.Name + "#" + Interlocked.Increment(ref tempSeq);
-        Run(CreateTableSql(tn, true, m.TableDef)); tempUsed = true;
+        Exec0(CreateTableSql(tn, true, m.TableDef)); tempUsed = true;
         fr.Tables[m.TableVar] = tn;
         var sv = F; F = fr;
         try { Block(m.Body); } catch (ReturnEx) { } finally { F = sv; }
@@ -544,7 +545,7 @@ sealed partial class Session
 
     public SqlType ColumnType(string col)
     {
-        var map = Srv.Columns(Db, () => Run("SELECT p.name, p.type FROM main.sqlite_master m, pragma_table_info(m.name) p WHERE m.type IN ('table','view') AND m.name NOT LIKE 'sqlite%'").Rows);
+        var map = building ?? Srv.Columns(Db, Catalog);
         if (map.TryGetValue(col, out var t)) return t;
         if (tempUsed)
         {
@@ -553,6 +554,30 @@ sealed partial class Session
         }
         return null;
     }
+
+    // Column name → declared type over the tables of the database; view columns that are expressions get their inferred type.
+    Dictionary<string, SqlType> Catalog()
+    {
+        var m = new Dictionary<string, SqlType>(StringComparer.OrdinalIgnoreCase);
+        foreach (var r in Run("SELECT p.name, p.type FROM main.sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite%'").Rows)
+            if (!m.ContainsKey((string)r[0]) && SqlType.Parse(r[1] as string) is SqlType t) m[(string)r[0]] = t;
+        var rw = new Rewriter(this);
+        building = m;
+        try
+        {
+        foreach (var r in Run("SELECT text FROM main.__procs WHERE type = 'V'").Rows)
+            try
+            {
+                var b = SqlServerStub.Module.Parse((string)r[0]).BodyTokens;
+                foreach (var it in rw.Items(b, Rewriter.FirstSelect(b), out _))
+                    if (!string.IsNullOrEmpty(it.Name) && !m.ContainsKey(it.Name) && it.Hint != null) m[it.Name] = it.Hint;
+            }
+            catch (SqlError) { }
+        }
+        finally { building = null; }
+        return m;
+    }
+    Dictionary<string, SqlType> building;
 
     public object ObjectId(string name)
     {
@@ -577,6 +602,14 @@ sealed partial class Session
                 string tn = Cv.Str(A(0))?.Replace("[", "").Replace("]", "").Split('.')[^1];
                 return Scalar("SELECT seq FROM main.sqlite_sequence WHERE name = @n COLLATE NOCASE", new() { ["@n"] = tn });
             case "OBJECT_ID": return ObjectId(Cv.Str(A(0)));
+            case "COL_LENGTH":
+                {
+                    string tb = Cv.Str(A(0))?.Replace("[", "").Replace("]", "").Split('.')[^1];
+                    var ty = Scalar($"SELECT p.type FROM {(tb?.StartsWith("#") == true ? "temp" : "main")}.sqlite_master m, pragma_table_info(m.name) p WHERE m.name = @t COLLATE NOCASE AND p.name = @c COLLATE NOCASE",
+                        new() { ["@t"] = tb, ["@c"] = Cv.Str(A(1)) }) as string;
+                    var st = ty == null ? null : SqlType.Parse(ty) ?? SqlType.NVarChar;
+                    return st == null ? null : st.Max ? -1L : st.K switch { TK.NVarChar => st.Len > 0 ? 2L * st.Len : 60L, TK.TinyInt or TK.Bit => 1L, TK.SmallInt => 2L, TK.Int or TK.Real => 4L, TK.Guid => 16L, TK.Decimal => 9L, _ => 8L };
+                }
             case "DB_NAME": return A(0) == null ? Db : Srv.DatabaseList().ElementAtOrDefault((int)(long)A(0) - 1);
             case "DB_ID": return (long)(Srv.DatabaseList().FindIndex(x => x.Equals(Cv.Str(A(0)) ?? Db, StringComparison.OrdinalIgnoreCase)) + 1);
             case "SUSER_SNAME": case "SUSER_NAME": return "sa";

@@ -111,7 +111,7 @@ sealed partial class Session
         if (temp) tempUsed = true;
         var cols = names.Select((c, i) => Rewriter.Q(string.IsNullOrEmpty(c) ? "Column" + (i + 1) : c) + " " + types[i].Decl);
         Run($"CREATE TABLE {qn} (\n  {string.Join(",\n  ", cols)}\n)");
-        Srv.Changed();
+        if (!temp) Srv.Changed();
         string ins = $"INSERT INTO {qn} VALUES ({string.Join(", ", names.Select((_, i) => "@__v" + i))})";
         foreach (var row in r.Rows) Run(ins, row.Select((v, i) => (v, i)).ToDictionary(x => "@__v" + x.i, x => x.v));
         Done(INSERT, r.Rows.Count);
@@ -274,8 +274,8 @@ sealed partial class Session
                     bool temp = name.StartsWith("#");
                     if (temp) tempUsed = true;
                     else if (parts.Count >= 3 && !parts[^3].Equals(Db, StringComparison.OrdinalIgnoreCase)) { TableName(parts[^3], name); schema = Rewriter.Q(Srv.DbName(parts[^3])); }
-                    Run(CreateTableSql(name, temp, t.GetRange(ce + 1, Rewriter.Close(t, ce) - ce - 1), schema));
-                    Srv.Changed();
+                    Exec0(CreateTableSql(name, temp, t.GetRange(ce + 1, Rewriter.Close(t, ce) - ce - 1), schema));
+                    if (!temp) Srv.Changed();
                     break;
                 }
             case "DATABASE":
@@ -394,6 +394,7 @@ sealed partial class Session
             ?? throw new SqlError($"Cannot find the object \"{table}\".", 4902);
         int a = sql.IndexOf("(\n", StringComparison.Ordinal), b = sql.LastIndexOf("\n)", StringComparison.Ordinal);
         var lines = edit(sql.Substring(a + 2, b - a - 2).Split(",\n").Select(l => l.Trim()).ToList());
+        var seq = Scalar("SELECT seq FROM main.sqlite_sequence WHERE name = @n COLLATE NOCASE", new() { ["@n"] = table });
         bool own = TranCount == 0;
         if (own) Exec0("BEGIN");
         try
@@ -402,6 +403,8 @@ sealed partial class Session
             Run($"INSERT INTO \"__rebuild\" SELECT * FROM {Rewriter.Q(table)}");
             Run($"DROP TABLE {Rewriter.Q(table)}");
             Run($"ALTER TABLE \"__rebuild\" RENAME TO {Rewriter.Q(table)}");
+            if (seq != null && Run("UPDATE main.sqlite_sequence SET seq = max(seq, @s) WHERE name = @n", new() { ["@n"] = table, ["@s"] = seq }).Changes == 0)
+                Run("INSERT INTO main.sqlite_sequence (name, seq) VALUES (@n, @s)", new() { ["@n"] = table, ["@s"] = seq });
             if (own) Exec0("COMMIT");
         }
         catch { if (own) Exec0("ROLLBACK"); throw; }
@@ -488,7 +491,7 @@ sealed partial class Session
                     break;
             }
         }
-        Srv.Changed();
+        if (what != "TABLE" || !t[k].S.StartsWith("#")) Srv.Changed();
         Out.Done(F.Depth > 0, 0, null);
     }
 

@@ -21,9 +21,10 @@ sealed class SqlType
     // Declared T-SQL type ("nvarchar(50)", "decimal(18,2)") → type. SQLite's own affinity names are upper case: null.
     public static SqlType Parse(string decl)
     {
-        if (decl == "INTEGER") return Int;
-        if (string.IsNullOrWhiteSpace(decl) || decl != decl.ToLowerInvariant()) return null;
-        string n = decl.Replace("[", "").Replace("]", "").Trim(), arg = null;
+        // SQLite reports the declared types int, integer, real, text, blob in upper case
+        if (string.IsNullOrWhiteSpace(decl)) return null;
+        if (decl == "REAL") return Float;
+        string n = decl.ToLowerInvariant().Replace("[", "").Replace("]", "").Trim(), arg = null;
         int p = n.IndexOf('(');
         if (p >= 0) { arg = n.Substring(p + 1).TrimEnd(')', ' '); n = n.Substring(0, p).Trim(); }
         if (arg == "-1") arg = "max";
@@ -49,7 +50,7 @@ sealed class SqlType
             case "text": case "ntext": case "xml": return new SqlType(TK.NVarChar) { Max = true };
             case "binary": case "varbinary": case "timestamp": case "rowversion":
                 return arg == "max" ? VarBinary : new SqlType(TK.VarBinary) { Len = A(0, -1) };
-            case "image": return VarBinary;
+            case "image": case "blob": return VarBinary;
         }
         return null;
     }
@@ -85,7 +86,8 @@ sealed class SqlType
 class SqlError : Exception
 {
     public int Number, Class;
-    public SqlError(string msg, int number = 50000, int cls = 16) : base(msg) { Number = number; Class = cls; }
+    [ThreadStatic] public static SqlError Last; // thrown inside a SQLite function: SQLite keeps only the message
+    public SqlError(string msg, int number = 50000, int cls = 16) : base(msg) { Number = number; Class = cls; Last = this; }
 }
 
 // Conversions between CLR values (TDS), SQLite values (long, double, string, byte[], null) and T-SQL types.

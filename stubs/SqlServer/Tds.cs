@@ -173,54 +173,27 @@ sealed class TdsConn
 
     public TdsConn(Server s, Socket so) { srv = s; sock = so; ns = new NetworkStream(so, true); }
 
-    bool ReadFull(byte[] b, int n) { int o = 0; while (o < n) { int r = ns.Read(b, o, n - o); if (r <= 0) return false; o += r; } return true; }
+    // A logical connection: the physical one, or one MARS (MS-SMP) session with its own TDS stream and send window.
+    sealed class Smp { public MemoryStream In = new(), Msg = new(); public byte Type, Status; public bool First = true; public uint Seq, Wnd = 4, Recv; public readonly Queue<byte[]> Out = new(); }
+    readonly Dictionary<int, Smp> smp = new();
+    readonly Smp plain = new();
+    int cur = -1; bool mars;
 
-    (byte type, byte status, byte[] data) ReadMessage()
-    {
-        var h = new byte[8]; var ms = new MemoryStream(); byte type = 0, status0 = 0; bool first = true;
-        while (true)
-        {
-            if (!ReadFull(h, 8)) return (0, 0, null);
-            int len = (h[2] << 8) | h[3];
-            var d = new byte[len - 8];
-            if (!ReadFull(d, d.Length)) return (0, 0, null);
-            if (first) { type = h[0]; status0 = h[1]; first = false; }
-            ms.Write(d);
-            if ((h[1] & 1) != 0) return (type, status0, ms.ToArray());
-        }
-    }
-
-    void Send(TdsOut o, byte type = 4)
-    {
-        var data = o.M.ToArray(); int max = packetSize - 8, off = 0; byte id = 1;
-        do
-        {
-            int n = Math.Min(max, data.Length - off);
-            var p = new byte[n + 8];
-            p[0] = type; p[1] = (byte)(off + n >= data.Length ? 1 : 0); p[2] = (byte)((n + 8) >> 8); p[3] = (byte)(n + 8);
-            p[4] = (byte)(spid >> 8); p[5] = (byte)spid; p[6] = id++;
-            Array.Copy(data, off, p, 8, n);
-            ns.Write(p, 0, p.Length);
-            off += n;
-        } while (off < data.Length);
-    }
+    bool ReadFull(byte[] b, int n, int o = 0) { n += o; while (o < n) { int r = ns.Read(b, o, n - o); if (r <= 0) return false; o += r; } return true; }
 
     public void Run()
     {
         try
         {
-            while (true)
+            var h = new byte[16];
+            while (ReadFull(h, 1))
             {
-                var (type, status, d) = ReadMessage();
-                if (d == null) break;
-                switch (type)
-                {
-                    case 0x12: PreLogin(); break;
-                    case 0x10: if (!Login(d)) return; break;
-                    case 0x06: { var o = new TdsOut(); o.DoneTok(0xFD, 0x20, 0, 0); Send(o); break; }
-                    case 0x01: case 0x03: case 0x0E: Request(type, status, d); break;
-                    default: srv.Log($"unknown TDS message type {type}"); return;
-                }
+                if (h[0] == 0x53) { if (!ReadFull(h, 15, 1) || !SmpPacket(h)) break; continue; }
+                if (!ReadFull(h, 7, 1)) break;
+                var p = new byte[(h[2] << 8) | h[3]]; Array.Copy(h, p, 8);
+                if (!ReadFull(p, p.Length - 8, 8)) break;
+                cur = -1;
+                if (!Packet(plain, p)) break;
             }
         }
         catch (IOException) { }
@@ -233,11 +206,89 @@ sealed class TdsConn
         }
     }
 
-    void PreLogin()
+    // One TDS packet; a complete message is answered. False closes the connection.
+    bool Packet(Smp s, byte[] p)
     {
+        if (s.First) { s.Type = p[0]; s.Status = p[1]; s.First = false; }
+        s.Msg.Write(p, 8, p.Length - 8);
+        if ((p[1] & 1) == 0) return true;
+        var d = s.Msg.ToArray(); s.Msg = new MemoryStream(); s.First = true;
+        switch (s.Type)
+        {
+            case 0x12: PreLogin(d); return true;
+            case 0x10: return Login(d);
+            case 0x06: { var o = new TdsOut(); o.DoneTok(0xFD, 0x20, 0, 0); Send(o); return true; }
+            case 0x01: case 0x03: case 0x0E: Request(s.Type, s.Status, d); return true;
+            default: srv.Log($"unknown TDS message type {s.Type}"); return false;
+        }
+    }
+
+    bool SmpPacket(byte[] h)
+    {
+        int sid = h[2] | h[3] << 8, len = BitConverter.ToInt32(h, 4);
+        uint seq = BitConverter.ToUInt32(h, 8), wnd = BitConverter.ToUInt32(h, 12);
+        var data = new byte[len - 16];
+        if (!ReadFull(data, data.Length)) return false;
+        if ((h[1] & 0x04) != 0) { smp.Remove(sid); return true; }
+        if (!smp.TryGetValue(sid, out var s)) smp[sid] = s = new Smp();
+        s.Wnd = wnd;
+        if ((h[1] & 0x08) != 0)
+        {
+            s.Recv = seq;
+            SmpWrite(0x02, sid, s.Seq, s.Recv + 4, null);
+            s.In.Write(data);
+            var buf = s.In.ToArray(); int off = 0;
+            while (buf.Length - off >= 8 && buf.Length - off >= ((buf[off + 2] << 8) | buf[off + 3]))
+            {
+                var p = new byte[(buf[off + 2] << 8) | buf[off + 3]];
+                Array.Copy(buf, off, p, 0, p.Length); off += p.Length;
+                cur = sid;
+                if (!Packet(s, p)) return false;
+            }
+            s.In = new MemoryStream(); s.In.Write(buf, off, buf.Length - off);
+        }
+        Flush(sid, s);
+        return true;
+    }
+
+    void SmpWrite(byte flags, int sid, uint seq, uint wnd, byte[] data)
+    {
+        var p = new byte[16 + (data?.Length ?? 0)];
+        p[0] = 0x53; p[1] = flags; p[2] = (byte)sid; p[3] = (byte)(sid >> 8);
+        BitConverter.GetBytes(p.Length).CopyTo(p, 4); BitConverter.GetBytes(seq).CopyTo(p, 8); BitConverter.GetBytes(wnd).CopyTo(p, 12);
+        data?.CopyTo(p, 16);
+        ns.Write(p, 0, p.Length);
+    }
+
+    void Flush(int sid, Smp s)
+    {
+        while (s.Out.Count > 0 && s.Seq + 1 < s.Wnd) { s.Seq++; SmpWrite(0x08, sid, s.Seq, s.Recv + 4, s.Out.Dequeue()); }
+    }
+
+    void Send(TdsOut o)
+    {
+        var data = o.M.ToArray(); int max = packetSize - 8, off = 0; byte id = 1;
+        do
+        {
+            int n = Math.Min(max, data.Length - off);
+            var p = new byte[n + 8];
+            p[0] = 4; p[1] = (byte)(off + n >= data.Length ? 1 : 0); p[2] = (byte)((n + 8) >> 8); p[3] = (byte)(n + 8);
+            p[4] = (byte)(spid >> 8); p[5] = (byte)spid; p[6] = id++;
+            Array.Copy(data, off, p, 8, n);
+            if (cur < 0) ns.Write(p, 0, p.Length); else smp[cur].Out.Enqueue(p);
+            off += n;
+        } while (off < data.Length);
+        if (cur >= 0) Flush(cur, smp[cur]);
+    }
+
+    // Answers without encryption; MARS as the client asks.
+    void PreLogin(byte[] d)
+    {
+        for (int i = 0; i + 4 < d.Length && d[i] != 0xFF; i += 5)
+            if (d[i] == 4) mars = d[(d[i + 1] << 8) | d[i + 2]] == 1;
         var o = new TdsOut(); var m = o.M;
         byte[] opts = { 0, 0, 26, 0, 6, 1, 0, 32, 0, 1, 2, 0, 33, 0, 1, 3, 0, 34, 0, 0, 4, 0, 34, 0, 1, 0xFF };
-        m.Write(opts); m.Write(new byte[] { 11, 0, 0x08, 0x34, 0, 0 }); m.WriteByte(2); m.WriteByte(0); m.WriteByte(0);
+        m.Write(opts); m.Write(new byte[] { 11, 0, 0x08, 0x34, 0, 0 }); m.WriteByte(2); m.WriteByte(0); m.WriteByte(mars ? (byte)1 : (byte)0);
         Send(o);
     }
 
@@ -251,7 +302,7 @@ sealed class TdsConn
         var o = new TdsOut();
         try
         {
-            srv.Gate.Wait();
+            if (!srv.Gate.Wait(TimeSpan.FromSeconds(60))) throw new SqlError("Lock request time out period exceeded.", 1222);
             try { sess = new Session(srv, db, o) { Spid = spid }; } finally { srv.Gate.Release(); }
         }
         catch (SqlError)

@@ -10,14 +10,19 @@ using Xunit;
 
 namespace ArmSADIS.Tests
 {
-    /// <summary>Starts the site with start.sh, as a person would, and stops it after the run.</summary>
+    /// <summary>Starts the site with start.sh, as a person would, on new databases, and stops it after the run.</summary>
     public class SiteFixture : IDisposable
     {
         public const string Url = "http://127.0.0.1:8080/";
         public static readonly string Root = FindRoot();
 
+        private static readonly string RunDir = Path.Combine(Root, ".run-tests");
+
         public SiteFixture()
         {
+            Script("stop");
+            if (Directory.Exists(RunDir))
+                Directory.Delete(RunDir, true);
             Script("");
         }
 
@@ -29,6 +34,7 @@ namespace ArmSADIS.Tests
         private static void Script(string argument)
         {
             var start = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh") + " " + argument) { UseShellExecute = false };
+            start.EnvironmentVariables["ARMSADIS_RUN"] = RunDir;
             using (Process process = Process.Start(start))
                 process.WaitForExit();
         }

@@ -18,7 +18,7 @@
             <asp:RegularExpressionValidator ID="PwdValidator" runat="server" ControlToValidate="PasswordText"
                 ValidationExpression="^.{1,50}$" ErrorMessage="Пароль слишком длинный" Display="Dynamic" />
         </div>
-        <asp:ImageButton ID="ButtonLogin" runat="server" ImageUrl="~/Images/login.png" AlternateText="Войти" OnClick="ButtonLoginOnClick" />
+        <asp:ImageButton ID="ButtonLogin" runat="server" AlternateText="Войти" OnClick="ButtonLoginOnClick" />
         <div><asp:Label ID="LegendStatus" runat="server" ForeColor="Red" /></div>
     </asp:Panel>
 </asp:Content>

@@ -8,14 +8,41 @@ namespace ArmSADIS.Classes
 {
     /// <summary>
     /// Фабрика подключений, команд и адаптеров к базам смет, модели и поддержки.
-    /// Строки подключения копируются из web.config на странице входа и в UpdateConnectionStrings.
+    /// Строки подключения копируются из web.config на странице входа и в UpdateConnectionStrings;
+    /// до этого (после перезапуска приложения) берутся из web.config.
     /// </summary>
     public static class GeneratorDbControls
     {
-        public static string ConnectionStringActive { get; set; }
-        public static string ConnectionStringWork { get; set; }
-        public static string ConnectionStringSmetaDBModel { get; set; }
-        public static string ConnectionStringSupport { get; set; }
+        private static string active, work, smetaDBModel, support;
+
+        public static string ConnectionStringActive
+        {
+            get { return active ?? Configured("SmetaActiveConnectionString"); }
+            set { active = value; }
+        }
+
+        public static string ConnectionStringWork
+        {
+            get { return work ?? Configured("SmetaWorkedConnectionString"); }
+            set { work = value; }
+        }
+
+        public static string ConnectionStringSmetaDBModel
+        {
+            get { return smetaDBModel ?? Configured("SmetaDBConnectionString"); }
+            set { smetaDBModel = value; }
+        }
+
+        public static string ConnectionStringSupport
+        {
+            get { return support ?? Configured("ArmSupportConnectionString"); }
+            set { support = value; }
+        }
+
+        private static string Configured(string name)
+        {
+            return WebConfigurationManager.ConnectionStrings[name].ConnectionString;
+        }
 
         public static SqlConnection GetConnectionActive()
         {

@@ -1,6 +1,7 @@
 using System;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
+using ArmSADIS.ModuleOper.Reports;
 using DevExpress.Web.Data;
 using Resources;
 
@@ -78,6 +79,11 @@ namespace ArmSADIS.ModuleAdmin.Sprav
             var pwd = TallazaSecurity.Authorization.MakePwd(password, login.ToLower());
 
             e.NewValues["PWD"] = pwd;
+        }
+
+        protected void ButtonExportToXlsClick(object sender, EventArgs e)
+        {
+            TableReports.ExportToXlsAdmin(Response, Server, ReportTypesAdmin.SpravAdmin, 1);
         }
 
         #endregion

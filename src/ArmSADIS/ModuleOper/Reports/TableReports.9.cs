@@ -47,7 +47,7 @@ namespace ArmSADIS.ModuleOper.Reports
                 case ReportTypesAdmin.SpravOper:
                     if (userIndex == -1)
                         userIndex = 2;
-                    GenerateSpravOperReport(filePath, reportType, userIndex);
+                    GenerateSpravUserReport(filePath, reportType, userIndex);
                     break;
                 case ReportTypesAdmin.SpravKurator:
                     if (userIndex == -1)
