@@ -5,6 +5,8 @@
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 run=${ARMSADIS_RUN:-$root/.run}
+port=${ARMSADIS_PORT:-8080}
+fastcgi=${ARMSADIS_FASTCGI_PORT:-9000}
 mkdir -p "$run"
 
 stop() {
@@ -17,20 +19,23 @@ stop() {
 if [ "$1" = stop ]; then stop; exit 0; fi
 stop
 
-nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
-echo $! > "$run/sqlserver.pid"
-for i in $(seq 1 60); do grep -q listening "$run/sqlserver.log" 2>/dev/null && break; sleep 1; done
+# ARMSADIS_NO_SQL=1: another instance of the site already runs the SQL Server stand-in on 127.0.0.1:1433.
+if [ -z "$ARMSADIS_NO_SQL" ]; then
+    nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
+    echo $! > "$run/sqlserver.pid"
+    for i in $(seq 1 60); do grep -q listening "$run/sqlserver.log" 2>/dev/null && break; sleep 1; done
+fi
 
 export MONO_IOMAP=all
-nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:9000 \
+nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:$fastcgi \
     > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
-sed "s#@RUN@#$run#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
+sed "s#@RUN@#$run#g; s#@PORT@#$port#g; s#@FASTCGI@#$fastcgi#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
 nginx -c "$run/nginx.conf" -p "$run"
 
 for i in $(seq 1 120); do
-    code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/Default.aspx || true)
+    code=$(curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:$port/Default.aspx || true)
     [ "$code" = 200 ] && break
     sleep 1
 done
-echo "ArmSADIS: http://127.0.0.1:8080/ (super administrator: architect / Architect1)"
+echo "ArmSADIS: http://127.0.0.1:$port/ (super administrator: architect / Architect1)"

@@ -13,13 +13,16 @@ namespace ArmSADIS.Tests
     /// <summary>Starts the site with start.sh, as a person would, on new databases, and stops it after the run.</summary>
     public class SiteFixture : IDisposable
     {
-        public const string Url = "http://127.0.0.1:8080/";
+        /// <summary>ARMSADIS_TEST_URL: test a site that already runs there (it is neither started nor stopped).</summary>
+        public static readonly string Url = Environment.GetEnvironmentVariable("ARMSADIS_TEST_URL") ?? "http://127.0.0.1:8080/";
+        private static readonly bool Running = Environment.GetEnvironmentVariable("ARMSADIS_TEST_URL") != null;
         public static readonly string Root = FindRoot();
 
         private static readonly string RunDir = Path.Combine(Root, ".run-tests");
 
         public SiteFixture()
         {
+            if (Running) return;
             Script("stop");
             if (Directory.Exists(RunDir))
                 Directory.Delete(RunDir, true);
@@ -28,7 +31,7 @@ namespace ArmSADIS.Tests
 
         public void Dispose()
         {
-            Script("stop");
+            if (!Running) Script("stop");
         }
 
         private static void Script(string argument)
