@@ -891,6 +891,8 @@ GO
 -- Rows the program cannot start without.
 INSERT INTO [TABLES_SETTINGS] ([C_SETTINGS], [SMETA_NAME], [PRICE_LEVEL], [ACTUAL_REPORT], [SMETA_DATE_BEGIN], [SMETA_DATE_END])
   VALUES (1, N'Смета содержания автомобильных дорог', N'2024', '2024-01-01', '2024-01-01', '2027-12-31')
+INSERT INTO [S_TYPE_OBJECT] ([N_TYPE_OBJECT]) VALUES (N'Автомобильные дороги')
+INSERT INTO [S_TYPE_OBJECT] ([N_TYPE_OBJECT]) VALUES (N'Мостовые сооружения')
 INSERT INTO [GLOBALS] ([C_GLOBAL], [N_GLOBAL], [INFO]) VALUES (1, N'CUSTOMER', N'Заказчик')
 GO
 -- Months of the estimate period 01.2024 - 12.2027 (C_MONTH numbered from 1, as SmetaManagement fills it).

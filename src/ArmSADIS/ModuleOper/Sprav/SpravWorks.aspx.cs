@@ -271,7 +271,7 @@ namespace ArmWeb.ModuleOper.Sprav
                 // database. The query reads from the store, so rows added above but not yet saved
                 // are not enumerated here. All inserts, updates and deletes are written together
                 // by the single SaveChanges below.
-                var total = (from seg in ctx.S_WORK_RES_MATERIAL where seg.C_WORK == workId select seg);
+                var total = (from s in ctx.S_WORK_RES_MATERIAL where s.C_WORK == workId select s);
                 foreach (var item in total)
                 {
                     seg = item;
@@ -325,7 +325,7 @@ namespace ArmWeb.ModuleOper.Sprav
                 // Deletion pass for mechanisms. Any stored row for this work whose id is missing
                 // from the edited items is deleted. Rows added above are not yet in the store and
                 // are not seen.
-                var total = (from seg in ctx.S_WORK_RES_MECHANISM where seg.C_WORK == workId select seg);
+                var total = (from s in ctx.S_WORK_RES_MECHANISM where s.C_WORK == workId select s);
                 foreach (var item in total)
                 {
                     seg = item;
@@ -379,7 +379,7 @@ namespace ArmWeb.ModuleOper.Sprav
                 // Deletion pass for machinists. Any stored row for this work whose id is missing
                 // from the edited items is deleted. Rows added above are not yet in the store and
                 // are not seen.
-                var total = (from seg in ctx.S_WORK_RES_MACHINIST where seg.C_WORK == workId select seg);
+                var total = (from s in ctx.S_WORK_RES_MACHINIST where s.C_WORK == workId select s);
                 foreach (var item in total)
                 {
                     seg = item;
@@ -433,7 +433,7 @@ namespace ArmWeb.ModuleOper.Sprav
                 // Deletion pass for workers. Any stored row for this work whose id is missing from
                 // the edited items is deleted. Rows added above are not yet in the store and are
                 // not seen.
-                var total = (from seg in ctx.S_WORK_RES_WORKER where seg.C_WORK == workId select seg);
+                var total = (from s in ctx.S_WORK_RES_WORKER where s.C_WORK == workId select s);
                 foreach (var item in total)
                 {
                     seg = item;

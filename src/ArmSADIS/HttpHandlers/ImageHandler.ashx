@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ImageHandler.ashx.cs" Class="ArmSADIS.HttpHandlers.ImageHandler" %>
