@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts ArmSADIS on http://127.0.0.1:8080/: the SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:1433,
-# then fastcgi-mono-server4 for src/ArmSADIS behind nginx.
+# the AIS stand-in (stubs/Ais) on 127.0.0.1:8091, then fastcgi-mono-server4 for src/ArmSADIS behind nginx.
 # "./start.sh stop" stops what it started. Build first (see README).
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
@@ -13,7 +13,8 @@ stop() {
     [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
     [ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
     [ -f "$run/sqlserver.pid" ] && kill "$(cat "$run/sqlserver.pid")" 2>/dev/null || true
-    rm -f "$run/nginx.pid" "$run/fastcgi.pid" "$run/sqlserver.pid"
+    [ -f "$run/ais.pid" ] && kill "$(cat "$run/ais.pid")" 2>/dev/null || true
+    rm -f "$run/nginx.pid" "$run/fastcgi.pid" "$run/sqlserver.pid" "$run/ais.pid"
 }
 
 if [ "$1" = stop ]; then stop; exit 0; fi
@@ -24,9 +25,15 @@ if [ -z "$ARMSADIS_NO_SQL" ]; then
     nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
     echo $! > "$run/sqlserver.pid"
     for i in $(seq 1 60); do grep -q listening "$run/sqlserver.log" 2>/dev/null && break; sleep 1; done
+    # The stand-in for the external AIS web services (appSettings AisServiceUrl).
+    nohup dotnet "$root/stubs/Ais/bin/Ais.dll" 8091 --data "$run/aisdata" > "$run/ais.log" 2>&1 &
+    echo $! > "$run/ais.pid"
 fi
 
 export MONO_IOMAP=all
+# Each instance compiles its pages in its own temporary folder.
+export TMPDIR="$run/tmp"
+mkdir -p "$TMPDIR"
 nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:$fastcgi \
     > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"

@@ -4,6 +4,7 @@ set -e
 root=$(cd "$(dirname "$0")" && pwd)
 cd "$root"
 dotnet build stubs/SqlServer/SqlServer.csproj -v q -nologo
+dotnet build stubs/Ais/Ais.csproj -v q -nologo
 dotnet build src/ArmSADIS/ArmSADIS.csproj -v q -nologo
 dotnet build tests/ArmSADIS.Tests/ArmSADIS.Tests.csproj -v q -nologo
 # The tests start the site themselves, on their own databases: a site started by start.sh is stopped first.

@@ -26,6 +26,7 @@ namespace ArmSADIS
 
         private void Application_Error(object sender, EventArgs e)
         {
+            if (Context.Session != null) Classes.Temporary.SessionManager.LastError = Server.GetLastError(); // shown by Errors/Error1.aspx
         }
 
         private void Session_Start(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace ArmSADIS
             System.Web.HttpBrowserCapabilities browser = Request.Browser;
             string ver = browser.Version;
             if (browser.IsBrowser("IE") && (ver.ToString() == "6.0" || ver.ToString() == "7.0"))
-                Server.Transfer("~/Errors/ChangeBrowser.aspx");
+                Server.Transfer("~/Errors/ChangeBBrowser.aspx");
         }
     }
 }

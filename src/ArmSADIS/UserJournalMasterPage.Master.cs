@@ -24,7 +24,7 @@ namespace ArmSADIS
                 if (contractorId <= 0)
                 {
                     FormsAuthentication.SignOut();
-                    Response.Redirect("~/NotFound.aspx");
+                    Response.Redirect("~/Account/NotFound.aspx");
                 }
 
             System.Data.DataTable dtContr;

@@ -326,6 +326,7 @@ namespace DevExpress.Web.ASPxEditors
     }
 
     /// <summary>Base of the text editors: Text is the value.</summary>
+    [ValidationProperty("Text")]
     public abstract class ASPxTextEdit : ASPxEdit
     {
         static readonly object EventTextChanged = new object();
@@ -519,6 +520,8 @@ namespace DevExpress.Web.ASPxEditors
         protected override bool LoadPosted(string posted, NameValueCollection all)
         {
             var before = Value;
+            // the input shows the day only: an unchanged day keeps the time of the value
+            if (before != null && posted != null && Equals(DataHelper.Convert2(posted, typeof(DateTime)), ((DateTime)before).Date)) return false;
             Value = posted;
             return !Equals(before, Value);
         }

@@ -209,11 +209,17 @@ namespace DevExpress.Web.ASPxGridView
 
         static void LoadList(string[] from, List<string> into) { into.Clear(); into.AddRange(from); }
 
+        static bool Plain(object v)
+        {
+            return v == null || v is DBNull || v is string || v is DateTime || v is decimal || v is Guid || v is byte[] || v.GetType().IsPrimitive;
+        }
+
         string SaveState()
         {
-            var rows = PageRows.Select(r => (object)new object[] {
-                r.VisibleIndex, r.IsGroup, r.Level, r.Key, r.Path, r.Fields.Keys.Cast<string>().ToArray(),
-                r.Fields.Values.Cast<object>().Select(v => v is DBNull ? null : v).ToArray(), r.GroupColumn == null ? null : r.GroupColumn.FieldName }).ToArray();
+            // only plain values are kept: an entity's navigation properties would carry whole object graphs
+            var rows = PageRows.Select(r => { var f = r.Fields.Cast<DictionaryEntry>().Where(e => Plain(e.Value)).ToArray(); return (object)new object[] {
+                r.VisibleIndex, r.IsGroup, r.Level, r.Key, r.Path, f.Select(e => (string)e.Key).ToArray(),
+                f.Select(e => e.Value is DBNull ? null : e.Value).ToArray(), r.GroupColumn == null ? null : r.GroupColumn.FieldName }; }).ToArray();
             var af = autoFilter.SelectMany(p => new[] { p.Key, p.Value }).ToArray();
             var s = new object[] { pageIndex, focusedRowIndex, VisibleRowCount, editing, isNewRow, groupsExpanded, editingKey, filterExpression ?? "",
                 SelectedKeys.ToArray(), ExpandedDetailKeys.ToArray(), groupToggles.ToArray(), groupFields.ToArray(), af, sortField, sortDesc,
@@ -560,6 +566,7 @@ namespace DevExpress.Web.ASPxGridView
         public Control FindEditFormTemplateControl(string id)
         {
             EnsureChildControls();
+            if (editing && editForm == null) CreateRows(false); // InitNewRow/StartRowEditing handlers look for the form before it is laid out
             return editForm == null ? null : editForm.FindControl(id);
         }
 
@@ -744,7 +751,12 @@ namespace DevExpress.Web.ASPxGridView
             return command;
         }
 
-        public void RaisePostBackEvent(string eventArgument) { Execute(eventArgument); }
+        /// <summary>A command posted back; the edit commands, which DevExpress runs as callbacks, also raise BeforeGetCallbackResult.</summary>
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            string name = Execute(eventArgument);
+            if ((name == "STARTEDIT" || name == "ADDNEWROW") && BeforeGetCallbackResult != null) BeforeGetCallbackResult(this, EventArgs.Empty);
+        }
 
         /// <summary>Runs a command sent by the browser ("PAGE|2", "STARTEDIT|5", "UPDATE", "CUSTOMCALLBACK|arg"...); returns its callback name.</summary>
         string Execute(string argument)
@@ -880,6 +892,15 @@ namespace DevExpress.Web.ASPxGridView
         }
 
         object ItemOf(GridRow row) { return row.DataItem ?? RowOf(row.Fields); }
+
+        /// <summary>The data item of a new row's edit form: every data column (null), with the InitNewRow values, so that Bind() in the template finds its fields.</summary>
+        object NewRowItem()
+        {
+            var fields = new OrderedDictionary(StringComparer.OrdinalIgnoreCase);
+            foreach (var c in DataColumns.Where(c => !string.IsNullOrEmpty(c.FieldName))) fields[c.FieldName] = DBNull.Value;
+            if (editValues != null) foreach (DictionaryEntry e in editValues) fields[e.Key] = e.Value ?? DBNull.Value;
+            return RowOf(fields);
+        }
 
         TableRow HeaderRow(List<GridViewColumn> cols)
         {
@@ -1048,7 +1069,7 @@ namespace DevExpress.Web.ASPxGridView
             t.Rows.Add(tr);
             object key = row == null ? null : row.Key;
             bool reuse = old != null && old.VisibleIndex == visibleIndex && DataHelper.SameValue(old.KeyValue, key);
-            editForm = reuse ? old : new GridViewEditFormTemplateContainer(this, visibleIndex, key, row == null ? null : ItemOf(row)) { ID = "DXEditForm" };
+            editForm = reuse ? old : new GridViewEditFormTemplateContainer(this, visibleIndex, key, row == null ? NewRowItem() : ItemOf(row)) { ID = "DXEditForm" };
             td.Controls.Add(editForm);
             if (!reuse)
             {

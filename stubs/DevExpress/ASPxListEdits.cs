@@ -298,7 +298,8 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void OnPreRender(EventArgs e)
         {
-            if (requiresBinding && list.DataSourceID.Length > 0) DataBind();
+            // Only the items: a Value='<%# Bind(...) %>' of an edit form template is evaluated with the template, not here.
+            if (requiresBinding && list.DataSourceID.Length > 0) { list.Bind(this); requiresBinding = false; if (DataBound != null) DataBound(this, EventArgs.Empty); }
             base.OnPreRender(e);
         }
 
@@ -317,7 +318,16 @@ namespace DevExpress.Web.ASPxEditors
             if (p.Second != null) list.Load(p.Second);
         }
 
-        protected override bool LoadPosted(string posted, NameValueCollection all) { return list.LoadPosted(posted == null || posted.Length == 0 ? null : new[] { posted }); }
+        protected override bool LoadPosted(string posted, NameValueCollection all)
+        {
+            // items that view state did not bring back (a template without view state) come from the data source first;
+            // the value rendered last time ($V) then tells whether the selection changed
+            bool rebound = !list.Bound && list.Items.Count == 0 && list.DataSourceID.Length > 0;
+            if (rebound) DataBind();
+            bool changed = list.LoadPosted(posted == null || posted.Length == 0 ? null : new[] { posted });
+            string rendered = all[UniqueID + "$V"];
+            return rebound && rendered != null ? rendered != DataHelper.Text(Value) : changed;
+        }
 
         protected override void RaiseChanged()
         {
@@ -331,6 +341,7 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RenderEditor(HtmlTextWriter writer)
         {
+            writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "$V\" value=\"" + HttpUtility.HtmlAttributeEncode(DataHelper.Text(Value)) + "\"/>");
             AddInputAttributes(writer, "SelectedIndexChanged");
             writer.RenderBeginTag(HtmlTextWriterTag.Select);
             list.RenderOptions(writer, SelectedIndex < 0);

@@ -291,7 +291,7 @@ namespace DevExpress.Web.ASPxTreeList
         public Control FindEditFormTemplateControl(string id) { EnsureChildControls(); return editForm == null ? null : editForm.FindControl(id); }
 
         public void StartEdit(string key) { var e = new TreeListNodeEditingEventArgs(key); if (StartNodeEditing != null) StartNodeEditing(this, e); if (e.Cancel) return; editing = true; isNew = false; editingKey = key; ChildControlsCreated = false; }
-        public void StartEditNewNode(string parentKey) { editing = true; isNew = true; newParentKey = parentKey; editingKey = null; ChildControlsCreated = false; }
+        public void StartEditNewNode(string parentKey) { editing = true; isNew = true; newParentKey = string.IsNullOrEmpty(parentKey) ? null : parentKey; editingKey = null; ChildControlsCreated = false; }
         public void CancelEdit() { editing = false; isNew = false; editingKey = null; ChildControlsCreated = false; }
 
         public void DeleteNode(string key)
@@ -320,6 +320,8 @@ namespace DevExpress.Web.ASPxTreeList
                 case "FOCUS": focusedKey = arg; ChildControlsCreated = false; if (FocusedNodeChanged != null) FocusedNodeChanged(this, EventArgs.Empty); break;
                 case "CUSTOMCALLBACK": if (CustomCallback != null) CustomCallback(this, new TreeListCustomCallbackEventArgs(arg)); break;
             }
+            // the edit commands, which DevExpress runs as callbacks, also raise BeforeGetCallbackResult when posted back
+            if ((cmd == "STARTEDIT" || cmd == "NEW") && !IsCallback && BeforeGetCallbackResult != null) BeforeGetCallbackResult(this, EventArgs.Empty);
         }
 
         protected override string OnCallback(string argument)
@@ -435,10 +437,11 @@ namespace DevExpress.Web.ASPxTreeList
             var td = new TableCell { ColumnSpan = Math.Max(1, span) };
             bool reuse = old != null && old.Node == node;
             editForm = reuse ? old : new TreeListEditFormTemplateContainer(this, node) { ID = "DXEditForm", EnableViewState = false };
-            if (!reuse && Templates.EditForm != null) { Templates.EditForm.InstantiateIn(editForm); editForm.Page = Page; editForm.DataBind(); }
-            td.Controls.Add(editForm);
+            // in the control tree before binding, so that the template's data sources are found through the naming containers
             tr.Cells.Add(td);
             table.Rows.Add(tr);
+            td.Controls.Add(editForm);
+            if (!reuse && Templates.EditForm != null) { Templates.EditForm.InstantiateIn(editForm); editForm.Page = Page; editForm.DataBind(); }
         }
 
         protected override void Render(HtmlTextWriter writer)

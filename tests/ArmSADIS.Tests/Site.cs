@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -81,15 +82,20 @@ namespace ArmSADIS.Tests
 
         public string Post(string path, IDictionary<string, string> fields)
         {
-            return Read(client.PostAsync(path, new FormUrlEncodedContent(fields)).Result);
+            string body = string.Join("&", fields.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value)));
+            return Read(client.PostAsync(path, new StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result);
         }
 
         /// <summary>Posts the current page back with its hidden fields, the given fields and the event target.</summary>
         public string PostBack(IDictionary<string, string> fields, string eventTarget = "", string eventArgument = "")
         {
             var form = new Dictionary<string, string>();
-            foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            foreach (Match hidden in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                Match name = Regex.Match(hidden.Value, "name=\"([^\"]+)\""), value = Regex.Match(hidden.Value, "value=\"([^\"]*)\"");
+                if (name.Success)
+                    form[name.Groups[1].Value] = value.Success ? HttpUtility.HtmlDecode(value.Groups[1].Value) : "";
+            }
             form["__EVENTTARGET"] = eventTarget;
             form["__EVENTARGUMENT"] = eventArgument;
             foreach (var field in fields)

@@ -86,7 +86,7 @@ namespace ArmSADIS.Classes
                 case (int)Application.Kurator + 1:
                     return "~/ModuleKurator/KuratorInfo.aspx";
                 default:
-                    return "~/NotFound.aspx";
+                    return "~/Account/NotFound.aspx";
             }
         }
 
@@ -98,6 +98,7 @@ namespace ArmSADIS.Classes
         {
             if (FormsAuthentication.Authenticate(login, password))
             {
+                HttpContext.Current.Application["UserName"] = login; // read by ModuleAdmin/Security/ChangePassword
                 // Role is Administrator + 1 so that GetRoleTitle and GetStartPage, which expect
                 // stored numbering, recognise it.
                 userInfo = new ArmUserInfo(SUPER_USER_KEY, (int)Application.Administrator + 1, "Супер Администратор", "architect");

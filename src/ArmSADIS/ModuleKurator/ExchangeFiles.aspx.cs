@@ -113,7 +113,7 @@ namespace ArmSADIS.ModuleKurator
             }
             else
             {               
-                ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + fName + "&ALIAS=" + uName);                
+                ASPxWebControl.RedirectOnCallback("../ModuleAdmin/LoadPage.aspx?ID=" + fName + "&ALIAS=" + uName);                
             }            
         }
 

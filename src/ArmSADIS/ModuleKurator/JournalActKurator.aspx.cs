@@ -36,7 +36,7 @@ namespace ArmSADIS.ModuleKurator
                                          obj.GeneralContractName, obj.GeneralContractorName, Guid.Empty));
       }
       Session["Contracts"] = contracts;
-      SessionManager.KuratorExpression = strObjectsKurator.Substring(1);
+      SessionManager.KuratorExpression = strObjectsKurator.Length > 0 ? strObjectsKurator.Substring(1) : string.Empty;
       return ((contracts != null) && (contracts.Count > 0));
     }
 

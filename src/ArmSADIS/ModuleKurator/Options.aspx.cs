@@ -23,7 +23,7 @@ namespace ArmSADIS.ModuleKurator
         {
             Label_Notif_DialogText.Text = String.Empty;
             PopupControl_Notification.ShowOnPageLoad = false;
-            Response.Redirect("~/ModuleKurator/Journal/JournalKurator.aspx");
+            Response.Redirect("~/ModuleKurator/Journal.aspx");
         }
         
         /// <summary>

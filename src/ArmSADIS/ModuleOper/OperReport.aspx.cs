@@ -617,7 +617,7 @@ namespace ArmSADIS.ModuleOper
         protected void ReportListSelectedIndexChanged(object sender, EventArgs e)
         {
             int selIndex = Convert.ToInt32(ListBox_Reports.SelectedItem.Value);
-            var v = MultiView.GetActiveView();
+            var v = MultiView.ActiveViewIndex < 0 ? null : MultiView.GetActiveView(); // Mono throws for index -1 where .NET returns null
             // Controls are reset only when the view actually changes. Re-selecting the current
             // report keeps the values already entered.
             if (v == null || v.ID != ViewName + Convert.ToInt32(selIndex))

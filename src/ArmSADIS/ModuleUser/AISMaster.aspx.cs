@@ -54,7 +54,7 @@ namespace ArmSADIS.ModuleUser
                 // -1 means no contractor is linked to the user. Response.Redirect ends the request
                 // there, so the lines below run only for a known contractor.
                 if (contractorId == -1)
-                    Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
                 else
                     Session["JournalAddWorks-ContractorId"] = contractorId;
                 SetEditMakerValue(contractorId);
@@ -152,7 +152,7 @@ namespace ArmSADIS.ModuleUser
                 QueriesJournalSql.Insert_JournalWorkFromAis(contractorId, code, date, cWork, cElement, value, cMaker);
             }
             // The redirect runs after every insert has completed.
-            Response.Redirect("~/ModuleUser/Journal/Journal.aspx");
+            Response.Redirect("~/ModuleUser/Journal.aspx");
         }
 
         protected void cbMakerValueChanged(object sender, EventArgs e)
@@ -269,7 +269,7 @@ namespace ArmSADIS.ModuleUser
                 OBJ_JOURNAL_OF_WORK_IntType[] works = null;
                 // lbError is cleared before each fetch, so it only shows the latest failure.
                 lbError.Text = String.Empty;
-                using (var svc = new UAD_DATA_JOURNAL_WORK_GETService())
+                using (var svc = new UAD_DATA_JOURNAL_WORK_GETService { Url = ConfigurationManager.AppSettings["AisServiceUrl"] })
                 {
                     svc.Credentials = new System.Net.NetworkCredential(userName, userPassword);
                     try
@@ -588,7 +588,7 @@ namespace ArmSADIS.ModuleUser
                         break;
                     }
             }
-            using (var svc = new SAVE_DATA_JOURNAL_WORKService())
+            using (var svc = new SAVE_DATA_JOURNAL_WORKService { Url = ConfigurationManager.AppSettings["AisServiceUrl"] })
             {
                 var userName = (string)ConfigurationManager.AppSettings["AisUserName"].ToString();
                 var userPassword = (string)ConfigurationManager.AppSettings["AisUserPassword"].ToString();

@@ -108,7 +108,7 @@ namespace ArmSADIS.ModuleUser
                 ExceptionAction.eaErrorPage);
 
             if (contractorId == -1)
-                Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
             else
             {
                 var aisManager = AisManager.GetInstance(aisId,
@@ -529,7 +529,7 @@ namespace ArmSADIS.ModuleUser
             if (Session["FoundVehicles"] != null)
             {
                 var @value = Convert.ToBoolean(Session["FoundVehicles"]);
-                if (@value)
+                if (!@value)
                     messages.Add(new JournalMessage(JournalMessageTypes.Information,
                         "Подходящие ТС не участвовали в работах."));
             }
@@ -1250,7 +1250,7 @@ namespace ArmSADIS.ModuleUser
         {
             if (Convert.ToInt32(ComboBox_Contract.Value) > 0)
             {
-                Response.Redirect("~/ModuleUser/Journal/JournalAddWorks.aspx");
+                Response.Redirect("~/ModuleUser/JournalAddWorks.aspx");
             }
         }
 

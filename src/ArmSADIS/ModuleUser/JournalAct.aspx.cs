@@ -55,7 +55,7 @@ namespace ArmSADIS.ModuleUser
             dtTree.PrimaryKey = dcKeys;
 
             Session["TreeDataTable"] = dtTree;
-            Session["TreeDataView"] = dtTree.AsDataView();
+            Session["TreeDataView"] = new DataView(dtTree);
 
             DatabindTree();
         }
@@ -224,7 +224,7 @@ namespace ArmSADIS.ModuleUser
                 Int32 userContractorId;
                 ExceptionHandler.CheckIfErrorDB(DatabasesJoin.GetUserContractorId(userIndex, out userContractorId), ExceptionAction.eaErrorPage);
                 if (userContractorId == -1)
-                    Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
                 else
                 {
                     Session["ContractorId"] = userContractorId;

@@ -79,7 +79,7 @@ namespace ArmSADIS.ModuleUser
                 // -1 means the user has no contractor. Response.Redirect(url) ends the response,
                 // so the session entry is not written.
                 if (contractorId == -1)
-                    Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
                 else
                     Session["JournalAddWorks-ContractorId"] = contractorId;
 

@@ -22,7 +22,7 @@ namespace ArmSADIS.ModuleUser
 
             // The redirect runs last, so clearing the dialog text and hiding the popup only matter
             // if the redirect does not end the response.
-            Response.Redirect("~/ModuleUser/Journal/Journal.aspx");
+            Response.Redirect("~/ModuleUser/Journal.aspx");
         }
 
         protected void Button_Save_Click(object sender, EventArgs e)

@@ -2,6 +2,7 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
+using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 
 namespace ArmSADIS.Services
@@ -10,7 +11,11 @@ namespace ArmSADIS.Services
     {
         public override ServiceHostBase CreateServiceHost(string constructorString, Uri[] baseAddresses)
         {
-            return new WebServiceHost(typeof(ReportService), baseAddresses);
+            // The [WebGet] JSON format sits on the class, not on the contract, so the endpoint sets it.
+            var host = new WebServiceHost(typeof(ReportService), baseAddresses);
+            host.AddServiceEndpoint(typeof(IReportService), new WebHttpBinding(), "")
+                .Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
+            return host;
         }
     }
 }

@@ -82,7 +82,7 @@ namespace ArmSADIS.UserControls
             {
                 // This throws when no table is in session; DatabindGrid and the Fill methods all
                 // rely on DataTable being set.
-                DataView dv = DataTable.AsDataView();
+                DataView dv = new DataView(DataTable);
                 dv.RowFilter = FilterString;
                 return dv;
             }

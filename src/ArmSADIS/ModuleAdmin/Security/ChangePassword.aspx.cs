@@ -18,7 +18,7 @@ namespace ArmSADIS.ModuleAdmin.Security
         {
             if (!IsPostBack)
             {
-                if (!SessionManager.UserIsSuperAdmin(this.Page)) Response.Redirect("~/NotFound.aspx");
+                if (!SessionManager.UserIsSuperAdmin(this.Page)) Response.Redirect("~/Account/NotFound.aspx");
             }
         }
 

@@ -18,7 +18,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
             {
                 // Страница доступна только для "Администратора"
                 if (!SessionManager.UserIsSuperAdmin(Page))
-                    Response.Redirect("~/NotFound.aspx");
+                    Response.Redirect("~/Account/NotFound.aspx");
 
                 SessionManager.SetGlobalTableIndex(Page, 10);
                 WrapManager.wrapGridView(Page, GridAccount);

@@ -16,7 +16,7 @@ namespace ArmSADIS.ModuleKurator.Security
                 // A missing or non-positive curator id on first load sends the user to the
                 // not-found page before any data is loaded.
                 if (SessionManager.GetKuratorId(Page) <= 0)
-                    Response.Redirect("~/NotFound.aspx");
+                    Response.Redirect("~/Account/NotFound.aspx");
             }
         }
         // Загрузка данных

@@ -11,7 +11,6 @@ using DevExpress.Data;
 using System.Data;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
-using DevExpress.XtraPrinting;
 
 namespace ArmWeb.ModuleOper.PodrContr
 {

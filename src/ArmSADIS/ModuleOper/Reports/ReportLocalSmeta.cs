@@ -63,7 +63,7 @@ namespace ArmSADIS.ModuleOper.Reports
                             workSheet.SetValueStr("A2", "на выполнение нормативных работ по содержанию автомобильных дорог в период " + start_monthText.ToLower() + " - " + end_monthText.ToLower() + " " + year + " года", true);
                         else
                             workSheet.SetValueStr("A2", "на выполнение нормативных работ по содержанию мостовых сооружений в период " + start_monthText.ToLower() + " - " + end_monthText.ToLower() + " " + year + " года", true);
-                        if (useSelectObject == 1)
+                        if (useSelectObject == 0) // 0 = the objects chosen on OperReportByObjects, as in the other statements
                         {
                             workSheet.SetValueStr("A3", "(по произвольному набору объектов)", true);
                         }

@@ -231,7 +231,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
 
                 // Response.Redirect ends the response with ThreadAbortException, which the empty
                 // catch swallows; any other error leaves the user on this page with no message.
-                Response.Redirect("RoadOverwork.aspx?REGION_ID=" + C_REGION +
+                Response.Redirect("RoadOverObjects.aspx?REGION_ID=" + C_REGION +
                                                   "&ROAD_ID=" + C_ROAD +
                                                   "&OBJECT_ID=" + C_OBJECT +
                                                   "&ELEMENT_ID=" + C_ELEMENT +
@@ -260,7 +260,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
                 var GridViewObjectElements = gridRoadObject.FindDetailRowTemplateControl(objVisibleIndex, "gridViewElemObject") as ASPxGridView;
                 int C_ELEMENT = Convert.ToInt32(GridViewObjectElements.GetRowValues(GridViewObjectElements.FocusedRowIndex, "C_ELEMENT"));
 
-                Response.Redirect("RoadOverwork.aspx?REGION_ID=" + C_REGION +
+                Response.Redirect("RoadOverObjects.aspx?REGION_ID=" + C_REGION +
                                                   "&ROAD_ID=" + C_ROAD +
                                                   "&OBJECT_ID=" + C_OBJECT +
                                                   "&ELEMENT_ID=" + C_ELEMENT +

@@ -38,7 +38,7 @@ namespace ArmSADIS.ModuleUser.Reports
             // kept in Session is then available to the page's data sources.
             if (contractor <= 0)
             {
-                Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
             }
             else
             {

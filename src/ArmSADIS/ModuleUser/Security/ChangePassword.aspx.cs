@@ -26,7 +26,7 @@ namespace ArmSADIS.ModuleUser.Security
         {
             if (!IsPostBack)
             {
-                if(SessionManager.GetUserContractorId(Page) <= 0) Response.Redirect(@"~/NotFound.aspx");
+                if(SessionManager.GetUserContractorId(Page) <= 0) Response.Redirect(@"~/Account/NotFound.aspx");
             }
         }
         #endregion

@@ -38,7 +38,7 @@ namespace ArmSADIS.ModuleUser.Sprav
                 
                 //Проверка контрактора на наличие в БД КС-3
                 if (contractorId == -1)
-                    Response.Redirect("~/ModuleUser/Journal/ContractorUnknown.aspx");
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
                 else
                     Session["ContractorId"] = contractorId;
             }

@@ -1,0 +1,30 @@
+<%@ Page Title="Архив отчетов (отработанная смета)" Language="C#" MasterPageFile="~/Site.Admin.Master" AutoEventWireup="true" CodeFile="ReportArchiveWorked.aspx.cs" Inherits="ArmWeb.ModuleAdmin.Report.ReportArchiveWorked" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
+    <asp:SqlDataSource ID="DSReportsDetail" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
+        SelectCommand="SELECT D.C_REPORT_DETAIL, D.DATE_REPORT, R.N_REPORT, D.C_APPLICATION, D.C_USER, D.PARAMS_REPORT, D.REPORT_LINK FROM TABLES_REPORTS_DETAIL D LEFT JOIN TABLES_REPORTS R ON R.C_REPORT = D.C_REPORT ORDER BY D.DATE_REPORT DESC"
+        DeleteCommand="DELETE FROM TABLES_REPORTS_DETAIL WHERE C_REPORT_DETAIL = @C_REPORT_DETAIL">
+        <DeleteParameters>
+            <asp:Parameter Name="C_REPORT_DETAIL" Type="Int32" />
+        </DeleteParameters>
+    </asp:SqlDataSource>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <ContentTemplate>
+            <dx:ASPxGridView ID="gridReportsDetail" runat="server" DataSourceID="DSReportsDetail" KeyFieldName="C_REPORT_DETAIL" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <DeleteButton Visible="true" Text="Удалить" />
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataDateColumn FieldName="DATE_REPORT" Caption="Дата" VisibleIndex="1" />
+                    <dx:GridViewDataTextColumn FieldName="N_REPORT" Caption="Отчет" VisibleIndex="2" />
+                    <dx:GridViewDataTextColumn FieldName="C_APPLICATION" Caption="Приложение" VisibleIndex="3" />
+                    <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Пользователь" VisibleIndex="4" />
+                    <dx:GridViewDataTextColumn FieldName="PARAMS_REPORT" Caption="Параметры" VisibleIndex="5" />
+                    <dx:GridViewDataHyperLinkColumn FieldName="REPORT_LINK" Caption="Файл" VisibleIndex="6">
+                        <PropertiesHyperLinkEdit NavigateUrlFormatString="{0}" Text="Скачать" />
+                    </dx:GridViewDataHyperLinkColumn>
+                </Columns>
+            </dx:ASPxGridView>
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>

@@ -1,0 +1,76 @@
+<%@ Page Title="Генподрядчики" Language="C#" MasterPageFile="~/Site.User.Master" AutoEventWireup="true" CodeBehind="GenContractors.aspx.cs" Inherits="ArmWeb.ModuleUser.PodrContr.GenContractors" %>
+<%@ Register Src="~/UserControls/PageSizer.ascx" TagPrefix="uc" TagName="PageSizer" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <dx:ASPxRoundPanel ID="Panel_Info" runat="server" HeaderText="Справочник генподрядчиков">
+        <PanelCollection>
+            <dx:PanelContent ID="PanelContent1" runat="server">
+                <dx:ASPxButton ID="Button_ExportToXLS" runat="server" Text="Экспорт в Excel" OnClick="Button_ExportToXLS_Click" />
+            </dx:PanelContent>
+        </PanelCollection>
+    </dx:ASPxRoundPanel>
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
+    <asp:SqlDataSource ID="dsGenContractor" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
+        SelectCommand="SELECT C_GENERAL_CONTRACTOR, N_GENERAL_CONTRACTOR, NDS, SURNAME, NAME, PATRONYMIC, POST, DEPARTMENT, PHONE, C_CONTRACTOR FROM D_GENERAL_CONTRACTOR ORDER BY N_GENERAL_CONTRACTOR"
+        InsertCommand="INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR, NDS, SURNAME, NAME, PATRONYMIC, POST, DEPARTMENT, PHONE, C_CONTRACTOR) VALUES (@N_GENERAL_CONTRACTOR, @NDS, @SURNAME, @NAME, @PATRONYMIC, @POST, @DEPARTMENT, @PHONE, @C_CONTRACTOR)"
+        UpdateCommand="UPDATE D_GENERAL_CONTRACTOR SET N_GENERAL_CONTRACTOR = @N_GENERAL_CONTRACTOR, NDS = @NDS, SURNAME = @SURNAME, NAME = @NAME, PATRONYMIC = @PATRONYMIC, POST = @POST, DEPARTMENT = @DEPARTMENT, PHONE = @PHONE, C_CONTRACTOR = @C_CONTRACTOR WHERE C_GENERAL_CONTRACTOR = @C_GENERAL_CONTRACTOR"
+        DeleteCommand="DELETE FROM D_GENERAL_CONTRACTOR WHERE C_GENERAL_CONTRACTOR = @C_GENERAL_CONTRACTOR">
+        <InsertParameters>
+            <asp:Parameter Name="N_GENERAL_CONTRACTOR" Type="String" />
+            <asp:Parameter Name="NDS" Type="Double" />
+            <asp:Parameter Name="SURNAME" Type="String" />
+            <asp:Parameter Name="NAME" Type="String" />
+            <asp:Parameter Name="PATRONYMIC" Type="String" />
+            <asp:Parameter Name="POST" Type="String" />
+            <asp:Parameter Name="DEPARTMENT" Type="String" />
+            <asp:Parameter Name="PHONE" Type="String" />
+            <asp:Parameter Name="C_CONTRACTOR" Type="Int32" />
+        </InsertParameters>
+        <UpdateParameters>
+            <asp:Parameter Name="N_GENERAL_CONTRACTOR" Type="String" />
+            <asp:Parameter Name="NDS" Type="Double" />
+            <asp:Parameter Name="SURNAME" Type="String" />
+            <asp:Parameter Name="NAME" Type="String" />
+            <asp:Parameter Name="PATRONYMIC" Type="String" />
+            <asp:Parameter Name="POST" Type="String" />
+            <asp:Parameter Name="DEPARTMENT" Type="String" />
+            <asp:Parameter Name="PHONE" Type="String" />
+            <asp:Parameter Name="C_CONTRACTOR" Type="Int32" />
+            <asp:Parameter Name="C_GENERAL_CONTRACTOR" Type="Int32" />
+        </UpdateParameters>
+        <DeleteParameters>
+            <asp:Parameter Name="C_GENERAL_CONTRACTOR" Type="Int32" />
+        </DeleteParameters>
+    </asp:SqlDataSource>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <ContentTemplate>
+            <asp:PlaceHolder ID="phTallaza" runat="server" />
+        </ContentTemplate>
+    </asp:UpdatePanel>
+    <asp:SqlDataSource ID="dsContractor" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
+        SelectCommand="SELECT C_CONTRACTOR, N_CONTRACTOR FROM D_CONTRACTOR ORDER BY N_CONTRACTOR" />
+    <uc:PageSizer ID="PageSizer1" runat="server" />
+    <dx:ASPxGridView ID="gvGenContractors" runat="server" DataSourceID="dsGenContractor" KeyFieldName="C_GENERAL_CONTRACTOR" AutoGenerateColumns="False">
+        <Columns>
+            <dx:GridViewCommandColumn VisibleIndex="0">
+                <EditButton Visible="true" Text="Изменить" />
+                <NewButton Visible="true" Text="Добавить" />
+                <CustomButtons>
+                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                </CustomButtons>
+            </dx:GridViewCommandColumn>
+            <dx:GridViewDataTextColumn FieldName="N_GENERAL_CONTRACTOR" Caption="Генподрядчик" VisibleIndex="1">
+                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите название" /></ValidationSettings></PropertiesTextEdit>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataComboBoxColumn FieldName="C_CONTRACTOR" Caption="Подрядчик (собственные силы)" VisibleIndex="2">
+                <PropertiesComboBox DataSourceID="dsContractor" TextField="N_CONTRACTOR" ValueField="C_CONTRACTOR" ValueType="System.Int32" />
+            </dx:GridViewDataComboBoxColumn>
+            <dx:GridViewDataSpinEditColumn FieldName="NDS" Caption="НДС" VisibleIndex="3"><PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" /></dx:GridViewDataSpinEditColumn>
+            <dx:GridViewDataTextColumn FieldName="SURNAME" Caption="Фамилия" VisibleIndex="4" />
+            <dx:GridViewDataTextColumn FieldName="NAME" Caption="Имя" VisibleIndex="5" />
+            <dx:GridViewDataTextColumn FieldName="PATRONYMIC" Caption="Отчество" VisibleIndex="6" />
+            <dx:GridViewDataTextColumn FieldName="POST" Caption="Должность" VisibleIndex="7" />
+            <dx:GridViewDataTextColumn FieldName="DEPARTMENT" Caption="Подразделение" VisibleIndex="8" />
+            <dx:GridViewDataTextColumn FieldName="PHONE" Caption="Телефон" VisibleIndex="9" />
+        </Columns>
+    </dx:ASPxGridView>
+</asp:Content>

@@ -1,0 +1,43 @@
+<%@ Page Title="Механизмы" Language="C#" MasterPageFile="~/Site.User.Master" AutoEventWireup="true" CodeBehind="SpravResMechanism.aspx.cs" Inherits="ArmWeb.ModuleUser.Sprav.SpravResMechanism" %>
+<%@ Register Src="~/UserControls/PageSizer.ascx" TagPrefix="uc" TagName="PageSizer" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <dx:ASPxRoundPanel ID="Panel_Info" runat="server" HeaderText="Справочник: Механизмы">
+        <PanelCollection>
+            <dx:PanelContent ID="PanelContent1" runat="server">
+                <dx:ASPxButton ID="Button_ExportToXLS" runat="server" Text="Экспорт в Excel" OnClick="Button_ExportToXLS_Click" />
+                <dx:ASPxButton runat="server" Text="Экспорт в PDF" OnClick="Button_ExportToPDF_Click" />
+                <dx:ASPxButton runat="server" Text="Экспорт в RTF" OnClick="Button_ExportToRTF_Click" />
+            </dx:PanelContent>
+        </PanelCollection>
+    </dx:ASPxRoundPanel>
+    <asp:EntityDataSource ID="MechanismDS" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
+        EntitySetName="S_RES_MECHANISM" OrderBy="it.N_RES_MECHANISM" EnableInsert="true" EnableUpdate="true" EnableDelete="true" />
+    <asp:EntityDataSource ID="UnitDS" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
+        EntitySetName="S_UNIT" OrderBy="it.N_UNIT" />
+    <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="gridMechanism" FileName="Механизмы" />
+    <uc:PageSizer ID="PageSizer1" runat="server" />
+    <dx:ASPxGridView ID="gridMechanism" runat="server" DataSourceID="MechanismDS" KeyFieldName="C_RES_MECHANISM" AutoGenerateColumns="False">
+        <Columns>
+            <dx:GridViewCommandColumn VisibleIndex="0">
+                <EditButton Visible="true" Text="Изменить" />
+                <NewButton Visible="true" Text="Добавить" />
+                <DeleteButton Visible="true" Text="Удалить" />
+            </dx:GridViewCommandColumn>
+            <dx:GridViewDataTextColumn FieldName="CODE" Caption="Шифр" VisibleIndex="1">
+                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите шифр" /></ValidationSettings></PropertiesTextEdit>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn FieldName="N_RES_MECHANISM" Caption="Наименование" VisibleIndex="2">
+                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите наименование" /></ValidationSettings></PropertiesTextEdit>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataComboBoxColumn FieldName="C_UNIT" Caption="Ед. изм." VisibleIndex="3">
+                <PropertiesComboBox DataSourceID="UnitDS" TextField="N_UNIT" ValueField="C_UNIT" ValueType="System.Int32" />
+            </dx:GridViewDataComboBoxColumn>
+            <dx:GridViewDataSpinEditColumn FieldName="COST_BASE" Caption="Базисная стоимость" VisibleIndex="4">
+                <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
+            </dx:GridViewDataSpinEditColumn>
+            <dx:GridViewDataSpinEditColumn FieldName="COST_CALC" Caption="Текущая стоимость" VisibleIndex="5">
+                <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
+            </dx:GridViewDataSpinEditColumn>
+        </Columns>
+    </dx:ASPxGridView>
+</asp:Content>

@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ArmSADIS.Tests
+{
+    /// <summary>The administrator's screens (ModuleAdmin), reached from Site.Admin.Master's menu.</summary>
+    [Collection("Site")]
+    public class AdminScreensTests
+    {
+        private const string SuperAdmin = "architect", SuperPassword = "Architect1";
+        private static readonly string WebConfig = "/tmp/h10/root/src/ArmSADIS/web.config"; // DEBUG
+
+        private static Browser Admin(string page)
+        {
+            var browser = new Browser();
+            browser.Login(SuperAdmin, SuperPassword);
+            browser.Get(page);
+            Assert.Equal(HttpStatusCode.OK, browser.Status);
+            return browser;
+        }
+
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>Posts a DevExpress control's postback event (button click, menu item, grid command).</summary>
+        private static string Click(Browser browser, string id, string argument = "", Dictionary<string, string> fields = null)
+        {
+            return browser.PostBack(fields ?? new Dictionary<string, string>(), Uid(browser, id), argument);
+        }
+
+        /// <summary>The UniqueID of a control, as its client object is created with it.</summary>
+        private static string Uid(Browser browser, string id)
+        {
+            return Regex.Match(browser.Html, "\"([\\w$]*\\$" + id + ")\"").Groups[1].Value;
+        }
+
+        /// <summary>The posted name of the button with this text (buttons declared without an ID).</summary>
+        private static string ButtonByText(Browser browser, string text)
+        {
+            return Regex.Match(browser.Html, "name=\"([^\"]+)\" value=\"" + Regex.Escape(text) + "\"").Groups[1].Value;
+        }
+
+        private static bool Shown(Browser browser, string popupId)
+        {
+            File.WriteAllText("/tmp/h10/last.html", browser.Html); // DEBUG
+            return Regex.IsMatch(browser.Html, "id=\"[^\"]*" + popupId + "\" class=\"dxpcControl\" style=\"display:block");
+        }
+
+        /// <summary>Writes web.config back as it was and waits until the site has restarted on it (its sessions are gone) and answers.</summary>
+        private static void RestoreWebConfig(string original)
+        {
+            var browser = Admin("ModuleAdmin/AdminInfo.aspx");
+            File.WriteAllText(WebConfig, original);
+            for (int i = 0; i < 60 && !browser.Location.AbsolutePath.EndsWith("/Account/Login.aspx"); i++, System.Threading.Thread.Sleep(1000))
+                browser.Get("ModuleAdmin/AdminInfo.aspx");
+            for (int i = 0; i < 60 && browser.Status != HttpStatusCode.OK; i++, System.Threading.Thread.Sleep(1000))
+                browser.Get("Account/Login.aspx");
+        }
+
+        [Fact]
+        public void MenuReachesEveryAdministratorPage()
+        {
+            var browser = Admin("ModuleAdmin/AdminInfo.aspx");
+            var links = Regex.Matches(browser.Html, "href=\"((?:\\.\\./)*(?:ModuleAdmin/)?[\\w/]+\\.aspx)\"");
+            var pages = new HashSet<string>();
+            foreach (Match link in links)
+                pages.Add(new Uri(browser.Location, link.Groups[1].Value).AbsolutePath.TrimStart('/'));
+            Assert.Contains("ModuleAdmin/Security/ChangePassword.aspx", pages);
+            Assert.True(pages.Count >= 19, string.Join(", ", pages));
+
+            foreach (string page in pages)
+            {
+                browser.Get(page);
+                Assert.True(browser.Status == HttpStatusCode.OK && !browser.Html.Contains("Exception"), page + ": " + browser.Status);
+                Assert.EndsWith(page, browser.Location.AbsolutePath);
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordRewritesTheCredentialsInWebConfig()
+        {
+            string original = File.ReadAllText(WebConfig);
+            try
+            {
+                var browser = Admin("ModuleAdmin/Security/ChangePassword.aspx");
+                Click(browser, "Button_ChangePassword", "", new Dictionary<string, string>
+                {
+                    { browser.Field("TextBox_OldPass"), SuperPassword },
+                    { browser.Field("TextBox_NewPass"), "Changed77" },
+                    { browser.Field("TextBox_RepeatPass"), "Changed77" }
+                });
+                Assert.Contains("Пароль успешно изменен.", browser.Html);
+                Assert.Contains("password=\"Changed77\"", File.ReadAllText(WebConfig));
+
+            }
+            finally
+            {
+                RestoreWebConfig(original);
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordRefusesWrongInput()
+        {
+            var browser = Admin("ModuleAdmin/Security/ChangePassword.aspx");
+            var cases = new[]
+            {
+                new[] { SuperPassword, "", "", "Ошибка ввода нового пароля" },
+                new[] { SuperPassword, "Abcdef1", "Abcdef2", "пароли должны совпадать" },
+                new[] { SuperPassword, "Ab1", "Ab1", "не менее 6 символов" },
+                new[] { "wrong", "Abcdef1", "Abcdef1", "Ошибка ввода старого пароля" }
+            };
+            foreach (var c in cases)
+            {
+                Click(browser, "Button_ChangePassword", "", new Dictionary<string, string>
+                {
+                    { browser.Field("TextBox_OldPass"), c[0] }, { browser.Field("TextBox_NewPass"), c[1] }, { browser.Field("TextBox_RepeatPass"), c[2] }
+                });
+                Assert.Contains(c[3], browser.Html);
+            }
+            Assert.Contains("password=\"" + SuperPassword + "\"", File.ReadAllText(WebConfig));
+        }
+
+        [Fact]
+        public void OptionsSavesTheCustomerNameAndRefusesAnEmptyOne()
+        {
+            string original = Convert.ToString(Db.Scalar("SmetaActiveConnectionString", "SELECT TOP 1 INFO FROM GLOBALS WHERE N_GLOBAL = 'CUSTOMER'"));
+            string name = Unique("Заказчик ");
+            try
+            {
+                var browser = Admin("ModuleAdmin/Options.aspx");
+                Click(browser, "btnNameTool", "", new Dictionary<string, string> { { browser.Field("tbCustomer"), name } });
+                Assert.Contains("Изменения успешно сохранены.", browser.Html);
+                Assert.Equal(name, Db.Scalar("SmetaActiveConnectionString", "SELECT TOP 1 INFO FROM GLOBALS WHERE N_GLOBAL = 'CUSTOMER'"));
+
+                Click(browser, "btnNameTool", "", new Dictionary<string, string> { { browser.Field("tbCustomer"), " " } });
+                Assert.Contains("Имя заказчика не может быть пустым.", browser.Html);
+                Assert.Equal(name, Db.Scalar("SmetaActiveConnectionString", "SELECT TOP 1 INFO FROM GLOBALS WHERE N_GLOBAL = 'CUSTOMER'"));
+            }
+            finally
+            {
+                Db.Scalar("SmetaActiveConnectionString", "UPDATE GLOBALS SET INFO = @p0 WHERE N_GLOBAL = 'CUSTOMER'", original);
+            }
+        }
+
+        [Fact]
+        public void SmetaImportShowsTheActiveSmetaAndItsConnection()
+        {
+            var browser = Admin("ModuleAdmin/SmetaImport.aspx");
+            string smeta = Convert.ToString(Db.Scalar("SmetaDBConnectionString", "SELECT TOP 1 N_SMETA FROM D_SMETA WHERE ENABLED = 1"));
+            Assert.Matches("Label_ActiveSmetaName\">" + Regex.Escape(smeta) + " \\(", browser.Html);
+            Assert.Contains("Initial Catalog=ArmActive", browser.Html);
+            Assert.Contains("res://*/ArmModel.csdl", browser.Html);
+        }
+
+        [Fact]
+        public void ExchangeFilesSendsAFileThatTheListDownloads()
+        {
+            string login = Unique("rcv");
+            int receiver = Db.AddUser(login, "secret", 2);
+            string description = Unique("Описание "), fileName = Unique("report") + ".txt", content = "Содержимое " + Guid.NewGuid();
+            var browser = Admin("ModuleAdmin/ExchangeFiles.aspx");
+
+            Click(browser, "ASPxButton1");
+            Assert.Contains("cbReceiver", browser.Html); // no receiver chosen: the first step stays
+            Click(browser, "ASPxButton1", "", new Dictionary<string, string> { { browser.Field("cbReceiver"), receiver.ToString() } });
+            Click(browser, "ASPxButton2", "", new Dictionary<string, string> { { browser.Field("memoDescription"), description } });
+            Upload(browser, "UploadControl", fileName, content);
+
+            Assert.Equal(fileName, Db.Scalar("SmetaDBConnectionString", "SELECT N_FILENAME FROM D_EXCHANGE WHERE C_RECEIVER = @p0 AND N_COMMENT = @p1", receiver, description));
+            browser.Get("ModuleAdmin/ExchangeFiles.aspx");
+            Assert.Contains(fileName, browser.Html);
+            Assert.Contains(description, browser.Html);
+
+            // the download link calls the callback with the row's visible index; it answers with a redirect to LoadPage
+            int row = Regex.Matches(browser.Html.Substring(0, browser.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
+            string answer = browser.PostBack(new Dictionary<string, string> { { "__CALLBACKID", Uid(browser, "ASPxCallback1") }, { "__CALLBACKPARAM", row.ToString() } });
+            string url = Regex.Match(answer, "\u0001R(.*)$").Groups[1].Value;
+            Assert.Contains("LoadPage.aspx?ID=" + fileName, url);
+            Assert.Equal(content, browser.Get(url.TrimStart('/')));
+        }
+
+        /// <summary>Posts a file to an upload control as its upload postback does (multipart, with the page's hidden fields).</summary>
+        private static void Upload(Browser browser, string id, string fileName, string content)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                if (hidden.Groups[1].Value != "__EVENTTARGET")
+                    form.Add(new StringContent(System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
+            string name = Regex.Match(browser.Html, "type=\"file\" id=\"[^\"]*\" name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+            form.Add(new StringContent(name), "__EVENTTARGET");
+            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), name, fileName);
+            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+            Assert.Equal(HttpStatusCode.OK, client.PostAsync(browser.Location.PathAndQuery, form).Result.StatusCode);
+        }
+
+        [Fact]
+        public void MessagesSendsANewMessage()
+        {
+            string login = Unique("mail");
+            int receiver = Db.AddUser(login, "secret", 3);
+            string subject = Unique("Тема ");
+            var browser = Admin("ModuleAdmin/Messages.aspx");
+
+            Click(browser, "ASPxMenu2", "5");
+            Assert.True(Shown(browser, "pcNewMessage"));
+            Click(browser, "btnSendMessage", "", new Dictionary<string, string>
+            {
+                { browser.Field("cbReceiver"), receiver.ToString() }, { browser.Field("tbSubject"), subject }, { browser.Field("tbMessage"), "Текст письма" }
+            });
+
+            Assert.Contains("Сообщение отправлено.", browser.Html);
+            Assert.Equal(-1987, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_SENDER FROM D_MESSAGE WHERE C_RECEIVER = @p0 AND N_SUBJECT = @p1 AND DATE_SENT IS NOT NULL", receiver, subject)));
+            Click(browser, "ASPxMenu2", "1");
+            Assert.Contains(subject, browser.Html);
+        }
+
+        [Fact]
+        public void MessagesWithoutReceiverIsKeptAsDraftThenDeleted()
+        {
+            string subject = Unique("Черновик ");
+            var browser = Admin("ModuleAdmin/Messages.aspx");
+            Click(browser, "ASPxMenu2", "5");
+            Click(browser, "btnSendMessage", "", new Dictionary<string, string> { { browser.Field("tbSubject"), subject }, { browser.Field("tbMessage"), "Текст" } });
+            Assert.True(Shown(browser, "pcConformation"));
+            Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_MESSAGE FROM D_MESSAGE WHERE N_SUBJECT = @p0", subject));
+
+            Click(browser, "btnConfirmAccept", "", new Dictionary<string, string> { { browser.Field("tbSubject"), subject }, { browser.Field("tbMessage"), "Текст" } });
+            Assert.Contains("Сообщение сохранено в черновиках.", browser.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_MESSAGE WHERE N_SUBJECT = @p0 AND DATE_SENT IS NOT NULL", subject)));
+
+            Click(browser, "ASPxMenu2", "2");
+            Assert.Contains(subject, browser.Html);
+            browser.PostBack(new Dictionary<string, string> { { Uid(browser, "gvDraft") + "$FR", "0" } }, ButtonByText(browser, "Удалить"));
+            Assert.Contains("Черновик удален.", browser.Html);
+            Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_MESSAGE FROM D_MESSAGE WHERE N_SUBJECT = @p0", subject));
+        }
+
+        [Fact]
+        public void MessagesOpensAnInboxMessageAndMarksIt()
+        {
+            string login = Unique("snd");
+            int sender = Db.AddUser(login, "secret", 2);
+            string subject = Unique("Входящее ");
+            int message = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString",
+                "INSERT INTO D_MESSAGE (C_SENDER, C_RECEIVER, N_SUBJECT, N_MESSAGE, DATE_CREATE, DATE_SENT, DATE_LATEST_EDIT, UNREAD, MARK_FAVORITE, MARK_ARCHIVE) " +
+                "VALUES (@p0, -1987, @p1, N'Прочтите меня', GETDATE(), DATEADD(day, 1, GETDATE()), GETDATE(), 1, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", sender, subject));
+            var browser = Admin("ModuleAdmin/Messages.aspx");
+            Assert.Contains(subject, browser.Html);
+
+            var focus = new Dictionary<string, string> { { Uid(browser, "gvInbox") + "$FR", "0" } };
+            browser.PostBack(focus, ButtonByText(browser, "Открыть"));
+            Assert.True(Shown(browser, "pcReadMessage"));
+            Assert.Contains("Прочтите меня", browser.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT UNREAD FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
+
+            Click(browser, "btnMoveToFavorite");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT MARK_FAVORITE FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
+            Click(browser, "btnMoveToArchive");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT MARK_ARCHIVE FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
+            Assert.DoesNotContain(subject, browser.Html);
+        }
+
+        [Fact]
+        public void SupportMessagesPutsOnControlCompletesAndDeletesTheSelected()
+        {
+            var id = Guid.NewGuid();
+            Db.Scalar("ArmSupportConnectionString", "INSERT INTO D_MESSAGES (MESSAGE_ID, SENDER_NAME, MESSAGE_TEXT, DATE_CREATE, MESSAGE_TYPE) VALUES (@p0, N'Подрядчик', @p1, GETDATE(), 1)", id, "Обращение " + id);
+            var browser = Admin("ModuleAdmin/Support/Messages.aspx");
+            Assert.Contains("Обращение " + id, browser.Html);
+            string key = Regex.Match(browser.Html, "type=\"checkbox\" value=\"(" + id + ")\"", RegexOptions.IgnoreCase).Groups[1].Value;
+            var selected = new Dictionary<string, string> { { Uid(browser, "gridView") + "$SEL", key } };
+
+            Click(browser, "btnOnControl");
+            Assert.Contains("Не выбрано ни одного сообщения!", browser.Html);
+
+            Click(browser, "btnOnControl", "", selected);
+            Assert.True(Convert.ToBoolean(Db.Scalar("ArmSupportConnectionString", "SELECT IS_ON_CONTROL FROM D_MESSAGES WHERE MESSAGE_ID = @p0", id)));
+            Click(browser, "ASPxButton1", "", selected);
+            Assert.True(Convert.ToBoolean(Db.Scalar("ArmSupportConnectionString", "SELECT IS_COMPLETE FROM D_MESSAGES WHERE MESSAGE_ID = @p0", id)));
+            browser.PostBack(selected, ButtonByText(browser, "Удалить выбранные"));
+            Assert.Null(Db.Scalar("ArmSupportConnectionString", "SELECT MESSAGE_ID FROM D_MESSAGES WHERE MESSAGE_ID = @p0", id));
+        }
+    }
+}

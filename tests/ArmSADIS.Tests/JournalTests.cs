@@ -1,0 +1,462 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+
+namespace ArmSADIS.Tests
+{
+    /// <summary>The contractor's work journal (ModuleUser/Journal, JournalAddWorks, JournalAct, AISMaster, ContractorUnknown).</summary>
+    [Collection("Site")]
+    public class JournalTests
+    {
+        private static readonly Random random = new Random();
+
+        /// <summary>A contractor with a contract on one road object (a road surface element with one AIS-checked and one plain work), a maker and a logged-in user.</summary>
+        private class Contractor
+        {
+            public int Id, Contract, Road, Object, Element, ObjectElement, Work, AisWork, Maker, User;
+            public string Login, Code, Name;
+            public Browser Browser = new Browser();
+
+            public Contractor(bool inAis = false)
+            {
+                int id = random.Next(100000, 900000) * 100;
+                Id = id; Contract = id + 1; Road = id + 2; Object = id + 3; Element = 9001; ObjectElement = id + 5; Work = id + 6; AisWork = 9003; Maker = id + 8;
+                Login = "jrn" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Code = "J" + id;
+                Name = "Подрядчик " + Login;
+                var unique = Guid.NewGuid();
+                foreach (var db in new[] { "SmetaActiveConnectionString", "SmetaWorkedConnectionString" })
+                {
+                    Db.Scalar(db, "INSERT INTO D_CONTRACTOR (C_CONTRACTOR, N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID, AIC_CONTRACTOR) VALUES (@p0, @p1, @p2, 0, @p3)",
+                        Id, Name, unique, inAis ? (object)77 : DBNull.Value);
+                    Db.Scalar(db, "INSERT INTO D_GENERAL_CONTRACT (C_GENERAL_CONTRACT, N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, N'Генконтракт', @p1, 1, 48)", Id, "ГК-" + id);
+                    Db.Scalar(db, "INSERT INTO D_CONTRACT (C_CONTRACT, C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, @p1, 1, @p2, N'Блок 1', @p3)",
+                        Contract, Id, "Договор " + id, Guid.NewGuid());
+                    Db.Scalar(db, "INSERT INTO D_ROAD (C_ROAD, N_ROAD) VALUES (@p0, @p1)", Road, "Дорога " + id);
+                    Db.Scalar(db, "INSERT INTO S_REGION (C_REGION, N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, N'Район', 1, 1, 1, 1, 1)", Id);
+                    Db.Scalar(db, "INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, UNIQUE_VALUE) VALUES (@p0, 1, @p1, @p2, 1, @p3, @p4, @p5)",
+                        Object, Id, Road, "Участок " + id, Code, Guid.NewGuid());
+                    Db.Scalar(db, "INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 48)", Contract, Object);
+                    Db.Scalar(db, "INSERT INTO S_UNIT (C_UNIT, N_UNIT, COMMA) SELECT 9002, N'км', 3 WHERE NOT EXISTS (SELECT 1 FROM S_UNIT WHERE C_UNIT = 9002)");
+                    Db.Scalar(db, "INSERT INTO S_ELEMENT (C_ELEMENT, N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) SELECT 9001, N'Проезжая часть', 1, 9002, 1 WHERE NOT EXISTS (SELECT 1 FROM S_ELEMENT WHERE C_ELEMENT = 9001)");
+                    Db.Scalar(db, "INSERT INTO S_WORK (C_WORK, N_WORK, C_UNIT, PERIOD_REPEAT, KIND, COST_MATERIAL_NOW, GENERAL_SALARY_NOW, AIS_WORK_GROUP) SELECT 9003, N'Механизированная уборка проезжей части', 9002, 1, 1, 100, 20, 2 WHERE NOT EXISTS (SELECT 1 FROM S_WORK WHERE C_WORK = 9003)");
+                    Db.Scalar(db, "INSERT INTO S_WORK (C_WORK, N_WORK, C_UNIT, PERIOD_REPEAT, KIND, COST_MATERIAL_NOW, GENERAL_SALARY_NOW) VALUES (@p0, @p1, 9002, 1, 1, 50, 10)", Work, "Ямочный ремонт " + id);
+                    Db.Scalar(db, "INSERT INTO S_WORK_GROUP (C_WORK_GROUP, N_WORK_GROUP) VALUES (@p0, N'Группа')", Id);
+                    Db.Scalar(db, "INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, @p1)", Id, Work);
+                    Db.Scalar(db, "INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, 9003)", Id);
+                    Db.Scalar(db, "INSERT INTO D_WORK_ELEMENT (C_ELEMENT, C_WORK_GROUP) VALUES (9001, @p0)", Id);
+                    Db.Scalar(db, "INSERT INTO D_OBJECT_ELEMENT (C_OBJECT_ELEMENT, C_ELEMENT, C_OBJECT, BEGKM, ENDKM, COUNT, LOCATION) VALUES (@p0, 9001, @p1, 0, 5, 10, N'км 0-5')", ObjectElement, Object);
+                    Db.Scalar(db, "INSERT INTO D_MAKER (C_MAKER, C_CONTRACTOR, DATE_UPDATE, DATE_CREATE, DISPLAY_NAME, IS_ACTIVE) VALUES (@p0, @p1, GETDATE(), GETDATE(), @p2, 1)", Maker, Id, "Бригада " + id);
+                }
+                User = Db.AddUser(Login, "Pa$$w0rd", 3);
+                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 1, @p1)", User, unique);
+                Browser.Login(Login, "Pa$$w0rd");
+            }
+
+            /// <summary>A journal row of this contractor's object, dated today; returns its C_JOURNAL.</summary>
+            public int AddJournal(double value, bool controlled = false, int? work = null)
+            {
+                return Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString",
+                    "INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_WORK_TYPE, DATE, VALUE, BEGKM, ENDKM, IS_CONTROLLED, COSTONEWORK_NOW, FOT_VALUE_NOW) " +
+                    "VALUES (@p0, @p1, @p2, 1, @p3, @p4, 0, 5, @p5, 50, 10); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                    ObjectElement, work ?? Work, Maker, DateTime.Today.AddHours(9), value, controlled ? 1 : 0));
+            }
+
+            public object Journal(int id, string column)
+            {
+                return Db.Scalar("SmetaWorkedConnectionString", "SELECT " + column + " FROM D_JOURNAL WHERE C_JOURNAL = @p0", id);
+            }
+
+            /// <summary>Opens the journal page (the contract is chosen on the first load).</summary>
+            public string OpenJournal()
+            {
+                return Browser.Get("ModuleUser/Journal.aspx");
+            }
+        }
+
+        // ---- the browser's form: every field the page would post, then a postback or an ASP.NET callback ----
+
+        private static string Attr(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
+        private static Dictionary<string, string> Form(string html)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<input\\b[^>]*>"))
+            {
+                string tag = m.Value, name = Attr(tag, "name"), type = (Attr(tag, "type") ?? "text").ToLower();
+                if (name == null || tag.Contains(" disabled=") || type == "image" || type == "submit" || type == "button") continue;
+                if ((type == "checkbox" || type == "radio") && !tag.Contains(" checked=")) continue;
+                form[name] = Attr(tag, "value") ?? "";
+            }
+            foreach (Match m in Regex.Matches(html, "<select\\b([^>]*)>(.*?)</select>", RegexOptions.Singleline))
+            {
+                string name = Attr(m.Groups[1].Value, "name");
+                if (name == null || m.Groups[1].Value.Contains(" disabled=")) continue;
+                var options = Regex.Matches(m.Groups[2].Value, "<option\\b[^>]*>").Cast<Match>().Select(o => o.Value).ToList();
+                string selected = options.FirstOrDefault(o => o.Contains(" selected=")) ?? options.FirstOrDefault();
+                if (selected != null) form[name] = Attr(selected, "value") ?? "";
+            }
+            foreach (Match m in Regex.Matches(html, "<textarea\\b([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
+            {
+                string name = Attr(m.Groups[1].Value, "name");
+                if (name != null) form[name] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+            }
+            return form;
+        }
+
+        /// <summary>The posted name of the control whose UniqueID ends with $id (its own field or its client object).</summary>
+        private static string Uid(string html, string id)
+        {
+            Match m = Regex.Match(html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            if (m.Success) return HttpUtility.HtmlDecode(m.Groups[1].Value);
+            m = Regex.Match(html, "dx\\.init\\(\"[^\"]*\",\"[^\"]*\",\"[^\"]*\",\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            Assert.True(m.Success, "no control " + id);
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>Posts the page (html, by default the browser's current one) back as a browser does, with the event target and changed fields (by control ID).</summary>
+        private static string Send(Browser b, string target, string argument = "", Dictionary<string, string> fields = null, string html = null)
+        {
+            html = html ?? b.Html;
+            var form = Form(html);
+            form["__EVENTTARGET"] = target == null ? "" : Uid(html, target);
+            form["__EVENTARGUMENT"] = argument;
+            foreach (var f in fields ?? new Dictionary<string, string>())
+                form[f.Key.StartsWith("=") ? f.Key.Substring(1) : Uid(html, f.Key)] = f.Value;
+            return Post(b, form);
+        }
+
+        /// <summary>Posts the form to the current page (Browser.Post's FormUrlEncodedContent refuses the long grid and view state fields of these pages).</summary>
+        private static string Post(Browser b, Dictionary<string, string> form)
+        {
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            var client = (System.Net.Http.HttpClient)typeof(Browser).GetField("client", flags).GetValue(b);
+            string body = string.Join("&", form.Select(p => HttpUtility.UrlEncode(p.Key) + "=" + HttpUtility.UrlEncode(p.Value)));
+            var response = client.PostAsync(b.Location.PathAndQuery, new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
+            typeof(Browser).GetMethod("Read", flags).Invoke(b, new object[] { response });
+            return b.Html;
+        }
+
+        /// <summary>An ASP.NET callback of a control of the page; returns the answer (the browser's page html stays in html).</summary>
+        private static string Callback(Browser b, string html, string control, string parameter)
+        {
+            var form = Form(html);
+            form["__EVENTTARGET"] = form["__EVENTARGUMENT"] = "";
+            form["__CALLBACKID"] = Uid(html, control);
+            form["__CALLBACKPARAM"] = parameter;
+            return Post(b, form);
+        }
+
+        private static Dictionary<string, string> F(params string[] pairs)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < pairs.Length; i += 2) d[pairs[i]] = pairs[i + 1];
+            return d;
+        }
+
+        /// <summary>Opens the new-row form of the journal and picks date, maker, road, object, element, location and work, one postback each as a person does.</summary>
+        private static string FillNewWork(Contractor c, int work, DateTime date)
+        {
+            var b = c.Browser;
+            c.OpenJournal();
+            Send(b, "gridView", "ADDNEW");
+            string day = date.ToString("yyyy-MM-dd");
+            Send(b, "cbRoad", "", F("dateEdit", day, "cbMaker", c.Maker.ToString(), "cbRoad", c.Road.ToString()));
+            Send(b, "cbObject", "", F("dateEdit", day, "cbObject", c.Object.ToString()));
+            Send(b, "cbElement", "", F("dateEdit", day, "cbElement", c.Element.ToString()));
+            Send(b, "cbObjectElement", "", F("dateEdit", day, "cbObjectElement", c.ObjectElement.ToString()));
+            return Send(b, "cbWork", "", F("dateEdit", day, "cbWork", work.ToString()));
+        }
+
+        private static int JournalCount(Contractor c)
+        {
+            return Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString",
+                "SELECT COUNT(*) FROM D_JOURNAL J JOIN D_OBJECT_ELEMENT OE ON OE.C_OBJECT_ELEMENT = J.C_OBJECT_ELEMENT WHERE OE.C_OBJECT = @p0", c.Object));
+        }
+
+        [Fact]
+        public void AddWorkThroughTheEditFormSavesItAndShowsItInTheGrid()
+        {
+            var c = new Contractor();
+            var b = c.Browser;
+            FillNewWork(c, c.Work, DateTime.Today);
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "tbValue", "2,5"));
+            // no plan for the month: the check's warning is shown before the work is saved
+            Assert.Contains("popupEdit.Show();", b.Html);
+            Assert.Contains("превышает плановый", b.Html);
+            Assert.Equal(0, JournalCount(c));
+            Send(b, "btnContinue");
+
+            Assert.Equal(1, JournalCount(c));
+            Assert.Contains("Ямочный ремонт " + (c.Id), b.Html);
+            Assert.Contains("Не проверена", b.Html);
+            Assert.Contains("Бригада " + c.Id, b.Html);
+        }
+
+        [Fact]
+        public void EditFormRefusesFutureDateMissingRoadAndWrongVolume()
+        {
+            var c = new Contractor();
+            var b = c.Browser;
+            c.OpenJournal();
+            Send(b, "gridView", "ADDNEW");
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.AddDays(3).ToString("yyyy-MM-dd")));
+            Assert.Contains("Дата работ не должна превышать текущую дату!", b.Html);
+
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "cbMaker", c.Maker.ToString()));
+            Assert.Contains("Необходимо выбрать дорогу!", b.Html);
+
+            FillNewWork(c, c.Work, DateTime.Today);
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "tbValue", "ноль"));
+            Assert.Contains("Значение объема работ должно быть вещественным числом!", b.Html);
+            Assert.Equal(0, JournalCount(c));
+        }
+
+        [Fact]
+        public void AisCheckedWorkNeedsTheVehiclesAndVolumeOfAis()
+        {
+            var c = new Contractor(inAis: true);
+            var b = c.Browser;
+            // nothing in AIS for this area today: the work is refused
+            FillNewWork(c, c.AisWork, DateTime.Today);
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "tbValue", "1"));
+            Assert.Contains("Подходящие ТС не участвовали в работах", b.Html);
+            Assert.Equal(0, JournalCount(c));
+
+            // AIS reports a sweeper on the roadway of the area, 2.5 km: more than that is refused, less is saved
+            AisSave(c.Code, "Roadway", "Sweeper", "2", 2.5);
+            FillNewWork(c, c.AisWork, DateTime.Today);
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "tbValue", "3"));
+            Assert.Contains("Значение объема не должно превышать значения объема с АИС ЦУП!", b.Html);
+            Send(b, "btnUpdate", "", F("dateEdit", DateTime.Today.ToString("yyyy-MM-dd"), "tbValue", "2"));
+            Send(b, "btnContinue");
+            Assert.Equal(1, JournalCount(c));
+        }
+
+        [Fact]
+        public void CommentOfTheContractorIsSavedAndShownAgain()
+        {
+            var c = new Contractor();
+            int id = c.AddJournal(1);
+            var b = c.Browser;
+            string page = c.OpenJournal();
+            Callback(b, page, "popupCommentCallbackPanel", id.ToString());
+            Send(b, "btnSaveComment", "", F("lbCommentUser", "Работа выполнена ночью"), page);
+
+            Assert.Equal("Работа выполнена ночью", Db.Scalar("SmetaWorkedConnectionString", "SELECT COMMENT_USER FROM D_COMMENT WHERE C_JOURNAL = @p0", id));
+            string answer = Callback(b, b.Html, "popupCommentCallbackPanel", id.ToString());
+            Assert.Contains("Работа выполнена ночью", answer);
+        }
+
+        [Fact]
+        public void EditingAControlledWorkCancelsItsControlAndSavesTheNewVolume()
+        {
+            var c = new Contractor();
+            int id = c.AddJournal(1, controlled: true);
+            var b = c.Browser;
+            c.OpenJournal();
+            Assert.Contains("Принята", b.Html);
+            Send(b, "gridView", "STARTEDIT|0");
+            Assert.Equal(0, Convert.ToInt32(c.Journal(id, "IS_CONTROLLED")));
+            Assert.Contains("value=\"" + c.ObjectElement + "\" selected", b.Html);
+
+            Send(b, "btnUpdate", "", F("tbValue", "4"));
+            Send(b, "btnContinue");
+            Assert.Equal(4.0, Convert.ToDouble(c.Journal(id, "VALUE")));
+        }
+
+        [Fact]
+        public void SelectedWorksAreDeleted()
+        {
+            var c = new Contractor();
+            int first = c.AddJournal(1), second = c.AddJournal(2);
+            var b = c.Browser;
+            c.OpenJournal();
+            Send(b, "btnOK", "", F("=" + Uid(b.Html, "gridView") + "$SEL", first.ToString()));
+
+            Assert.Equal(1, JournalCount(c));
+            Assert.Null(c.Journal(first, "C_JOURNAL"));
+            Assert.NotNull(c.Journal(second, "C_JOURNAL"));
+        }
+
+        [Fact]
+        public void ControlledWorksMoveIntoAnActAndTheActIsPrinted()
+        {
+            var c = new Contractor();
+            int id = c.AddJournal(3, controlled: true);
+            var b = c.Browser;
+            int month = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month));
+            int act = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END) " +
+                "VALUES (@p0, @p1, N'Акт за месяц', 1, @p2, @p2, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)", c.Contract, month, DateTime.Today));
+            c.OpenJournal();
+
+            // the controlled work is ticked for the act, then moved into the focused act
+            Send(b, "checkboxSelect", "", F("checkboxSelect", "on"));
+            Send(b, "btnActOK", "", F("=" + Uid(b.Html, "gridActs") + "$FR", "0"));
+            Assert.Equal(act, Convert.ToInt32(c.Journal(id, "C_ACT")));
+            Assert.Contains("Перемещена в акт", b.Html);
+
+            // the act page shows the act with its work and prints it
+            b.Get("ModuleUser/JournalAct.aspx");
+            Assert.Contains("Акт № 1 Акт за месяц", b.Html);
+            Send(b, "treeList", "FOCUS|" + (-act));
+            Send(b, "Button_ExportToXLS");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void NewActOnTheActPageNeedsItsNumberAndPeriod()
+        {
+            var c = new Contractor();
+            var b = c.Browser;
+            c.OpenJournal();
+            b.Get("ModuleUser/JournalAct.aspx");
+            Send(b, "btnAdd");
+            Send(b, "btnUpdate", "", F("tbActName", "Акт 1", "tbActSanctionName", "Санкции 1"));
+            Assert.Contains("Необходимо ввести номер!", b.Html);
+            string day = DateTime.Today.ToString("yyyy-MM-dd");
+            Send(b, "btnUpdate", "", F("tbActName", "Акт 1", "tbActSanctionName", "Санкции 1", "seNumber", "7", "dateEdit", day, "dateBegin", day, "dateEnd", day));
+            Assert.Contains("Начало отчетного периода должно быть меньше конца отчетного периода!", b.Html);
+            Send(b, "btnUpdate", "", F("tbActName", "Акт 1", "tbActSanctionName", "Санкции 1", "seNumber", "7", "dateEdit", day,
+                "dateBegin", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).ToString("yyyy-MM-dd"), "dateEnd", day));
+            Assert.Equal(7, Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT NUMBER FROM D_ACT WHERE C_CONTRACT = @p0", c.Contract)));
+            Assert.Contains("Акт № 7 Акт 1", b.Html);
+        }
+
+        [Fact]
+        public void StatisticsOfThePeriodAreShownAndExported()
+        {
+            var c = new Contractor();
+            c.AddJournal(2);
+            c.AddJournal(3);
+            var b = c.Browser;
+            string page = c.OpenJournal();
+            string answer = Callback(b, page, "callbackStat", "");
+            Assert.Contains("Ямочный ремонт " + c.Id, answer);
+            Assert.Matches(">2<", answer);
+
+            Send(b, "btnExportJStatToXls", html: page);
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void JournalIsExportedToExcel()
+        {
+            var c = new Contractor();
+            c.AddJournal(2);
+            var b = c.Browser;
+            c.OpenJournal();
+            Send(b, "menuReports", "0");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void MassAddWritesTheChosenWorkOnEveryChosenObject()
+        {
+            var c = new Contractor();
+            var b = c.Browser;
+            c.OpenJournal();
+            b.Get("ModuleUser/JournalAddWorks.aspx");
+            Send(b, "Button_Next");
+            Assert.Contains("Необходимо выбрать элемент!", b.Html);
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridWorks") + "$SEL", c.Work + "_" + c.Element));
+            Send(b, "Button_Next");
+            Assert.Contains("Выберите хотя бы один объект содержания!", b.Html);
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridObjects") + "$SEL", c.Object.ToString()));
+            Assert.Contains("км 0-5", b.Html);
+
+            var form = F("tbValue", "1,5", "=" + Uid(b.Html, "Button_Add") + ".x", "1", "=" + Uid(b.Html, "Button_Add") + ".y", "1");
+            Send(b, null, "", form);
+            Assert.EndsWith("/ModuleUser/Journal.aspx", b.Location.AbsolutePath);
+            Assert.Equal(1, JournalCount(c));
+        }
+
+        [Fact]
+        public void AisImportSavesChangedVolumeBackToAisAndWritesTheJournal()
+        {
+            var c = new Contractor(inAis: true);
+            AisSave(c.Code, "Roadway", "Sweeper", "2", 4);
+            var b = c.Browser;
+            c.OpenJournal();
+            b.Get("ModuleUser/AISMaster.aspx");
+            // objects step -> placer (nothing) -> cleaning: the AIS record of the area, 4 km of the mapped work
+            Send(b, "btnNext", "", F("=" + Uid(b.Html, "gvObjects") + "$SEL", c.Code));
+            Send(b, "btnNext");
+            Assert.Contains("Механизированная уборка проезжей части", b.Html);
+            Assert.Contains("Подметально-уборочная машина", b.Html);
+            // the contractor corrects the volume: the next step sends it to AIS, which answers it from then on
+            Send(b, "btnNext", "", F("tbValue", "3,5"));
+            Assert.Equal(3.5, AisGet(c.Code, "2"));
+            Send(b, "btnNext");
+            Send(b, "btnNext");
+            Send(b, "btnNext");
+            Assert.Contains(c.Code, b.Html);
+            Send(b, "btnAdd", "", F("=" + Uid(b.Html, "gvAll$grid") + "$SEL", "1"));
+            Assert.EndsWith("/ModuleUser/Journal.aspx", b.Location.AbsolutePath);
+            Assert.Equal(1, JournalCount(c));
+        }
+
+        [Fact]
+        public void JournalPageListensForTheUnhookMessage()
+        {
+            var c = new Contractor();
+            string html = c.OpenJournal();
+            Assert.Contains("/signalr/hubs", html);
+            Assert.Contains("$.connection.unhook.client.ShowUnhookMessage = function () { unhookPopup.Show(); };", html);
+            Assert.Contains("unhookPopup", html);
+            Assert.Contains("c.unhook = hub('Unhook'", c.Browser.Get("signalr/hubs"));
+        }
+
+        [Fact]
+        public void UserWithoutContractorIsSentAwayAndContractorUnknownExplains()
+        {
+            string login = "nocn" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.AddUser(login, "Pa$$w0rd", 3);
+            var b = new Browser();
+            b.Login(login, "Pa$$w0rd");
+            b.Get("ModuleUser/ContractorUnknown.aspx");
+            Assert.Contains("Подрядчик не определен", b.Html);
+            b.Get("ModuleUser/Journal.aspx");
+            Assert.DoesNotContain("gridView", b.Html);
+        }
+
+        // ---- AIS stand-in: what the AIS of the contractor recorded (the tests play the vehicles' side), in the services' SOAP ----
+
+        private static string Ais(string operation, string body)
+        {
+            string ns = "http://xmlns.oracle.com/orawsv/GPS/" + operation;
+            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body.Replace("NS", ns) + "</soap:Body></soap:Envelope>";
+            using (var client = new System.Net.Http.HttpClient())
+                return client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["AisServiceUrl"],
+                    new System.Net.Http.StringContent(xml, System.Text.Encoding.UTF8, "text/xml")).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        private static void AisSave(string area, string element, string vehicle, string workType, double value)
+        {
+            string g = "http://xmlns.oracle.com/orawsv/GPS/UAD_DATA_JOURNAL_WORK_GET";
+            Ais("SAVE_DATA_JOURNAL_WORK", "<SNUMBER-SAVE_DATA_JOURNAL_WORKInput xmlns=\"NS\"><DATAJOURNAL-DATA_JOURNAL_OF_WORK-CIN><DATA_JOURNAL_OF_WORK xmlns=\"" + g + "\"><TDATA><OBJ_JOURNAL_OF_WORK>"
+                + "<BEG_DT>" + DateTime.Today.ToString("yyyy-MM-dd") + "</BEG_DT><AREAS_CODE>" + area + "</AREAS_CODE><ELEMENT_AREAS>" + element + "</ELEMENT_AREAS><TYPE_OF_VEHICLE>" + vehicle
+                + "</TYPE_OF_VEHICLE><NAME_OF_WORK>" + workType + "</NAME_OF_WORK><VALUE_OF_WORK>" + value.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                + "</VALUE_OF_WORK><BALANCE_VALUE_OF_WORK>0</BALANCE_VALUE_OF_WORK></OBJ_JOURNAL_OF_WORK></TDATA><STATUS>OK</STATUS></DATA_JOURNAL_OF_WORK></DATAJOURNAL-DATA_JOURNAL_OF_WORK-CIN></SNUMBER-SAVE_DATA_JOURNAL_WORKInput>");
+        }
+
+        private static double AisGet(string area, string workType)
+        {
+            string answer = Ais("UAD_DATA_JOURNAL_WORK_GET", "<CDATA_JOURNAL_OF_WORK-UAD_DATA_JOURNAL_WORK_GETInput xmlns=\"NS\"><REQUEST-PARAM_JOURNAL_OF_WORK-CIN><PARAM_JOURNAL_OF_WORK>"
+                + "<BEG_DT>" + DateTime.Today.ToString("yyyy-MM-dd") + " 0:00:00</BEG_DT><END_DT>" + DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59</END_DT><AREA_CODES><OBJ_AREA_CODE><AREA_CODE>" + area
+                + "</AREA_CODE></OBJ_AREA_CODE></AREA_CODES><TYPE_OF_WORK>" + workType + "</TYPE_OF_WORK></PARAM_JOURNAL_OF_WORK></REQUEST-PARAM_JOURNAL_OF_WORK-CIN></CDATA_JOURNAL_OF_WORK-UAD_DATA_JOURNAL_WORK_GETInput>");
+            return Regex.Matches(answer, "<VALUE_OF_WORK>([^<]*)<").Cast<Match>().Sum(m => double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture));
+        }
+    }
+}

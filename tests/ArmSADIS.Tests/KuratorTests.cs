@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace ArmSADIS.Tests
+{
+    /// <summary>The curator's screens (ModuleKurator) and the analysis workbook (ModuleAnalisys).</summary>
+    [Collection("Site")]
+    public class KuratorTests
+    {
+        private static readonly Random Rnd = new Random();
+
+        private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+        private static int Worked(string sql, params object[] values)
+        {
+            return Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", values));
+        }
+
+        private static object WorkedScalar(string sql, params object[] values) { return Db.Scalar("SmetaWorkedConnectionString", sql, values); }
+
+        /// <summary>A curator's contract in ArmWorked: object with one element, a work, a maker, journal rows (one of them in an act).</summary>
+        private class Contract
+        {
+            public string Name, Work, ObjectName;
+            public int Id, Act, JournalFree, JournalInAct, JournalOld, Element, ObjectId, ActSanction, Sanction;
+            public string OldWork, SanctionName;
+            public Guid ObjectGuid, ContractGuid;
+
+            public Contract()
+            {
+                Name = Unique("Блок ");
+                Work = Unique("Работа ");
+                ObjectName = Unique("Объект ");
+                int region = Worked("INSERT INTO S_REGION (N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, 1, 1, 1, 1, 1)", Unique("Район "));
+                int road = Worked("INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)", Unique("Дорога "));
+                ObjectId = Rnd.Next(100000, 900000000);
+                ObjectGuid = Guid.NewGuid();
+                WorkedScalar("INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, UNIQUE_VALUE, LENGTH) VALUES (@p0, 1, @p1, @p2, 1, @p3, @p4, @p5, 2.5)",
+                    ObjectId, region, road, ObjectName, Unique("K"), ObjectGuid);
+                int unit = Worked("INSERT INTO S_UNIT (N_UNIT, COMMA) VALUES (N'м2', 2)");
+                int elementType = Worked("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, @p1, 1)", Unique("Покрытие "), unit);
+                Element = Rnd.Next(100000, 900000000);
+                WorkedScalar("INSERT INTO D_OBJECT_ELEMENT (C_OBJECT_ELEMENT, C_ELEMENT, C_OBJECT, COUNT, LOCATION) VALUES (@p0, @p1, @p2, 10, N'справа')", Element, elementType, ObjectId);
+                int work = Worked("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, COST_MATERIAL_NOW, PERIOD_REPEAT) VALUES (@p0, @p1, N'1.1', 100, 1)", Work, unit);
+                ContractGuid = Guid.NewGuid();
+                int contractor = Worked("INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0)", Unique("Подрядчик "), Guid.NewGuid());
+                int genContractor = Worked("INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR) VALUES (@p0)", Unique("Генподрядчик "));
+                int genContract = Worked("INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, C_GENERAL_CONTRACTOR, NUMBER, DATE_BEGIN, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, @p1, N'ГК-1', '2024-01-01', 1, 12)",
+                    Unique("Госконтракт "), genContractor);
+                Id = Worked("INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, @p2, @p2, @p3)",
+                    genContract, contractor, Name, ContractGuid);
+                WorkedScalar("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 12)", Id, ObjectId);
+                int maker = Worked("INSERT INTO D_MAKER (C_CONTRACTOR, DISPLAY_NAME, IS_ACTIVE, DATE_UPDATE, DATE_CREATE) VALUES (@p0, N'Мастер', 1, GETDATE(), GETDATE())", contractor);
+                DateTime today = DateTime.Today;
+                int month = Convert.ToInt32(WorkedScalar("SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", today.Year, today.Month) ?? 1);
+                Act = Worked("INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END) VALUES (@p0, @p1, N'за месяц', 1, @p2, @p2, @p2)", Id, month, today);
+                JournalFree = Worked("INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_WORK_TYPE, DATE, VALUE, IS_CONTROLLED, COSTONEWORK_NOW) VALUES (@p0, @p1, @p2, 0, @p3, 5, 0, 100)", Element, work, maker, today);
+                OldWork = Unique("Прошлогодняя ");
+                int oldWork = Worked("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, COST_MATERIAL_NOW, PERIOD_REPEAT) VALUES (@p0, @p1, N'1.2', 50, 1)", OldWork, unit);
+                JournalOld = Worked("INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_ACT, C_WORK_TYPE, DATE, VALUE, IS_CONTROLLED, COSTONEWORK_NOW) VALUES (@p0, @p1, @p2, @p3, 0, '2024-03-10', 3, 1, 50)", Element, oldWork, maker, Act);
+                int group = Worked("INSERT INTO S_SANCTION_GROUP (C_SEASON, N_SANCTION_GROUP, CLAIM) VALUES (1, @p0, N'')", Unique("Группа "));
+                SanctionName = Unique("Нарушение ");
+                Sanction = Worked("INSERT INTO S_SANCTION (C_SANCTION_GROUP, CODE, N_SANCTION, PENALTY) VALUES (@p0, N'С1', @p1, 1500.5)", group, SanctionName);
+                ActSanction = Worked("INSERT INTO D_ACT_SANCTION (C_ACT, N_ACT_SANCTION, C_USER, USER_DISPLAY_NAME, DATE_CREATE) VALUES (@p0, N'Акт проверки', 1, N'Куратор', GETDATE())", Act);
+                JournalInAct = Worked("INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_ACT, C_WORK_TYPE, DATE, VALUE, IS_CONTROLLED, COSTONEWORK_NOW) VALUES (@p0, @p1, @p2, @p3, 0, @p4, 7, 1, 100)", Element, work, maker, Act, today);
+            }
+        }
+
+        /// <summary>A curator (role 4) with all grid rows on one page, linked to the contract's object (KIND 3) and the contract (KIND 2); logged in.</summary>
+        private static Browser Curator(Contract contract, out int user, string password = "Kurator1")
+        {
+            string login = Unique("kur");
+            user = Db.AddUser(login, password, 4);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
+            if (contract != null)
+            {
+                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", user, contract.ObjectGuid);
+                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 2, @p1)", user, contract.ContractGuid);
+            }
+            var browser = new Browser();
+            browser.Login(login, password);
+            return browser;
+        }
+
+        private static Browser Curator(Contract contract)
+        {
+            int user;
+            return Curator(contract, out user);
+        }
+
+        /// <summary>The UniqueID of the control whose ID ends with the given one (from its hidden state field or its name).</summary>
+        private static string Target(Browser b, string id)
+        {
+            Match m = Regex.Match(b.Html, "\"([\\w$]*\\$" + Regex.Escape(id) + ")\"");
+            if (m.Success) return m.Groups[1].Value;
+            m = Regex.Match(b.Html, "id=\"([^\"]*_" + Regex.Escape(id) + ")\"");
+            return m.Success ? m.Groups[1].Value.Replace("_", "$") : b.Field(id);
+        }
+
+        private static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        /// <summary>
+        /// Posts the control's own event (button click, combo change, grid/tree command) with the page's fields:
+        /// the hidden state of the DevExpress controls (id before name) and the selected options of the combos.
+        /// </summary>
+        private static string Post(Browser b, string id, string argument = "", Dictionary<string, string> fields = null)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(b.Html, "<input\\s[^>]*>"))
+            {
+                string input = m.Value, type = Attr(input, "type") ?? "text", name = Attr(input, "name");
+                if (name == null || name.StartsWith("__") || type == "file" || type == "submit" || type == "image" || type == "button") continue;
+                if ((type == "checkbox" || type == "radio") && !input.Contains("checked")) continue;
+                form[name] = Attr(input, "value") ?? (type == "checkbox" ? "on" : "");
+            }
+            foreach (Match m in Regex.Matches(b.Html, "<select[^>]*name=\"([^\"]+)\"[^>]*>((?:(?!</select>).)*)</select>", RegexOptions.Singleline))
+            {
+                Match sel = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\" selected=\"selected\"");
+                if (sel.Success) form[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(sel.Groups[1].Value);
+            }
+            if (fields != null)
+                foreach (var f in fields) form[f.Key] = f.Value;
+            return b.PostBack(form, id.Length == 0 ? "" : Target(b, id), argument);
+        }
+
+        private static string Attr(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? System.Web.HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
+        /// <summary>An ASP.NET callback of the control with the page's fields (as WebForm_DoCallback sends it); returns the answer.</summary>
+        private static string Callback(Browser b, string id, string argument, Dictionary<string, string> fields = null)
+        {
+            var f = fields ?? new Dictionary<string, string>();
+            f["__CALLBACKID"] = Target(b, id);
+            f["__CALLBACKPARAM"] = argument;
+            return Post(b, "", "", f);
+        }
+
+        private static bool Shown(Browser b, string popupId)
+        {
+            return Regex.IsMatch(b.Html, "id=\"[^\"]*" + popupId + "\" class=\"dxpcControl\" style=\"display:block");
+        }
+
+        /// <summary>Follows a report page that polls itself (Refresh header) until its job has finished.</summary>
+        private static void Poll(Browser b, string done)
+        {
+            string url = b.Location.PathAndQuery.TrimStart('/');
+            for (int i = 0; i < 60 && !b.Html.Contains(done); i++)
+            {
+                System.Threading.Thread.Sleep(1000);
+                b.Get(url);
+            }
+        }
+
+        /// <summary>Selects the combo's item by its value and posts the change.</summary>
+        private static string Choose(Browser b, string id, object value)
+        {
+            return Post(b, id, "", F(b.Field(id), Convert.ToString(value)));
+        }
+
+        [Fact]
+        public void CuratorWithoutObjectsIsSentToContractsUnknown()
+        {
+            var b = Curator(null);
+            foreach (var page in new[] { "ModuleKurator/Journal.aspx", "ModuleKurator/JournalActKurator.aspx", "ModuleKurator/ActSanctionKurator.aspx", "ModuleKurator/Reports/ActPriemkiDetail.aspx" })
+            {
+                b.Get(page);
+                System.IO.File.WriteAllText("/tmp/h15/unk.html", b.Html);
+                System.IO.File.WriteAllText("/tmp/h15/unk.url", b.Location.ToString());
+                Assert.EndsWith("/ModuleKurator/Journal/ContractsUnknown.aspx", b.Location.AbsolutePath);
+                Assert.Contains("не закреплено ни одного объекта", b.Html);
+            }
+        }
+
+        [Fact]
+        public void JournalShowsCuratorWorksAndAcceptsSelected()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/Journal.aspx");
+            System.IO.File.WriteAllText("/tmp/h15/journal.html", b.Html);
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains(c.Name, b.Html);
+            Assert.Contains(c.Work, b.Html);
+            Assert.Contains("Не проверена", b.Html);
+
+            string grid = Target(b, "gridView");
+            Post(b, "MenuInstruments", "0", F(grid + "$SEL", c.JournalFree.ToString()));
+            System.IO.File.WriteAllText("/tmp/h15/journal2.html", b.Html);
+            Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
+            Assert.Contains("Принята", b.Html);
+        }
+
+        [Fact]
+        public void JournalActTreeFiltersAndRemovesWorkFromAct()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/JournalActKurator.aspx");
+            System.IO.File.WriteAllText("/tmp/h15/act.html", b.Html);
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains("Акт № 1 за месяц", b.Html);
+            Assert.Contains(c.Work, b.Html);
+            Assert.Contains(">" + DateTime.Today.Year + "<", b.Html);
+
+            Post(b, "treeList", "DELETE|" + c.JournalInAct);
+            Assert.True(WorkedScalar("SELECT C_ACT FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalInAct) is DBNull);
+            Assert.Contains("Акт № 1 за месяц", b.Html);
+            Assert.DoesNotContain(c.Work, b.Html);
+        }
+        [Fact]
+        public void JournalRefusesSelectedWithCommentAndSavesCuratorComment()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/Journal.aspx");
+            string grid = Target(b, "gridView");
+            Callback(b, "commentPopupCallbackPanel", "", F(grid + "$SEL", c.JournalFree.ToString()));
+            b.Get("ModuleKurator/Journal.aspx");
+            Post(b, "btnRefuseWorks", "", F(b.Field("commentMemo"), "Не выполнено"));
+            Assert.Equal("Не выполнено", WorkedScalar("SELECT COMMENT_KURATOR FROM D_COMMENT WHERE C_JOURNAL = @p0", c.JournalFree));
+            Assert.Equal(0, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
+
+            string answer = Callback(b, "popupCommentCallbackPanel", c.JournalFree.ToString());
+            Assert.Contains("Не выполнено", answer);
+            b.Get("ModuleKurator/Journal.aspx");
+            Post(b, "btnSaveComment", "", F(b.Field("lbCommentKurator"), "Переделать"));
+            Assert.Equal("Переделать", WorkedScalar("SELECT COMMENT_KURATOR FROM D_COMMENT WHERE C_JOURNAL = @p0", c.JournalFree));
+            Assert.Contains("Переделать", b.Html);
+        }
+
+        [Fact]
+        public void JournalActTreeFiltersByYear()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/JournalActKurator.aspx");
+            Assert.Contains(c.OldWork, b.Html);
+            Assert.Contains(c.Work, b.Html);
+
+            Choose(b, "cbFilterYear", 2024);
+            Assert.Contains(c.OldWork, b.Html);
+            Assert.DoesNotContain(c.Work, b.Html);
+            Assert.Contains("Март", b.Html); // the month filter now lists the months of 2024 that have works
+        }
+
+        [Fact]
+        public void ActSanctionAddsSanctionAndChecksTheFields()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/ActSanctionKurator.aspx");
+            Assert.Contains("Акт проверки", b.Html);
+            Choose(b, "ComboBox_ActSanction", c.ActSanction);
+            Assert.Contains(c.ObjectName, b.Html);
+
+            Post(b, "Button_AddSanction");
+            Post(b, "gridView", "UPDATE");
+            Assert.Contains("Поле 'Выбор штрафной санкции' не может быть пустым.", System.Web.HttpUtility.HtmlDecode(b.Html).Replace("&#39;", "'"));
+            Assert.Null(WorkedScalar("SELECT C_DETAIL FROM D_ACT_SANCTION_DETAIL WHERE C_ACT_SANCTION = @p0", c.ActSanction));
+
+            Post(b, "gridView", "UPDATE", F(b.Field("ComboBox_SelectObject"), c.ObjectId.ToString(), b.Field("ComboBox_SelectSanction"), c.Sanction.ToString(),
+                b.Field("SpinEdit_SanctionValue"), "2", b.Field("TextBox_SelectLocation"), "у моста"));
+            Assert.Equal(2.0, Convert.ToDouble(WorkedScalar("SELECT SANCTION_VALUE FROM D_ACT_SANCTION_DETAIL WHERE C_ACT_SANCTION = @p0 AND SANCTION_COMMENTS = N'у моста'", c.ActSanction)));
+            Assert.Contains("3001", b.Html);
+        }
+
+        [Fact]
+        public void ActPriemkiDetailShowsActAndExportsIt()
+        {
+            var c = new Contract();
+            int user;
+            var b = Curator(c, out user);
+            b.Get("ModuleKurator/Reports/ActPriemkiDetail.aspx");
+            Post(b, "Button_ExportToXLS");
+            Assert.DoesNotContain("PK", b.Html.Substring(0, 2)); // no act chosen: nothing to export
+
+            Choose(b, "ComboBox_Acts", c.Act);
+            Assert.Contains(c.Work, b.Html);
+            Assert.Contains(c.OldWork, b.Html);
+            Post(b, "Button_ExportToXLS");
+            Assert.StartsWith("PK", b.Html);
+            object link = Db.Scalar("SmetaActiveConnectionString", "SELECT REPORT_LINK FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = 500", user);
+            Assert.NotNull(link);
+
+            b.Get("ModuleKurator/Report/ReportArchive.aspx");
+            Assert.Contains("Детализация акта приёмки", b.Html);
+            Match href = Regex.Match(b.Html, "href=\"([^\"]*ModuleKurator/Reports/Kurator/500[^\"]*)\"");
+            Assert.True(href.Success);
+            Assert.StartsWith("PK", new Browser().Get(href.Groups[1].Value.TrimStart('/')) ?? "");
+        }
+
+        [Fact]
+        public void ReportDocsRequiresYearThenMakesDocument()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/Reports/KuratorReportDocs.aspx");
+            Choose(b, "ListBox_Reports", 216);
+            Post(b, "btnRunReport");
+            Assert.Contains("Поле 'Период действия (год)' является обязательным для заполнения", System.Web.HttpUtility.HtmlDecode(b.Html).Replace("&#39;", "'"));
+
+            Choose(b, "ComboBox_CalcPeriod", DateTime.Today.Year);
+            Post(b, "btnRunReport", "", F(b.Field("ComboBox_CalcMonth"), WorkedScalar("SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month).ToString()));
+            Assert.Contains("KuratorReportDocs.aspx?ID=", b.Location.PathAndQuery);
+            Poll(b, "Скачать");
+            Match href = Regex.Match(b.Html, "href=\"([^\"]*ModuleKurator/Reports/Kurator/216[^\"]*)\"");
+            Assert.True(href.Success, Regex.Match(b.Html, "Label_Process\"[^>]*>[^<]*").Value);
+            Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));
+        }
+
+        [Fact]
+        public void MessagesAndExchangeFilesWorkForTheCurator()
+        {
+            string login = Unique("mail");
+            int receiver = Db.AddUser(login, "secret", 3);
+            string subject = Unique("Тема ");
+            var b = Curator(null);
+            b.Get("ModuleKurator/Messages.aspx");
+            Post(b, "ASPxMenu2", "5");
+            Post(b, "btnSendMessage", "", F(b.Field("tbSubject"), subject, b.Field("tbMessage"), "Текст"));
+            Assert.True(Shown(b, "pcConformation")); // no receiver chosen
+            Post(b, "btnSendMessage", "", F(b.Field("cbReceiver"), receiver.ToString(), b.Field("tbSubject"), subject, b.Field("tbMessage"), "Текст"));
+            Assert.Contains("Сообщение отправлено.", b.Html);
+            Assert.NotNull(Db.Scalar("SmetaDBConnectionString", "SELECT C_MESSAGE FROM D_MESSAGE WHERE C_RECEIVER = @p0 AND N_SUBJECT = @p1", receiver, subject));
+
+            b.Get("ModuleKurator/ExchangeFiles.aspx");
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains("cbReceiver", b.Html);
+        }
+
+        [Fact]
+        public void ChangePasswordChecksInputAndChangesIt()
+        {
+            int user;
+            var b = Curator(null, out user, "Kurator1");
+            b.Get("ModuleKurator/Security/ChangePassword.aspx");
+            Func<string, string, string, string> change = (old, pwd, repeat) =>
+            {
+                Post(b, "Button_ChangePassword", "", F(b.Field("TextBox_OldPass"), old, b.Field("TextBox_NewPass"), pwd, b.Field("TextBox_RepeatPass"), repeat));
+                return Regex.Match(b.Html, "LabelError\"[^>]*>([^<]*)<").Groups[1].Value;
+            };
+            Assert.Equal("Ошибка ввода нового пароля", change("Kurator1", "", ""));
+            Assert.StartsWith("Ошибка ввода в поле подтверждения пароля", change("Kurator1", "Newpass1", "Other111"));
+            Assert.Equal("Новый пароль должен содержать не менее 6 символов", change("Kurator1", "abc", "abc"));
+            Assert.Equal("Ошибка ввода старого пароля", change("wrong", "Newpass1", "Newpass1"));
+            change("Kurator1", "Newpass1", "Newpass1");
+            Assert.Contains("Пароль пользователя успешно изменён!", b.Html);
+
+            var again = new Browser();
+            string login = (string)Db.Scalar("SmetaDBConnectionString", "SELECT LOGIN FROM D_USER WHERE C_USER = @p0", user);
+            again.Login(login, "Newpass1");
+            Assert.EndsWith("/ModuleKurator/KuratorInfo.aspx", again.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void SendMailStoresRequestAndAsksForMissingFile()
+        {
+            var b = Curator(null);
+            b.Get("ModuleKurator/Support/SendMail.aspx");
+            string text = Unique("Просьба ");
+            Post(b, "btnSendMail", "", F(b.Field("tbContactEmail"), "k@example.org", b.Field("tbEmailText"), text, b.Field("radioList"), "1"));
+            Assert.Contains("Выберите файл для отправки", b.Html);
+            Assert.Null(Db.Scalar("ArmSupportConnectionString", "SELECT MESSAGE_TYPE FROM D_MESSAGES WHERE MESSAGE_TEXT = @p0", text));
+
+            Post(b, "btnSendMail", "", F(b.Field("tbContactEmail"), "k@example.org", b.Field("tbEmailText"), text, b.Field("radioList"), "0"));
+            Assert.Contains("Обращение отправлено", b.Html);
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("ArmSupportConnectionString", "SELECT MESSAGE_TYPE FROM D_MESSAGES WHERE MESSAGE_TEXT = @p0 AND ORGANIZATION_NAME = N'Куратор'", text)));
+        }
+
+        [Fact]
+        public void OptionsHelpAndMenuPagesOpen()
+        {
+            var b = Curator(null);
+            b.Get("ModuleKurator/Report/KuratorHelp.aspx");
+            Assert.Contains("Справка куратора", b.Html);
+            b.Get("ModuleKurator/Options.aspx");
+            Post(b, "Button_Save");
+            Assert.Contains("Настройки успешно сохранены", b.Html);
+            Post(b, "Button_Notif_OK");
+            Assert.EndsWith("/ModuleKurator/Journal/ContractsUnknown.aspx", b.Location.AbsolutePath); // Journal.aspx, which has no contract for this curator
+        }
+
+        [Fact]
+        public void AnalysisWorkbookIsMadeForTheContentAnalyst()
+        {
+            string login = Unique("ana");
+            int user = Db.AddUser(login, "Analyst1", 5);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
+            var b = new Browser();
+            b.Login(login, "Analyst1");
+            b.Get("ModuleAnalisys/Analisys.aspx");
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains("Расчётный период за", b.Html);
+
+            Post(b, "CheckBox_Region", "", F(b.Field("CheckBox_Region"), "on"));
+            Assert.Contains("Район", Regex.Match(b.Html, "ComboBox_Level1_I\"[^>]*>.*?</select>", RegexOptions.Singleline).Value);
+
+            System.IO.File.WriteAllText("/tmp/h15/ana1.html", b.Html);
+            Post(b, "Button_RunReport");
+            System.IO.File.WriteAllText("/tmp/h15/ana2.html", b.Html);
+            Assert.Contains("Analisys.aspx?ID=", b.Location.PathAndQuery);
+            Poll(b, "Скачать");
+            Match href = Regex.Match(b.Html, "href=\"([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
+            Assert.True(href.Success, Regex.Match(b.Html, "LabelRun\"[^>]*>[^<]*").Value);
+            Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));
+        }
+    }
+}
