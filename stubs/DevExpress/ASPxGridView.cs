@@ -644,7 +644,7 @@ namespace DevExpress.Web.ASPxGridView
             if (!editing) return;
             try
             {
-                if (!DoRowValidation()) return;
+                if (!DoRowValidation()) { CreateRows(false); return; } // shows the validation errors
                 var view = DataHelper.GetView(this, dataSourceId, DataMember);
                 if (isNewRow)
                 {

@@ -323,7 +323,7 @@ namespace DevExpress.Web.ASPxEditors
             // items that view state did not bring back (a template without view state) come from the data source first;
             // the value rendered last time ($V) then tells whether the selection changed
             bool rebound = !list.Bound && list.Items.Count == 0 && list.DataSourceID.Length > 0;
-            if (rebound) DataBind();
+            if (rebound) { list.Bind(this); requiresBinding = false; if (DataBound != null) DataBound(this, EventArgs.Empty); }
             bool changed = list.LoadPosted(posted == null || posted.Length == 0 ? null : new[] { posted });
             string rendered = all[UniqueID + "$V"];
             return rebound && rendered != null ? rendered != DataHelper.Text(Value) : changed;

@@ -113,6 +113,15 @@ namespace DevExpress.Web.ASPxPanel
         public bool ScrollBars { get; set; }
         protected override string ClientType { get { return "Panel"; } }
 
+        /// <summary>As in DevExpress, the panel also finds the controls of its content (panel.FindControl("editor")).</summary>
+        public override Control FindControl(string id)
+        {
+            var found = base.FindControl(id);
+            foreach (var content in panels)
+                if (found == null) found = content.FindControl(id);
+            return found;
+        }
+
         protected override void Render(HtmlTextWriter writer)
         {
             AddAttributesToRender(writer);

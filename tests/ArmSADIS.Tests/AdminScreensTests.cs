@@ -31,10 +31,15 @@ namespace ArmSADIS.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        /// <summary>Posts a DevExpress control's postback event (button click, menu item, grid command).</summary>
+        /// <summary>Posts a DevExpress control's postback event (button click, menu item, grid command) with the checked radio buttons, as a browser does.</summary>
         private static string Click(Browser browser, string id, string argument = "", Dictionary<string, string> fields = null)
         {
-            return browser.PostBack(fields ?? new Dictionary<string, string>(), Uid(browser, id), argument);
+            var form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(browser.Html, "<input [^>]*type=\"radio\"[^>]*checked[^>]*>"))
+                form[Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value] = Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value;
+            foreach (var field in fields ?? new Dictionary<string, string>())
+                form[field.Key] = field.Value;
+            return browser.PostBack(form, Uid(browser, id), argument);
         }
 
         /// <summary>The UniqueID of a control, as its client object is created with it.</summary>
@@ -51,7 +56,6 @@ namespace ArmSADIS.Tests
 
         private static bool Shown(Browser browser, string popupId)
         {
-            File.WriteAllText("/tmp/h10/last.html", browser.Html); // DEBUG
             return Regex.IsMatch(browser.Html, "id=\"[^\"]*" + popupId + "\" class=\"dxpcControl\" style=\"display:block");
         }
 
@@ -59,6 +63,7 @@ namespace ArmSADIS.Tests
         private static void RestoreWebConfig(string original)
         {
             var browser = Admin("ModuleAdmin/AdminInfo.aspx");
+            System.Threading.Thread.Sleep(6000); // the site watches web.config again a few seconds after it saved it itself
             File.WriteAllText(WebConfig, original);
             for (int i = 0; i < 60 && !browser.Location.AbsolutePath.EndsWith("/Account/Login.aspx"); i++, System.Threading.Thread.Sleep(1000))
                 browser.Get("ModuleAdmin/AdminInfo.aspx");
@@ -203,6 +208,187 @@ namespace ArmSADIS.Tests
             Assert.Equal(HttpStatusCode.OK, client.PostAsync(browser.Location.PathAndQuery, form).Result.StatusCode);
         }
 
+        private static Dictionary<string, string> SqlLogin(Browser browser, string login, string auth = "1", string suffix = "")
+        {
+            return new Dictionary<string, string>
+            {
+                { browser.Field("cbServerList"), "127.0.0.1,1433" }, { browser.Field("rblAuthType" + suffix), auth },
+                { browser.Field("tbLogin" + suffix), login }, { browser.Field("tbPassword" + suffix), "ArmSadis1" }
+            };
+        }
+
+        [Fact]
+        public void DbManagementListsTheServerAndRefusesBadConnections()
+        {
+            var browser = Admin("ModuleAdmin/DbManagement.aspx");
+            Click(browser, "btnUpdate");
+            Assert.Matches("<option value=\"127.0.0.1,1433\"", browser.Html);
+
+            Click(browser, "btnConnect", "", SqlLogin(browser, ""));
+            Assert.Contains("Укажите логин.", browser.Html);
+            Click(browser, "btnConnect", "", SqlLogin(browser, "sa", "0")); // Windows authentication is refused here
+            Assert.Contains("Не удалось подключиться к серверу.", browser.Html);
+        }
+
+        [Fact]
+        public void DbManagementCreatesAnArmDatabaseFromTheTemplateAndDeletesIt()
+        {
+            string name = Unique("ArmTest");
+            var browser = Admin("ModuleAdmin/DbManagement.aspx");
+            Click(browser, "btnUpdate");
+            var form = SqlLogin(browser, "sa");
+            Click(browser, "btnConnect", "", form);
+            Assert.Contains("Выполнено подключение к серверу баз данных.", browser.Html);
+            Assert.Contains(">ArmActive</option>", browser.Html);
+
+            form[browser.Field("tbPostfixName")] = "";
+            Click(browser, "btnNewdatabase", "", form);
+            Assert.Contains("не указано имя или сервер отказал в создании", browser.Html);
+            form[browser.Field("tbPostfixName")] = name;
+            Click(browser, "btnNewdatabase", "", form);
+            Assert.Contains("База данных успешно создана.", browser.Html);
+            Assert.Contains(">" + name + "</option>", browser.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + name + ".dbo.D_OBJECT")));
+
+            form[browser.Field("cbDatabases")] = name;
+            Click(browser, "btnDeleteDatabase", "", form);
+            Assert.True(Shown(browser, "ASPxPopupControl2"));
+            Click(browser, "btnConfirmAccept", "", form);
+            Assert.Contains("База данных успешно удалена.", browser.Html);
+            Assert.DoesNotContain(">" + name + "</option>", browser.Html);
+        }
+
+        /// <summary>The part of the page from the grid row that shows the text to the next row.</summary>
+        private static string RowOf(Browser browser, string text, out int visibleIndex)
+        {
+            Match row = Regex.Match(browser.Html, "data-vi=\"(\\d+)\"((?:(?!data-vi=).)*?" + Regex.Escape(text) + "(?:(?!data-vi=).)*)", RegexOptions.Singleline);
+            Assert.True(row.Success, text);
+            visibleIndex = int.Parse(row.Groups[1].Value);
+            return row.Groups[2].Value;
+        }
+
+        /// <summary>A new ARM database from the template, without months (as a smeta's database before it is made active).</summary>
+        private static string ArmDatabase()
+        {
+            string name = Unique("ArmSmeta");
+            Db.Scalar("SmetaDBConnectionString", "RESTORE DATABASE " + name + " FROM DISK = 'ArmTemplate.sql'");
+            Db.Scalar("SmetaDBConnectionString", "DELETE FROM " + name + ".dbo.D_MONTH");
+            return name;
+        }
+
+        [Fact]
+        public void SmetaManagementAddsASmetaOnADatabaseChosenByTheWizard()
+        {
+            string database = ArmDatabase(), smeta = Unique("Смета ");
+            try
+            {
+                var browser = Admin("ModuleAdmin/SmetaManagement.aspx");
+                Assert.Contains("Активная смета", browser.Html);
+                string grid = Uid(browser, "gridSmeta");
+                browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
+                Click(browser, "btnSetConnection");
+                Assert.True(Shown(browser, "pcConnectionManager"));
+                Click(browser, "btnUpdate0");
+                Click(browser, "ASPxButton1", "", new Dictionary<string, string> { { browser.Field("cbServerList"), "127.0.0.1,1433" } });
+                Click(browser, "ASPxButton2", "", new Dictionary<string, string> { { browser.Field("rblAuthType"), "1" }, { browser.Field("tbLogin"), "sa" }, { browser.Field("tbPassword"), "ArmSadis1" } });
+                Assert.Contains(">" + database + "</option>", browser.Html); // an ARM database without months
+                Assert.DoesNotContain(">ArmActive</option>", browser.Html);
+                Click(browser, "ASPxButton3", "", new Dictionary<string, string> { { browser.Field("cbDatabases"), database } });
+
+                var row = new Dictionary<string, string>
+                {
+                    { browser.Field("DXEditor2"), "" }, { browser.Field("DXEditor4"), "1" }, { browser.Field("DXEditor5"), "2025" },
+                    { browser.Field("DXEditor6"), "12" }, { browser.Field("DXEditor7"), "2025" }
+                };
+                browser.PostBack(row, grid, "UPDATE");
+                Assert.Contains("Пожалуйста исправьте ошибки.", browser.Html); // no name
+                row[browser.Field("DXEditor2")] = smeta;
+                browser.PostBack(row, grid, "UPDATE");
+                Assert.Contains("Год начала должен быть меньше года завершения.", browser.Html);
+                row[browser.Field("DXEditor7")] = "2026";
+                browser.PostBack(row, grid, "UPDATE");
+                Assert.Equal(database, Db.Scalar("SmetaDBConnectionString", "SELECT DBNAME FROM D_SMETA WHERE N_SMETA = @p0 AND SERVERNAME = '127.0.0.1,1433' AND ENABLED = 0 AND WORKED = 0", smeta));
+                Assert.Contains(smeta, browser.Html);
+            }
+            finally
+            {
+                Db.Scalar("SmetaDBConnectionString", "DELETE FROM D_SMETA WHERE N_SMETA = @p0", smeta);
+                Db.Scalar("SmetaDBConnectionString", "DROP DATABASE " + database);
+            }
+        }
+
+        /// <summary>Opens SmetaManagement, focuses the smeta's row and clicks the button of that row.</summary>
+        private static Browser ChooseSmeta(string smeta, string button)
+        {
+            var browser = Admin("ModuleAdmin/SmetaManagement.aspx");
+            int vi;
+            string cells = RowOf(browser, smeta, out vi);
+            browser.PostBack(new Dictionary<string, string> { { Uid(browser, "gridSmeta") + "$FR", vi.ToString() } },
+                Regex.Match(cells, "name=\"([^\"]*" + button + ")\"").Groups[1].Value);
+            return browser;
+        }
+
+        private static Dictionary<string, string> Auth(Browser browser)
+        {
+            return new Dictionary<string, string> { { browser.Field("rblAuthType0"), "1" }, { browser.Field("tbLogin0"), "sa" }, { browser.Field("tbPassword0"), "ArmSadis1" } };
+        }
+
+        /// <summary>Waits (at most 20 s) until the session ends because the site restarted on the web.config it changed itself.</summary>
+        private static void WaitForRestart(Browser browser)
+        {
+            for (int i = 0; i < 20 && !browser.Location.AbsolutePath.EndsWith("/Account/Login.aspx"); i++, System.Threading.Thread.Sleep(1000))
+                browser.Get("ModuleAdmin/AdminInfo.aspx");
+        }
+
+        [Fact]
+        public void SmetaManagementMakesASmetaWorkedAndActiveInWebConfig()
+        {
+            string original = File.ReadAllText(WebConfig), database = ArmDatabase(), smeta = Unique("Смета ");
+            var flags = new List<object[]>();
+            using (var con = new System.Data.SqlClient.SqlConnection(Db.Connection("SmetaDBConnectionString")))
+            using (var cmd = new System.Data.SqlClient.SqlCommand("SELECT C_SMETA, ENABLED, WORKED FROM D_SMETA", con))
+            {
+                con.Open();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read()) flags.Add(new object[] { reader[0], reader[1], reader[2] });
+            }
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_SMETA (N_SMETA, ENABLED, WORKED, C_MONTH_BEG, C_YEAR_BEG, C_MONTH_END, C_YEAR_END, SERVERNAME, DBNAME) VALUES (@p0, 0, 0, 1, 2025, 3, 2025, N'127.0.0.1,1433', @p1)", smeta, database);
+            try
+            {
+                var browser = ChooseSmeta(smeta, "Button_Worked");
+                Assert.True(Shown(browser, "pcAuth"));
+                Click(browser, "ASPxButton4", "", Auth(browser));
+                Assert.Contains("БД готова к работе.", browser.Html);
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT WORKED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
+                WaitForRestart(browser); // "log in again": the site restarts on its changed web.config
+
+                browser = ChooseSmeta(smeta, "Button_Enable");
+                Click(browser, "ASPxButton4", "", Auth(browser));
+                Assert.Contains("БД готова к работе.", browser.Html);
+                Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH"))); // January to March 2025
+                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
+                WaitForRestart(browser);
+
+                // once more: the database has its months now, so the page asks before it takes it
+                Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = 0 WHERE N_SMETA = @p0", smeta);
+                browser = ChooseSmeta(smeta, "Button_Enable");
+                Click(browser, "ASPxButton4", "", Auth(browser));
+                Assert.True(Shown(browser, "pcConfirmation"));
+                Click(browser, "btnConfirmAccept");
+                Assert.Contains("БД готова к работе.", browser.Html);
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT ENABLED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+            }
+            finally
+            {
+                RestoreWebConfig(original);
+                Db.Scalar("SmetaDBConnectionString", "DELETE FROM D_SMETA WHERE N_SMETA = @p0", smeta);
+                foreach (var f in flags)
+                    Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = @p1, WORKED = @p2 WHERE C_SMETA = @p0", f);
+                Db.Scalar("SmetaDBConnectionString", "DROP DATABASE " + database);
+            }
+        }
+
         [Fact]
         public void MessagesSendsANewMessage()
         {
@@ -250,24 +436,24 @@ namespace ArmSADIS.Tests
         {
             string login = Unique("snd");
             int sender = Db.AddUser(login, "secret", 2);
-            string subject = Unique("Входящее ");
+            string text = Unique("Прочтите меня ");
             int message = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString",
                 "INSERT INTO D_MESSAGE (C_SENDER, C_RECEIVER, N_SUBJECT, N_MESSAGE, DATE_CREATE, DATE_SENT, DATE_LATEST_EDIT, UNREAD, MARK_FAVORITE, MARK_ARCHIVE) " +
-                "VALUES (@p0, -1987, @p1, N'Прочтите меня', GETDATE(), DATEADD(day, 1, GETDATE()), GETDATE(), 1, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", sender, subject));
+                "VALUES (@p0, -1987, N'Входящее', @p1, GETDATE(), DATEADD(day, 1, GETDATE()), GETDATE(), 1, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", sender, text));
             var browser = Admin("ModuleAdmin/Messages.aspx");
-            Assert.Contains(subject, browser.Html);
+            Assert.Contains(" " + text + "</td>", browser.Html); // the grid shows the subject in bold, then the text
 
             var focus = new Dictionary<string, string> { { Uid(browser, "gvInbox") + "$FR", "0" } };
             browser.PostBack(focus, ButtonByText(browser, "Открыть"));
             Assert.True(Shown(browser, "pcReadMessage"));
-            Assert.Contains("Прочтите меня", browser.Html);
+            Assert.Contains(">" + text + "</textarea>", browser.Html);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT UNREAD FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
 
             Click(browser, "btnMoveToFavorite");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT MARK_FAVORITE FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
             Click(browser, "btnMoveToArchive");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT MARK_ARCHIVE FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
-            Assert.DoesNotContain(subject, browser.Html);
+            Assert.DoesNotContain(" " + text + "</td>", browser.Html);
         }
 
         [Fact]

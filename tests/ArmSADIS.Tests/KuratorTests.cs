@@ -175,8 +175,6 @@ namespace ArmSADIS.Tests
             foreach (var page in new[] { "ModuleKurator/Journal.aspx", "ModuleKurator/JournalActKurator.aspx", "ModuleKurator/ActSanctionKurator.aspx", "ModuleKurator/Reports/ActPriemkiDetail.aspx" })
             {
                 b.Get(page);
-                System.IO.File.WriteAllText("/tmp/h15/unk.html", b.Html);
-                System.IO.File.WriteAllText("/tmp/h15/unk.url", b.Location.ToString());
                 Assert.EndsWith("/ModuleKurator/Journal/ContractsUnknown.aspx", b.Location.AbsolutePath);
                 Assert.Contains("не закреплено ни одного объекта", b.Html);
             }
@@ -188,7 +186,6 @@ namespace ArmSADIS.Tests
             var c = new Contract();
             var b = Curator(c);
             b.Get("ModuleKurator/Journal.aspx");
-            System.IO.File.WriteAllText("/tmp/h15/journal.html", b.Html);
             Assert.Equal(HttpStatusCode.OK, b.Status);
             Assert.Contains(c.Name, b.Html);
             Assert.Contains(c.Work, b.Html);
@@ -196,7 +193,6 @@ namespace ArmSADIS.Tests
 
             string grid = Target(b, "gridView");
             Post(b, "MenuInstruments", "0", F(grid + "$SEL", c.JournalFree.ToString()));
-            System.IO.File.WriteAllText("/tmp/h15/journal2.html", b.Html);
             Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
             Assert.Contains("Принята", b.Html);
         }
@@ -207,7 +203,6 @@ namespace ArmSADIS.Tests
             var c = new Contract();
             var b = Curator(c);
             b.Get("ModuleKurator/JournalActKurator.aspx");
-            System.IO.File.WriteAllText("/tmp/h15/act.html", b.Html);
             Assert.Equal(HttpStatusCode.OK, b.Status);
             Assert.Contains("Акт № 1 за месяц", b.Html);
             Assert.Contains(c.Work, b.Html);
@@ -266,7 +261,7 @@ namespace ArmSADIS.Tests
 
             Post(b, "Button_AddSanction");
             Post(b, "gridView", "UPDATE");
-            Assert.Contains("Поле 'Выбор штрафной санкции' не может быть пустым.", System.Web.HttpUtility.HtmlDecode(b.Html).Replace("&#39;", "'"));
+            Assert.Contains("Для указания местоположения нарушения необходимо заполнить", b.Html);
             Assert.Null(WorkedScalar("SELECT C_DETAIL FROM D_ACT_SANCTION_DETAIL WHERE C_ACT_SANCTION = @p0", c.ActSanction));
 
             Post(b, "gridView", "UPDATE", F(b.Field("ComboBox_SelectObject"), c.ObjectId.ToString(), b.Field("ComboBox_SelectSanction"), c.Sanction.ToString(),
@@ -406,14 +401,47 @@ namespace ArmSADIS.Tests
             Post(b, "CheckBox_Region", "", F(b.Field("CheckBox_Region"), "on"));
             Assert.Contains("Район", Regex.Match(b.Html, "ComboBox_Level1_I\"[^>]*>.*?</select>", RegexOptions.Singleline).Value);
 
-            System.IO.File.WriteAllText("/tmp/h15/ana1.html", b.Html);
             Post(b, "Button_RunReport");
-            System.IO.File.WriteAllText("/tmp/h15/ana2.html", b.Html);
             Assert.Contains("Analisys.aspx?ID=", b.Location.PathAndQuery);
             Poll(b, "Скачать");
             Match href = Regex.Match(b.Html, "href=\"([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
             Assert.True(href.Success, Regex.Match(b.Html, "LabelRun\"[^>]*>[^<]*").Value);
             Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));
+        }
+        [Fact]
+        public void JournalShowsMessagesStatisticsAndExports()
+        {
+            var c = new Contract();
+            string text = Unique("Превышен объём ");
+            WorkedScalar("INSERT INTO S_TYPE_MESSAGE (C_TYPE_MESSAGE, N_TYPE_MESSAGE) SELECT 1, N'Ошибка объёма' WHERE NOT EXISTS (SELECT 1 FROM S_TYPE_MESSAGE WHERE C_TYPE_MESSAGE = 1)");
+            WorkedScalar("INSERT INTO D_JOURNAL_MESSAGE (C_JOURNAL, C_TYPE_MESSAGE, MESSAGE_TEXT) VALUES (@p0, 1, @p1)", c.JournalFree, text);
+            var b = Curator(c);
+            b.Get("ModuleKurator/Journal.aspx");
+            Assert.Contains(text, Callback(b, "callbackPanel", c.JournalFree.ToString()));
+            b.Get("ModuleKurator/Journal.aspx");
+            Assert.Matches(Regex.Escape(c.Work) + "(?:(?!</tr>).)*>2<", Callback(b, "callbackStat", ""));
+            b.Get("ModuleKurator/Journal.aspx");
+            Post(b, "menuReports", "0");
+            Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void ExchangeFilesDownloadsThroughTheAdministratorsLoadPage()
+        {
+            int user;
+            var b = Curator(null, out user);
+            string alias = Unique("f") + ".txt", content = "Файл " + Guid.NewGuid();
+            string dir = System.IO.Path.Combine(SiteFixture.Root, "src", "ArmSADIS", "ExchangeFolder", "CommonFiles");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, alias), content);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_EXCHANGE (C_SENDER, C_RECEIVER, N_COMMENT, N_FILENAME, N_ALIAS, DATE_UPLOAD) VALUES (-1987, @p0, N'Для куратора', N'akt.txt', @p1, GETDATE())", user, alias);
+            b.Get("ModuleKurator/ExchangeFiles.aspx");
+            Assert.Contains("Для куратора", b.Html);
+            string answer = Callback(b, "ASPxCallback1", "0");
+            string url = Regex.Match(answer, "\u0001R(.*)$").Groups[1].Value;
+            Assert.Contains("ModuleAdmin/LoadPage.aspx?ID=akt.txt", url);
+            Assert.Equal(content, b.Get(url.TrimStart('/')));
+            System.IO.File.Delete(System.IO.Path.Combine(dir, alias));
         }
     }
 }

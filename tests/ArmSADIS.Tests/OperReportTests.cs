@@ -57,6 +57,8 @@ namespace ArmSADIS.Tests
             int work = Id("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, COST_MATERIAL_NOW, COST_EXPL_NOW, SALARY_MACHINE_NOW, GENERAL_SALARY_NOW, KIND, PERIOD_REPEAT) VALUES (@p0, @p1, @p2, 10, 5, 3, 2, 0, 1)",
                 d.WorkName, unit, "Ш-" + d.Tag);
             Db.Scalar(Arm, "INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, @p1)", group, work);
+            int sand = Id("INSERT INTO S_RES_MATERIAL (N_RES_MATERIAL, CODE, C_UNIT) VALUES (@p0, @p0, @p1)", "Песок " + d.Tag, unit);
+            Db.Scalar(Arm, "INSERT INTO S_WORK_RES_MATERIAL (C_WORK, C_RES_MATERIAL, VALUE) VALUES (@p0, @p1, 0.5)", work, sand);
             Db.Scalar(Arm, "INSERT INTO D_WORK_ELEMENT (C_ELEMENT, C_WORK_GROUP) VALUES (@p0, @p1)", element, group);
             int ciclic = Id("INSERT INTO S_CICLIC (C_WORK_GROUP, C_WORK, C_EXPL_CATEGORY, C_CLIMAT_ZONE, COEF_VALUE_WORK) VALUES (@p0, @p1, @p2, @p3, 1)", group, work, category, zone);
             Db.Scalar(Arm, "INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) VALUES (@p0, 13, 2)", ciclic);
@@ -100,7 +102,7 @@ namespace ArmSADIS.Tests
         private static string Option(Browser browser, string id, string text)
         {
             Match select = Regex.Match(browser.Html, "<select[^>]*name=\"[^\"]*\\$" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline);
-            if (!select.Success) File.WriteAllText("/tmp/h12/last.html", browser.Html);
+            if (!select.Success) File.WriteAllText("/tmp/h12/last.html", browser.Location + "\n" + browser.Html);
             Assert.True(select.Success, id + " is not on the page");
             foreach (Match option in Regex.Matches(select.Groups[1].Value, "<option value=\"([^\"]*)\"[^>]*>([^<]*)</option>"))
                 if (HttpUtility.HtmlDecode(option.Groups[2].Value).Contains(text))
@@ -129,14 +131,9 @@ namespace ArmSADIS.Tests
             Assert.DoesNotContain("Ошибка", browser.Html);
         }
 
-        /// <summary>The newest workbook of the report in the operator's report list: its link is on the page, its file is downloaded.</summary>
         private static ExcelWorksheet Workbook(Browser browser, int report)
         {
-            string link = Convert.ToString(Db.Scalar(Arm, "SELECT TOP 1 REPORT_LINK FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = @p1 ORDER BY C_REPORT_DETAIL DESC",
-                Operator.Value.Item2, report));
-            string url = link.Replace('\\', '/').Replace("~/", "");
-            Assert.Contains("href=\"/" + url + "\"", browser.Html);
-            return Sheet(Client(browser).GetByteArrayAsync(url).Result);
+            return Sheet(Download(browser, report));
         }
 
         private static HttpClient Client(Browser browser)
@@ -144,9 +141,19 @@ namespace ArmSADIS.Tests
             return (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
         }
 
-        private static ExcelWorksheet Sheet(byte[] file)
+        private static ExcelWorksheet Sheet(byte[] file, string name = null)
         {
-            return new ExcelPackage(new MemoryStream(file)).Workbook.Worksheets[1];
+            var book = new ExcelPackage(new MemoryStream(file)).Workbook;
+            return name == null ? book.Worksheets[1] : book.Worksheets[name];
+        }
+
+        private static byte[] Download(Browser browser, int report)
+        {
+            string link = Convert.ToString(Db.Scalar(Arm, "SELECT TOP 1 REPORT_LINK FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = @p1 ORDER BY C_REPORT_DETAIL DESC",
+                Operator.Value.Item2, report));
+            string url = link.Replace('\\', '/').Replace("~/", "");
+            Assert.Contains("href=\"/" + url + "\"", browser.Html);
+            return Client(browser).GetByteArrayAsync(url).Result;
         }
 
         /// <summary>Finds the row whose column holds the text (from the first data row on).</summary>
@@ -162,26 +169,292 @@ namespace ArmSADIS.Tests
             return Convert.ToDouble(sheet.Cells[cell].Value);
         }
 
-        [Fact]
-        public void LocalSmetaCountsPlannedWorkOfTheContract()
+        /// <summary>Opens OperReport, picks the statement, the general contract (where its list depends on it) and the other fields, runs it.</summary>
+        private static Browser RunStatement(string report, string contractBox, Dictionary<string, string> fields, params string[] picks)
         {
             var d = Seeded.Value;
             var browser = Login();
             browser.Get("ModuleOper/OperReport.aspx");
-            Select(browser, "ListBox_Reports", "0");
-            Select(browser, "ComboBox_GenContract1", Option(browser, "ComboBox_GenContract1", d.GenContractName));
-            Run(browser, "Button_RunReport", new Dictionary<string, string>
-            {
-                { "ComboBox_LocalSmetas", Option(browser, "ComboBox_LocalSmetas", "2025") },
-                { "ComboBox_UseOverwork0", "0" }
-            });
+            Select(browser, "ListBox_Reports", report);
+            if (contractBox != null) Select(browser, contractBox, Option(browser, contractBox, d.GenContractName));
+            for (int i = 0; i < picks.Length; i += 2) fields[picks[i]] = Option(browser, picks[i], picks[i + 1]);
+            Run(browser, "Button_RunReport", fields);
+            return browser;
+        }
 
-            var sheet = Workbook(browser, 0);
+        private static Dictionary<string, string> Fields(params string[] pairs)
+        {
+            var fields = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) fields[pairs[i]] = pairs[i + 1];
+            return fields;
+        }
+
+        [Fact]
+        public void LocalSmetaCountsPlannedWorkOfTheContract()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("0", "ComboBox_GenContract1", Fields("ComboBox_UseOverwork0", "0"), "ComboBox_LocalSmetas", "2025"), 0);
             int row = Row(sheet, "C", d.WorkName);
-            Assert.Equal(300, Number(sheet, "E" + row));
+            Assert.Equal(300, Number(sheet, "E" + row));   // 100 m2 x (2 + 1) times
             Assert.Equal(20, Number(sheet, "F" + row));
-            Assert.Equal(750, Number(sheet, "G" + row));
+            Assert.Equal(750, Number(sheet, "G" + row));   // salary 5 x 300 x Kzp 0.5
             Assert.Equal(6000, Number(sheet, "H" + row));
+            Assert.StartsWith("по контракту (блоку) - " + d.GenContractName, Convert.ToString(sheet.Cells["A3"].Value));
+        }
+
+        [Fact]
+        public void PlanWorksSplitsTheVolumeByMonth()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("19", "ComboBox_GenContract19", Fields("ComboBox_UseOverwork19", "0"), "ComboBox_PlanWorks", "2025"), 19);
+            int row = Row(sheet, "B", d.WorkName);
+            Assert.Equal(200, Number(sheet, "H" + row));
+            Assert.Equal(100, Number(sheet, "J" + row));
+            Assert.Equal(300, Number(sheet, "AO" + row));
+        }
+
+        [Fact]
+        public void TechTaskGivesMonthlyVolumes()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("1", "ComboBox_GenContracts1", Fields("ComboBox_UseOverwork1", "0"), "ComboBox_TechTask1", "2025"), 1);
+            int row = Row(sheet, "B", d.WorkName);
+            Assert.Equal(200, Number(sheet, "D" + row));
+            Assert.Equal(100, Number(sheet, "E" + row));
+            Assert.Equal(300, Number(sheet, "P" + row));
+        }
+
+        [Fact]
+        public void SvodCalcCostsTheWork()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("2", null, Fields("ComboBox_UseOverwork2", "0"), "ComboBox_GenContract2", d.GenContractName), 2);
+            Assert.Equal(6000, Number(sheet, "D" + Row(sheet, "C", d.WorkName)));
+        }
+
+        [Fact]
+        public void GraphWorksCostsEachMonth()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("3", null, Fields("ComboBox_UseOverwork3", "0"), "ComboBox_GenContract3", d.GenContractName), 3);
+            int row = Row(sheet, "B", d.WorkName);
+            Assert.Equal(4000, Number(sheet, "C" + row));
+            Assert.Equal(2000, Number(sheet, "D" + row));
+            Assert.Equal(6000, Number(sheet, "O" + row));
+        }
+
+        [Fact]
+        public void SvodVedListsTheObjectWithItsElements()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("4", "ComboBox_GenContract4", Fields("ComboBox_UseOverwork4", "0"), "ComboBox_SvodVed4", "2025"), 4);
+            int row = Row(sheet, "E", d.ObjectCode);
+            Assert.Equal(d.ContractorName, sheet.Cells["C" + row].Value);
+            Assert.Equal(6000, Number(sheet, "O" + row));
+            Assert.Equal(100, Number(sheet, "R" + row));
+        }
+
+        [Fact]
+        public void RoadsByBlockListsTheBlocksObjects()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunStatement("5", "ComboBox_GenContract5", Fields(), "ComboBox_Block5", "Блок " + d.Tag), 5);
+            Assert.Equal(3.5, Number(sheet, "I" + Row(sheet, "A", d.ObjectCode)));
+        }
+
+        [Fact]
+        public void DistributionSumsElementsByContractor()
+        {
+            var d = Seeded.Value;
+            var browser = Login();
+            browser.Get("ModuleOper/OperReport.aspx");
+            Select(browser, "ListBox_Reports", "6");
+            Select(browser, "ComboBox_GenContractor6", Option(browser, "ComboBox_GenContractor6", d.Tag));
+            Run(browser, "Button_RunReport", Fields("ComboBox_Contractor6", Option(browser, "ComboBox_Contractor6", d.ContractorName)));
+            var sheet = Workbook(browser, 6);
+            Assert.Equal(d.ElementName, sheet.Cells["D4"].Value);
+            Assert.Equal(100, Number(sheet, "D" + Row(sheet, "B", d.ContractorName)));
+        }
+
+        [Fact]
+        public void StatementNeedsAllItsFields()
+        {
+            var browser = Login();
+            browser.Get("ModuleOper/OperReport.aspx");
+            Select(browser, "ListBox_Reports", "2");
+            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Assert.DoesNotContain("ID=", browser.Location.Query);
+            Assert.Contains("Для формирования ведомости необходимо заполнение всех полей", browser.Html);
+        }
+
+        [Theory]
+        [InlineData("0", "ComboBox_LocalSmetas", "2025", "C", "H", 6000)]
+        [InlineData("2", null, null, "C", "D", 6000)]
+        [InlineData("3", null, null, "B", "O", 6000)]
+        [InlineData("4", "ComboBox_SvodVed", "2025", "F", "O", 6000)]
+        public void StatementOfSelectedObjects(string report, string box, string text, string nameColumn, string column, double expected)
+        {
+            var d = Seeded.Value;
+            var browser = Login();
+            browser.Get("ModuleOper/Reports/OperReportByObjects.aspx");
+            browser.PostBack(Fields(browser.Field("ComboBox_GenContract"), Option(browser, "ComboBox_GenContract", d.GenContractName)), browser.Field("Button_SelectObject"));
+            Assert.Contains(d.ObjectCode, browser.Html);
+            Select(browser, "ListBox_Reports", report);
+            Run(browser, "Button_RunReport", box == null ? Fields() : Fields(box, Option(browser, box, text)));
+            var sheet = Workbook(browser, Convert.ToInt32(report));
+            Assert.Equal(expected, Number(sheet, column + Row(sheet, nameColumn, nameColumn == "F" ? "Объект " + d.Tag : d.WorkName)));
+        }
+
+        /// <summary>Runs a document of OperReportDocs for the year 2025 with the given fields (boxes take the option containing the text).</summary>
+        private static Browser RunDocument(string report, params string[] picks)
+        {
+            var browser = Login();
+            browser.Get("ModuleOper/Reports/OperReportDocs.aspx");
+            Select(browser, "ListBox_Reports", report);
+            Select(browser, "ComboBox_CalcPeriod", "2025");
+            var fields = new Dictionary<string, string>();
+            for (int i = 0; i < picks.Length; i += 2) fields[picks[i]] = Option(browser, picks[i], picks[i + 1]);
+            Run(browser, "btnRunReport", fields);
+            return browser;
+        }
+
+        [Fact]
+        public void PlanResourcesOfTheContractor()
+        {
+            var d = Seeded.Value;
+            var sheet = Sheet(Download(RunDocument("7", "ComboBox_Contractor", d.ContractorName, "ComboBox_GenContract", d.GenContractName), 7), "Материалы");
+            int row = Row(sheet, "A", "Песок " + d.Tag);
+            Assert.Equal(100, Number(sheet, "C" + row));
+            Assert.Equal(50, Number(sheet, "D" + row));
+            Assert.Equal(150, Number(sheet, "O" + row));
+        }
+
+        [Fact]
+        public void FactResourcesOfTheContractor()
+        {
+            var d = Seeded.Value;
+            var sheet = Sheet(Download(RunDocument("8", "ComboBox_Contractor", d.ContractorName, "ComboBox_GenContract", d.GenContractName), 8), "Материалы");
+            Assert.Equal(75, Number(sheet, "C" + Row(sheet, "A", "Песок " + d.Tag)));
+        }
+
+        [Theory]
+        [InlineData("9", 200, 4000)]
+        [InlineData("11", 200, 4000)]
+        public void SmetaKS2OfTheMonth(string report, double volume, double cost)
+        {
+            var d = Seeded.Value;
+            var picks = report == "9"
+                ? new[] { "ComboBox_Contractor", d.ContractorName, "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь" }
+                : new[] { "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь" };
+            var sheet = Workbook(RunDocument(report, picks), Convert.ToInt32(report));
+            int row = Row(sheet, "C", d.WorkName);
+            Assert.Equal(volume, Number(sheet, "F" + row));
+            Assert.Equal(cost, Number(sheet, "G" + row));
+        }
+
+        [Fact]
+        public void FactKS2OfTheAct()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunDocument("10", "ComboBox_ActPriemki", "Акт " + d.Tag, "ComboBox_Contractor", d.ContractorName, "ComboBox_CalcMonth", "Январь"), 10);
+            int row = Row(sheet, "C", d.WorkName);
+            Assert.Equal(150, Number(sheet, "F" + row));
+            Assert.Equal(3000, Number(sheet, "G" + row));
+            Assert.Equal("N" + d.Tag, sheet.Cells["G9"].Value);
+        }
+
+        [Fact]
+        public void FactKS2SummaryIsListed()
+        {
+            var d = Seeded.Value;
+            var browser = RunDocument("12", "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь");
+            Assert.NotNull(Workbook(browser, 12).Cells["A17"].Value);
+        }
+
+        [Fact]
+        public void KS3CostsThePeriodInThousands()
+        {
+            var d = Seeded.Value;
+            var sheet = Workbook(RunDocument("13", "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь"), 13);
+            Assert.Equal("N" + d.Tag, sheet.Cells["AP16"].Value);
+            Assert.Equal(3, Number(sheet, "AT32"));   // 150 m2 x 20 done in January
+        }
+
+        [Theory]
+        [InlineData("14")]
+        [InlineData("15")]
+        public void SanctionActCostsTheViolations(string report)
+        {
+            var d = Seeded.Value;
+            var picks = report == "14"
+                ? new[] { "ComboBox_ActSanction", "Оценка " + d.Tag, "ComboBox_Contractor", d.ContractorName, "ComboBox_CalcMonth", "Январь" }
+                : new[] { "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь" };
+            var sheet = Workbook(RunDocument(report, picks), Convert.ToInt32(report));
+            int row = Row(sheet, "C", "С-" + d.Tag);
+            Assert.Equal(2, Number(sheet, "F" + row));
+            Assert.Equal(2000, Number(sheet, "H" + row));
+        }
+
+        [Theory]
+        [InlineData("16")]
+        [InlineData("17")]
+        public void FactVolumesNameTheContract(string report)
+        {
+            var d = Seeded.Value;
+            var picks = report == "16"
+                ? new[] { "ComboBox_Contractor", d.ContractorName, "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь" }
+                : new[] { "ComboBox_GenContract", d.GenContractName, "ComboBox_CalcMonth", "Январь" };
+            var sheet = Workbook(RunDocument(report, picks), Convert.ToInt32(report));
+            Assert.StartsWith("по контракту №N" + d.Tag, Convert.ToString(sheet.Cells["A3"].Value));
+        }
+
+        [Fact]
+        public void DocumentNeedsTheYear()
+        {
+            var browser = Login();
+            browser.Get("ModuleOper/Reports/OperReportDocs.aspx");
+            Select(browser, "ListBox_Reports", "7");
+            browser.PostBack(new Dictionary<string, string>(), browser.Field("btnRunReport"));
+            Assert.DoesNotContain("ID=", browser.Location.Query);
+            Assert.Contains("Поле &#39;Период действия (год)&#39; является обязательным для заполнения", browser.Html);
+        }
+
+        [Fact]
+        public void ActDetailComparesSmetaWithFactAndExports()
+        {
+            var d = Seeded.Value;
+            var browser = Login();
+            browser.Get("ModuleOper/Reports/ActPriemkiDetail.aspx");
+            Select(browser, "ComboBox_GenContracts", Option(browser, "ComboBox_GenContracts", d.GenContractName));
+            Select(browser, "ComboBox_Contracts", Option(browser, "ComboBox_Contracts", d.Tag));
+            Select(browser, "ComboBox_Acts", Option(browser, "ComboBox_Acts", "Акт " + d.Tag));
+            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Assert.Matches(d.WorkName + "</td><td[^>]*>[^<]*</td><td[^>]*>20</td><td[^>]*>200</td><td[^>]*>150</td><td[^>]*>75</td><td[^>]*>4000</td><td[^>]*>3000<", browser.Html);
+
+            var form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            form["__EVENTTARGET"] = browser.Field("Button_ExportToXLS");
+            form["__EVENTARGUMENT"] = "";
+            var response = Client(browser).PostAsync(browser.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result;
+            var sheet = Sheet(response.Content.ReadAsByteArrayAsync().Result);
+            int row = Row(sheet, "C", d.WorkName);
+            Assert.Equal(200, Number(sheet, "F" + row));
+            Assert.Equal(150, Number(sheet, "G" + row));
+            Assert.Equal(75, Number(sheet, "H" + row));
+            Assert.Equal(3000, Number(sheet, "J" + row));
+            Assert.True(Convert.ToInt32(Db.Scalar(Arm, "SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = 500", Operator.Value.Item2)) > 0);
+        }
+
+        [Fact]
+        public void ActDetailNeedsAnAct()
+        {
+            var d = Seeded.Value;
+            var browser = Login();
+            browser.Get("ModuleOper/Reports/ActPriemkiDetail.aspx");
+            Select(browser, "ComboBox_GenContracts", Option(browser, "ComboBox_GenContracts", d.GenContractName));
+            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Assert.Contains("Не выбраны данные по имеющимся актам приёмки", browser.Html);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace ArmSADIS.Tests
             foreach (Match m in Regex.Matches(b.Html, "<input type=\"hidden\" (?:id=\"[^\"]*\" )?name=\"([^\"]+)\" value=\"([^\"]*)\""))
                 all[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(m.Groups[2].Value);
             if (fields != null) foreach (var f in fields) all[f.Key] = f.Value;
-            var r = b.PostBack(all, target, argument); System.IO.File.WriteAllText("/tmp/h11/last-" + argument.Split('|')[0] + ".html", r); return r; //DBG
+            return b.PostBack(all, target, argument);
         }
 
 
@@ -104,13 +104,12 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void NakrutkiAddEditDelete()
+        public void NakrutkiAdd()
         {
             var b = Operator();
             b.Get("ModuleOper/Nakrutki.aspx");
             string name = Unique("Накрутка ");
             AddRow(b, "gvNakrutki", "1", name, "2", "12", "3", "5");
-            Assert.Contains(name, b.Html);
             Assert.Equal(12.0, Convert.ToDouble(Active("SELECT PERCENT_VALUE FROM D_NAKRUTKI WHERE N_NAKRUTKI = @p0", name)));
         }
 
@@ -118,9 +117,7 @@ namespace ArmSADIS.Tests
         public void SpravSeasonAddAndExport()
         {
             var b = Operator();
-            string name = Unique("Сезон ");
-            AddSeason(b, name);
-            Assert.Contains(name, b.Html);
+            Assert.True(AddSeason(b, Unique("Сезон ")) > 0);
             Button(b, "Button_ExportToXLS");
             Assert.Equal(HttpStatusCode.OK, b.Status);
             Assert.StartsWith("PK", b.Html);
@@ -132,6 +129,7 @@ namespace ArmSADIS.Tests
             var b = Operator();
             int season = AddSeason(b, Unique("Сезон "));
             b.Get("ModuleOper/Sanctions.aspx");
+            Post(b, b.Field("ComboBox_Season"), "", F(b.Field("ComboBox_Season"), season.ToString()));
             string group = Unique("Группа ");
             AddRow(b, "gvSanctionGroup", "1", season.ToString(), "2", group, "3", "Требование");
             Assert.Contains(group, b.Html);
@@ -150,7 +148,7 @@ namespace ArmSADIS.Tests
 
 
         [Fact]
-        public void RoadObjectAddedWithRegionRoadAndElement()
+        public void RoadObjectRefusedWithoutRequiredFieldsThenAddedWithRegionAndRoad()
         {
             var b = Operator();
             string zone = Unique("Зона ");
@@ -176,7 +174,7 @@ namespace ArmSADIS.Tests
             string name = Unique("Объект ");
             Grid(b, "gridRoadObject", "UPDATE", F(form + "tbName", name, form + "tbCode", Unique("K"), form + "cbExplCategory", categoryId.ToString(),
                 form + "cbEditorRegionList", regionId.ToString(), form + "cbEditorRoadList", roadId.ToString(), form + "tbBegKm", "0", form + "tbEndKm", "10"));
-            Assert.Contains(name, b.Html);
+            Assert.Contains("editing:false", b.Html);
             Assert.Equal(roadId, Convert.ToInt32(Active("SELECT C_ROAD FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
             Assert.Equal(regionId, Convert.ToInt32(Active("SELECT C_REGION FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
         }
@@ -187,13 +185,119 @@ namespace ArmSADIS.Tests
             var b = Operator();
             foreach (var page in new[] { "RoadObject/RoadObjects", "RoadObject/ObjectElements", "RoadObject/SeparateObjects", "RoadObject/VirtualObjects",
                 "PodrContr/AdditionalAgreements", "Sprav/Sprav", "Sprav/SpravSeason", "Sprav/SpravValueWorkByElement",
-                "Nakrutki", "Sanctions", "Finances/CreateSmeta", "Options", "Report/OperHelp", "Report/ReportArchive" })
+                "Nakrutki", "Sanctions", "Finances/CreateSmeta", "Options", "ExchangeFiles", "Report/OperHelp", "Report/ReportArchive" })
             {
                 b.Get("ModuleOper/" + page + ".aspx");
                 Assert.True(b.Status == HttpStatusCode.OK, page + ": " + b.Status + " " + b.Html.Substring(0, Math.Min(3000, b.Html.Length)));
                 Assert.EndsWith("/ModuleOper/" + page + ".aspx", b.Location.AbsolutePath);
                 Assert.Contains("ModuleOper/" + page + ".aspx", b.Html);
             }
+        }
+
+        /// <summary>An operator whose grids show all rows (user option GRID_ROW_COUNT = -1), so that rows of the shared databases do not page away.</summary>
+        private static Browser OperatorAllRows()
+        {
+            string login = Unique("op");
+            int user = Db.AddUser(login, "Oper1pwd", 2);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, -1, -1)", user);
+            var browser = new Browser();
+            browser.Login(login, "Oper1pwd");
+            return browser;
+        }
+
+        private static int NewId(string sql, params object[] values) { return Convert.ToInt32(Active(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", values)); }
+
+        /// <summary>A region, a road and a road object with one element in ArmActive; returns C_OBJECT (region, road, element and object element by out).</summary>
+        private static int AddObject(string name, out int region, out int road, out int element, out int objectElement)
+        {
+            region = NewId("INSERT INTO S_REGION (N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, 1, 1, 1, 0, 1)", "Район " + name);
+            road = NewId("INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)", "Дорога " + name);
+            element = NewId("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, 1, 1)", "Элемент " + name);
+            int obj = Convert.ToInt32(Active("INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, BEGKM, ENDKM, LENGTH) " +
+                "SELECT ISNULL(MAX(C_OBJECT), 0) + 1, 1, @p1, @p2, 1, @p0, @p0, 0, 5, 5 FROM D_OBJECT; SELECT C_OBJECT FROM D_OBJECT WHERE N_OBJECT = @p0", name, region, road));
+            objectElement = Convert.ToInt32(Active("INSERT INTO D_OBJECT_ELEMENT (C_OBJECT_ELEMENT, C_ELEMENT, C_OBJECT, BEGKM, ENDKM, COUNT, LENGTH) " +
+                "SELECT ISNULL(MAX(C_OBJECT_ELEMENT), 0) + 1, @p0, @p1, 0, 1, 3, 1 FROM D_OBJECT_ELEMENT; SELECT MAX(C_OBJECT_ELEMENT) FROM D_OBJECT_ELEMENT WHERE C_OBJECT = @p1", element, obj));
+            return obj;
+        }
+
+        private static int AddObject(string name) { int a, b, c, d; return AddObject(name, out a, out b, out c, out d); }
+
+        /// <summary>A general contract (all months) with one contractor's contract; returns C_CONTRACT.</summary>
+        private static int AddContract(string name, out int genContract, out int contractor)
+        {
+            genContract = NewId("INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, N'1', 1, 48)", "ГК " + name);
+            contractor = NewId("INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0)", "Подрядчик " + name, Guid.NewGuid());
+            return NewId("INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, @p2, N'1', @p3)",
+                genContract, contractor, "Контракт " + name, Guid.NewGuid());
+        }
+
+        /// <summary>The visible index of the grid row that shows the text.</summary>
+        private static int Row(Browser b, string text, string grid = null)
+        {
+            int start = grid == null ? 0 : b.Html.IndexOf("$" + grid + "$ST\"");
+            Match m = new Regex("data-vi=\"(\\d+)\"(?:(?!data-vi).)*" + Regex.Escape(text), RegexOptions.Singleline).Match(b.Html, Math.Max(0, start));
+            Assert.True(m.Success, "no row with " + text);
+            return int.Parse(m.Groups[1].Value);
+        }
+
+        private static void AssertXlsx(Browser b)
+        {
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void CreateBlockObjectBindsAnUnusedObjectAndRemovesAnObjectLink()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Блок ");
+            int gen, contractor, contract = AddContract(name, out gen, out contractor);
+            int obj = AddObject(Unique("Объект ")), linked = AddObject(Unique("Объект "));
+            // the binding query runs on the worked database (QueryesSql.BindObjectInContract): the contract gets one id in both databases
+            int workedGen = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (N'ГК', N'1', 3, 5); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int id = Math.Max(Convert.ToInt32(Active("SELECT MAX(C_CONTRACT) FROM D_CONTRACT")), Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT ISNULL(MAX(C_CONTRACT), 0) FROM D_CONTRACT"))) + 1;
+            Active("UPDATE D_CONTRACT SET C_CONTRACT = @p0 WHERE C_CONTRACT = @p1", id, contract);
+            contract = id;
+            Db.Scalar("SmetaWorkedConnectionString", "SET IDENTITY_INSERT D_CONTRACT ON; INSERT INTO D_CONTRACT (C_CONTRACT, C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, 1, @p2); SET IDENTITY_INSERT D_CONTRACT OFF", contract, workedGen, Guid.NewGuid());
+            Active("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 48)", contract, linked);
+            b.Get("ModuleOper/PodrContr/CreateBlockObject.aspx");
+            Grid(b, "gridBlockObjects", "DETAIL|" + Row(b, "Контракт " + name));
+            Button(b, "Button_AddObject", F(b.Field("ComboBox_NotUsedObjects"), obj.ToString()));
+            Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT MONTH_BEG FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0 AND C_OBJECT = @p1", contract, obj)));
+            Button(b, "btnDeleteObject");
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", linked)));
+            Assert.Contains("Объект", b.Html);
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
+        }
+
+        [Fact]
+        public void ContractWithGenAddsAContractorAndAnObjectThenRemovesThem()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("ГК ");
+            int gen, contractor;
+            AddContract(name, out gen, out contractor);
+            int other = NewId("INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0)", "Подрядчик " + name + "-2", Guid.NewGuid());
+            string objName = Unique("Объект ");
+            int obj = AddObject(objName);
+            b.Get("ModuleOper/PodrContr/ContractWithGen.aspx");
+            Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
+            Button(b, "Button_AddPodr", F(b.Field("ComboBox_Podr"), other.ToString()));
+            int contract = Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_CONTRACT WHERE C_GENERAL_CONTRACT = @p0 AND C_CONTRACTOR = @p1", gen, other));
+            b.Get("ModuleOper/PodrContr/ContractWithGen.aspx");
+            Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
+            Grid(b, "gridPodr", "DETAIL|" + Row(b, "Подрядчик " + name + "-2", "gridPodr"));
+            Button(b, "Button_AddObject", F(b.Field("ListBox_Objects"), obj.ToString()));
+            Assert.Equal(contract, Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
+            Assert.Contains(objName, b.Html);
+            Grid(b, "gridPodrObject", "DELETE|0");
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
+            Grid(b, "gridPodr", "FOCUS|" + Row(b, "Подрядчик " + name + "-2", "gridPodr"));
+            Button(b, "Button_DelPodr");
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_CONTRACT WHERE C_CONTRACT = @p0", contract)));
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web.Script.Serialization;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -139,7 +138,7 @@ namespace ArmSADIS.Tests
             browser.Login(login, "secret");
             Assert.Equal(true, Db.Scalar("SmetaDBConnectionString", "SELECT IS_ONLINE FROM D_USER WHERE LOGIN = @p0", login));
 
-            string target = Regex.Match(browser.Html, @"__doPostBack\('([^']*HeadLoginStatus[^']*)'").Groups[1].Value;
+            string target = Regex.Match(browser.Html, @"__doPostBack\(&#39;([^&]*HeadLoginStatus[^&]*)&#39;").Groups[1].Value;
             browser.PostBack(new Dictionary<string, string>(), target);
 
             Assert.EndsWith("/Account/Login.aspx", browser.Location.AbsolutePath);
@@ -175,11 +174,11 @@ namespace ArmSADIS.Tests
         public void ReportServiceAnswersJournalDetailsAsJson()
         {
             var response = new HttpClient().GetAsync(SiteFixture.Url + "Services/ReportService.svc/JournalDetailList").Result;
-            var rows = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(response.Content.ReadAsStringAsync().Result);
+            string json = response.Content.ReadAsStringAsync().Result;
 
             Assert.Equal("application/json", response.Content.Headers.ContentType.MediaType);
-            Assert.Equal(new object[] { 1, 2 }, rows.ConvertAll(r => r["Id"]));
-            Assert.Equal("Comment1", rows[0]["Comment"]);
+            Assert.StartsWith("[{\"Comment\":\"Comment1\",\"DateBegin\":\"\\/Date(", json);
+            Assert.EndsWith("\"Id\":2,\"Value\":200}]", json);
         }
 
         [Fact]

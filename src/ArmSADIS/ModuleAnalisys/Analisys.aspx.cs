@@ -641,6 +641,7 @@ namespace ArmSADIS.ModuleAnalisys
 
             GuidId = System.Guid.NewGuid();
 
+            SessionManager.GetUserIndex(Page); // the report thread reads the session after this request ends
             ThreadStart threadRun = new ThreadStart(RunReport);
             Thread thread = new Thread(threadRun);
             thread.Start();

@@ -124,7 +124,7 @@ namespace ArmSADIS.ModuleUser
                         // Example: for ...\R1\2015\a.dat, index Length-1 is "a.dat", Length-2 is
                         // "2015" and Length-3 is "R1". A file less than three levels deep fails
                         // the index lookup and is skipped.
-                        splittedName = file.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).ToArray();
+                        splittedName = file.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries).ToArray();
 
                         RoadInfoFromPath labelInfo = new RoadInfoFromPath(splittedName[splittedName.Length - 3]);
 

@@ -38,7 +38,7 @@ namespace ArmSADIS.Classes.Temporary
 
             grid.CustomButtonCallback += (sender, e) =>
             {
-                if (e.ButtonID != "del") return;
+                if (e.ButtonID != "del" && e.ButtonID != grid.ID + "DeleteButton") return;
                 page.Session[rowKey] = e.VisibleIndex;
                 popup.ShowOnPageLoad = true;
             };

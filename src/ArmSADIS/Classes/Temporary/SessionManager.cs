@@ -43,7 +43,29 @@ namespace ArmSADIS.Classes.Temporary
 
         public static int GetUserIndex( Page page )
         {
-            return page.Session[CURRENT_USER_INDEX] != null ? Convert.ToInt32( page.Session[CURRENT_USER_INDEX] ) : -1;
+            var session = SessionOf( page );
+            return session[CURRENT_USER_INDEX] != null ? Convert.ToInt32( session[CURRENT_USER_INDEX] ) : -1;
+        }
+
+        // Report threads keep reading the page's session after the request has ended; Mono's Page.Session
+        // throws then, so the session seen during the request is remembered per page.
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Page, System.Web.SessionState.HttpSessionState> pageSessions =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<Page, System.Web.SessionState.HttpSessionState>();
+
+        private static System.Web.SessionState.HttpSessionState SessionOf( Page page )
+        {
+            System.Web.SessionState.HttpSessionState session;
+            try
+            {
+                session = page.Session;
+            }
+            catch ( HttpException )
+            {
+                if ( pageSessions.TryGetValue( page, out session ) ) return session;
+                throw;
+            }
+            lock ( pageSessions ) { pageSessions.Remove( page ); pageSessions.Add( page, session ); }
+            return session;
         }
 
         public static bool IsConflict( Page page, ArmAuthentification.Application application )
@@ -88,7 +110,7 @@ namespace ArmSADIS.Classes.Temporary
         [Obsolete("Не обязательно выводить данный параметр как функцию Page. Орлов")]
         public static int GetApplicationId( Page page )
         {
-            return Convert.ToInt32( page.Session[CURRENT_APP_INDEX] );
+            return Convert.ToInt32( SessionOf( page )[CURRENT_APP_INDEX] );
         }
 
         public static int ApplicationId
@@ -451,8 +473,8 @@ namespace ArmSADIS.Classes.Temporary
                 {
                     page.Session["PriceLevel"] = Convert.ToString( table.PRICE_LEVEL );
                     page.Session["ActualReport"] = Convert.ToString( table.ACTUAL_REPORT );
-                    page.Session["ActualBridge"] = Convert.ToString( table.ACTUAL_BRIDGE );
-                    page.Session["ActualObject"] = Convert.ToString( table.ACTUAL_OBJECT );
+                    page.Session["ActualBridge"] = Convert.ToString( table.ACTUAL_BRIDGE ?? 0 );
+                    page.Session["ActualObject"] = Convert.ToString( table.ACTUAL_OBJECT ?? 0 );
                     page.Session["SmetaName"] = Convert.ToString( table.SMETA_NAME );
                     if (table.SMETA_DATE_BEGIN.HasValue) page.Session["SmetaDateBegin"] = table.SMETA_DATE_BEGIN.Value.ToLongDateString();
                     if (table.SMETA_DATE_END.HasValue) page.Session["SmetaDateEnd"] = table.SMETA_DATE_END.Value.ToLongDateString();

@@ -27,7 +27,7 @@
                     <asp:ControlParameter Name="YEAR" ControlID="ComboBox_CalcPeriod" PropertyName="Value" Type="Int32" DefaultValue="-1" />
                 </SelectParameters>
             </asp:SqlDataSource>
-            <asp:SqlDataSource ID="DSReports" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
+            <asp:SqlDataSource ID="DSReports" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
                 SelectCommand="SELECT D.C_REPORT_DETAIL, D.C_REPORT, D.DATE_REPORT, D.PARAMS_REPORT, D.REPORT_LINK FROM TABLES_REPORTS_DETAIL D WHERE D.C_USER = @C_USER AND D.C_APPLICATION = @C_APPLICATION AND D.C_REPORT BETWEEN 207 AND 216 ORDER BY D.C_REPORT_DETAIL DESC">
                 <SelectParameters>
                     <asp:SessionParameter Name="C_USER" SessionField="CurrentUserIndex" Type="Int32" DefaultValue="0" />

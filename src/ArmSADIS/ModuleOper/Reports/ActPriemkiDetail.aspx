@@ -59,7 +59,7 @@
             </asp:SqlDataSource>
             Контракт: <dx:ASPxComboBox ID="ComboBox_Contracts" runat="server" DataSourceID="DSContracts" ValueField="C_CONTRACT" TextField="N_CONTRACT" ValueType="System.Int32" AutoPostBack="true" OnSelectedIndexChanged="ComboBox_Contracts_SelectedIndexChanged" />
             <asp:SqlDataSource ID="DSActPriemki" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
-                SelectCommand="SELECT -1 AS C_ACT, N'Все месяцы' AS N_ACT, NULL AS C_MONTH, -3 AS SORT UNION ALL SELECT -2, N'Отдельный месяц', NULL, -2 UNION ALL SELECT -3, N'Диапазон месяцев', NULL, -1 UNION ALL SELECT A.C_ACT, A.N_ACT + N' (' + M.N_MONTH + N' ' + CAST(M.YEAR AS nvarchar(4)) + N')', A.C_MONTH, A.C_ACT FROM D_ACT A JOIN D_MONTH M ON M.C_MONTH = A.C_MONTH WHERE A.C_CONTRACT = @CONTRACT_ID ORDER BY SORT">
+                SelectCommand="SELECT -1 AS C_ACT, N'Все месяцы' AS N_ACT, NULL AS C_MONTH, NULL AS YEAR, -3 AS SORT UNION ALL SELECT -2, N'Отдельный месяц', NULL, NULL, -2 UNION ALL SELECT -3, N'Диапазон месяцев', NULL, NULL, -1 UNION ALL SELECT A.C_ACT, A.N_ACT + N' (' + M.N_MONTH + N' ' + CAST(M.YEAR AS nvarchar(4)) + N')', A.C_MONTH, M.YEAR, A.C_ACT FROM D_ACT A JOIN D_MONTH M ON M.C_MONTH = A.C_MONTH WHERE A.C_CONTRACT = @CONTRACT_ID ORDER BY SORT">
                 <SelectParameters>
                     <asp:ControlParameter Name="CONTRACT_ID" ControlID="ComboBox_Contracts" PropertyName="Value" Type="Int32" DefaultValue="-1" />
                 </SelectParameters>
