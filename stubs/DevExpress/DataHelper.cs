@@ -136,6 +136,7 @@ namespace DevExpress.Web.ASPxClasses
                     return Convert.ChangeType(ParseNumber(s), type, CultureInfo.InvariantCulture);
                 if (s != null && type == typeof(DateTime)) return ParseDate(s);
                 if (type == typeof(Guid)) return new Guid(Convert.ToString(value));
+                if (type.IsEnum) return s != null ? Enum.Parse(type, s, true) : Enum.ToObject(type, value);
                 return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
             }
             catch (Exception) { return null; }

@@ -112,6 +112,7 @@ namespace ArmSADIS.Tests
 
         private static void Select(Browser browser, string id, string value)
         {
+            File.WriteAllText("/tmp/h12/before.html", browser.Location + "\n" + browser.Field(id) + "\n" + browser.Html);
             browser.PostBack(new Dictionary<string, string> { { browser.Field(id), value } }, browser.Field(id));
         }
 

@@ -299,5 +299,35 @@ namespace ArmSADIS.Tests
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
         }
+
+        [Fact]
+        public void RoadOverObjectsAssignsAWorkWithMonthlyCostToSelectedElementsAndRemovesIt()
+        {
+            var b = OperatorAllRows();
+            int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
+            string work = Unique("Сверхплановая ");
+            int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 2, 1)", work);
+            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx");
+            Button(b, "Button_RunOverwork");
+            Assert.Contains("необходимо выбрать элемент из списка", b.Html);
+
+            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx?REGION_ID=" + region + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1");
+            Button(b, "Button_RunOverwork");
+            Button(b, "btnPrepare");
+            Assert.Contains("Заполните поле выбора работ.", b.Html);
+            Button(b, "Button_RunOverwork");
+            Button(b, "btnPrepare", F(b.Field("cbWork"), workId.ToString()));
+            int overwork = Convert.ToInt32(Active("SELECT C_OVERWORK FROM D_OVERWORK WHERE C_WORK = @p0 AND C_OBJECT_ELEMENT = @p1", workId, objectElement));
+            Grid(b, "gvEditor", "STARTEDIT|0");
+            Grid(b, "gvEditor", "UPDATE", F(Target(b, "gvEditor") + "$DXEditForm$DXEditor3", "150"));
+            Assert.Equal(150.0, Convert.ToDouble(Active("SELECT COSTONEWORK FROM D_OVERWORK_DETAIL WHERE C_OVERWORK = @p0 AND C_MONTH = (SELECT MIN(C_MONTH) FROM D_MONTH)", overwork)));
+            Button(b, "bntCloseEditor");
+
+            Grid(b, "gvObjectElement", "DETAIL|0");
+            Assert.Contains(work, b.Html);
+            Button(b, "btnRemoveOverwork");
+            Assert.Contains("Работа успешно удалена.", b.Html);
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OVERWORK WHERE C_OVERWORK = @p0", overwork)));
+        }
     }
 }

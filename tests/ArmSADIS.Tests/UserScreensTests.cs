@@ -724,6 +724,8 @@ namespace ArmSADIS.Tests
 
             Button(b, "Button_DelWork", F(Target(b, "gridWorksGroup") + "$FR", "0"));
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_WORK_ELEMENT WHERE C_ELEMENT = @p0", elementId)));
+            Active("DELETE FROM S_ELEMENT WHERE C_ELEMENT = @p0", elementId);
+            Active("DELETE FROM S_WORK_GROUP WHERE C_WORK_GROUP = @p0", groupId);
         }
 
         [Fact]

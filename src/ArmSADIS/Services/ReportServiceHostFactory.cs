@@ -15,6 +15,8 @@ namespace ArmSADIS.Services
             var host = new WebServiceHost(typeof(ReportService), baseAddresses);
             host.AddServiceEndpoint(typeof(IReportService), new WebHttpBinding(), "")
                 .Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
+            // Mono's listener thread outlives an unloaded AppDomain and aborts the whole server process.
+            AppDomain.CurrentDomain.DomainUnload += delegate { host.Abort(); };
             return host;
         }
     }

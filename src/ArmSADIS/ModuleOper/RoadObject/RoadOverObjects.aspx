@@ -69,7 +69,7 @@
             Район: <dx:ASPxComboBox ID="ComboBox_Region" runat="server" DataSourceID="dsRegion" ValueField="C_REGION" TextField="N_REGION" ValueType="System.Int32"
                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_Region_SelectedIndexChanged" />
             <asp:SqlDataSource ID="dsObject" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
-                SelectCommand="SELECT C_OBJECT, N_OBJECT FROM D_OBJECT WHERE C_REGION = @C_REGION AND (@C_TYPE_OBJECT = -1 OR C_TYPE_OBJECT = @C_TYPE_OBJECT) ORDER BY N_OBJECT">
+                SelectCommand="SELECT C_OBJECT, N_OBJECT FROM D_OBJECT WHERE (@C_REGION = -1 OR C_REGION = @C_REGION) AND (@C_TYPE_OBJECT = -1 OR C_TYPE_OBJECT = @C_TYPE_OBJECT) ORDER BY N_OBJECT">
                 <SelectParameters>
                     <asp:ControlParameter Name="C_REGION" ControlID="ComboBox_Region" PropertyName="Value" Type="Int32" DefaultValue="-1" />
                     <asp:SessionParameter Name="C_TYPE_OBJECT" SessionField="TypeObjectId" Type="Int32" DefaultValue="-1" />
