@@ -666,7 +666,7 @@ namespace DevExpress.Web.ASPxGridView
                 }
                 if (errorText == null) { editing = false; isNewRow = false; editingKey = null; editValues = null; Rebind(); }
             }
-            catch (Exception ex) { ShowError(ex); }
+            catch (Exception ex) { ShowError(ex); CreateRows(false); }
         }
 
         bool Done<T>(T e, Action<T> raise) where T : ASPxDataBaseUpdatedEventArgs

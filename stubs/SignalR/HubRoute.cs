@@ -71,7 +71,9 @@ namespace Microsoft.AspNet.SignalR
 
         private static IEnumerable<Type> HubTypes()
         {
+            string hubAssembly = typeof(Hub).Assembly.GetName().Name;
             return BuildManager.GetReferencedAssemblies().Cast<Assembly>()
+                .Where(a => a.GetReferencedAssemblies().Any(r => r.Name == hubAssembly))
                 .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
                 .Where(t => typeof(Hub).IsAssignableFrom(t) && !t.IsAbstract);
         }

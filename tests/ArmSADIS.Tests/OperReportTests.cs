@@ -102,7 +102,6 @@ namespace ArmSADIS.Tests
         private static string Option(Browser browser, string id, string text)
         {
             Match select = Regex.Match(browser.Html, "<select[^>]*name=\"[^\"]*\\$" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline);
-            if (!select.Success) File.WriteAllText("/tmp/h12/last.html", browser.Location + "\n" + browser.Html);
             Assert.True(select.Success, id + " is not on the page");
             foreach (Match option in Regex.Matches(select.Groups[1].Value, "<option value=\"([^\"]*)\"[^>]*>([^<]*)</option>"))
                 if (HttpUtility.HtmlDecode(option.Groups[2].Value).Contains(text))
@@ -110,18 +109,32 @@ namespace ArmSADIS.Tests
             throw new Exception("No option '" + text + "' in " + id);
         }
 
+        /// <summary>Posts the page back as a browser does: every hidden input and every select's chosen option, then the given fields.</summary>
+        private static void Post(Browser browser, Dictionary<string, string> fields, string target)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\"(?: id=\"[^\"]*\")? value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            foreach (Match select in Regex.Matches(browser.Html, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+            {
+                Match chosen = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\" selected");
+                if (chosen.Success) form[select.Groups[1].Value] = HttpUtility.HtmlDecode(chosen.Groups[1].Value);
+            }
+            form["__EVENTTARGET"] = target;
+            form["__EVENTARGUMENT"] = "";
+            foreach (var f in fields) form[browser.Field(f.Key)] = f.Value;
+            browser.Post(browser.Location.PathAndQuery, form);
+        }
+
         private static void Select(Browser browser, string id, string value)
         {
-            File.WriteAllText("/tmp/h12/before.html", browser.Location + "\n" + browser.Field(id) + "\n" + browser.Html);
-            browser.PostBack(new Dictionary<string, string> { { browser.Field(id), value } }, browser.Field(id));
+            Post(browser, new Dictionary<string, string> { { id, value } }, browser.Field(id));
         }
 
         /// <summary>Clicks the run button with the given fields, then polls the page it redirects to until the run has ended.</summary>
         private static void Run(Browser browser, string button, Dictionary<string, string> fields)
         {
-            var form = new Dictionary<string, string>();
-            foreach (var f in fields) form[browser.Field(f.Key)] = f.Value;
-            browser.PostBack(form, browser.Field(button));
+            Post(browser, fields, browser.Field(button));
             Assert.Contains("ID=", browser.Location.Query);
             for (int i = 0; i < 120 && browser.Html.Contains("Пожалуйста, подождите"); i++)
             {
@@ -283,7 +296,7 @@ namespace ArmSADIS.Tests
             var browser = Login();
             browser.Get("ModuleOper/OperReport.aspx");
             Select(browser, "ListBox_Reports", "2");
-            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Post(browser, new Dictionary<string, string>(), browser.Field("Button_RunReport"));
             Assert.DoesNotContain("ID=", browser.Location.Query);
             Assert.Contains("Для формирования ведомости необходимо заполнение всех полей", browser.Html);
         }
@@ -298,7 +311,7 @@ namespace ArmSADIS.Tests
             var d = Seeded.Value;
             var browser = Login();
             browser.Get("ModuleOper/Reports/OperReportByObjects.aspx");
-            browser.PostBack(Fields(browser.Field("ComboBox_GenContract"), Option(browser, "ComboBox_GenContract", d.GenContractName)), browser.Field("Button_SelectObject"));
+            Post(browser, Fields("ComboBox_GenContract", Option(browser, "ComboBox_GenContract", d.GenContractName)), browser.Field("Button_SelectObject"));
             Assert.Contains(d.ObjectCode, browser.Html);
             Select(browser, "ListBox_Reports", report);
             Run(browser, "Button_RunReport", box == null ? Fields() : Fields(box, Option(browser, box, text)));
@@ -415,7 +428,7 @@ namespace ArmSADIS.Tests
             var browser = Login();
             browser.Get("ModuleOper/Reports/OperReportDocs.aspx");
             Select(browser, "ListBox_Reports", "7");
-            browser.PostBack(new Dictionary<string, string>(), browser.Field("btnRunReport"));
+            Post(browser, new Dictionary<string, string>(), browser.Field("btnRunReport"));
             Assert.DoesNotContain("ID=", browser.Location.Query);
             Assert.Contains("Поле &#39;Период действия (год)&#39; является обязательным для заполнения", browser.Html);
         }
@@ -429,7 +442,7 @@ namespace ArmSADIS.Tests
             Select(browser, "ComboBox_GenContracts", Option(browser, "ComboBox_GenContracts", d.GenContractName));
             Select(browser, "ComboBox_Contracts", Option(browser, "ComboBox_Contracts", d.Tag));
             Select(browser, "ComboBox_Acts", Option(browser, "ComboBox_Acts", "Акт " + d.Tag));
-            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Post(browser, new Dictionary<string, string>(), browser.Field("Button_RunReport"));
             Assert.Matches(d.WorkName + "</td><td[^>]*>[^<]*</td><td[^>]*>20</td><td[^>]*>200</td><td[^>]*>150</td><td[^>]*>75</td><td[^>]*>4000</td><td[^>]*>3000<", browser.Html);
 
             var form = new Dictionary<string, string>();
@@ -454,7 +467,7 @@ namespace ArmSADIS.Tests
             var browser = Login();
             browser.Get("ModuleOper/Reports/ActPriemkiDetail.aspx");
             Select(browser, "ComboBox_GenContracts", Option(browser, "ComboBox_GenContracts", d.GenContractName));
-            browser.PostBack(new Dictionary<string, string>(), browser.Field("Button_RunReport"));
+            Post(browser, new Dictionary<string, string>(), browser.Field("Button_RunReport"));
             Assert.Contains("Не выбраны данные по имеющимся актам приёмки", browser.Html);
         }
     }

@@ -185,7 +185,8 @@ namespace ArmSADIS.Tests
             var b = Operator();
             foreach (var page in new[] { "RoadObject/RoadObjects", "RoadObject/ObjectElements", "RoadObject/SeparateObjects", "RoadObject/VirtualObjects",
                 "PodrContr/AdditionalAgreements", "Sprav/Sprav", "Sprav/SpravSeason", "Sprav/SpravValueWorkByElement",
-                "Nakrutki", "Sanctions", "Finances/CreateSmeta", "Options", "ExchangeFiles", "Report/OperHelp", "Report/ReportArchive" })
+                "Nakrutki", "Sanctions", "Finances/CreateSmeta", "Options", "ExchangeFiles", "Report/OperHelp", "Report/ReportArchive",
+                "RoadObject/RoadOverObjects", "PodrContr/ContractWithGen", "PodrContr/CreateBlockObject", "PodrContr/DopContract", "Sprav/SpravCicle", "Sprav/SpravWorks", "Premiums" })
             {
                 b.Get("ModuleOper/" + page + ".aspx");
                 Assert.True(b.Status == HttpStatusCode.OK, page + ": " + b.Status + " " + b.Html.Substring(0, Math.Min(3000, b.Html.Length)));
@@ -307,6 +308,8 @@ namespace ArmSADIS.Tests
             int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
             string work = Unique("Сверхплановая ");
             int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 2, 1)", work);
+            // the page finds the new overwork by MAX(C_OVERWORK) growing, which an empty table's first row does not do (ISNULL(MAX, 1))
+            Active("INSERT INTO D_OVERWORK (C_WORK, C_OBJECT_ELEMENT) VALUES (@p0, -1)", workId);
             b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx");
             Button(b, "Button_RunOverwork");
             Assert.Contains("необходимо выбрать элемент из списка", b.Html);
@@ -328,6 +331,77 @@ namespace ArmSADIS.Tests
             Button(b, "btnRemoveOverwork");
             Assert.Contains("Работа успешно удалена.", b.Html);
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OVERWORK WHERE C_OVERWORK = @p0", overwork)));
+        }
+
+        [Fact]
+        public void DopContractAddsAnAgreementRefusesAnOverlapAndAddsAnObject()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Доп ");
+            int gen, contractor, contract = AddContract(name, out gen, out contractor);
+            int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
+            b.Get("ModuleOper/PodrContr/DopContract.aspx");
+            string form = Target(b, "gvDopContract") + "$DXEditForm$DXEditor";
+            Grid(b, "gvDopContract", "ADDNEW");
+            Grid(b, "gvDopContract", "UPDATE", F(form + "1", "1", form + "2", name, form + "4", contract.ToString(), form + "5", "1", form + "6", "12"));
+            int dop = Convert.ToInt32(Active("SELECT C_DOP_CONTRACT FROM D_DOP_CONTRACT WHERE N_DOP_CONTRACT = @p0", name));
+            Grid(b, "gvDopContract", "ADDNEW");
+            Grid(b, "gvDopContract", "UPDATE", F(form + "1", "2", form + "2", name + "-2", form + "4", contract.ToString(), form + "5", "6", form + "6", "7"));
+            Assert.Contains("уже есть дополнительное соглашение", b.Html);
+            Grid(b, "gvDopContract", "CANCEL");
+
+            Grid(b, "gvDopContract", "FOCUS|" + Row(b, name));
+            Assert.Contains("Дополнительное соглашение: 1 - " + name, b.Html);
+            Grid(b, "gvAddingObjects", "ADDNEW");
+            Grid(b, "gvAddingObjects", "UPDATE");
+            Assert.Contains("Объект содержания&#39; не может быть пустым", b.Html);
+            Post(b, b.Field("ComboBox_AddRegion"), "", F(b.Field("ComboBox_AddRegion"), region.ToString()));
+            Post(b, b.Field("ComboBox_AddObject"), "", F(b.Field("ComboBox_AddObject"), obj.ToString()));
+            Post(b, b.Field("ComboBox_AddContractor"), "", F(b.Field("ComboBox_AddContractor"), contractor.ToString()));
+            Grid(b, "gvAddingObjects", "UPDATE");
+            Assert.Equal(contractor, Convert.ToInt32(Active("SELECT C_CONTRACTOR FROM D_DOP_CONTRACT_ADD WHERE C_DOP_CONTRACT = @p0 AND C_OBJECT = @p1", dop, obj)));
+            Assert.Matches("Label_DelInfoAdding2\"[^>]*>1 объект<", b.Html);
+        }
+
+        [Fact]
+        public void SpravCicleSavesMonthlyValuesOfAWorkAndCopiesThemToTheNextYear()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Цикл ");
+            int group = NewId("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0)", "Группа " + name);
+            int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", "Работа " + name);
+            Active("INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, @p1)", group, work);
+            b.Get("ModuleOper/Sprav/SpravCicle.aspx");
+            Post(b, b.Field("ComboBox_Group"), "", F(b.Field("ComboBox_Group"), group.ToString()));
+            Post(b, b.Field("ComboBox_Works"), "", F(b.Field("ComboBox_Works"), work.ToString()));
+            int ciclic = Convert.ToInt32(Active("SELECT MIN(C_CICLIC) FROM S_CICLIC WHERE C_WORK = @p0 AND C_WORK_GROUP = @p1", work, group));
+            Assert.True(ciclic > 0);
+            var months = new Dictionary<string, string>();
+            for (int i = 1; i <= 12; i++) months[b.Field("SpinEdit_Month_" + i)] = "0.5";
+            Button(b, "Button_PasteRow", months);
+            int year = Convert.ToInt32(Active("SELECT MIN(YEAR) FROM D_MONTH"));
+            Assert.Equal(6.0, Convert.ToDouble(Active("SELECT SUM(D.CICLIC_VALUE) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year)), 3);
+            Button(b, "ButtonCopyYearNext");
+            Assert.Equal(12, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year + 1)));
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
+        }
+
+        [Fact]
+        public void SpravWorksRefusesAWorkWithoutNameAndAddsOne()
+        {
+            var b = OperatorAllRows();
+            b.Get("ModuleOper/Sprav/SpravWorks.aspx");
+            Grid(b, "gridWork", "ADDNEW");
+            string form = Target(b, "gridWork") + "$DXEditForm$";
+            Grid(b, "gridWork", "UPDATE", F(form + "tbName", "", form + "cbUnit", "1"));
+            Assert.Contains("Необходимо ввести наименование!", b.Html);
+            string name = Unique("Работа ");
+            Grid(b, "gridWork", "UPDATE", F(form + "tbName", name, form + "tbCode", "К-1", form + "sePeriod", "2", form + "cbUnit", "1"));
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT KIND FROM S_WORK WHERE N_WORK = @p0", name)));
+            Assert.Equal(2.0, Convert.ToDouble(Active("SELECT PERIOD_REPEAT FROM S_WORK WHERE N_WORK = @p0", name)));
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
         }
     }
 }
