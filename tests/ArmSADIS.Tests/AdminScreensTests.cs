@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using OfficeOpenXml;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -31,7 +33,8 @@ namespace ArmSADIS.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        /// <summary>Posts a DevExpress control's postback event (button click, menu item, grid command) with the checked radio buttons, as a browser does.</summary>
+        /// <summary>Posts a DevExpress control's postback event (button click, menu item, grid command) with the checked radio buttons, as a browser does;
+        /// id is the control's ID or its whole UniqueID.</summary>
         private static string Click(Browser browser, string id, string argument = "", Dictionary<string, string> fields = null)
         {
             var form = new Dictionary<string, string>();
@@ -39,7 +42,7 @@ namespace ArmSADIS.Tests
                 form[Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value] = Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value;
             foreach (var field in fields ?? new Dictionary<string, string>())
                 form[field.Key] = field.Value;
-            return browser.PostBack(form, Uid(browser, id), argument);
+            return browser.PostBack(form, id.Contains("$") ? id : Uid(browser, id), argument);
         }
 
         /// <summary>The UniqueID of a control, as its client object is created with it.</summary>
@@ -387,6 +390,261 @@ namespace ArmSADIS.Tests
                     Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = @p1, WORKED = @p2 WHERE C_SMETA = @p0", f);
                 Db.Scalar("SmetaDBConnectionString", "DROP DATABASE " + database);
             }
+        }
+
+        private static string Editor(Browser browser, int column)
+        {
+            return browser.Field("DXEditForm$DXEditor" + column);
+        }
+
+        /// <summary>Sets the page size with the PageSizer above the grid (-1: all records).</summary>
+        private static void PageSize(Browser browser, int size)
+        {
+            browser.PostBack(new Dictionary<string, string> { { browser.Field("cbPageSettings"), size.ToString() } }, Uid(browser, "cbPageSettings"));
+        }
+
+        [Fact]
+        public void SpravAdminPagesAddsRefusesAnExistingLoginEditsAndDeletesAdministrators()
+        {
+            for (int i = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER WHERE C_ROLE = 1")); i < 11; i++)
+                Db.AddUser(Unique("adm"), "secret", 1);
+            string login = Unique("new"), grid;
+            var browser = Admin("ModuleAdmin/Sprav/SpravAdmin.aspx");
+            try
+            {
+                PageSize(browser, 10);
+                Assert.Equal(10, Regex.Matches(browser.Html, "class=\"dxgvDataRow").Count);
+                Assert.Contains("dxgvPager", browser.Html);
+                PageSize(browser, -1);
+                Assert.Equal(Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER WHERE C_ROLE = 1")), Regex.Matches(browser.Html, "class=\"dxgvDataRow").Count);
+
+                grid = Uid(browser, "GridAccount");
+                browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
+                var row = new Dictionary<string, string>
+                {
+                    { Editor(browser, 2), login }, { Editor(browser, 3), "Администратор " + login }, { Editor(browser, 4), "on" }, { Editor(browser, 5), "Adm1nPass" }
+                };
+                browser.PostBack(row, grid, "UPDATE");
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER WHERE LOGIN = @p0 AND C_ROLE = 1 AND ENABLED = 1 AND PWD = @p1",
+                    login, TallazaSecurity.Authorization.MakePwd("Adm1nPass", login))));
+                var newcomer = new Browser();
+                newcomer.Login(login, "Adm1nPass");
+                Assert.EndsWith("/ModuleAdmin/AdminInfo.aspx", newcomer.Location.AbsolutePath);
+
+                browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
+                browser.PostBack(row, grid, "UPDATE");
+                Assert.Contains(login + "&#187; уже занят другой учётной записью", browser.Html);
+                browser.PostBack(new Dictionary<string, string>(), grid, "CANCEL");
+
+                int vi;
+                RowOf(browser, ">" + login + "<", out vi);
+                browser.PostBack(new Dictionary<string, string>(), grid, "STARTEDIT|" + vi);
+                browser.PostBack(new Dictionary<string, string> { { Editor(browser, 3), "Изменен " + login }, { Editor(browser, 4), "on" }, { Editor(browser, 5), "Adm1nPass" } }, grid, "UPDATE");
+                Assert.Equal("Изменен " + login, Db.Scalar("SmetaDBConnectionString", "SELECT DISPLAY_NAME FROM D_USER WHERE LOGIN = @p0", login));
+
+                RowOf(browser, ">" + login + "<", out vi);
+                browser.PostBack(new Dictionary<string, string>(), grid, "CUSTOMBUTTON|del|" + vi);
+                Assert.True(Shown(browser, "GridAccount_DeleteDialog"));
+                Click(browser, "GridAccount_DeleteOk");
+                Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_USER FROM D_USER WHERE LOGIN = @p0", login));
+            }
+            finally
+            {
+                PageSize(Admin("ModuleAdmin/Sprav/SpravAdmin.aspx"), 10);
+            }
+        }
+
+        /// <summary>An object of a contract of a new contractor in the worked ARM database (whose objects curators and users are linked to).</summary>
+        private static Guid WorkedObject(string name, out Guid contractor)
+        {
+            var ids = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            Db.Scalar("SmetaWorkedConnectionString",
+                "INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR) VALUES (@p0); DECLARE @gr int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0); DECLARE @cr int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, C_GENERAL_CONTRACTOR, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, @gr, N'1', 1, 12); DECLARE @gc int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@gc, @cr, 1, @p0, @p0, NEWID()); DECLARE @c int = SCOPE_IDENTITY(); " +
+                "DECLARE @o int = (SELECT ISNULL(MAX(C_OBJECT), 0) + 1 FROM D_OBJECT); " +
+                "INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, UNIQUE_VALUE) VALUES (@o, 1, 1, 1, 1, @p0, @p0, @p2); " +
+                "INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@c, @o, 1, 12)", name, ids[1], ids[0]);
+            contractor = ids[1];
+            return ids[0];
+        }
+
+        /// <summary>Opens the detail row of the account with this login.</summary>
+        private static Browser Detail(string page, string login)
+        {
+            var browser = Admin(page);
+            PageSize(browser, -1);
+            int vi;
+            RowOf(browser, ">" + login + "<", out vi);
+            browser.PostBack(new Dictionary<string, string>(), Uid(browser, "GridAccount"), "DETAIL|" + vi);
+            return browser;
+        }
+
+        [Fact]
+        public void SpravKuratorLinksAndUnlinksObjects()
+        {
+            string login = Unique("kur"), name = Unique("Объект ");
+            int user = Db.AddUser(login, "secret", 4);
+            Guid contractor, obj = WorkedObject(name, out contractor);
+            try
+            {
+                var browser = Detail("ModuleAdmin/Sprav/SpravKurator.aspx", login);
+                string pattern = "type=\"checkbox\" value=\"(" + obj + ")\"";
+                for (int page = 1; page < 100 && !Regex.IsMatch(browser.Html, pattern, RegexOptions.IgnoreCase) && browser.Html.Contains("PAGE|" + page); page++)
+                    browser.PostBack(new Dictionary<string, string>(), Uid(browser, "gridExistObjects"), "PAGE|" + page); // the free objects page by page
+                string key = Regex.Match(browser.Html, pattern, RegexOptions.IgnoreCase).Groups[1].Value;
+                Assert.NotEqual("", key);
+                Click(browser, ButtonByText(browser, "Закрепить за куратором"), "", new Dictionary<string, string> { { Uid(browser, "gridExistObjects") + "$SEL", key } });
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 3 AND UNIQUE_VALUE = @p1", user, obj)));
+                Assert.Contains(name, Regex.Match(browser.Html, "gridKuratorObjects.*?gridExistObjects", RegexOptions.Singleline).Value);
+
+                Click(browser, "btnConfirmAccept", "", new Dictionary<string, string> { { Uid(browser, "gridKuratorObjects") + "$SEL", key } });
+                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 3", user)));
+            }
+            finally
+            {
+                PageSize(Admin("ModuleAdmin/Sprav/SpravAdmin.aspx"), 10);
+            }
+        }
+
+        [Fact]
+        public void SpravUserBindsAndUnbindsAContractor()
+        {
+            string login = Unique("usr"), name = Unique("Подрядчик ");
+            int user = Db.AddUser(login, "secret", 3);
+            Guid contractor;
+            WorkedObject(name, out contractor);
+            int index = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT C_CONTRACTOR FROM D_CONTRACTOR WHERE UNIQUE_VALUE = @p0", contractor));
+            try
+            {
+                var browser = Detail("ModuleAdmin/Sprav/SpravUser.aspx", login);
+                Assert.Contains(">" + name + "</option>", browser.Html);
+                Click(browser, ButtonByText(browser, "Привязать подрядчика"), "", new Dictionary<string, string> { { browser.Field("cbAvailableContractor"), index.ToString() } });
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 1 AND UNIQUE_VALUE = @p1", user, contractor)));
+                Assert.Contains(">" + name + "</td>", browser.Html);
+
+                Click(browser, ButtonByText(browser, "Отвязать"));
+                Assert.True(Shown(browser, "pcDeletePodryadchik"));
+                Click(browser, "btnConfirmAccept", "", new Dictionary<string, string> { { Uid(browser, "gvExistContractors") + "$FR", "0" } });
+                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 1", user)));
+            }
+            finally
+            {
+                PageSize(Admin("ModuleAdmin/Sprav/SpravAdmin.aspx"), 10);
+            }
+        }
+
+        [Fact]
+        public void SpravUserGeneratesUsersForContractorsWithoutOne()
+        {
+            string name = Unique("Подрядчик ");
+            Guid contractor;
+            WorkedObject(name, out contractor);
+            var browser = Admin("ModuleAdmin/Sprav/SpravUser.aspx");
+            Click(browser, "mGeneratePasswordsForAll");
+            Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString",
+                "SELECT U.C_ROLE FROM D_USER U JOIN D_USER_JOIN_SMETA J ON J.C_USER = U.C_USER AND J.KIND = 1 WHERE J.UNIQUE_VALUE = @p0", contractor)));
+        }
+
+        [Fact]
+        public void AdminNewsAddsNewsForApplicationsAndRequiresEveryField()
+        {
+            string title = Unique("Новость ");
+            var browser = Admin("ModuleAdmin/AdminNews.aspx");
+            string grid = Uid(browser, "gridNews");
+            browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
+            var row = new Dictionary<string, string>
+            {
+                { Editor(browser, 1), "2030-01-01" }, { Editor(browser, 2), "2030-12-31" }, { Editor(browser, 3), title },
+                { Editor(browser, 4), "" }, { Editor(browser, 5), "2" }, { Editor(browser, 6), "on" }
+            };
+            browser.PostBack(row, grid, "UPDATE");
+            Assert.Contains("Пожалуйста, заполните все поля.", browser.Html);
+
+            row[Editor(browser, 4)] = "Текст новости";
+            row[browser.Field("lbLink")] = "4";
+            browser.PostBack(row, grid, "UPDATE");
+            int news = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_NEWS FROM D_NEWS WHERE N_NEWS = @p0 AND C_APPLICATION = 2", title));
+            Assert.Equal(4, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_APPLICATION FROM D_NEWS_APPLICATION WHERE C_NEWS = @p0", news)));
+            Assert.Contains(title, browser.Html);
+        }
+
+        [Fact]
+        public void AdminSecurityHistoryShowsTheLogOfEachDatabase()
+        {
+            var marks = new Dictionary<string, string>
+            {
+                { "SmetaDBConnectionString", Unique("Событие модели ") }, { "SmetaActiveConnectionString", Unique("Событие активной ") }, { "SmetaWorkedConnectionString", Unique("Событие рабочей ") }
+            };
+            foreach (var mark in marks)
+                Db.Scalar(mark.Key, "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 1, @p0, DATEADD(day, 1, GETDATE()))", mark.Value);
+            var browser = Admin("ModuleAdmin/Security/AdminSecurityHistory.aspx");
+            Assert.Contains(marks["SmetaDBConnectionString"], browser.Html);
+            Assert.Contains(">Администраторы<", browser.Html);
+            Click(browser, "MainMenu", "1");
+            Assert.Contains(marks["SmetaActiveConnectionString"], browser.Html);
+            Click(browser, "MainMenu", "2");
+            Assert.Contains(marks["SmetaWorkedConnectionString"], browser.Html);
+            Assert.Contains("(Рабочая смета)", browser.Html);
+        }
+
+        [Fact]
+        public void ReferenceListsExportToExcel()
+        {
+            string admin = Unique("xa"), oper = Unique("xo"), user = Unique("xu"), kurator = Unique("xk"), news = Unique("Новость ");
+            Db.AddUser(admin, "secret", 1);
+            Db.AddUser(oper, "secret", 2);
+            Db.AddUser(user, "secret", 3);
+            Db.AddUser(kurator, "secret", 4);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_NEWS (N_NEWS, TEXT_NEWS, C_APPLICATION, DATE_BEGIN, DATE_END, ENABLED) VALUES (@p0, N'Текст', 1, GETDATE(), GETDATE(), 1)", news);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 1, @p0, GETDATE())", news);
+            var exports = new Dictionary<string, string>
+            {
+                { "Sprav/SpravAdmin.aspx", admin }, { "Sprav/SpravOper.aspx", oper }, { "Sprav/SpravUser.aspx", user }, { "Sprav/SpravKurator.aspx", kurator },
+                { "AdminNews.aspx", news }, { "Security/AdminSecurityHistory.aspx", news }
+            };
+            foreach (var export in exports)
+            {
+                var browser = Admin("ModuleAdmin/" + export.Key);
+                var form = new FormUrlEncodedContent(Hidden(browser, Uid(browser, "Button_ExportToXLS")));
+                var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+                byte[] file = client.PostAsync(browser.Location.PathAndQuery, form).Result.Content.ReadAsByteArrayAsync().Result;
+                var sheet = new ExcelPackage(new MemoryStream(file)).Workbook.Worksheets[1];
+                var cells = new List<string>();
+                foreach (var cell in sheet.Cells[sheet.Dimension.Address]) cells.Add(Convert.ToString(cell.Value));
+                Assert.True(cells.Contains(export.Value), export.Key);
+            }
+        }
+
+        private static Dictionary<string, string> Hidden(Browser browser, string eventTarget)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            form["__EVENTTARGET"] = eventTarget;
+            form["__EVENTARGUMENT"] = "";
+            return form;
+        }
+
+        [Fact]
+        public void ReportArchivesListTheReportsOfTheirDatabaseAndDeleteOne()
+        {
+            var reports = new Dictionary<string, string> { { "Active", Unique("Отчет активной ") }, { "Worked", Unique("Отчет рабочей ") } };
+            foreach (var report in reports)
+                Db.Scalar("Smeta" + report.Key + "ConnectionString",
+                    "INSERT INTO TABLES_REPORTS_DETAIL (C_REPORT, DATE_REPORT, C_APPLICATION, C_USER, PARAMS_REPORT) VALUES (0, GETDATE(), 2, 1, @p0)", report.Value);
+            var browser = Admin("ModuleAdmin/Report/ReportArchiveWorked.aspx");
+            Assert.Contains(reports["Worked"], browser.Html);
+            Assert.DoesNotContain(reports["Active"], browser.Html);
+
+            browser.Get("ModuleAdmin/Report/ReportArchiveActive.aspx");
+            Assert.Contains(reports["Active"], browser.Html);
+            int vi;
+            RowOf(browser, reports["Active"], out vi);
+            browser.PostBack(new Dictionary<string, string>(), Uid(browser, "gridReportsDetail"), "DELETE|" + vi);
+            Assert.DoesNotContain(reports["Active"], browser.Html);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaActiveConnectionString", "SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE PARAMS_REPORT = @p0", reports["Active"])));
         }
 
         [Fact]

@@ -112,6 +112,11 @@ namespace ArmSADIS.Tests
         /// <summary>Posts the page back as a browser does: every hidden input and every select's chosen option, then the given fields.</summary>
         private static void Post(Browser browser, Dictionary<string, string> fields, string target)
         {
+            browser.Post(browser.Location.PathAndQuery, Form(browser, fields, target));
+        }
+
+        private static Dictionary<string, string> Form(Browser browser, Dictionary<string, string> fields, string target)
+        {
             var form = new Dictionary<string, string>();
             foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\"(?: id=\"[^\"]*\")? value=\"([^\"]*)\""))
                 form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
@@ -120,10 +125,12 @@ namespace ArmSADIS.Tests
                 Match chosen = Regex.Match(select.Groups[2].Value, "<option value=\"([^\"]*)\" selected");
                 if (chosen.Success) form[select.Groups[1].Value] = HttpUtility.HtmlDecode(chosen.Groups[1].Value);
             }
+            foreach (Match input in Regex.Matches(browser.Html, "<input [^>]*type=\"(?:radio|checkbox)\"[^>]*checked[^>]*>"))
+                form[Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
             form["__EVENTTARGET"] = target;
             form["__EVENTARGUMENT"] = "";
             foreach (var f in fields) form[browser.Field(f.Key)] = f.Value;
-            browser.Post(browser.Location.PathAndQuery, form);
+            return form;
         }
 
         private static void Select(Browser browser, string id, string value)
@@ -445,11 +452,7 @@ namespace ArmSADIS.Tests
             Post(browser, new Dictionary<string, string>(), browser.Field("Button_RunReport"));
             Assert.Matches(d.WorkName + "</td><td[^>]*>[^<]*</td><td[^>]*>20</td><td[^>]*>200</td><td[^>]*>150</td><td[^>]*>75</td><td[^>]*>4000</td><td[^>]*>3000<", browser.Html);
 
-            var form = new Dictionary<string, string>();
-            foreach (Match hidden in Regex.Matches(browser.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
-            form["__EVENTTARGET"] = browser.Field("Button_ExportToXLS");
-            form["__EVENTARGUMENT"] = "";
+            var form = Form(browser, new Dictionary<string, string>(), browser.Field("Button_ExportToXLS"));
             var response = Client(browser).PostAsync(browser.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result;
             var sheet = Sheet(response.Content.ReadAsByteArrayAsync().Result);
             int row = Row(sheet, "C", d.WorkName);

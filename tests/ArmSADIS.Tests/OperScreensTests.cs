@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -8,7 +11,7 @@ namespace ArmSADIS.Tests
 {
     /// <summary>The operator's screens: road objects, contracts, reference books, finances, options, file exchange.</summary>
     [Collection("Site")]
-    public class OperScreensTests
+    public partial class OperScreensTests
     {
         private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
@@ -400,6 +403,228 @@ namespace ArmSADIS.Tests
             Grid(b, "gridWork", "UPDATE", F(form + "tbName", name, form + "tbCode", "К-1", form + "sePeriod", "2", form + "cbUnit", "1"));
             Assert.Equal(0, Convert.ToInt32(Active("SELECT KIND FROM S_WORK WHERE N_WORK = @p0", name)));
             Assert.Equal(2.0, Convert.ToDouble(Active("SELECT PERIOD_REPEAT FROM S_WORK WHERE N_WORK = @p0", name)));
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
+        }
+
+        private static string Choose(Browser b, string id, object value)
+        {
+            return Post(b, b.Field(id), "", F(b.Field(id), Convert.ToString(value)));
+        }
+
+        /// <summary>An ASP.NET callback of the control (as WebForm_DoCallback sends it); returns the answer.</summary>
+        private static string Callback(Browser b, string id, string argument)
+        {
+            return Post(b, "", "", F("__CALLBACKID", Target(b, id), "__CALLBACKPARAM", argument));
+        }
+
+        /// <summary>Posts a file to an upload control as its upload postback does (multipart, with the page's hidden fields).</summary>
+        private static void Upload(Browser b, string id, string fileName, string content)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (Match hidden in Regex.Matches(b.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                if (hidden.Groups[1].Value != "__EVENTTARGET")
+                    form.Add(new StringContent(System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
+            string name = Regex.Match(b.Html, "type=\"file\" id=\"[^\"]*\" name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+            form.Add(new StringContent(name), "__EVENTTARGET");
+            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), name, fileName);
+            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            Assert.Equal(HttpStatusCode.OK, client.PostAsync(b.Location.PathAndQuery, form).Result.StatusCode);
+        }
+
+        [Fact]
+        public void ObjectElementsFiltersByRegionRoadAndObjectShowsTheObjectsOfAnElementAndExports()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Объект ");
+            int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
+            b.Get("ModuleOper/RoadObject/ObjectElements.aspx");
+            Choose(b, "ComboBox_Regions", region);
+            Assert.Contains("Элемент " + name, b.Html);
+            Choose(b, "ComboBox_Roads", road);
+            Choose(b, "ComboBox_Objects", obj);
+            Assert.Equal(1, Regex.Matches(b.Html, "data-vi=\"\\d+\"").Count);
+            Grid(b, "gridElements", "DETAIL|" + Row(b, "Элемент " + name));
+            Assert.Contains(name, Regex.Match(b.Html, "gridObjectElements.*", RegexOptions.Singleline).Value);
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
+        }
+
+        [Fact]
+        public void SeparateObjectsPreparesTheNamesAndCodesOfTheTwoParts()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Объект ");
+            int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
+            b.Get("ModuleOper/RoadObject/SeparateObjects.aspx");
+            Choose(b, "ComboBox_Roads", road);
+            Choose(b, "ComboBox_Objects", obj);
+            Assert.Contains("value=\"" + name + " (1)\"", b.Html);
+            Assert.Contains("value=\"" + name + "(2)\"", b.Html);
+            Assert.Contains("Элемент " + name, b.Html);
+        }
+
+        [Fact]
+        public void VirtualObjectRefusedWithoutRequiredFieldsThenAddedWithAWorkAndMonthlyCostThenRemoved()
+        {
+            var b = OperatorAllRows();
+            string work = Unique("Работа ");
+            int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", work);
+            b.Get("ModuleOper/RoadObject/VirtualObjects.aspx");
+            string form = Target(b, "gridVirtualObject") + "$DXEditForm$DXEditor";
+            Grid(b, "gridVirtualObject", "ADDNEW");
+            Grid(b, "gridVirtualObject", "UPDATE", F(form + "3", "1"));
+            Assert.Contains("Пожалуйста исправьте ошибки.", b.Html);
+            string name = Unique("Виртуальный ");
+            Grid(b, "gridVirtualObject", "UPDATE", F(form + "1", Unique("В"), form + "2", name, form + "3", "1", form + "4", "4"));
+            int virtualObject = Convert.ToInt32(Active("SELECT C_VIRTUAL_OBJECT FROM D_VIRTUAL_OBJECT WHERE N_VIRTUAL_OBJECT = @p0", name));
+
+            Grid(b, "gridVirtualObject", "DETAIL|" + Row(b, name));
+            Button(b, "Button_AddVirtualWork", F(b.Field("ComboBox_VirtualWorks"), workId.ToString()));
+            int virtualWork = Convert.ToInt32(Active("SELECT C_VIRTUAL_OBJECT_WORK FROM D_VIRTUAL_OBJECT_WORK WHERE C_VIRTUAL_OBJECT = @p0 AND C_WORK = @p1", virtualObject, workId));
+            Assert.Contains(work, Regex.Match(b.Html, "gridVirtualWorks.*", RegexOptions.Singleline).Value);
+            Grid(b, "gridVirtualWorks", "DETAIL|0");
+            string month = Target(b, "gridVirtualWorkMonths") + "$DXEditForm$DXEditor";
+            Grid(b, "gridVirtualWorkMonths", "ADDNEW");
+            int firstMonth = Convert.ToInt32(Active("SELECT MIN(C_MONTH) FROM D_MONTH"));
+            Grid(b, "gridVirtualWorkMonths", "UPDATE", F(month + "1", firstMonth.ToString(), month + "2", "250"));
+            Assert.Equal(250.0, Convert.ToDouble(Active("SELECT VIRTUAL_COST FROM D_VIRTUAL_OBJECT_MONTH WHERE C_VIRTUAL_OBJECT_WORK = @p0 AND C_MONTH = @p1", virtualWork, firstMonth)));
+
+            Grid(b, "gridVirtualWorks", "FOCUS|0");
+            Button(b, "Button_DelVirtualWork");
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_VIRTUAL_OBJECT_WORK WHERE C_VIRTUAL_OBJECT = @p0", virtualObject)));
+            Grid(b, "gridVirtualObject", "DELETE|" + Row(b, name));
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_VIRTUAL_OBJECT WHERE C_VIRTUAL_OBJECT = @p0", virtualObject)));
+        }
+
+        [Fact]
+        public void SpravValueWorkByElementAddsAnElementToAWorkGroupAndExports()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Группа ");
+            int group = NewId("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0)", name);
+            int element = NewId("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, 1, 1)", "Элемент " + name);
+            b.Get("ModuleOper/Sprav/SpravValueWorkByElement.aspx");
+            Choose(b, "ComboBox_Group", group);
+            AddRow(b, "gridValueWork", "1", element.ToString());
+            Assert.Equal(element, Convert.ToInt32(Active("SELECT C_ELEMENT FROM D_WORK_ELEMENT WHERE C_WORK_GROUP = @p0", group)));
+            Assert.Contains("Элемент " + name, b.Html);
+            Button(b, "Button_ExportToXLS");
+            AssertXlsx(b);
+        }
+
+        [Fact]
+        public void CreateSmetaShowsTheSmetaOfAnObjectElement()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Смета ");
+            int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
+            int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", "Работа " + name);
+            int ciclic = NewId("INSERT INTO S_CICLIC (C_WORK_GROUP, C_WORK, C_EXPL_CATEGORY, C_CLIMAT_ZONE) VALUES (1, @p0, 1, 1)", work);
+            Active("INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) SELECT @p0, MIN(C_MONTH), 0.5 FROM D_MONTH", ciclic);
+            Active("INSERT INTO TEMP_SMETA (C_SMETA, C_WORK, C_OBJECT_ELEMENT, C_OBJECT, COUNT_VALUE, COSTONEWORK, COSTONEWORK_NOW, C_CICLIC, C_ROAD, DATE_ACTUAL) " +
+                "VALUES (@p0, @p1, @p2, @p3, 3, 10, 40, @p4, @p5, GETDATE())", Guid.NewGuid(), work, objectElement, obj, ciclic, road);
+            b.Get("ModuleOper/Finances/CreateSmeta.aspx");
+            Choose(b, "ComboBox_Objects", obj);
+            Choose(b, "ListBox_ObjElements", objectElement);
+            Assert.Contains("Работа " + name, b.Html);
+            Assert.Matches(">60(?:[.,]0+)?<", b.Html);
+        }
+
+        [Fact]
+        public void ReportArchiveListsTheOperatorsReportsAndDeletesOne()
+        {
+            string login;
+            var b = Operator(out login);
+            int user = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_USER FROM D_USER WHERE LOGIN = @p0", login));
+            string parameters = Unique("Параметры ");
+            Active("INSERT INTO TABLES_REPORTS_DETAIL (C_REPORT, DATE_REPORT, C_APPLICATION, C_USER, REPORT_LINK, PARAMS_REPORT) VALUES (1, GETDATE(), 1, @p0, N'/Reports/1.xlsx', @p1)", user, parameters);
+            b.Get("ModuleOper/Report/ReportArchive.aspx");
+            Assert.Contains(parameters, b.Html);
+            Grid(b, "gridReportsDetail", "DELETE|" + Row(b, parameters));
+            Assert.DoesNotContain(parameters, b.Html);
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE PARAMS_REPORT = @p0", parameters)));
+        }
+
+        [Fact]
+        public void OperHelpAndAdditionalAgreementsShowTheirText()
+        {
+            var b = Operator();
+            b.Get("ModuleOper/Report/OperHelp.aspx");
+            Assert.Contains("Справка оператора", b.Html);
+            b.Get("ModuleOper/PodrContr/AdditionalAgreements.aspx");
+            Assert.Contains("ModuleOper/PodrContr/DopContract.aspx", b.Html);
+        }
+
+        [Fact]
+        public void ExchangeFilesSendsAFileThatTheReceiverDownloads()
+        {
+            string login = Unique("rcv");
+            int receiver = Db.AddUser(login, "Oper1pwd", 2);
+            string description = Unique("Описание "), fileName = Unique("smeta") + ".txt", content = "Содержимое " + Guid.NewGuid();
+            var b = Operator();
+            b.Get("ModuleOper/ExchangeFiles.aspx");
+            Button(b, "ASPxButton1");
+            Assert.Contains("cbReceiver", b.Html); // no receiver chosen: the first step stays
+            Button(b, "ASPxButton1", F(b.Field("cbReceiver"), receiver.ToString()));
+            Button(b, "ASPxButton2", F(b.Field("memoDescription"), description));
+            Upload(b, "UploadControl", fileName, content);
+            Assert.Equal(fileName, Db.Scalar("SmetaDBConnectionString", "SELECT N_FILENAME FROM D_EXCHANGE WHERE C_RECEIVER = @p0 AND N_COMMENT = @p1", receiver, description));
+
+            var r = new Browser();
+            r.Login(login, "Oper1pwd");
+            r.Get("ModuleOper/ExchangeFiles.aspx");
+            int row = Regex.Matches(r.Html.Substring(0, r.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
+            string url = Regex.Match(Callback(r, "ASPxCallback1", row.ToString()), "\u0001R(.*)$").Groups[1].Value;
+            Assert.Contains("LoadPage.aspx?ID=" + fileName, url);
+            Assert.Equal(content, r.Get("ModuleOper/" + url.Substring(url.LastIndexOf('/') + 1)));
+        }
+
+        [Fact]
+        public void ExchangeFilesRefusesAMissingFileAndLoadPageAPathOutsideTheExchangeFolder()
+        {
+            string login;
+            var b = Operator(out login);
+            int user = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_USER FROM D_USER WHERE LOGIN = @p0", login));
+            b.Get("ModuleOper/LoadPage.aspx?ID=web.config&ALIAS=web.config");
+            Assert.Contains("Файл не найден.", b.Html); // not reached from the exchange page
+            string fileName = Unique("lost") + ".txt";
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_EXCHANGE (C_SENDER, C_RECEIVER, N_FILENAME, N_ALIAS, DATE_UPLOAD) VALUES (@p0, @p0, @p1, @p2, GETDATE())", user, fileName, Unique("NOFILE"));
+            b.Get("ModuleOper/ExchangeFiles.aspx");
+            int row = Regex.Matches(b.Html.Substring(0, b.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
+            Assert.DoesNotContain("\u0001R", Callback(b, "ASPxCallback1", row.ToString()));
+            b.Get("ModuleOper/LoadPage.aspx?ID=web.config&ALIAS=../../web.config");
+            Assert.Contains("Файл не найден.", b.Html);
+        }
+
+        [Fact]
+        public void RoadObjectsAddsAnElementToAnObjectOpensItsOverworksAndExports()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Объект ");
+            int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
+            b.Get("ModuleOper/RoadObject/RoadObjects.aspx");
+            Choose(b, "RegionList", region);
+            Grid(b, "gridRoadObject", "DETAIL|" + Row(b, name));
+            Button(b, "Button_Add");
+            Assert.Contains("Обязательно выберите тип элемента!", b.Html);
+            Button(b, "Button_Add", F(b.Field("ComboBox_Elements"), element.ToString(), b.Field("TextBox_Count"), "7", b.Field("TextBox_Length"), "2"));
+            Assert.Equal(7.0, Convert.ToDouble(Active("SELECT MAX(COUNT) FROM D_OBJECT_ELEMENT WHERE C_OBJECT = @p0", obj)));
+
+            Grid(b, "gridViewElemObject", "DETAIL|0");
+            Grid(b, "gridObjectElement", "FOCUS|0");
+            Button(b, "Button_ObjElementOverwork");
+            Assert.EndsWith("/ModuleOper/RoadObject/RoadOverObjects.aspx", b.Location.AbsolutePath);
+            Assert.Contains("&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=" + objectElement, b.Location.Query);
+
+            b.Get("ModuleOper/RoadObject/RoadObjects.aspx");
+            Choose(b, "RegionList", region);
+            Grid(b, "gridRoadObject", "DETAIL|" + Row(b, name));
+            Grid(b, "gridViewElemObject", "FOCUS|0");
+            Button(b, "Button_ElementOverwork");
+            Assert.Equal("?REGION_ID=" + region + "&ROAD_ID=" + road + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1", b.Location.Query);
+
+            b.Get("ModuleOper/RoadObject/RoadObjects.aspx");
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
         }

@@ -157,6 +157,19 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void ErrorsAreShownOnTheErrorPages()
+        {
+            var browser = new Browser();
+            browser.Get("NoSuchPage.aspx");
+            Assert.EndsWith("/Errors/Error404.aspx", browser.Location.AbsolutePath);
+
+            browser.Get("Default.aspx");
+            browser.PostBack(new Dictionary<string, string> { { "__VIEWSTATE", "broken" } });
+            Assert.EndsWith("/Errors/Error1.aspx", browser.Location.AbsolutePath);
+            Assert.Contains("System.FormatException", browser.Html);
+        }
+
+        [Fact]
         public void ImageHandlerStreamsTheSupportMessageAttachment()
         {
             var message = Guid.NewGuid();

@@ -26,8 +26,9 @@ namespace ArmSADIS.Errors
             // the session. Both are dereferenced without checks, so LastError and its
             // InnerException must be set before this page loads.
             Exception error = SessionManager.LastError;
+            if (error == null) return; // no error kept (e.g. it came from a request without session)
             lbInnerException.Text += error.Message + '\n';
-            lbInnerException.Text += error.InnerException.ToString();
+            lbInnerException.Text += Convert.ToString(error.InnerException);
         }
     }
 }
