@@ -11,7 +11,7 @@ mkdir -p "$run"
 
 stop() {
     [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
-    [ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
+    [ -f "$run/fastcgi.pid" ] && kill -- -"$(cat "$run/fastcgi.pid")" 2>/dev/null || true
     [ -f "$run/sqlserver.pid" ] && kill "$(cat "$run/sqlserver.pid")" 2>/dev/null || true
     [ -f "$run/ais.pid" ] && kill "$(cat "$run/ais.pid")" 2>/dev/null || true
     rm -f "$run/nginx.pid" "$run/fastcgi.pid" "$run/sqlserver.pid" "$run/ais.pid"
@@ -34,8 +34,10 @@ export MONO_IOMAP=all
 # Each instance compiles its pages in its own temporary folder.
 export TMPDIR="$run/tmp"
 mkdir -p "$TMPDIR"
-nohup fastcgi-mono-server4 /applications=/:"$root/src/ArmSADIS/" /socket=tcp:127.0.0.1:$fastcgi \
-    > "$run/fastcgi.log" 2>&1 &
+# Like IIS recycling a worker process, the server is started again when it ends (an unhandled exception on a
+# background thread ends it); "stop" ends the whole process group.
+setsid bash -c "while :; do fastcgi-mono-server4 /applications=/:'$root/src/ArmSADIS/' /socket=tcp:127.0.0.1:$fastcgi; sleep 1; done" \
+    > "$run/fastcgi.log" 2>&1 < /dev/null &
 echo $! > "$run/fastcgi.pid"
 sed "s#@RUN@#$run#g; s#@PORT@#$port#g; s#@FASTCGI@#$fastcgi#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
 nginx -c "$run/nginx.conf" -p "$run"

@@ -334,8 +334,6 @@ namespace DevExpress.Web.ASPxEditors
         public virtual string Text { get { return Convert.ToString(Value); } set { Value = value; } }
         public string DisplayFormatString { get; set; }
         public int MaxLength { get; set; }
-        public string Password { get; set; }
-        public bool Password2 { get; set; }
 
         public override object Value
         {
@@ -373,7 +371,7 @@ namespace DevExpress.Web.ASPxEditors
     public class ASPxTextBox : ASPxTextBoxBase
     {
         readonly EditClientSideEvents clientSideEvents = new EditClientSideEvents();
-        public new bool Password { get { return (bool)(ViewState["Password"] ?? false); } set { ViewState["Password"] = value; } }
+        public bool Password { get { return (bool)(ViewState["Password"] ?? false); } set { ViewState["Password"] = value; } }
         [PersistenceMode(PersistenceMode.InnerProperty)] public MaskSettings MaskSettings { get; } = new MaskSettings();
         [PersistenceMode(PersistenceMode.InnerProperty)] public EditClientSideEvents ClientSideEvents { get { return clientSideEvents; } }
         protected override ClientSideEvents ClientEvents { get { return clientSideEvents; } }
