@@ -178,7 +178,8 @@ namespace DevExpress.Web.ASPxEditors
                     foreach (DictionaryEntry e in it.Fields)
                     {
                         names[j] = e.Key;
-                        values[j++] = e.Value is DBNull ? null : e.Value;
+                        // plain values only: an entity's navigation properties would carry its related rows into view state
+                        values[j++] = e.Value is IConvertible && !(e.Value is DBNull) || e.Value is Guid || e.Value is byte[] ? e.Value : null;
                     }
                 }
                 list[i] = new object[] { it.Text, it.Value, it.ImageUrl, it.Selected, names, values };

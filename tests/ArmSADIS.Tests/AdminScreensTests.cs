@@ -17,7 +17,7 @@ namespace ArmSADIS.Tests
     public class AdminScreensTests
     {
         private const string SuperAdmin = "architect", SuperPassword = "Architect1";
-        private static readonly string WebConfig = "/tmp/h10/root/src/ArmSADIS/web.config"; // PRIVATE
+        private static readonly string WebConfig = Path.Combine(SiteFixture.Root, "src", "ArmSADIS", "web.config");
 
         private static Browser Admin(string page)
         {

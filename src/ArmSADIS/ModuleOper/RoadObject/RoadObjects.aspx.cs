@@ -285,6 +285,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
             ThreadStart ts = new ThreadStart(RunReport);
             Thread thread = new Thread(ts);
             thread.Start();
+            thread.Join(); // the response must not be written after the request has ended
         }
 
         /// <summary>
