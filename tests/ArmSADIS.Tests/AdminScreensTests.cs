@@ -65,13 +65,8 @@ namespace ArmSADIS.Tests
         /// <summary>Writes web.config back as it was and waits until the site has restarted on it (its sessions are gone) and answers.</summary>
         private static void RestoreWebConfig(string original)
         {
-            var browser = Admin("ModuleAdmin/AdminInfo.aspx");
-            System.Threading.Thread.Sleep(6000); // the site watches web.config again a few seconds after it saved it itself
             File.WriteAllText(WebConfig, original);
-            for (int i = 0; i < 60 && !browser.Location.AbsolutePath.EndsWith("/Account/Login.aspx"); i++, System.Threading.Thread.Sleep(1000))
-                browser.Get("ModuleAdmin/AdminInfo.aspx");
-            for (int i = 0; i < 60 && browser.Status != HttpStatusCode.OK; i++, System.Threading.Thread.Sleep(1000))
-                browser.Get("Account/Login.aspx");
+            SiteFixture.Restart();
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace ArmSADIS.Tests
 {
     /// <summary>The operator's screens: road objects, contracts, reference books, finances, options, file exchange.</summary>
     [Collection("Site")]
-    public partial class OperScreensTests
+    public class OperScreensTests
     {
         private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
@@ -415,7 +415,8 @@ namespace ArmSADIS.Tests
         /// <summary>An ASP.NET callback of the control (as WebForm_DoCallback sends it); returns the answer.</summary>
         private static string Callback(Browser b, string id, string argument)
         {
-            return Post(b, "", "", F("__CALLBACKID", Target(b, id), "__CALLBACKPARAM", argument));
+            string uid = Regex.Match(b.Html, "\"Callback\",\"([^\"]*\\$" + Regex.Escape(id) + ")\"").Groups[1].Value;
+            return Post(b, "", "", F("__CALLBACKID", uid, "__CALLBACKPARAM", argument));
         }
 
         /// <summary>Posts a file to an upload control as its upload postback does (multipart, with the page's hidden fields).</summary>
@@ -472,11 +473,12 @@ namespace ArmSADIS.Tests
             int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", work);
             b.Get("ModuleOper/RoadObject/VirtualObjects.aspx");
             string form = Target(b, "gridVirtualObject") + "$DXEditForm$DXEditor";
+            string unit = NewId("INSERT INTO S_UNIT (N_UNIT, NAME_UNIT, COMMA) VALUES (@p0, @p0, 2)", Unique("ед")).ToString();
             Grid(b, "gridVirtualObject", "ADDNEW");
-            Grid(b, "gridVirtualObject", "UPDATE", F(form + "3", "1"));
+            Grid(b, "gridVirtualObject", "UPDATE", F(form + "3", unit));
             Assert.Contains("Пожалуйста исправьте ошибки.", b.Html);
             string name = Unique("Виртуальный ");
-            Grid(b, "gridVirtualObject", "UPDATE", F(form + "1", Unique("В"), form + "2", name, form + "3", "1", form + "4", "4"));
+            Grid(b, "gridVirtualObject", "UPDATE", F(form + "1", Unique("В"), form + "2", name, form + "3", unit, form + "4", "4"));
             int virtualObject = Convert.ToInt32(Active("SELECT C_VIRTUAL_OBJECT FROM D_VIRTUAL_OBJECT WHERE N_VIRTUAL_OBJECT = @p0", name));
 
             Grid(b, "gridVirtualObject", "DETAIL|" + Row(b, name));
@@ -575,8 +577,9 @@ namespace ArmSADIS.Tests
             r.Login(login, "Oper1pwd");
             r.Get("ModuleOper/ExchangeFiles.aspx");
             int row = Regex.Matches(r.Html.Substring(0, r.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
-            string url = Regex.Match(Callback(r, "ASPxCallback1", row.ToString()), "\u0001R(.*)$").Groups[1].Value;
-            Assert.Contains("LoadPage.aspx?ID=" + fileName, url);
+            string answer = Callback(r, "ASPxCallback1", row.ToString());
+            string url = Regex.Match(answer, "\u0001R(.*)$").Groups[1].Value;
+            Assert.True(url.Contains("LoadPage.aspx?ID=" + fileName), answer);
             Assert.Equal(content, r.Get("ModuleOper/" + url.Substring(url.LastIndexOf('/') + 1)));
         }
 
@@ -592,7 +595,7 @@ namespace ArmSADIS.Tests
             Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_EXCHANGE (C_SENDER, C_RECEIVER, N_FILENAME, N_ALIAS, DATE_UPLOAD) VALUES (@p0, @p0, @p1, @p2, GETDATE())", user, fileName, Unique("NOFILE"));
             b.Get("ModuleOper/ExchangeFiles.aspx");
             int row = Regex.Matches(b.Html.Substring(0, b.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
-            Assert.DoesNotContain("\u0001R", Callback(b, "ASPxCallback1", row.ToString()));
+            Assert.StartsWith("0|", Callback(b, "ASPxCallback1", row.ToString())); // no redirect to the download
             b.Get("ModuleOper/LoadPage.aspx?ID=web.config&ALIAS=../../web.config");
             Assert.Contains("Файл не найден.", b.Html);
         }
@@ -627,6 +630,108 @@ namespace ArmSADIS.Tests
             b.Get("ModuleOper/RoadObject/RoadObjects.aspx");
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
+        }
+
+        [Fact]
+        public void DopContractExcludesAnObjectAndChangesTheCountOfAnElement()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Доп ");
+            int gen, contractor, contract = AddContract(name, out gen, out contractor);
+            int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
+            Active("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 48)", contract, obj);
+            b.Get("ModuleOper/PodrContr/DopContract.aspx");
+            string form = Target(b, "gvDopContract") + "$DXEditForm$DXEditor";
+            Grid(b, "gvDopContract", "ADDNEW");
+            Grid(b, "gvDopContract", "UPDATE", F(form + "1", "1", form + "2", name, form + "4", contract.ToString(), form + "5", "1", form + "6", "12"));
+            int dop = Convert.ToInt32(Active("SELECT C_DOP_CONTRACT FROM D_DOP_CONTRACT WHERE N_DOP_CONTRACT = @p0", name));
+            Grid(b, "gvDopContract", "FOCUS|" + Row(b, name));
+
+            Grid(b, "gvDeletingObjects", "ADDNEW");
+            Choose(b, "ComboBox_DelRegion", region);
+            Choose(b, "ComboBox_DelObject", obj);
+            Grid(b, "gvDeletingObjects", "UPDATE");
+            Assert.Contains("Подрядчик&#39; не может быть пустым", b.Html);
+            Choose(b, "ComboBox_DelContractor", contractor);
+            Grid(b, "gvDeletingObjects", "UPDATE");
+            Assert.Equal(contractor, Convert.ToInt32(Active("SELECT C_CONTRACTOR FROM D_DOP_CONTRACT_DEL WHERE C_DOP_CONTRACT = @p0 AND C_OBJECT = @p1", dop, obj)));
+            Assert.Matches("Label_DelInfoAll2\"[^>]*>1 объект<", b.Html);
+
+            Grid(b, "gvChangingObjects", "ADDNEW");
+            Choose(b, "ComboBox_ChangingRegions", region);
+            // the road and object lists follow the chosen region and road: a browser posts all three choices each time
+            var chosen = F(b.Field("ComboBox_ChangingRegions"), region.ToString(), b.Field("ComboBox_ChangingRoads"), road.ToString(), b.Field("ComboBox_ChangingObjects"), obj.ToString());
+            Post(b, b.Field("ComboBox_ChangingRoads"), "", chosen);
+            Post(b, b.Field("ComboBox_ChangingObjects"), "", chosen);
+            Grid(b, "gridElements", "DETAIL|0", chosen);
+            Grid(b, "gridElementObjects", "FOCUS|0", chosen);
+            chosen[b.Field("SpinEdit_CountNew")] = "9";
+            chosen[b.Field("ImageButton_ChangingAdd") + ".x"] = "1";
+            chosen[b.Field("ImageButton_ChangingAdd") + ".y"] = "1";
+            Post(b, "", "", chosen);
+            Assert.Equal(9.0, Convert.ToDouble(Active("SELECT COUNT_NEW FROM D_DOP_CONTRACT_CHANGE WHERE C_DOP_CONTRACT = @p0 AND C_OBJECT_ELEMENT = @p1", dop, objectElement)));
+        }
+
+        [Fact]
+        public void ContractWithGenAddsAllFreeObjectsOfTheOperatorsObjectTypeAndTheVirtualObjects()
+        {
+            // an operator whose object type is a new one: "all objects" are then only the objects made here
+            string name = Unique("ГК ");
+            int type = NewId("INSERT INTO S_TYPE_OBJECT (N_TYPE_OBJECT) VALUES (@p0)", "Тип " + name);
+            string login = Unique("op");
+            int user = Db.AddUser(login, "Oper1pwd", 2);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, @p1, -1)", user, type);
+            var b = new Browser();
+            b.Login(login, "Oper1pwd");
+            int gen, contractor, contract = AddContract(name, out gen, out contractor);
+            int obj = AddObject(Unique("Объект ")), other = AddObject(Unique("Объект "));
+            Active("UPDATE D_OBJECT SET C_TYPE_OBJECT = @p0 WHERE C_OBJECT = @p1", type, obj);
+            int unit = NewId("INSERT INTO S_UNIT (N_UNIT, NAME_UNIT, COMMA) VALUES (@p0, @p0, 2)", Unique("ед"));
+            int virtualObject = NewId("INSERT INTO D_VIRTUAL_OBJECT (N_VIRTUAL_OBJECT, CODE_VIRTUAL_OBJECT, C_UNIT, COUNT_VALUE, USE_PLAN, USE_FACT) VALUES (@p0, @p0, @p1, 1, 1, 1)", Unique("Виртуальный "), unit);
+            b.Get("ModuleOper/PodrContr/ContractWithGen.aspx");
+            Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
+            Grid(b, "gridPodr", "DETAIL|" + Row(b, "Подрядчик " + name, "gridPodr"));
+            Button(b, "Button_AddAllObject");
+            Assert.Equal(contract, Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
+            Assert.Equal(1, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0", contract)));
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", other)));
+            Assert.Equal(contract, Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_VIRTUAL_OBJECT_CONTRACT WHERE C_VIRTUAL_OBJECT = @p0", virtualObject)));
+        }
+
+        [Fact]
+        public void SpravWorksAddsAMaterialToAWorkAndRefusesAResourceWithoutNameOrQuantity()
+        {
+            var b = OperatorAllRows();
+            string name = Unique("Работа ");
+            int unit = NewId("INSERT INTO S_UNIT (N_UNIT, NAME_UNIT, COMMA) VALUES (@p0, @p0, 2)", Unique("ед"));
+            int material = NewId("INSERT INTO S_RES_MATERIAL (N_RES_MATERIAL, C_UNIT, CODE, COST_BASE, COST_CALC) VALUES (@p0, @p1, @p2, 100, 150)", "Материал " + name, unit, Unique("М-"));
+            int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, @p1, 0, 1)", name, unit);
+            b.Get("ModuleOper/Sprav/SpravWorks.aspx");
+            Grid(b, "gridWork", "STARTEDIT|" + Row(b, name));
+            Grid(b, "gridCost", "FOCUS|0");
+            Grid(b, "gridCost", "CUSTOMBUTTON|edit|0");
+            Grid(b, "gridDetail", "ADDNEW");
+            Grid(b, "gridDetail", "UPDATE");
+            Assert.Contains("Необходимо ввести наименование!", b.Html);
+            var detail = F(b.Field("cbDetailName"), material.ToString());
+            Post(b, b.Field("cbDetailName"), "", detail);
+            // the chosen resource fills the read-only fields, which the browser posts back
+            foreach (string id in new[] { "tbDetailCode", "tbDetailUnit", "tbDetailCost", "tbDetailCostNow" })
+                detail[b.Field(id)] = Regex.Match(b.Html, "name=\"" + Regex.Escape(b.Field(id)) + "\"[^>]* value=\"([^\"]*)\"").Groups[1].Value;
+            Assert.Equal("100", detail[b.Field("tbDetailCost")]);
+            detail[b.Field("tbDetailValue")] = "";
+            Grid(b, "gridDetail", "UPDATE", detail);
+            Assert.Contains("Необходимо ввести количество!", b.Html);
+            detail[b.Field("tbDetailValue")] = "0";
+            Grid(b, "gridDetail", "UPDATE", detail);
+            Assert.Contains("Количество должно быть больше нуля!", b.Html);
+            detail[b.Field("tbDetailValue")] = "2";
+            Grid(b, "gridDetail", "UPDATE", detail);
+            Assert.Contains("Материал " + name, b.Html);
+            Grid(b, "gridCost", "UPDATE");
+            string form = Target(b, "gridWork") + "$DXEditForm$";
+            Grid(b, "gridWork", "UPDATE", F(form + "tbName", name, form + "sePeriod", "1", form + "cbUnit", unit.ToString()));
+            Assert.Equal(2.0, Convert.ToDouble(Active("SELECT VALUE FROM S_WORK_RES_MATERIAL WHERE C_WORK = @p0 AND C_RES_MATERIAL = @p1", work, material)));
         }
     }
 }

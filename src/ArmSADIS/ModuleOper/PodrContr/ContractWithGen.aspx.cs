@@ -192,9 +192,9 @@ namespace ArmSADIS.ModuleOper.PodrContr
 
         foreach (DevExpress.Web.ASPxEditors.ListEditItem item in cmbObjs.Items)
         {
-          // Here the item's own value is tested, not its C_TYPE_OBJECT column, so -1 decides the
-          // virtual branch and any positive value is stored as an object id.
-          if (Convert.ToInt32(item.Value) == -1)
+          // As in Button_AddObject_Click, the item's C_TYPE_OBJECT column decides: -1 is a virtual
+          // object, a positive type a road object (the item's value is its id in either table).
+          if (Convert.ToInt32(item.GetValue("C_TYPE_OBJECT")) == -1)
           {
             var objContr2 = new DataModels.D_VIRTUAL_OBJECT_CONTRACT();
             using (var _context = new DataModels.ArmActiveEntities())
@@ -210,7 +210,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
               _context.SaveChanges();
             }
           }
-          if (Convert.ToInt32(item.Value) > 0)
+          if (Convert.ToInt32(item.GetValue("C_TYPE_OBJECT")) > 0)
           {
             var objContr = new DataModels.D_OBJECT_CONTRACT();
             using (var _context = new DataModels.ArmActiveEntities())

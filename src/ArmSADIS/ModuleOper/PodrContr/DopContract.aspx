@@ -209,9 +209,9 @@
                                             </asp:SqlDataSource>
                                             Район: <dx:ASPxComboBox ID="ComboBox_ChangingRegions" runat="server" DataSourceID="dsChangingRegions" ValueField="C_REGION" TextField="N_REGION" ValueType="System.Int32"
                                                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_ChangingRegions_SelectedIndexChanged" />
-                                            Дорога: <dx:ASPxComboBox ID="ComboBox_ChangingRoads" runat="server" DataSourceID="dsChangingRoads" ValueField="C_ROAD" TextField="N_ROAD" ValueType="System.Int32"
+                                            Дорога: <dx:ASPxComboBox ID="ComboBox_ChangingRoads" runat="server" EnableViewState="false" DataSourceID="dsChangingRoads" ValueField="C_ROAD" TextField="N_ROAD" ValueType="System.Int32"
                                                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_ChangingRoads_SelectedIndexChanged" />
-                                            Объект содержания: <dx:ASPxComboBox ID="ComboBox_ChangingObjects" runat="server" DataSourceID="dsChangingObjects" ValueField="C_OBJECT" TextField="N_OBJECT" ValueType="System.Int32"
+                                            Объект содержания: <dx:ASPxComboBox ID="ComboBox_ChangingObjects" runat="server" EnableViewState="false" DataSourceID="dsChangingObjects" ValueField="C_OBJECT" TextField="N_OBJECT" ValueType="System.Int32"
                                                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_ChangingObjects_SelectedIndexChanged" />
                                             <dx:ASPxGridView ID="gridElements" runat="server" DataSourceID="DSChangeElement" KeyFieldName="C_ELEMENT" AutoGenerateColumns="False"
                                                 OnDetailRowExpandedChanged="gridElements_DetailRowExpandedChanged">

@@ -109,6 +109,7 @@
                                             <dx:GridViewDataTextColumn FieldName="CostNow" Caption="Цена (текущая)" />
                                             <dx:GridViewDataTextColumn FieldName="CostFull" Caption="Стоимость (база)" />
                                             <dx:GridViewDataTextColumn FieldName="CostNowFull" Caption="Стоимость (текущая)" />
+                                            <dx:GridViewDataTextColumn FieldName="ResourceId" Visible="false" />
                                         </Columns>
                                         <TotalSummary>
                                             <dx:ASPxSummaryItem FieldName="Name" SummaryType="Custom" />
@@ -120,13 +121,13 @@
                                             <EditForm>
                                                 Наименование: <dx:ASPxComboBox ID="cbDetailName" runat="server" DataSourceID="ResourcesDS" ValueField="Id" TextField="Name" ValueType="System.Int32"
                                                     Value='<%# Eval("ResourceId") %>' AutoPostBack="true" OnSelectedIndexChanged="ComboBoxDetailName_SelectedIndexChanged" />
-                                                Шифр: <dx:ASPxTextBox ID="tbDetailCode" runat="server" Text='<%# Eval("Code") %>' ReadOnly="true" />
+                                                Шифр: <dx:ASPxTextBox ID="tbDetailCode" runat="server" Text='<%# Eval("Code") %>' />
                                                 <asp:Panel ID="panelDetailUnit" runat="server">
-                                                    Ед. изм.: <dx:ASPxTextBox ID="tbDetailUnit" runat="server" Text='<%# Eval("Unit") %>' ReadOnly="true" />
+                                                    Ед. изм.: <dx:ASPxTextBox ID="tbDetailUnit" runat="server" Text='<%# Eval("Unit") %>' />
                                                 </asp:Panel>
                                                 Количество: <dx:ASPxTextBox ID="tbDetailValue" runat="server" Text='<%# Eval("Value") %>' />
-                                                Цена (база): <dx:ASPxTextBox ID="tbDetailCost" runat="server" Text='<%# Eval("Cost") %>' ReadOnly="true" />
-                                                Цена (текущая): <dx:ASPxTextBox ID="tbDetailCostNow" runat="server" Text='<%# Eval("CostNow") %>' ReadOnly="true" />
+                                                Цена (база): <dx:ASPxTextBox ID="tbDetailCost" runat="server" Text='<%# Eval("Cost") %>' />
+                                                Цена (текущая): <dx:ASPxTextBox ID="tbDetailCostNow" runat="server" Text='<%# Eval("CostNow") %>' />
                                                 <a href="javascript:void(0)" onclick="<%# Container.UpdateAction %>">Сохранить</a>
                                                 <a href="javascript:void(0)" onclick="<%# Container.CancelAction %>">Отмена</a>
                                             </EditForm>

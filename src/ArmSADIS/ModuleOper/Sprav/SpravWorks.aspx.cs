@@ -891,8 +891,8 @@ namespace ArmWeb.ModuleOper.Sprav
             // typed in the row, are what the update passes on.
             cost.UpdateCosts();
 
-            e.NewValues["COST"] = cost.Cost;
-            e.NewValues["COST_NOW"] = cost.CostNow;
+            e.NewValues["Cost"] = cost.Cost;
+            e.NewValues["CostNow"] = cost.CostNow; // the names of WorkResourceCost's properties (CostsDS builds one from them)
         }
 
         protected void gridCost_HtmlEditFormCreated(object sender, ASPxGridViewEditFormEventArgs e)
