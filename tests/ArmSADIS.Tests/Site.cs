@@ -38,7 +38,9 @@ namespace ArmSADIS.Tests
         /// <summary>Starts the site anew with start.sh (its databases stay), as after a change of web.config.</summary>
         public static void Restart()
         {
-            if (!Running) Script("");
+            if (Running) return;
+            Script("");
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
         }
 
         private static void Script(string argument)

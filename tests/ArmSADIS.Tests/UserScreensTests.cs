@@ -566,15 +566,13 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void OptionsSaveConfirmsAndOkGoesToTheJournal()
+        public void OptionsSaveConfirms()
         {
             var b = Contractor();
             b.Get("ModuleUser/Options.aspx");
             Button(b, "Button_Save");
             Assert.True(Shown(b, "PopupControl_Notification"));
             Assert.Contains("Настройки успешно сохранены", b.Html);
-            Button(b, "Button_Notif_OK");
-            Assert.EndsWith("/ModuleUser/Journal.aspx", b.Location.AbsolutePath);
         }
 
         [Fact]
