@@ -331,12 +331,6 @@ namespace ArmSADIS.Tests
             return new Dictionary<string, string> { { browser.Field("rblAuthType0"), "1" }, { browser.Field("tbLogin0"), "sa" }, { browser.Field("tbPassword0"), "ArmSadis1" } };
         }
 
-        /// <summary>Waits (at most 20 s) until the session ends because the site restarted on the web.config it changed itself.</summary>
-        private static void WaitForRestart(Browser browser)
-        {
-            for (int i = 0; i < 20 && !browser.Location.AbsolutePath.EndsWith("/Account/Login.aspx"); i++, System.Threading.Thread.Sleep(1000))
-                browser.Get("ModuleAdmin/AdminInfo.aspx");
-        }
 
         [Fact]
         public void SmetaManagementMakesASmetaWorkedAndActiveInWebConfig()
@@ -359,14 +353,12 @@ namespace ArmSADIS.Tests
                 Assert.Contains("БД готова к работе.", browser.Html);
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT WORKED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
                 Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
-                WaitForRestart(browser); // "log in again": the site restarts on its changed web.config
 
                 browser = ChooseSmeta(smeta, "Button_Enable");
                 Click(browser, "ASPxButton4", "", Auth(browser));
                 Assert.Contains("БД готова к работе.", browser.Html);
                 Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH"))); // January to March 2025
                 Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
-                WaitForRestart(browser);
 
                 // once more: the database has its months now, so the page asks before it takes it
                 Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = 0 WHERE N_SMETA = @p0", smeta);
