@@ -885,7 +885,7 @@ namespace DevExpress.Web.ASPxGridView
                     td.Controls.Add(c);
                     tr.Cells.Add(td);
                     table.Rows.Add(tr);
-                    if (old == null) { c.Page = Page; c.DataBind(); }
+                    if (old == null || dataBinding) { c.Page = Page; c.DataBind(); } // a rebind of the master refreshes its open detail rows
                 }
             }
             if (Settings.ShowFooter && totalSummary.Count > 0) table.Rows.Add(FooterRow(cols));
@@ -991,7 +991,9 @@ namespace DevExpress.Web.ASPxGridView
                 else if (d != null && (d.DataItemTemplate != null || Templates.DataItem != null))
                 {
                     string key = row.VisibleIndex + ":" + AllColumns.IndexOf(c);
-                    var old = oldCells.FirstOrDefault(x => x.VisibleIndex == row.VisibleIndex && x.Column == d && DataHelper.SameValue(x.KeyValue, row.Key));
+                    // a rebind rebuilds a cell whose value changed (as DevExpress re-creates it), else the cell keeps its posted values
+                    var old = oldCells.FirstOrDefault(x => x.VisibleIndex == row.VisibleIndex && x.Column == d && DataHelper.SameValue(x.KeyValue, row.Key)
+                        && (!dataBinding || DataHelper.SameValue(DataHelper.Field(DataHelper.ToFields(x.DataItem), d.FieldName), DataHelper.Field(row.Fields, d.FieldName))));
                     var container = old ?? new GridViewDataItemTemplateContainer(this, row.VisibleIndex, row.Key, ItemOf(row), d) { ID = "DXC" + key.Replace(':', '_') };
                     if (old == null) { (d.DataItemTemplate ?? Templates.DataItem).InstantiateIn(container); container.EnableViewState = false; }
                     cells[key] = container;

@@ -135,12 +135,12 @@ namespace ArmSADIS.Tests
         }
 
         /// <summary>Posts the form to the current page (Browser.Post's FormUrlEncodedContent refuses the long grid and view state fields of these pages).</summary>
-        private static string Post(Browser b, Dictionary<string, string> form)
+        private static string Post(Browser b, Dictionary<string, string> form, string url = null)
         {
             const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
             var client = (System.Net.Http.HttpClient)typeof(Browser).GetField("client", flags).GetValue(b);
             string body = string.Join("&", form.Select(p => HttpUtility.UrlEncode(p.Key) + "=" + HttpUtility.UrlEncode(p.Value)));
-            var response = client.PostAsync(b.Location.PathAndQuery, new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
+            var response = client.PostAsync(url ?? b.Location.PathAndQuery, new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
             typeof(Browser).GetMethod("Read", flags).Invoke(b, new object[] { response });
             return b.Html;
         }
@@ -359,6 +359,21 @@ namespace ArmSADIS.Tests
             Send(b, "menuReports", "0");
             Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
             Assert.StartsWith("PK", b.Html);
+        }
+
+        [Fact]
+        public void PrintPostsTheJournalToTheHtmlReport()
+        {
+            var c = new Contractor();
+            c.AddJournal(2.5);
+            var b = c.Browser;
+            var form = Form(c.OpenJournal());
+            form[Uid(b.Html, "btnShowPrintHtml")] = "Печать";
+            Post(b, form, new Uri(b.Location, "../ModuleOper/Reports/ReportHtml.aspx").PathAndQuery);
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Contains("Ямочный ремонт " + c.Id, b.Html);
+            Assert.Contains("км 0-5", b.Html);
+            Assert.DoesNotContain("btnShowPrintHtml", b.Html);
         }
 
         [Fact]

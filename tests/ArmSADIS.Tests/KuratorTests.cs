@@ -127,7 +127,7 @@ namespace ArmSADIS.Tests
                 if (sel.Success) form[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(sel.Groups[1].Value);
             }
             if (fields != null)
-                foreach (var f in fields) form[f.Key] = f.Value;
+                foreach (var f in fields) if (f.Value == null) form.Remove(f.Key); else form[f.Key] = f.Value;
             return b.PostBack(form, id.Length == 0 ? "" : Target(b, id), argument);
         }
 
@@ -160,6 +160,12 @@ namespace ArmSADIS.Tests
                 System.Threading.Thread.Sleep(1000);
                 b.Get(url);
             }
+        }
+
+        /// <summary>The options of a combo box as rendered.</summary>
+        private static string Items(Browser b, string id)
+        {
+            return Regex.Match(b.Html, "<select[^>]*name=\"" + Regex.Escape(b.Field(id)) + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
         }
 
         /// <summary>Selects the combo's item by its value and posts the change.</summary>
@@ -214,6 +220,31 @@ namespace ArmSADIS.Tests
             Assert.DoesNotContain(c.Work, b.Html);
         }
         [Fact]
+        public void JournalMarksWorksControlledOneByOneAndAll()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/Journal.aspx");
+            // "all controlled" in any row marks every work of the journal
+            Post(b, Box(b, "simple-row", "cbSelectAll"), "", F(b.Field(Box(b, "simple-row", "cbSelectAll")), "on"));
+            Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
+            Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalInAct)));
+            Assert.Contains("Принята", b.Html);
+
+            // the row's own box clears the mark of that work only
+            string box = Box(b, "controlled-row", "checkboxControlled");
+            Post(b, box, "", F(b.Field(box), null));
+            Assert.Equal(0, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
+            Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalInAct)));
+        }
+
+        /// <summary>The id (below the grid) of a tick box in the first grid row of the given class.</summary>
+        private static string Box(Browser b, string rowClass, string id)
+        {
+            return Regex.Match(b.Html, "class=\"" + rowClass + "\"(?:(?!</tr>).)*?name=\"[^\"]*gridView\\$([^\"]*\\$" + id + ")\"", RegexOptions.Singleline).Groups[1].Value;
+        }
+
+        [Fact]
         public void JournalRefusesSelectedWithCommentAndSavesCuratorComment()
         {
             var c = new Contract();
@@ -247,6 +278,39 @@ namespace ArmSADIS.Tests
             Assert.Contains(c.OldWork, b.Html);
             Assert.DoesNotContain(c.Work, b.Html);
             Assert.Contains("Март", b.Html); // the month filter now lists the months of 2024 that have works
+        }
+
+        [Fact]
+        public void JournalActTreeFiltersByRoadObjectAndElement()
+        {
+            var c = new Contract();
+            // a second object of the contract on another road, with another element and a work in the same act
+            string road = Unique("Дорога "), obj = Unique("Объект "), element = Unique("Ограждение "), work = Unique("Работа ");
+            int roadId = Worked("INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)", road), objId = Rnd.Next(100000, 900000000), elementId = Rnd.Next(100000, 900000000);
+            WorkedScalar("INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, UNIQUE_VALUE, LENGTH) " +
+                "SELECT @p0, C_TYPE_OBJECT, C_REGION, @p1, C_EXPL_CATEGORY, @p2, @p3, @p4, LENGTH FROM D_OBJECT WHERE C_OBJECT = @p5", objId, roadId, obj, Unique("K"), Guid.NewGuid(), c.ObjectId);
+            WorkedScalar("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 12)", c.Id, objId);
+            int elementType = Worked("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) SELECT @p0, C_TYPE_OBJECT, C_UNIT, 1 FROM S_ELEMENT " +
+                "WHERE C_ELEMENT = (SELECT C_ELEMENT FROM D_OBJECT_ELEMENT WHERE C_OBJECT_ELEMENT = @p1)", element, c.Element);
+            WorkedScalar("INSERT INTO D_OBJECT_ELEMENT (C_OBJECT_ELEMENT, C_ELEMENT, C_OBJECT, COUNT, LOCATION) VALUES (@p0, @p1, @p2, 4, N'слева')", elementId, elementType, objId);
+            int workId = Worked("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, COST_MATERIAL_NOW, PERIOD_REPEAT) SELECT @p0, C_UNIT, N'1.3', 10, 1 FROM S_ELEMENT WHERE C_ELEMENT = @p1", work, elementType);
+            WorkedScalar("INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_ACT, C_WORK_TYPE, DATE, VALUE, IS_CONTROLLED, COSTONEWORK_NOW) " +
+                "SELECT @p0, @p1, C_MAKER, C_ACT, 0, DATE, 2, 1, 10 FROM D_JOURNAL WHERE C_JOURNAL = @p2", elementId, workId, c.JournalInAct);
+
+            var b = Curator(c);
+            b.Get("ModuleKurator/JournalActKurator.aspx");
+            string roadList = Items(b, "cbFilterRoad"), elementList = Items(b, "cbFilterElement");
+            Assert.Contains(road, roadList);
+            Assert.Equal(3, Regex.Matches(roadList, "<option").Count); // "(Все)" and the roads of both objects
+            Assert.Contains(element, elementList);
+            Assert.Contains("Покрытие ", elementList);
+
+            Choose(b, "cbFilterRoad", roadId);
+            Assert.Contains(work, b.Html);
+            Assert.DoesNotContain(c.Work, b.Html);
+            Assert.DoesNotContain(c.OldWork, b.Html);
+            Assert.Contains(obj, Items(b, "cbFilterObject")); // the object list now holds the road's objects only
+            Assert.DoesNotContain(c.ObjectName, Items(b, "cbFilterObject"));
         }
 
         [Fact]

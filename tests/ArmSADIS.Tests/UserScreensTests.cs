@@ -798,5 +798,54 @@ namespace ArmSADIS.Tests
             b.Get("ModuleUser/Report/UserHelp.aspx");
             Assert.Contains("Справка подрядчика", b.Html);
         }
+
+        [Fact]
+        public void WorkGroupShowsItsWorksAndGetsAndLosesAWork()
+        {
+            string group = Unique("0 Группа "), work = Unique("Работа "), other = Unique("Работа ");
+            int groupId = Convert.ToInt32(Active("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", group));
+            string insertWork = "INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, KIND, PERIOD_REPEAT) VALUES (@p0, (SELECT MIN(C_UNIT) FROM S_UNIT), N'0Ш', 0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)";
+            int workId = Convert.ToInt32(Active(insertWork, work)), otherId = Convert.ToInt32(Active(insertWork, other));
+            Active("INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, @p1)", groupId, workId);
+            var b = Contractor();
+            b.Get("ModuleUser/Sprav/SpravWorkGroups.aspx");
+            int row = Row(b, group);
+            if (row != 0) Grid(b, "gridWorkGroup", "DETAIL|" + row); // the first row opens by itself
+            Assert.Contains(work, b.Html);
+            Button(b, "Button_AddWork", F(b.Field("ComboBox_Works"), otherId.ToString()));
+            Assert.Equal(1, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_WORK_DETAIL WHERE C_WORK_GROUP = @p0 AND C_WORK = @p1", groupId, otherId)));
+
+            Button(b, "Button_DelWork", F(Target(b, "gridWorksDetail") + "$FR", Row(b, other).ToString()));
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_WORK_DETAIL WHERE C_WORK_GROUP = @p0 AND C_WORK = @p1", groupId, otherId)));
+            Active("DELETE FROM S_WORK_DETAIL WHERE C_WORK_GROUP = @p0", groupId);
+            Active("DELETE FROM S_WORK WHERE C_WORK IN (@p0, @p1)", workId, otherId);
+            Active("DELETE FROM S_WORK_GROUP WHERE C_WORK_GROUP = @p0", groupId);
+        }
+
+        [Fact]
+        public void SpravMakersUntickedActiveBoxMakesTheMakerOutdated()
+        {
+            int user, contractor;
+            var b = Contractor(out user, out contractor);
+            string name = Unique("0 Мастер ");
+            int maker = Worked("INSERT INTO D_MAKER (C_CONTRACTOR, DISPLAY_NAME, IS_ACTIVE, DATE_UPDATE, DATE_CREATE) VALUES (@p0, @p1, 1, GETDATE(), GETDATE())", contractor, name);
+            b.Get("ModuleUser/Sprav/SpravMakers.aspx");
+            string box = Regex.Match(b.Html, "name=\"([^\"]*cbMakerActive)\\$S\"").Groups[1].Value;
+            PostBack(b, new Dictionary<string, string>(), box);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar(Wrk, "SELECT IS_ACTIVE FROM D_MAKER WHERE C_MAKER = @p0", maker)));
+            Assert.Contains("Устаревший", b.Html);
+        }
+
+        [Fact]
+        public void ContractorWithoutContractSavesOptionsAndGoesToTheJournal()
+        {
+            var b = Contractor();
+            b.Get("ModuleUser/Options.aspx");
+            Button(b, "Button_Save");
+            Button(b, "Button_Notif_OK");
+            Assert.Contains("ModuleUser/Journal.aspx", b.Location.AbsolutePath);
+            Assert.Equal(200, (int)b.Status);
+            Assert.DoesNotContain("ArgumentNullException", b.Html);
+        }
     }
 }

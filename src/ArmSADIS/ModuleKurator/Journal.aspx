@@ -39,6 +39,7 @@
             <dx:MenuItem Name="Statistic" Text="Статистика" NavigateUrl="javascript:popup_Stat.Show();callbackStat.PerformCallback('');" />
         </Items>
     </dx:ASPxMenu>
+    <asp:Button ID="btnShowPrintHtml" runat="server" Text="Печать" PostBackUrl="~/ModuleOper/Reports/ReportHtml.aspx" />
     <uc:JournalFilters ID="JournalFilters1" runat="server" />
 
     <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
@@ -70,16 +71,16 @@
                 <SettingsDetail ShowDetailRow="true" />
                 <Columns>
                     <dx:GridViewCommandColumn Name="cmdSelect" ShowSelectCheckbox="true" Caption="Выбор" />
-                    <dx:GridViewDataDateColumn FieldName="DATE" Caption="Дата" />
-                    <dx:GridViewDataTextColumn FieldName="N_MAKER" Caption="Производитель работ" />
-                    <dx:GridViewDataTextColumn FieldName="N_ROAD" Caption="Дорога" />
-                    <dx:GridViewDataTextColumn FieldName="N_OBJECT" Caption="Объект" />
-                    <dx:GridViewDataTextColumn FieldName="N_ELEMENT" Caption="Сооружение" />
-                    <dx:GridViewDataTextColumn FieldName="LOCATION" Caption="Расположение" />
-                    <dx:GridViewDataTextColumn FieldName="NAME" Caption="Работа" />
-                    <dx:GridViewDataTextColumn FieldName="N_UNIT" Caption="Ед. изм." />
-                    <dx:GridViewDataTextColumn FieldName="VALUE" Caption="Объем" />
-                    <dx:GridViewDataTextColumn FieldName="WORK_COST" Caption="Стоимость" />
+                    <dx:GridViewDataDateColumn Name="DATE" FieldName="DATE" Caption="Дата" />
+                    <dx:GridViewDataTextColumn Name="N_MAKER" FieldName="N_MAKER" Caption="Производитель работ" />
+                    <dx:GridViewDataTextColumn Name="N_ROAD" FieldName="N_ROAD" Caption="Дорога" />
+                    <dx:GridViewDataTextColumn Name="N_OBJECT" FieldName="N_OBJECT" Caption="Объект" />
+                    <dx:GridViewDataTextColumn Name="N_ELEMENT" FieldName="N_ELEMENT" Caption="Сооружение" />
+                    <dx:GridViewDataTextColumn Name="N_LOCATION" FieldName="LOCATION" Caption="Расположение" />
+                    <dx:GridViewDataTextColumn Name="NAME" FieldName="NAME" Caption="Работа" />
+                    <dx:GridViewDataTextColumn Name="N_UNIT" FieldName="N_UNIT" Caption="Ед. изм." />
+                    <dx:GridViewDataTextColumn Name="VALUE" FieldName="VALUE" Caption="Объем" />
+                    <dx:GridViewDataTextColumn Name="WORK_COST" FieldName="WORK_COST" Caption="Стоимость" />
                     <dx:GridViewDataTextColumn FieldName="WORK_STATUS" Caption="Состояние" />
                     <dx:GridViewDataComboBoxColumn FieldName="C_MESSAGE_TYPE" Caption="Сообщения">
                         <PropertiesComboBox DataSourceID="dsMessageStatus" ValueField="C_TYPE_MESSAGE" TextField="N_TYPE_MESSAGE" ValueType="System.Int32" />
@@ -98,14 +99,14 @@
                             <dx:ASPxHyperLink ID="hlOperatorComment" runat="server" OnInit="hlOperatorCommentInit" />
                         </DataItemTemplate>
                     </dx:GridViewDataTextColumn>
-                    <dx:GridViewDataCheckColumn FieldName="IS_CONTROLLED" Caption="Проверено">
+                    <dx:GridViewDataCheckColumn Name="IS_CONTROLLED" FieldName="IS_CONTROLLED" Caption="Проверено">
                         <DataItemTemplate>
                             <dx:ASPxCheckBox ID="checkboxControlled" runat="server" AutoPostBack="true" OnInit="checkboxControlled_Init" OnCheckedChanged="checkboxControlled_CheckedChanged" />
                         </DataItemTemplate>
                     </dx:GridViewDataCheckColumn>
                     <dx:GridViewDataTextColumn Name="colSelectAll" Caption="Проверены все">
                         <DataItemTemplate>
-                            <dx:ASPxCheckBox ID="cbSelectAll" runat="server" AutoPostBack="true" OnInit="cbSelectAll_Init" OnCheckedChanged="cbSelectAll_CheckedChanged" />
+                            <dx:ASPxCheckBox ID="cbSelectAll" runat="server" AutoPostBack="true" OnInit="cbSelectAll_Init" OnPreRender="cbSelectAll_Init" OnCheckedChanged="cbSelectAll_CheckedChanged" />
                         </DataItemTemplate>
                     </dx:GridViewDataTextColumn>
                 </Columns>

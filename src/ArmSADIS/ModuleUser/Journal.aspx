@@ -38,6 +38,7 @@
             <dx:MenuItem Name="Statistic" Text="Статистика" NavigateUrl="javascript:popup_Stat.Show();callbackStat.PerformCallback('');" />
         </Items>
     </dx:ASPxMenu>
+    <asp:Button ID="btnShowPrintHtml" runat="server" Text="Печать" PostBackUrl="~/ModuleOper/Reports/ReportHtml.aspx" />
     <uc:JournalFilters ID="JournalFilters1" runat="server" />
 
     <asp:SqlDataSource ID="DSContracts" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
@@ -123,17 +124,17 @@
                                     <dx:ASPxImage ID="imageDelete" runat="server" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init" />
                                 </DataItemTemplate>
                             </dx:GridViewDataTextColumn>
-                            <dx:GridViewDataDateColumn FieldName="DATE" Caption="Дата" />
-                            <dx:GridViewDataTextColumn FieldName="N_MAKER" Caption="Производитель работ" />
-                            <dx:GridViewDataTextColumn FieldName="N_ROAD" Caption="Дорога" />
-                            <dx:GridViewDataTextColumn FieldName="N_OBJECT" Caption="Объект" />
-                            <dx:GridViewDataTextColumn FieldName="N_ELEMENT" Caption="Сооружение" />
-                            <dx:GridViewDataTextColumn FieldName="LOCATION" Caption="Расположение" />
-                            <dx:GridViewDataTextColumn FieldName="NAME" Caption="Работа" />
-                            <dx:GridViewDataTextColumn FieldName="N_UNIT" Caption="Ед. изм." />
-                            <dx:GridViewDataTextColumn FieldName="VALUE" Caption="Объем" />
-                            <dx:GridViewDataTextColumn FieldName="COSTONEWORK_NOW" Caption="Цена" />
-                            <dx:GridViewDataTextColumn FieldName="WORK_COST" Caption="Стоимость" />
+                            <dx:GridViewDataDateColumn Name="DATE" FieldName="DATE" Caption="Дата" />
+                            <dx:GridViewDataTextColumn Name="N_MAKER" FieldName="N_MAKER" Caption="Производитель работ" />
+                            <dx:GridViewDataTextColumn Name="N_ROAD" FieldName="N_ROAD" Caption="Дорога" />
+                            <dx:GridViewDataTextColumn Name="N_OBJECT" FieldName="N_OBJECT" Caption="Объект" />
+                            <dx:GridViewDataTextColumn Name="N_ELEMENT" FieldName="N_ELEMENT" Caption="Сооружение" />
+                            <dx:GridViewDataTextColumn Name="N_LOCATION" FieldName="LOCATION" Caption="Расположение" />
+                            <dx:GridViewDataTextColumn Name="NAME" FieldName="NAME" Caption="Работа" />
+                            <dx:GridViewDataTextColumn Name="N_UNIT" FieldName="N_UNIT" Caption="Ед. изм." />
+                            <dx:GridViewDataTextColumn Name="VALUE" FieldName="VALUE" Caption="Объем" />
+                            <dx:GridViewDataTextColumn Name="COSTONEWORK_NOW" FieldName="COSTONEWORK_NOW" Caption="Цена" />
+                            <dx:GridViewDataTextColumn Name="WORK_COST" FieldName="WORK_COST" Caption="Стоимость" />
                             <dx:GridViewDataTextColumn FieldName="WORK_STATUS" Caption="Состояние" />
                             <dx:GridViewDataComboBoxColumn FieldName="C_MESSAGE_TYPE" Caption="Сообщения">
                                 <PropertiesComboBox DataSourceID="dsMessageStatus" ValueField="C_TYPE_MESSAGE" TextField="N_TYPE_MESSAGE" ValueType="System.Int32" />
@@ -147,7 +148,7 @@
                                     <a href="javascript:void(0)" onclick="popupComment.Show();popupCommentCallbackPanel.PerformCallback('<%# Eval("C_JOURNAL") %>');"><%# new[] { "Добавить", "Куратор", "Подрядчик", "Диалог" }[Convert.ToInt32(Eval("COMMENT_STATUS"))] %></a>
                                 </DataItemTemplate>
                             </dx:GridViewDataComboBoxColumn>
-                            <dx:GridViewDataCheckColumn FieldName="IS_CONTROLLED" Caption="Проверено">
+                            <dx:GridViewDataCheckColumn Name="IS_CONTROLLED" FieldName="IS_CONTROLLED" Caption="Проверено">
                                 <DataItemTemplate>
                                     <dx:ASPxCheckBox ID="checkboxControlled" runat="server" OnInit="checkboxControlled_Init" />
                                 </DataItemTemplate>

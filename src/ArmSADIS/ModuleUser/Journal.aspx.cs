@@ -1586,6 +1586,7 @@ namespace ArmSADIS.ModuleUser
         protected void IsSelected_OnInit(object sender, EventArgs e)
         {
             var cb = sender as ASPxCheckBox;
+            if (JournalFilters1.DataTable == null) { cb.Visible = false; return; } // no contract: no journal table yet
             var list = JournalFilters1.DataTable.AsEnumerable()
                 .Where(r => Convert.ToBoolean(r["IS_CONTROLLED"])).Select(r => Convert.ToInt32(r["C_JOURNAL"])).ToList();
 
