@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
@@ -134,15 +133,10 @@ namespace ArmSADIS.Tests
             return Post(b, form);
         }
 
-        /// <summary>Posts the form to the current page (Browser.Post's FormUrlEncodedContent refuses the long grid and view state fields of these pages).</summary>
+        /// <summary>Posts the form to the current page, or to another one.</summary>
         private static string Post(Browser b, Dictionary<string, string> form, string url = null)
         {
-            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            var client = (System.Net.Http.HttpClient)typeof(Browser).GetField("client", flags).GetValue(b);
-            string body = string.Join("&", form.Select(p => HttpUtility.UrlEncode(p.Key) + "=" + HttpUtility.UrlEncode(p.Value)));
-            var response = client.PostAsync(url ?? b.Location.PathAndQuery, new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
-            typeof(Browser).GetMethod("Read", flags).Invoke(b, new object[] { response });
-            return b.Html;
+            return b.Post(url ?? b.Location.PathAndQuery, form);
         }
 
         /// <summary>An ASP.NET callback of a control of the page; returns the answer (the browser's page html stays in html).</summary>

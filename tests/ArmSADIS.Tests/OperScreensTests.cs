@@ -34,14 +34,9 @@ namespace ArmSADIS.Tests
             return Post(b, Target(b, gridId), command, fields);
         }
 
-        /// <summary>Browser.PostBack plus the controls' own hidden state fields (grid state, focused row, selection), which it does not collect.</summary>
         private static string Post(Browser b, string target, string argument, Dictionary<string, string> fields = null)
         {
-            var all = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(b.Html, "<input type=\"hidden\" (?:id=\"[^\"]*\" )?name=\"([^\"]+)\" value=\"([^\"]*)\""))
-                all[m.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(m.Groups[2].Value);
-            if (fields != null) foreach (var f in fields) all[f.Key] = f.Value;
-            return b.PostBack(all, target, argument);
+            return b.PostBack(fields ?? new Dictionary<string, string>(), target, argument);
         }
 
 

@@ -44,16 +44,9 @@ namespace ArmSADIS.Tests
             return Contractor(out user, out contractor);
         }
 
-        /// <summary>Posts the page back with all its hidden fields (the grids' state fields have no id), the fields and the event.</summary>
         private static string PostBack(Browser b, Dictionary<string, string> fields, string target, string argument = "")
         {
-            var form = new Dictionary<string, string>();
-            foreach (Match hidden in Regex.Matches(b.Html, "<input type=\"hidden\" name=\"([^\"]+)\"[^>]*? value=\"([^\"]*)\""))
-                form[hidden.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value);
-            form["__EVENTTARGET"] = target;
-            form["__EVENTARGUMENT"] = argument;
-            foreach (var field in fields) form[field.Key] = field.Value;
-            return b.Post(b.Location.PathAndQuery, form);
+            return b.PostBack(fields, target, argument);
         }
 
         /// <summary>Posts the grid command ("ADDNEW", "UPDATE", "STARTEDIT|2", ...) as the grid's own script does.</summary>
