@@ -143,7 +143,7 @@ namespace ArmSADIS.Tests
         {
             Post(browser, fields, browser.Field(button));
             Assert.Contains("ID=", browser.Location.Query);
-            for (int i = 0; i < 120 && browser.Html.Contains("Пожалуйста, подождите"); i++)
+            for (int i = 0; i < 120 && browser.Refreshing; i++)
             {
                 Thread.Sleep(500);
                 browser.Get(browser.Location.PathAndQuery.TrimStart('/'));

@@ -82,6 +82,8 @@ namespace ArmSADIS.Tests
         public HttpStatusCode Status { get; private set; }
         public string Html { get; private set; }
         public Uri Location { get; private set; }
+        /// <summary>The page asked to be loaded again (Refresh header), as a page that polls a running job does.</summary>
+        public bool Refreshing { get; private set; }
 
         public string Get(string path)
         {
@@ -135,6 +137,7 @@ namespace ArmSADIS.Tests
         {
             Status = response.StatusCode;
             Location = response.RequestMessage.RequestUri;
+            Refreshing = response.Headers.Contains("Refresh");
             Html = response.Content.ReadAsStringAsync().Result;
             return Html;
         }
