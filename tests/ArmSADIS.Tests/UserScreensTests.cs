@@ -16,6 +16,15 @@ namespace ArmSADIS.Tests
     [Collection("Site")]
     public class UserScreensTests
     {
+        /// <summary>The reference books below pick a unit, an element type and works of ArmActive: one of each is there whatever ran before.</summary>
+        public UserScreensTests()
+        {
+            if (Convert.ToInt32(Active("SELECT COUNT(*) FROM S_UNIT")) == 0) Active("INSERT INTO S_UNIT (N_UNIT, NAME_UNIT, COMMA) VALUES (N'м', N'метр', 2)");
+            if (Convert.ToInt32(Active("SELECT COUNT(*) FROM S_TYPE_ELEMENT")) == 0) Active("INSERT INTO S_TYPE_ELEMENT (N_TYPE_ELEMENT) VALUES (N'Покрытие')");
+            // The works pages number a new work as the largest C_WORK + 1, which needs a work to be there already.
+            if (Convert.ToInt32(Active("SELECT COUNT(*) FROM S_WORK")) == 0) Active("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, KIND, PERIOD_REPEAT) VALUES (N'Работа', (SELECT MIN(C_UNIT) FROM S_UNIT), N'1', 0, 1)");
+        }
+
         private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
         private static object Active(string sql, params object[] values) { return Db.Scalar("SmetaActiveConnectionString", sql, values); }
@@ -673,7 +682,7 @@ namespace ArmSADIS.Tests
             string name = Unique("0 Работа ");
             const string editors = "2=0Ш;4={unit};5=1;6=10;7=0;8=0;9=0";
             Grid(b, "gridWork", "ADDNEW");
-            int max = Convert.ToInt32(Active("SELECT MAX(C_WORK) FROM S_WORK"));
+            int max = Convert.ToInt32(Active("SELECT ISNULL(MAX(C_WORK), 0) FROM S_WORK"));
             Grid(b, "gridWork", "UPDATE", Values(b, "gridWork", name, 3, editors));
             Assert.Contains(name, b.Html);
             Assert.Equal(kind, Convert.ToInt32(Active("SELECT KIND FROM S_WORK WHERE N_WORK = @p0", name)));
