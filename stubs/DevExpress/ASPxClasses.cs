@@ -67,12 +67,9 @@ namespace DevExpress.Web.ASPxClasses
             var context = HttpContext.Current;
             var page = context.Handler as Page;
             url = page != null ? page.ResolveUrl(url) : url;
-            if (page != null && page.IsCallback)
-            {
-                context.Response.Clear();
-                context.Response.Write("0|\u0002" + RedirectMark + url);
-                context.Response.End();
-            }
+            // Inside a callback the answer carries the URL (GetCallbackResult): ending the response here would let
+            // Mono's Page append the ThreadAbortException to the answer.
+            if (page != null && page.IsCallback) context.Items[RedirectMark] = url;
             else context.Response.Redirect(url, true);
         }
 
@@ -153,7 +150,8 @@ namespace DevExpress.Web.ASPxClasses
         string ICallbackEventHandler.GetCallbackResult()
         {
             // The mark tells the client script a result from an error page (.NET prefixes "s", Mono does not).
-            return "\u0002" + OnCallback(callbackArgument);
+            string result = OnCallback(callbackArgument);
+            return "\u0002" + (Context.Items[RedirectMark] != null ? RedirectMark + Context.Items[RedirectMark] : result);
         }
 
         /// <summary>Handles a callback and returns what the client receives (for panels and grids: their new HTML).</summary>

@@ -503,7 +503,7 @@ namespace ArmSADIS.Tests
             Assert.Contains("Для куратора", b.Html);
             string answer = Callback(b, "ASPxCallback1", "0");
             string url = Regex.Match(answer, "\u0001R(.*)$").Groups[1].Value;
-            Assert.True(url.Contains("ModuleAdmin/LoadPage.aspx?ID=akt.txt"), "callback answer (" + b.Status + " " + b.Location + "): " + answer);
+            Assert.Contains("ModuleAdmin/LoadPage.aspx?ID=akt.txt", url);
             Assert.Equal(content, b.Get(url.TrimStart('/')));
             System.IO.File.Delete(System.IO.Path.Combine(dir, alias));
         }
