@@ -151,17 +151,6 @@ namespace ArmSADIS.Tests
             return Regex.IsMatch(b.Html, "id=\"[^\"]*" + popupId + "\" class=\"dxpcControl\" style=\"display:block");
         }
 
-        /// <summary>Follows a report page that polls itself (Refresh header) until its job has finished.</summary>
-        private static void Poll(Browser b)
-        {
-            string url = b.Location.PathAndQuery.TrimStart('/');
-            for (int i = 0; i < 60 && b.Refreshing; i++)
-            {
-                System.Threading.Thread.Sleep(1000);
-                b.Get(url);
-            }
-        }
-
         /// <summary>The options of a combo box as rendered.</summary>
         private static string Items(Browser b, string id)
         {
@@ -372,7 +361,7 @@ namespace ArmSADIS.Tests
             Choose(b, "ComboBox_CalcPeriod", DateTime.Today.Year);
             Post(b, "btnRunReport", "", F(b.Field("ComboBox_CalcMonth"), WorkedScalar("SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month).ToString()));
             Assert.Contains("KuratorReportDocs.aspx?ID=", b.Location.PathAndQuery);
-            Poll(b);
+            b.FollowRefresh();
             Match href = Regex.Match(b.Html, "href=\"([^\"]*ModuleKurator/Reports/Kurator/216[^\"]*)\"");
             Assert.True(href.Success, Regex.Match(b.Html, "Label_Process\"[^>]*>[^<]*").Value);
             Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));
@@ -467,7 +456,7 @@ namespace ArmSADIS.Tests
 
             Post(b, "Button_RunReport");
             Assert.Contains("Analisys.aspx?ID=", b.Location.PathAndQuery);
-            Poll(b);
+            b.FollowRefresh();
             Match href = Regex.Match(b.Html, "href=\"([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
             Assert.True(href.Success, Regex.Match(b.Html, "LabelRun\"[^>]*>[^<]*").Value);
             Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));

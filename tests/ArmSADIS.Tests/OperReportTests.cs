@@ -4,7 +4,6 @@ using System.IO;
 using System.Net.Http;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Web;
 using OfficeOpenXml;
 using Xunit;
@@ -143,11 +142,7 @@ namespace ArmSADIS.Tests
         {
             Post(browser, fields, browser.Field(button));
             Assert.Contains("ID=", browser.Location.Query);
-            for (int i = 0; i < 120 && browser.Refreshing; i++)
-            {
-                Thread.Sleep(500);
-                browser.Get(browser.Location.PathAndQuery.TrimStart('/'));
-            }
+            browser.FollowRefresh();
             Assert.DoesNotContain("Пожалуйста, подождите", browser.Html);
             Assert.DoesNotContain("Ошибка", browser.Html);
         }

@@ -85,6 +85,16 @@ namespace ArmSADIS.Tests
         /// <summary>The page asked to be loaded again (Refresh header), as a page that polls a running job does.</summary>
         public bool Refreshing { get; private set; }
 
+        /// <summary>Loads the page again while it asks to be (Refresh header), as a browser does while a page polls a running job; a minute at most.</summary>
+        public void FollowRefresh()
+        {
+            for (int i = 0; i < 120 && Refreshing; i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                Get(Location.PathAndQuery.TrimStart('/'));
+            }
+        }
+
         public string Get(string path)
         {
             return Read(client.GetAsync(path).Result);

@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using OfficeOpenXml;
 using Xunit;
 
@@ -340,16 +339,6 @@ namespace ArmSADIS.Tests
             return text.ToString();
         }
 
-        /// <summary>Follows the page that polls its report run until the run has ended (the run button is enabled again).</summary>
-        private static void WaitForReport(Browser b)
-        {
-            for (int i = 0; i < 120 && Regex.IsMatch(b.Html, "<input[^>]*\\$btnRunReport\"[^>]*disabled"); i++)
-            {
-                Thread.Sleep(500);
-                b.Get(b.Location.PathAndQuery.TrimStart('/'));
-            }
-        }
-
         [Theory]
         [InlineData(107)]
         [InlineData(108)]
@@ -378,7 +367,7 @@ namespace ArmSADIS.Tests
             if (report == 114) fields[b.Field("ComboBox_ActSanction")] = c.ActSanction.ToString();
             Post(b, "btnRunReport", "", fields);
             Assert.Contains("ID=", b.Location.Query);
-            WaitForReport(b);
+            b.FollowRefresh();
             Assert.DoesNotContain("Ошибка", b.Html);
 
             string link = Convert.ToString(Db.Scalar("SmetaActiveConnectionString", "SELECT TOP 1 REPORT_LINK FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = @p1 ORDER BY C_REPORT_DETAIL DESC", user, report));
@@ -406,7 +395,7 @@ namespace ArmSADIS.Tests
             Choose(b, "ListBox_Reports", 108);
             Choose(b, "ComboBox_CalcPeriod", 2027);
             Post(b, "btnRunReport", "", F(b.Field("ComboBox_Contractor"), Seeded.Value.Id.ToString()));
-            WaitForReport(b);
+            b.FollowRefresh();
             Assert.Contains("Ошибка: для выбранного временного периода не создан акт приёмки", b.Html);
         }
 
