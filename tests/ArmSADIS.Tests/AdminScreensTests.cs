@@ -216,16 +216,24 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void DbManagementListsTheServerAndRefusesBadConnections()
+        public void DbManagementListsTheServerAndConnectsInTheBrowser()
         {
-            var browser = Admin("ModuleAdmin/DbManagement.aspx");
-            Click(browser, "btnUpdate");
-            Assert.Matches("<option value=\"127.0.0.1,1433\"", browser.Html);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(SuperAdmin, SuperPassword);
+                chromium.Go("ModuleAdmin/DbManagement.aspx");
+                chromium.ClickButton("Обновить список серверов");
+                Assert.Contains("127.0.0.1,1433", chromium.Find("select[id$=cbServerList_I]").Text);
 
-            Click(browser, "btnConnect", "", SqlLogin(browser, ""));
-            Assert.Contains("Укажите логин.", browser.Html);
-            Click(browser, "btnConnect", "", SqlLogin(browser, "sa", "0")); // Windows authentication is refused here
-            Assert.Contains("Не удалось подключиться к серверу.", browser.Html);
+                chromium.ClickButton("Подключиться");
+                Assert.Contains("Укажите логин.", chromium.Text);
+                chromium.Type("input[id$=tbLogin_I]", "sa");
+                chromium.Type("input[id$=tbPassword_I]", "ArmSadis1");
+                chromium.ClickButton("Подключиться");
+                Assert.Contains("Выполнено подключение к серверу баз данных.", chromium.Text);
+                Assert.Contains("ArmActive", chromium.Find("select[id$=cbDatabases_I]").Text);
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]

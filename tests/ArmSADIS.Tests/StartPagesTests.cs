@@ -116,6 +116,35 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void EveryMastersPagesRunTheirScriptsInTheBrowser()
+        {
+            string login = NewLogin("ms");
+            var guid = Guid.NewGuid();
+            int contract = AddContract("Подрядчик " + login, "Госконтракт " + login, guid);
+            Guid road = AddObject(contract, 1);
+            Db.AddUser("op" + login, "secret", 2);
+            Link(Db.AddUser("us" + login, "secret", 3), 1, guid);
+            Link(Db.AddUser("ku" + login, "secret", 4), 3, road);
+            var pages = new Dictionary<string, string[]>
+            {
+                { "op" + login, new[] { "ModuleOper/OperReport.aspx" } },
+                { "us" + login, new[] { "ModuleUser/UserInfo.aspx", "ModuleUser/Journal.aspx" } },
+                { "ku" + login, new[] { "ModuleKurator/KuratorInfo.aspx", "ModuleKurator/Journal.aspx" } }
+            };
+            foreach (var user in pages)
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(user.Key, "secret");
+                    foreach (string page in user.Value)
+                    {
+                        chromium.Go(page);
+                        Assert.Equal("/" + page, chromium.Path);
+                        chromium.AssertNoScriptErrors();
+                    }
+                }
+        }
+
+        [Fact]
         public void AnotherRolesModuleSendsToLogin()
         {
             string login = NewLogin("op");
