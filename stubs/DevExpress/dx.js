@@ -230,5 +230,17 @@ var dx = window.dx || (function () {
     P.GetTab = function (i) { var t = document.getElementById(this.id + '_T' + i); return t ? { index: i, SetVisible: function (v) { t.style.display = v ? 'inline-block' : 'none'; }, SetEnabled: function (v) { t.disabled = !v; } } : null; };
     // upload
     P.Upload = function () { this.raise('FileUploadStart', {}); dx.post(this, 'UPLOAD'); };
+    // A partial update of MS AJAX puts an update panel's new markup in without running its scripts: the client objects of
+    // the controls in it are made here, once the page's script manager has started.
+    window.addEventListener('load', function () {
+        if (!window.Sys || !Sys.WebForms || !Sys.WebForms.PageRequestManager) return;
+        Sys.WebForms.PageRequestManager.getInstance().add_pageLoaded(function (s, args) {
+            var panels = args.get_panelsUpdated();
+            for (var i = 0; i < panels.length; i++) {
+                var scripts = panels[i].getElementsByTagName('script');
+                for (var j = 0; j < scripts.length; j++) if (scripts[j].text.indexOf('dx.init(') == 0) eval(scripts[j].text);
+            }
+        });
+    });
     return dx;
 })();
