@@ -295,12 +295,20 @@ namespace ArmSADIS.Tests
         [Fact]
         public void StatementNeedsAllItsFields()
         {
-            var browser = Login();
-            browser.Get("ModuleOper/OperReport.aspx");
-            Select(browser, "ListBox_Reports", "2");
-            Post(browser, new Dictionary<string, string>(), browser.Field("Button_RunReport"));
-            Assert.DoesNotContain("ID=", browser.Location.Query);
-            Assert.Contains("Для формирования ведомости необходимо заполнение всех полей", browser.Html);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(Operator.Value.Item1, "Oper1pwd");
+                chromium.Go("ModuleOper/OperReport.aspx");
+                chromium.Click("select[name$='ListBox_Reports'] option[value='2']");
+                chromium.ClickButton("Сформировать");
+                Assert.DoesNotContain("ID=", chromium.Driver.Url);
+                var popup = chromium.Find("div[id$='PopupControl_Notification']");
+                Assert.True(popup.Displayed);
+                Assert.Contains("Для формирования ведомости необходимо заполнение всех полей", popup.Text);
+                chromium.ClickButton("OK");
+                Assert.False(chromium.Find("div[id$='PopupControl_Notification']").Displayed);
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Theory]

@@ -62,16 +62,16 @@
             <asp:ControlParameter Name="CONTRACT_ID" ControlID="ComboBox_Block5" PropertyName="Value" Type="Int32" DefaultValue="-1" />
         </SelectParameters>
     </asp:SqlDataSource>
-    <dx:ASPxPopupControl ID="PopupControl_Notification" runat="server" HeaderText="Уведомление" Modal="true">
-        <ContentCollection>
-            <dx:PopupControlContentControl ID="PopupControlContentControl1" runat="server">
-                <dx:ASPxLabel ID="Label_Notif_DialogText" runat="server" />
-                <dx:ASPxButton ID="Button_Notif_OK" runat="server" Text="OK" OnClick="Button_Notif_OK_Click" />
-            </dx:PopupControlContentControl>
-        </ContentCollection>
-    </dx:ASPxPopupControl>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
+            <dx:ASPxPopupControl ID="PopupControl_Notification" runat="server" HeaderText="Уведомление" Modal="true">
+                <ContentCollection>
+                    <dx:PopupControlContentControl ID="PopupControlContentControl1" runat="server">
+                        <dx:ASPxLabel ID="Label_Notif_DialogText" runat="server" />
+                        <dx:ASPxButton ID="Button_Notif_OK" runat="server" Text="OK" OnClick="Button_Notif_OK_Click" />
+                    </dx:PopupControlContentControl>
+                </ContentCollection>
+            </dx:ASPxPopupControl>
             <dx:ASPxLabel ID="Label_SelectReport" runat="server" Text="Выберите ведомость:" />
             <dx:ASPxListBox ID="ListBox_Reports" runat="server" AutoPostBack="true" ValueType="System.Int32" Rows="8" OnSelectedIndexChanged="ReportListSelectedIndexChanged">
                 <Items>
