@@ -308,10 +308,6 @@ namespace ArmSADIS.Tests
             int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 2, 1)", work);
             // the page finds the new overwork by MAX(C_OVERWORK) growing, which an empty table's first row does not do (ISNULL(MAX, 1))
             Active("INSERT INTO D_OVERWORK (C_WORK, C_OBJECT_ELEMENT) VALUES (@p0, -1)", workId);
-            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx");
-            Button(b, "Button_RunOverwork");
-            Assert.Contains("необходимо выбрать элемент из списка", b.Html);
-
             b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx?REGION_ID=" + region + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1");
             Button(b, "Button_RunOverwork");
             Button(b, "btnPrepare");
@@ -329,6 +325,23 @@ namespace ArmSADIS.Tests
             Button(b, "btnRemoveOverwork");
             Assert.Contains("Работа успешно удалена.", b.Html);
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OVERWORK WHERE C_OVERWORK = @p0", overwork)));
+        }
+
+        [Fact]
+        public void RoadOverObjectsNotificationClosesWithItsOk()
+        {
+            string login = Unique("op");
+            Db.AddUser(login, "Oper1pwd", 2);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(login, "Oper1pwd");
+                chromium.Go("ModuleOper/RoadObject/RoadOverObjects.aspx");
+                chromium.ClickButton("Назначить работу");
+                Assert.Contains("необходимо выбрать элемент из списка", chromium.Find("div[id$='_pcNotification']").Text);
+                chromium.ClickButton("ОК");
+                Assert.False(chromium.Find("div[id$='_pcNotification']").Displayed);
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]

@@ -14,7 +14,7 @@
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
-            <dx:ASPxPopupControl ID="pcNotification" runat="server" HeaderText="Уведомление" Modal="true">
+            <dx:ASPxPopupControl ID="pcNotification" runat="server" ClientInstanceName="pcNotification" HeaderText="Уведомление" Modal="true">
                 <ContentCollection>
                     <dx:PopupControlContentControl ID="PopupControlContentControl1" runat="server">
                         <dx:ASPxLabel ID="DialogText" runat="server" />
