@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -477,7 +478,7 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void SpravKuratorLinksAndUnlinksObjects()
+        public void SpravKuratorLinksObjects()
         {
             string login = Unique("kur"), name = Unique("Объект ");
             int user = Db.AddUser(login, "secret", 4);
@@ -493,9 +494,40 @@ namespace ArmSADIS.Tests
                 Click(browser, ButtonByText(browser, "Закрепить за куратором"), "", new Dictionary<string, string> { { Uid(browser, "gridExistObjects") + "$SEL", key } });
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 3 AND UNIQUE_VALUE = @p1", user, obj)));
                 Assert.Contains(name, Regex.Match(browser.Html, "gridKuratorObjects.*?gridExistObjects", RegexOptions.Singleline).Value);
+            }
+            finally
+            {
+                PageSize(Admin("ModuleAdmin/Sprav/SpravAdmin.aspx"), 10);
+            }
+        }
 
-                Click(browser, "btnConfirmAccept", "", new Dictionary<string, string> { { Uid(browser, "gridKuratorObjects") + "$SEL", key } });
-                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 3", user)));
+        [Fact]
+        public void SpravKuratorGridsLoseAnUnlinkedObjectAndADeletedCuratorAtOnce()
+        {
+            string login = Unique("kur"), name = Unique("Объект ");
+            int user = Db.AddUser(login, "secret", 4);
+            Guid contractor, obj = WorkedObject(name, out contractor);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", user, obj);
+            PageSize(Admin("ModuleAdmin/Sprav/SpravKurator.aspx"), -1);
+            try
+            {
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    chromium.Go("ModuleAdmin/Sprav/SpravKurator.aspx");
+                    chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td='" + login + "']//a[.='+']")));
+                    chromium.Click(chromium.Driver.FindElement(By.XPath("//div[contains(@id,'gridKuratorObjects')]//tr[td='" + name + "']//input")));
+                    chromium.ClickButton("Снять с куратора");
+                    chromium.ClickButton("Да");
+                    Assert.DoesNotContain(name, chromium.Find("div[id*='gridKuratorObjects']").Text);
+                    Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 3", user)));
+
+                    chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td='" + login + "']//a[.='Удалить доступ']")));
+                    chromium.Click("[id$='GridAccount_DeleteOk']");
+                    Assert.Empty(chromium.Driver.FindElements(By.XPath("//tr[td='" + login + "']")));
+                    Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_USER FROM D_USER WHERE LOGIN = @p0", login));
+                    chromium.AssertNoScriptErrors();
+                }
             }
             finally
             {

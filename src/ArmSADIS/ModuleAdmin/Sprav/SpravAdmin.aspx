@@ -34,29 +34,29 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTallaza" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
+                OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
+                    <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
+                    <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
+                    <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
+                        <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
+                    </dx:GridViewDataCheckColumn>
+                    <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
+                        <PropertiesTextEdit Password="true" />
+                        <EditFormSettings Visible="True" />
+                    </dx:GridViewDataTextColumn>
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
-        OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
-            <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
-            <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
-            <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
-                <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
-            </dx:GridViewDataCheckColumn>
-            <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
-                <PropertiesTextEdit Password="true" />
-                <EditFormSettings Visible="True" />
-            </dx:GridViewDataTextColumn>
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>

@@ -53,60 +53,60 @@
                     </dx:PopupControlContentControl>
                 </ContentCollection>
             </dx:ASPxPopupControl>
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
+                OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating" OnDetailRowExpandedChanged="GridUserDetailRowExpandedChanged">
+                <SettingsDetail ShowDetailRow="true" />
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
+                    <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
+                    <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
+                    <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
+                        <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
+                    </dx:GridViewDataCheckColumn>
+                    <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
+                        <PropertiesTextEdit Password="true" />
+                        <EditFormSettings Visible="True" />
+                    </dx:GridViewDataTextColumn>
+                </Columns>
+                <Templates>
+                    <DetailRow>
+                        Объекты куратора:
+                        <dx:ASPxGridView ID="gridKuratorObjects" runat="server" DataSourceID="dsExistContract" KeyFieldName="ObjectGuid" AutoGenerateColumns="False">
+                            <SettingsBehavior AllowMultiSelection="true" />
+                            <Columns>
+                                <dx:GridViewCommandColumn ShowSelectCheckbox="true" VisibleIndex="0" />
+                                <dx:GridViewDataTextColumn FieldName="Code" Caption="Код" VisibleIndex="1" />
+                                <dx:GridViewDataTextColumn FieldName="ObjectName" Caption="Объект" VisibleIndex="2" />
+                                <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="3" />
+                                <dx:GridViewDataTextColumn FieldName="GeneralContractName" Caption="Контракт" VisibleIndex="4" />
+                            </Columns>
+                        </dx:ASPxGridView>
+                        <dx:ASPxButton runat="server" Text="Снять с куратора" AutoPostBack="false">
+                            <ClientSideEvents Click="function(s, e) { pcDeleteContract.Show(); }" />
+                        </dx:ASPxButton>
+                        Свободные объекты:
+                        <dx:ASPxGridView ID="gridExistObjects" runat="server" DataSourceID="dsAvailableContract" KeyFieldName="ObjectGuid" AutoGenerateColumns="False">
+                            <SettingsBehavior AllowMultiSelection="true" />
+                            <Columns>
+                                <dx:GridViewCommandColumn ShowSelectCheckbox="true" VisibleIndex="0" />
+                                <dx:GridViewDataTextColumn FieldName="Code" Caption="Код" VisibleIndex="1" />
+                                <dx:GridViewDataTextColumn FieldName="ObjectName" Caption="Объект" VisibleIndex="2" />
+                                <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="3" />
+                                <dx:GridViewDataTextColumn FieldName="GeneralContractName" Caption="Контракт" VisibleIndex="4" />
+                            </Columns>
+                        </dx:ASPxGridView>
+                        <dx:ASPxButton runat="server" Text="Закрепить за куратором" OnClick="AddLinkObjectsOnClick" />
+                    </DetailRow>
+                </Templates>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
-        OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating" OnDetailRowExpandedChanged="GridUserDetailRowExpandedChanged">
-        <SettingsDetail ShowDetailRow="true" />
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
-            <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
-            <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
-            <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
-                <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
-            </dx:GridViewDataCheckColumn>
-            <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
-                <PropertiesTextEdit Password="true" />
-                <EditFormSettings Visible="True" />
-            </dx:GridViewDataTextColumn>
-        </Columns>
-        <Templates>
-            <DetailRow>
-                Объекты куратора:
-                <dx:ASPxGridView ID="gridKuratorObjects" runat="server" DataSourceID="dsExistContract" KeyFieldName="ObjectGuid" AutoGenerateColumns="False">
-                    <SettingsBehavior AllowMultiSelection="true" />
-                    <Columns>
-                        <dx:GridViewCommandColumn ShowSelectCheckbox="true" VisibleIndex="0" />
-                        <dx:GridViewDataTextColumn FieldName="Code" Caption="Код" VisibleIndex="1" />
-                        <dx:GridViewDataTextColumn FieldName="ObjectName" Caption="Объект" VisibleIndex="2" />
-                        <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="3" />
-                        <dx:GridViewDataTextColumn FieldName="GeneralContractName" Caption="Контракт" VisibleIndex="4" />
-                    </Columns>
-                </dx:ASPxGridView>
-                <dx:ASPxButton runat="server" Text="Снять с куратора" AutoPostBack="false">
-                    <ClientSideEvents Click="function(s, e) { pcDeleteContract.Show(); }" />
-                </dx:ASPxButton>
-                Свободные объекты:
-                <dx:ASPxGridView ID="gridExistObjects" runat="server" DataSourceID="dsAvailableContract" KeyFieldName="ObjectGuid" AutoGenerateColumns="False">
-                    <SettingsBehavior AllowMultiSelection="true" />
-                    <Columns>
-                        <dx:GridViewCommandColumn ShowSelectCheckbox="true" VisibleIndex="0" />
-                        <dx:GridViewDataTextColumn FieldName="Code" Caption="Код" VisibleIndex="1" />
-                        <dx:GridViewDataTextColumn FieldName="ObjectName" Caption="Объект" VisibleIndex="2" />
-                        <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="3" />
-                        <dx:GridViewDataTextColumn FieldName="GeneralContractName" Caption="Контракт" VisibleIndex="4" />
-                    </Columns>
-                </dx:ASPxGridView>
-                <dx:ASPxButton runat="server" Text="Закрепить за куратором" OnClick="AddLinkObjectsOnClick" />
-            </DetailRow>
-        </Templates>
-    </dx:ASPxGridView>
 </asp:Content>

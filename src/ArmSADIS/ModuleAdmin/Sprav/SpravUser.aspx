@@ -79,50 +79,50 @@
                     </dx:PopupControlContentControl>
                 </ContentCollection>
             </dx:ASPxPopupControl>
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="GridAccount" />
+            <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
+                OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating" OnDetailRowExpandedChanged="GridAccountExpandedChanged">
+                <SettingsDetail ShowDetailRow="true" />
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
+                    <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
+                    <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
+                    <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
+                        <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
+                    </dx:GridViewDataCheckColumn>
+                    <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
+                        <PropertiesTextEdit Password="true" />
+                        <EditFormSettings Visible="True" />
+                    </dx:GridViewDataTextColumn>
+                </Columns>
+                <Templates>
+                    <DetailRow>
+                        Подрядчик пользователя:
+                        <dx:ASPxGridView ID="gvExistContractors" runat="server" DataSourceID="dsExistContractor" KeyFieldName="Index" AutoGenerateColumns="False">
+                            <SettingsBehavior AllowFocusedRow="true" />
+                            <Columns>
+                                <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="0" />
+                            </Columns>
+                        </dx:ASPxGridView>
+                        <dx:ASPxButton runat="server" Text="Отвязать" OnClick="DeleteLinkOnClick" />
+                        <dx:ASPxComboBox ID="cbAvailableContractor" runat="server" DataSourceID="dsAvailableContractor" TextField="ContractorName" ValueField="Index" ValueType="System.Int32">
+                            <Columns>
+                                <dx:ListBoxColumn FieldName="ContractorName" />
+                                <dx:ListBoxColumn FieldName="Identifier" Visible="false" />
+                            </Columns>
+                        </dx:ASPxComboBox>
+                        <dx:ASPxButton runat="server" Text="Привязать подрядчика" OnClick="AddLinkOnClick" />
+                    </DetailRow>
+                </Templates>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="GridAccount" />
-    <dx:ASPxGridView ID="GridAccount" runat="server" DataSourceID="DsAccount" KeyFieldName="C_USER" AutoGenerateColumns="False"
-        OnRowInserting="GridAccountRowInserting" OnRowUpdating="GridAccountOnRowUpdating" OnDetailRowExpandedChanged="GridAccountExpandedChanged">
-        <SettingsDetail ShowDetailRow="true" />
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить доступ" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="C_USER" Caption="Код" VisibleIndex="1" />
-            <dx:GridViewDataTextColumn FieldName="LOGIN" Caption="Логин" VisibleIndex="2" />
-            <dx:GridViewDataTextColumn FieldName="DISPLAY_NAME" Caption="Имя" VisibleIndex="3" />
-            <dx:GridViewDataCheckColumn FieldName="ENABLED" Caption="Доступ" VisibleIndex="4">
-                <PropertiesCheckEdit ValueType="System.Int32" ValueChecked="1" ValueUnchecked="0" />
-            </dx:GridViewDataCheckColumn>
-            <dx:GridViewDataTextColumn FieldName="PASSWORD" Caption="Пароль" Visible="false">
-                <PropertiesTextEdit Password="true" />
-                <EditFormSettings Visible="True" />
-            </dx:GridViewDataTextColumn>
-        </Columns>
-        <Templates>
-            <DetailRow>
-                Подрядчик пользователя:
-                <dx:ASPxGridView ID="gvExistContractors" runat="server" DataSourceID="dsExistContractor" KeyFieldName="Index" AutoGenerateColumns="False">
-                    <SettingsBehavior AllowFocusedRow="true" />
-                    <Columns>
-                        <dx:GridViewDataTextColumn FieldName="ContractorName" Caption="Подрядчик" VisibleIndex="0" />
-                    </Columns>
-                </dx:ASPxGridView>
-                <dx:ASPxButton runat="server" Text="Отвязать" OnClick="DeleteLinkOnClick" />
-                <dx:ASPxComboBox ID="cbAvailableContractor" runat="server" DataSourceID="dsAvailableContractor" TextField="ContractorName" ValueField="Index" ValueType="System.Int32">
-                    <Columns>
-                        <dx:ListBoxColumn FieldName="ContractorName" />
-                        <dx:ListBoxColumn FieldName="Identifier" Visible="false" />
-                    </Columns>
-                </dx:ASPxComboBox>
-                <dx:ASPxButton runat="server" Text="Привязать подрядчика" OnClick="AddLinkOnClick" />
-            </DetailRow>
-        </Templates>
-    </dx:ASPxGridView>
 </asp:Content>
