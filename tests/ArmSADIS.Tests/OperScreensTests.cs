@@ -390,14 +390,28 @@ namespace ArmSADIS.Tests
             int ciclic = Convert.ToInt32(Active("SELECT MIN(C_CICLIC) FROM S_CICLIC WHERE C_WORK = @p0 AND C_WORK_GROUP = @p1", work, group));
             Assert.True(ciclic > 0);
             var months = new Dictionary<string, string>();
-            for (int i = 1; i <= 12; i++) months[b.Field("SpinEdit_Month_" + i)] = "0.5";
+            for (int i = 1; i <= 12; i++) months[b.Field("SpinEdit_Month_" + i)] = i.ToString();
             Button(b, "Button_PasteRow", months);
             int year = Convert.ToInt32(Active("SELECT MIN(YEAR) FROM D_MONTH"));
-            Assert.Equal(6.0, Convert.ToDouble(Active("SELECT SUM(D.CICLIC_VALUE) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year)), 3);
+            string sums = "SELECT COUNT(*) FROM (SELECT D.C_CICLIC FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH JOIN S_CICLIC C ON C.C_CICLIC = D.C_CICLIC "
+                + "WHERE C.C_WORK = @p0 AND M.YEAR = @p1 GROUP BY D.C_CICLIC HAVING SUM(D.CICLIC_VALUE) = 78) X";
+            Assert.Equal(78.0, Convert.ToDouble(Active("SELECT SUM(D.CICLIC_VALUE) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year)), 3);
+            Assert.Contains("Скопировать значения выбранной строки в:", b.Html);
+            Assert.Contains("value=\"строку ниже\"", b.Html);
+            Button(b, "ButtonCopyDown"); // the selected (first) row's values go into the row below it
+            Assert.Equal(2, Convert.ToInt32(Active(sums, work, year)));
             Button(b, "ButtonCopyYearNext");
             Assert.Equal(12, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year + 1)));
-            Button(b, "Button_ExportToXLS");
-            AssertXlsx(b);
+            var form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(b.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            form["__EVENTTARGET"] = Regex.Match(b.Html, "\"Button\",\"([^\"]*\\$Button_ExportToXLS)\"").Groups[1].Value;
+            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            var sheet = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(client.PostAsync(b.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result
+                .Content.ReadAsByteArrayAsync().Result)).Workbook.Worksheets[1];
+            int row = 4;
+            while (row < sheet.Dimension.End.Row && Convert.ToString(sheet.Cells["P" + row].Value) != "78") row++;
+            Assert.Equal(new object[] { 1.0, 1.0, 12.0, 78.0 }, new[] { sheet.Cells["C" + row].Value, sheet.Cells["D" + row].Value, sheet.Cells["O" + row].Value, sheet.Cells["P" + row].Value });
         }
 
         [Fact]

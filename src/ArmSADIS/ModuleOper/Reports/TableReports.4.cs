@@ -431,9 +431,9 @@ namespace ArmSADIS.ModuleOper.Reports
                             && t.Value<int>("YEARR") == year);
 
                         // Column 3 is C, which holds the coefficient, so the first cyclic value
-                        // goes into column 4 (D) once j is converted by NumberToABC after
-                        // increment. With three values, D to F hold them and G holds their sum.
-                        var j = 3;
+                        // goes into column 4 (D). With three values, D to F hold them and G
+                        // holds their sum.
+                        var j = 4;
                         double sum =0;
                         foreach (DataRow sr in dataRows)
                         {

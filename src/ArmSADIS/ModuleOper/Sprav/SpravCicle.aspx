@@ -23,11 +23,11 @@
             <dx:ASPxRoundPanel ID="Panel_CopyRow" runat="server" HeaderText="Копирование строки">
                 <PanelCollection>
                     <dx:PanelContent runat="server">
-                        <dx:ASPxLabel ID="ASPxLabel1" runat="server" Text="Скопировать в выбранную строку значения:" />
-                        <dx:ASPxButton ID="ButtonCopyUp" runat="server" Text="строки выше" OnClick="ButtonCopyUp_Click" />
-                        <dx:ASPxButton ID="ButtonCopyDown" runat="server" Text="строки ниже" OnClick="ButtonCopyDown_Click" />
-                        <dx:ASPxButton ID="ButtonCopyUpAll" runat="server" Text="всех строк выше" OnClick="ButtonCopyUpAll_Click" />
-                        <dx:ASPxButton ID="ButtonCopyDownAll" runat="server" Text="всех строк ниже" OnClick="ButtonCopyDownAll_Click" />
+                        <dx:ASPxLabel ID="ASPxLabel1" runat="server" Text="Скопировать значения выбранной строки в:" />
+                        <dx:ASPxButton ID="ButtonCopyUp" runat="server" Text="строку выше" OnClick="ButtonCopyUp_Click" />
+                        <dx:ASPxButton ID="ButtonCopyDown" runat="server" Text="строку ниже" OnClick="ButtonCopyDown_Click" />
+                        <dx:ASPxButton ID="ButtonCopyUpAll" runat="server" Text="все строки выше" OnClick="ButtonCopyUpAll_Click" />
+                        <dx:ASPxButton ID="ButtonCopyDownAll" runat="server" Text="все строки ниже" OnClick="ButtonCopyDownAll_Click" />
                         <dx:ASPxButton ID="Button_CopyRow" runat="server" Text="Копировать строку" OnClick="Button_CopyRow_Click" />
                         <dx:ASPxButton ID="Button_PasteRow" runat="server" Text="Вставить в строку" OnClick="Button_PasteRow_Click" />
                     </dx:PanelContent>

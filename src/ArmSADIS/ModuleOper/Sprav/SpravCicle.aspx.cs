@@ -536,7 +536,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             if ((gridCiclic.VisibleRowCount == 0) || (gridCiclic.FocusedRowIndex == 0)) return;
             FillVars();
             int ciclicDest = Convert.ToInt32(gridCiclic.GetRowValues(gridCiclic.FocusedRowIndex, "CiclicId"));
-            // Copies from the row directly above into the focused row, within the same year.
+            // Copies the focused row's values into the row directly above, within the same year.
             string ciclicSource = Convert.ToString(gridCiclic.GetRowValues(gridCiclic.FocusedRowIndex - 1, "CiclicId"));
             ExceptionHandler.CheckIfErrorDB(QueriesSpravSql.Copy_CiclicDetails(ciclicDest, ciclicSource, year, year), ExceptionAction.eaErrorPage); 
             gridCiclic.DataBind();
@@ -558,7 +558,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             FillVars();
             int ciclicDest = Convert.ToInt32(gridCiclic.GetRowValues(gridCiclic.FocusedRowIndex, "CiclicId"));
             string ciclicSource = "";
-            // The source is a comma-separated list of the ids of all rows above the focused one.
+            // The targets are a comma-separated list of the ids of all rows above the focused one.
             // For example, focus on row 3 gives the ids of rows 0, 1 and 2, such as "5,7,9".
             for (int i = 0; i < gridCiclic.FocusedRowIndex; ++i)
             {
