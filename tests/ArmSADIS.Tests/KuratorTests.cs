@@ -69,7 +69,7 @@ namespace ArmSADIS.Tests
             }
         }
 
-        /// <summary>A curator (role 4) with all grid rows on one page, linked to the contract's object (KIND 3) and the contract (KIND 2); logged in.</summary>
+        /// <summary>A curator (role 4) with all grid rows on one page, linked to the contract's object (KIND 3) as SpravKurator links it; logged in.</summary>
         private static Browser Curator(Contract contract, out int user, string password = "Kurator1")
         {
             string login = Unique("kur");
@@ -78,7 +78,6 @@ namespace ArmSADIS.Tests
             if (contract != null)
             {
                 Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", user, contract.ObjectGuid);
-                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 2, @p1)", user, contract.ContractGuid);
             }
             var browser = new Browser();
             browser.Login(login, password);

@@ -56,12 +56,18 @@ namespace ArmSADIS.Classes
             }
         }
 
+        /// <summary>
+        /// Договоры, до которых доходят привязки пользователя: договоры его объектов, каждый один раз.
+        /// </summary>
         public static string GetUserContracts(int userIndex, out List<ContractItem> contracts)
         {
             contracts = new List<ContractItem>();
             try
             {
-                contracts = new ExistContract().GetExistContracts(userIndex);
+                foreach (ObjectItem obj in new KuratorObject().GetKuratorObjects(userIndex))
+                    if (!contracts.Exists(contract => contract.ContractId == obj.ContractId))
+                        contracts.Add(new ContractItem(0, obj.ContractId, obj.ContractorId, obj.BlockName, obj.ContractorName,
+                            obj.GeneralContractName, obj.GeneralContractorName, null));
                 return string.Empty;
             }
             catch (Exception ex)
