@@ -201,6 +201,9 @@ namespace ArmSADIS.Tests
             Assert.Contains("Акт № 1 за месяц", b.Html);
             Assert.Contains(c.Work, b.Html);
             Assert.Contains(">" + DateTime.Today.Year + "<", b.Html);
+            Match icon = Regex.Match(b.Html, "<img [^>]*src=\"/([^\"]+)\" alt=\"Удалить\"");
+            Assert.True(icon.Success, "the delete icon has no image");
+            Assert.Contains("PNG", new Browser().Get(icon.Groups[1].Value));
 
             Post(b, "treeList", "DELETE|" + c.JournalInAct);
             Assert.True(WorkedScalar("SELECT C_ACT FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalInAct) is DBNull);

@@ -70,9 +70,9 @@
                     </dx:TreeListDataColumn>
                     <dx:TreeListDataColumn Caption=" ">
                         <DataCellTemplate>
-                            <dx:ASPxImage ID="imageEdit" runat="server" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
-                            <dx:ASPxImage ID="imageNew" runat="server" AlternateText="Добавить" Cursor="pointer" OnInit="imageNew_Init" />
-                            <dx:ASPxImage ID="imageDelete" runat="server" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init" />
+                            <dx:ASPxImage ID="imageEdit" runat="server" ImageUrl="~/Images/Buttons/edit.png" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
+                            <dx:ASPxImage ID="imageNew" runat="server" ImageUrl="~/Images/Buttons/add.png" AlternateText="Добавить" Cursor="pointer" OnInit="imageNew_Init" />
+                            <dx:ASPxImage ID="imageDelete" runat="server" ImageUrl="~/Images/Buttons/delete.png" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init" />
                         </DataCellTemplate>
                     </dx:TreeListDataColumn>
                 </Columns>
