@@ -563,15 +563,20 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void SpravUserGeneratesUsersForContractorsWithoutOne()
+        public void SpravUserGeneratesUsersForContractorsWithoutOneThatLogInWithThePasswordsFile()
         {
-            string name = Unique("Подрядчик ");
+            string number = new Random().Next(100000, 999999).ToString();
             Guid contractor;
-            WorkedObject(name, out contractor);
+            WorkedObject("ИП Сидоров-Ключ №" + number, out contractor);
             var browser = Admin("ModuleAdmin/Sprav/SpravUser.aspx");
-            Click(browser, "mGeneratePasswordsForAll");
+            string file = Click(browser, "mGeneratePasswordsForAll");
             Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString",
                 "SELECT U.C_ROLE FROM D_USER U JOIN D_USER_JOIN_SMETA J ON J.C_USER = U.C_USER AND J.KIND = 1 WHERE J.UNIQUE_VALUE = @p0", contractor)));
+            Match entry = Regex.Match(file, "Login: (\\S*" + number + ")\\s+Password: (\\S*)");
+            Assert.True(entry.Success, file);
+            var user = new Browser();
+            user.Login(entry.Groups[1].Value, entry.Groups[2].Value);
+            Assert.Contains("/ModuleUser/", user.Location.AbsolutePath);
         }
 
         [Fact]

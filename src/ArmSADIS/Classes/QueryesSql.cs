@@ -757,7 +757,7 @@ namespace ArmSADIS.Classes
             {
                 sqlCon.Open();
 
-                password = StringDecoder.ConvertToEng(login).Replace("\"", "").Replace(" ", "_").Replace("-", "");
+                password = StringDecoder.ConvertToEng(login).Replace("\"", "").Replace(" ", "_").Replace("-", "").Replace("№", "");
 
                 // создаем пароль для пользователя
                 Guid newPassword = Authorization.MakePwd(password, password.ToLower());
