@@ -227,6 +227,7 @@ namespace ArmSADIS.Tests
             Assert.Equal(200, Number(sheet, "H" + row));
             Assert.Equal(100, Number(sheet, "J" + row));
             Assert.Equal(300, Number(sheet, "AO" + row));
+            Assert.Equal(new object[] { "Объем, январь", "Объем, февраль", "Объем, итого" }, new[] { sheet.Cells["H10"].Value, sheet.Cells["J10"].Value, sheet.Cells["AO10"].Value });
         }
 
         [Fact]
