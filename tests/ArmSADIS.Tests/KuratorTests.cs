@@ -442,26 +442,39 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void AnalysisWorkbookIsMadeForTheContentAnalyst()
+        public void AnalysisWorkbookHoldsTheFiguresOfTheChosenYearAndMonths()
         {
             string login = Unique("ana");
             int user = Db.AddUser(login, "Analyst1", 5);
             Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
+            Db.Scalar("SmetaActiveConnectionString", // a work of 4 x 25 written into the journal in March 2027
+                "INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, NEWID(), 0); DECLARE @cr int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, N'1', 37, 48); DECLARE @gc int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@gc, @cr, 1, @p0, @p0, NEWID()); DECLARE @c int = SCOPE_IDENTITY(); " +
+                "DECLARE @o int = (SELECT ISNULL(MAX(C_OBJECT), 0) + 1 FROM D_OBJECT); " +
+                "INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE) VALUES (@o, 1, 1, 1, 1, @p0, @p0); " +
+                "INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@c, @o, 37, 48); " +
+                "DECLARE @oe int = (SELECT ISNULL(MAX(C_OBJECT_ELEMENT), 0) + 1 FROM D_OBJECT_ELEMENT); " +
+                "INSERT INTO D_OBJECT_ELEMENT (C_OBJECT_ELEMENT, C_ELEMENT, C_OBJECT, COUNT) VALUES (@oe, 1, @o, 1); " +
+                "INSERT INTO S_UNIT (N_UNIT, COMMA) VALUES (N'шт', 0); DECLARE @u int = SCOPE_IDENTITY(); " +
+                "INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, @u, 0, 1); DECLARE @w int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_MAKER (C_CONTRACTOR, DISPLAY_NAME, IS_ACTIVE, DATE_UPDATE, DATE_CREATE) VALUES (@cr, @p0, 1, GETDATE(), GETDATE()); DECLARE @mk int = SCOPE_IDENTITY(); " +
+                "INSERT INTO D_JOURNAL (C_OBJECT_ELEMENT, C_WORK, C_MAKER, C_WORK_TYPE, DATE, VALUE, IS_CONTROLLED, COSTONEWORK_NOW) VALUES (@oe, @w, @mk, 0, '2027-03-10', 4, 1, 25)", Unique("Анализ "));
             var b = new Browser();
             b.Login(login, "Analyst1");
             b.Get("ModuleAnalisys/Analisys.aspx");
-            Assert.Equal(HttpStatusCode.OK, b.Status);
-            Assert.Contains("Расчётный период за", b.Html);
-
             Post(b, "CheckBox_Region", "", F(b.Field("CheckBox_Region"), "on"));
             Assert.Contains("Район", Regex.Match(b.Html, "ComboBox_Level1_I\"[^>]*>.*?</select>", RegexOptions.Singleline).Value);
-
-            Post(b, "Button_RunReport");
+            Choose(b, "ComboBox_LevelYear", 2027);
+            Post(b, "Button_RunReport", "", F(b.Field("ComboBox_LevelMonthBegin"), "39", b.Field("ComboBox_LevelMonthEnd"), "40")); // March to April 2027
             Assert.Contains("Analisys.aspx?ID=", b.Location.PathAndQuery);
             b.FollowRefresh();
-            Match href = Regex.Match(b.Html, "href=\"([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
+            Match href = Regex.Match(b.Html, "href=\"/([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
             Assert.True(href.Success, Regex.Match(b.Html, "LabelRun\"[^>]*>[^<]*").Value);
-            Assert.StartsWith("PK", b.Get(href.Groups[1].Value.TrimStart('/')));
+            var client = (System.Net.Http.HttpClient)typeof(Browser).GetField("client", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(b);
+            var sheet = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(client.GetByteArrayAsync(href.Groups[1].Value).Result)).Workbook.Worksheets[1];
+            object fact = Convert.ToDouble(Db.Scalar("SmetaActiveConnectionString", "SELECT SUM(VALUE * COSTONEWORK_NOW) FROM D_JOURNAL WHERE DATE >= '2027-03-01' AND DATE < '2027-04-01'"));
+            Assert.Equal(new[] { "Март", 2027.0, fact, "Апрель", null }, new[] { sheet.Cells["A4"].Value, sheet.Cells["B4"].Value, sheet.Cells["D4"].Value, sheet.Cells["A5"].Value, sheet.Cells["A6"].Value });
         }
         [Fact]
         public void JournalShowsMessagesStatisticsAndExports()

@@ -598,6 +598,25 @@ namespace ArmSADIS.ModuleAnalisys
                     Level_OnlyInPlan,
                     eVirtualPath, 
                     UserName, out d_result);
+
+                // Any text from the query means failure; otherwise the months of the period go into
+                // the template copy under its column headings (row 3), one row each from row 4.
+                if (!string.IsNullOrEmpty(reportResult))
+                    throw new Exception(reportResult);
+                Ex = new MSO.Excel.Excel();
+                Ex.OpenDocument(reportPhisicalPatch);
+                int rowNum = 4;
+                foreach (DataRow r in d_result.Rows)
+                {
+                    Ex.SetValueStr("A" + rowNum, r["N_MONTH"].ToString());
+                    Ex.SetValueInt("B" + rowNum, Convert.ToInt32(r["YEAR"]), false);
+                    Ex.SetValueDouble("C" + rowNum, Convert.ToDouble(r["COST_PLAN"]));
+                    Ex.SetValueDouble("D" + rowNum, Convert.ToDouble(r["COST_FACT"]));
+                    rowNum++;
+                }
+                Ex.SaveDocument(reportPhisicalPatch, MSO.Excel.Excel.XlFileFormat.xlOpenXMLAddIn);
+                Ex.CloseDocument();
+                Ex.Dispose();
             }
 
             catch (Exception ex)
