@@ -87,6 +87,7 @@ namespace ArmSADIS.Tests
             Assert.EndsWith("/ModuleUser/UserInfo.aspx", browser.Location.AbsolutePath);
             Assert.Equal(contractor, Label(browser.Html, "Label_ContractorName2"));
             Assert.Equal(contractor, Label(browser.Html, "Label_InfoContractor2"));
+            Assert.DoesNotContain("(генеральный подрядчик)", browser.Html); // its contracts' general contractor is another one
             Assert.Equal("Госконтракт " + login + ", блок 1; ", Label(browser.Html, "Label_ContractList2"));
             Assert.Equal("1", Label(browser.Html, "Label_ObjectRoad2"));
             Assert.Equal("12,5", Label(browser.Html, "Label_ObjectLength2"));

@@ -244,6 +244,7 @@ namespace ArmSADIS.Tests
                 GenContract = Worked("INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, C_GENERAL_CONTRACTOR, C_TYPE_CONTRACT, NUMBER, DATE_BEGIN, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, @p1, 1, @p2, '2025-01-01', 13, 24)",
                     "ГК-" + Tag, genContractor, "N" + Tag);
                 Contractor = Worked("INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0)", ContractorName, ContractorGuid);
+                Db.Scalar(Wrk, "UPDATE D_GENERAL_CONTRACTOR SET C_CONTRACTOR = @p0 WHERE C_GENERAL_CONTRACTOR = @p1", Contractor, genContractor); // the contractor is the general contractor
                 Id = Worked("INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, @p2, @p3, NEWID())",
                     GenContract, Contractor, "К-" + Tag, "Блок " + Tag);
                 Db.Scalar(Wrk, "INSERT INTO D_OBJECT (C_OBJECT, C_TYPE_OBJECT, C_REGION, C_ROAD, C_EXPL_CATEGORY, N_OBJECT, CODE, LENGTH, BEGKM, ENDKM) "
