@@ -19,8 +19,9 @@ namespace DevExpress.Web.ASPxPopupControl
     public enum PopupVerticalAlign { NotSet, WindowCenter, Middle, TopSides, BottomSides, Above, Below }
     public enum CloseAction { None, CloseButton, OuterMouseClick, MouseOut }
 
-    /// <summary>A window (fixed div) shown on page load or by the client Show()/Hide(); its content can be re-rendered by PerformCallback.</summary>
-    public class ASPxPopupControl : ASPxWebControl
+    /// <summary>A window (fixed div) shown on page load or by the client Show()/Hide(); its content can be re-rendered by PerformCallback.
+    /// As in DevExpress, the window's client visibility is posted back: a window the user closed stays closed after a postback.</summary>
+    public class ASPxPopupControl : ASPxWebControl, IPostBackDataHandler
     {
         static readonly object EventWindowCallback = new object();
         readonly ContentControlCollection content;
@@ -69,6 +70,17 @@ namespace DevExpress.Web.ASPxPopupControl
             return RenderContent();
         }
 
+        bool IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            var posted = postCollection[UniqueID + "$V"];
+            if (posted != null) ShowOnPageLoad = posted == "1";
+            return false;
+        }
+
+        void IPostBackDataHandler.RaisePostDataChangedEvent() { }
+
+        protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); Page.RegisterRequiresPostBack(this); }
+
         string RenderContent()
         {
             var sw = new StringWriter();
@@ -91,6 +103,7 @@ namespace DevExpress.Web.ASPxPopupControl
             RenderChildren(writer);
             writer.Write("</div>");
             if (ShowFooter) writer.Write("<div class=\"dxpcFooter\">" + HttpUtility.HtmlEncode(FooterText) + "</div>");
+            writer.Write("<input type=\"hidden\" id=\"" + ClientID + "_V\" name=\"" + UniqueID + "$V\" value=\"" + (display == "block" ? "1" : "0") + "\"/>");
             RenderClientObject(writer);
             writer.Write("</div>");
         }

@@ -114,6 +114,7 @@ var dx = window.dx || (function () {
         var el = this.GetMainElement(), mb = document.getElementById(this.id + '_MB');
         if (el) el.style.display = v ? (this.type == 'Popup' || this.type == 'Panel' ? 'block' : '') : 'none';
         if (mb) mb.style.display = v ? 'block' : 'none';
+        var shown = document.getElementById(this.id + '_V'); if (shown) shown.value = v ? '1' : '0';
     };
     P.SetHeaderText = function (t) { var h = this.GetMainElement().querySelector('.dxpcHeader span'); if (h) h.textContent = t; };
     P.SetEnabled = function (v) { var i = this.input(); if (i) i.disabled = !v; };
