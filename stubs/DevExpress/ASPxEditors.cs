@@ -475,12 +475,10 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RenderEditor(HtmlTextWriter writer)
         {
+            // A text input: MS AJAX's partial postback sends text inputs, not number inputs; the server reads "1.5" and "1,5".
             AddInputAttributes(writer, "NumberChanged");
-            writer.AddAttribute(HtmlTextWriterAttribute.Type, "number");
-            writer.AddAttribute("step", NumberType == SpinEditNumberType.Integer ? "1" : "any");
-            if (MaxValue > MinValue || MinValue != 0) writer.AddAttribute("min", MinValue.ToString(CultureInfo.InvariantCulture));
-            if (MaxValue > MinValue) writer.AddAttribute("max", MaxValue.ToString(CultureInfo.InvariantCulture));
-            writer.AddAttribute(HtmlTextWriterAttribute.Value, Value == null ? "" : ((decimal)Value).ToString(CultureInfo.InvariantCulture));
+            writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();
         }
@@ -533,11 +531,10 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RenderEditor(HtmlTextWriter writer)
         {
+            // A text input with the day in the page's culture (MS AJAX's partial postback does not send date inputs).
             AddInputAttributes(writer, "DateChanged");
-            writer.AddAttribute(HtmlTextWriterAttribute.Type, "date");
-            if (MinDate != DateTime.MinValue) writer.AddAttribute("min", MinDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            if (MaxDate != DateTime.MinValue) writer.AddAttribute("max", MaxDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            writer.AddAttribute(HtmlTextWriterAttribute.Value, Value == null ? "" : Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
             writer.RenderBeginTag(HtmlTextWriterTag.Input);
             writer.RenderEndTag();
         }

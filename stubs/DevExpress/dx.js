@@ -140,9 +140,10 @@ var dx = window.dx || (function () {
     };
     P.GetChecked = function () { return this.input().checked; };
     P.SetChecked = function (v) { this.input().checked = !!v; };
-    P.GetDate = function () { var v = this.input().value; return v ? new Date(v) : null; };
-    P.SetDate = function (d) { this.input().value = d ? d.getFullYear() + '-' + ('0' + (d.getMonth() + 1)).slice(-2) + '-' + ('0' + d.getDate()).slice(-2) : ''; };
-    P.GetNumber = function () { var v = this.input().value; return v === '' ? null : parseFloat(v); };
+    // dates as the page shows them: dd.MM.yyyy
+    P.GetDate = function () { var m = /^(\d{1,2})\.(\d{1,2})\.(\d{4})$/.exec(this.input().value); return m ? new Date(m[3], m[2] - 1, m[1]) : null; };
+    P.SetDate = function (d) { this.input().value = d ? ('0' + d.getDate()).slice(-2) + '.' + ('0' + (d.getMonth() + 1)).slice(-2) + '.' + d.getFullYear() : ''; };
+    P.GetNumber = function () { var v = this.input().value; return v === '' ? null : parseFloat(v.replace(',', '.')); };
     P.SetNumber = function (n) { this.input().value = n == null ? '' : n; };
     P.GetSelectedIndex = function () { var i = this.input(); return i.selectedIndex == null ? -1 : i.selectedIndex - (i.options.length && i.options[0].value === '' && !i.multiple ? 1 : 0); };
     P.SetSelectedIndex = function (n) { var i = this.input(); i.selectedIndex = n + (i.options.length && i.options[0].value === '' && !i.multiple ? 1 : 0); };
