@@ -541,12 +541,11 @@ namespace DevExpress.Web.ASPxUploadControl
     public delegate void FileUploadCompleteEventHandler(object sender, FileUploadCompleteEventArgs e);
     public delegate void FilesUploadCompleteEventHandler(object sender, FilesUploadCompleteEventArgs e);
 
-    /// <summary>File inputs; the client Upload() (or the upload button) posts the form and raises FileUploadComplete/FilesUploadComplete,
-    /// whose CallbackData/ErrorText reach the client FileUploadComplete/FilesUploadComplete handlers after the reload.</summary>
+    /// <summary>File inputs; the client Upload() (or the upload button) posts the form with its files itself, as a multipart request outside
+    /// any update panel, which raises FileUploadComplete/FilesUploadComplete and answers only their CallbackData/ErrorText to the client
+    /// FileUploadComplete/FilesUploadComplete handlers; the page stays as it is.</summary>
     public class ASPxUploadControl : ASPxWebControl, IPostBackEventHandler
     {
-        string resultData, resultError;
-        bool uploaded;
         [PersistenceMode(PersistenceMode.InnerProperty)] public UploadControlValidationSettings ValidationSettings { get; } = new UploadControlValidationSettings();
         [PersistenceMode(PersistenceMode.InnerProperty)] public ClientSideEvents ClientSideEvents { get; } = new ClientSideEvents();
         [PersistenceMode(PersistenceMode.InnerProperty)] public ImageProperties BrowseButton { get; } = new ImageProperties();
@@ -590,7 +589,7 @@ namespace DevExpress.Web.ASPxUploadControl
 
         public void RaisePostBackEvent(string eventArgument)
         {
-            uploaded = true;
+            string resultData = null, resultError = null;
             var files = UploadedFiles;
             foreach (var f in files)
             {
@@ -599,17 +598,18 @@ namespace DevExpress.Web.ASPxUploadControl
             }
             var all = new FilesUploadCompleteEventArgs();
             if (FilesUploadComplete != null) { FilesUploadComplete(this, all); resultData = all.CallbackData ?? resultData; resultError = all.ErrorText ?? resultError; }
+            // The upload's own request (dx.js Upload) gets the result only, not the page.
+            var response = Page.Response;
+            response.Clear();
+            response.ContentType = "application/json";
+            response.Write("{\"callbackData\":" + Js(resultData ?? "") + ",\"errorText\":" + Js(resultError ?? "") + ",\"isValid\":" + (string.IsNullOrEmpty(resultError) ? "true" : "false") + "}");
+            response.End();
         }
 
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
             if (Page.Form != null) Page.Form.Enctype = "multipart/form-data";
-        }
-
-        protected override void GetClientProperties(List<string> props)
-        {
-            if (uploaded) props.Add("uploaded:{callbackData:" + Js(resultData ?? "") + ",errorText:" + Js(resultError ?? "") + ",isValid:" + (string.IsNullOrEmpty(resultError) ? "true" : "false") + "}");
         }
 
         protected override void Render(HtmlTextWriter writer)

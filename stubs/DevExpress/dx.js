@@ -8,7 +8,6 @@ var dx = window.dx || (function () {
         o.name = name; o.id = id; o.type = type; o.uid = uid; o.p = p; o.ev = ev;
         for (var k in p) if (k.indexOf('cp') == 0) o[k] = p[k];
         dx.objs[id] = o; window[name] = o;
-        if (type == 'Upload' && p.uploaded) setTimeout(function () { o.raise('FileUploadComplete', p.uploaded); o.raise('FilesUploadComplete', p.uploaded); }, 0);
         o.raise('Init', {});
     };
     dx.raise = function (id, name, e) { var o = dx.objs[id]; return o ? o.raise(name, e) : e; };
@@ -231,7 +230,22 @@ var dx = window.dx || (function () {
     };
     P.GetTab = function (i) { var t = document.getElementById(this.id + '_T' + i); return t ? { index: i, SetVisible: function (v) { t.style.display = v ? 'inline-block' : 'none'; }, SetEnabled: function (v) { t.disabled = !v; } } : null; };
     // upload
-    P.Upload = function () { this.raise('FileUploadStart', {}); dx.post(this, 'UPLOAD'); };
+    // As DevExpress's upload does, the form goes with its files in a multipart request of its own (a postback of an update panel
+    // would leave the files out); the answer is the result of the server's upload events, and the page stays.
+    P.Upload = function () {
+        var o = this, f = document.forms[0], data = new FormData(f), x = new XMLHttpRequest();
+        o.raise('FileUploadStart', {});
+        data.set('__EVENTTARGET', o.uid); data.set('__EVENTARGUMENT', 'UPLOAD');
+        x.open('POST', f.action || location.href, true);
+        x.onreadystatechange = function () {
+            if (x.readyState != 4) return;
+            var e; try { e = JSON.parse(x.responseText); } catch (err) { e = { callbackData: '', errorText: x.statusText, isValid: false }; }
+            var inputs = o.GetMainElement().querySelectorAll('input[type=file]');
+            for (var i = 0; i < inputs.length; i++) inputs[i].value = '';
+            o.raise('FileUploadComplete', e); o.raise('FilesUploadComplete', e);
+        };
+        x.send(data);
+    };
     // A partial update of MS AJAX puts an update panel's new markup in without running its scripts: the client objects of
     // the controls in it are made here, once the page's script manager has started.
     window.addEventListener('load', function () {
