@@ -107,11 +107,13 @@ namespace DevExpress.Web.ASPxEditors
         public object DataSource;
         public Type ValueType;
         public bool Bound;
+        // A value set (by Bind/Eval or code) that no item holds yet: it is selected once the items are bound.
+        object pending;
 
         public int SelectedIndex
         {
             get { for (int i = 0; i < Items.Count; i++) if (Items[i].Selected) return i; return -1; }
-            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; }
+            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; pending = null; }
         }
 
         public ListEditItem SelectedItem
@@ -123,7 +125,7 @@ namespace DevExpress.Web.ASPxEditors
         public object Value
         {
             get { var i = SelectedItem; return i == null ? null : i.Value; }
-            set { SelectedIndex = Items.IndexOfValue(Convert(value)); }
+            set { int i = Items.IndexOfValue(Convert(value)); SelectedIndex = i; if (i < 0) pending = value; }
         }
 
         public object Convert(object value) { return ValueType == null ? value : DataHelper.Convert2(value, ValueType); }
@@ -133,7 +135,7 @@ namespace DevExpress.Web.ASPxEditors
         {
             var data = DataHelper.Select(owner, DataSource, DataSourceID, DataMember);
             if (data == null) return;
-            object keep = Value;
+            object keep = Value ?? pending;
             Items.Clear();
             foreach (var row in data)
             {
