@@ -130,6 +130,9 @@ namespace DevExpress.Web.ASPxEditors
 
         public object Convert(object value) { return ValueType == null ? value : DataHelper.Convert2(value, ValueType); }
 
+        /// <summary>Gives the items written in the markup values of ValueType.</summary>
+        public void ConvertItems() { foreach (var it in Items) it.Value = Convert(it.Value); }
+
         /// <summary>Replaces the items with the rows of the data source, keeping every field of each row.</summary>
         public void Bind(Control owner)
         {
@@ -285,6 +288,12 @@ namespace DevExpress.Web.ASPxEditors
             if (DataBound != null) DataBound(this, EventArgs.Empty);
         }
 
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            list.ConvertItems();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
@@ -389,6 +398,12 @@ namespace DevExpress.Web.ASPxEditors
             list.Bind(this);
             requiresBinding = false;
             if (DataBound != null) DataBound(this, EventArgs.Empty);
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            list.ConvertItems();
         }
 
         protected override void OnLoad(EventArgs e)
