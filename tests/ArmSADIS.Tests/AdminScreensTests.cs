@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -543,26 +544,35 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void AdminNewsAddsNewsForApplicationsAndRequiresEveryField()
+        public void AdminNewsAddsNewsForApplicationsAndRequiresEveryFieldThenExportsTheChosenFormat()
         {
             string title = Unique("Новость ");
-            var browser = Admin("ModuleAdmin/AdminNews.aspx");
-            string grid = Uid(browser, "gridNews");
-            browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
-            var row = new Dictionary<string, string>
+            using (var chromium = new Chromium())
             {
-                { Editor(browser, 1), "2030-01-01" }, { Editor(browser, 2), "2030-12-31" }, { Editor(browser, 3), title },
-                { Editor(browser, 4), "" }, { Editor(browser, 5), "2" }, { Editor(browser, 6), "on" }
-            };
-            browser.PostBack(row, grid, "UPDATE");
-            Assert.Contains("Пожалуйста, заполните все поля.", browser.Html);
+                chromium.Login(SuperAdmin, SuperPassword);
+                chromium.Go("ModuleAdmin/AdminNews.aspx");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Добавить")));
+                chromium.Type("input[id$=DXEditor1_I]", "01.01.2030");
+                chromium.Type("input[id$=DXEditor2_I]", "31.12.2030");
+                chromium.Type("input[id$=DXEditor3_I]", title);
+                chromium.Find("select[id$=DXEditor5_I] option[value='2']").Click();
+                chromium.Click("input[id$=DXEditor6_I]");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Сохранить")));
+                Assert.Contains("Пожалуйста, заполните все поля.", chromium.Text);
 
-            row[Editor(browser, 4)] = "Текст новости";
-            row[browser.Field("lbLink")] = "4";
-            browser.PostBack(row, grid, "UPDATE");
-            int news = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_NEWS FROM D_NEWS WHERE N_NEWS = @p0 AND C_APPLICATION = 2", title));
-            Assert.Equal(4, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_APPLICATION FROM D_NEWS_APPLICATION WHERE C_NEWS = @p0", news)));
-            Assert.Contains(title, browser.Html);
+                chromium.Type("textarea[id$=DXEditor4_I]", "Текст новости");
+                chromium.Find("select[id$=lbLink_I] option[value='4']").Click();
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Сохранить")));
+                Assert.Contains(title, chromium.Text);
+                int news = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_NEWS FROM D_NEWS WHERE N_NEWS = @p0 AND C_APPLICATION = 2 AND DATE_BEGIN = @p1 AND DATE_END = @p2",
+                    title, new DateTime(2030, 1, 1), new DateTime(2030, 12, 31)));
+                Assert.Equal(4, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_APPLICATION FROM D_NEWS_APPLICATION WHERE C_NEWS = @p0", news)));
+
+                chromium.Find("select[id$=cbExportFormat_I] option[value='EtXlsx']").Click();
+                chromium.ClickButton("Выгрузить");
+                Assert.True(chromium.WaitFor(() => Directory.GetFiles(chromium.Downloads, "*.xlsx").Length > 0), chromium.Text);
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]
@@ -667,20 +677,32 @@ namespace ArmSADIS.Tests
         public void MessagesWithoutReceiverIsKeptAsDraftThenDeleted()
         {
             string subject = Unique("Черновик ");
-            var browser = Admin("ModuleAdmin/Messages.aspx");
-            Click(browser, "ASPxMenu2", "5");
-            Click(browser, "btnSendMessage", "", new Dictionary<string, string> { { browser.Field("tbSubject"), subject }, { browser.Field("tbMessage"), "Текст" } });
-            Assert.True(Shown(browser, "pcConformation"));
-            Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_MESSAGE FROM D_MESSAGE WHERE N_SUBJECT = @p0", subject));
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(SuperAdmin, SuperPassword);
+                chromium.Go("ModuleAdmin/Messages.aspx");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Написать")));
+                chromium.Type("input[id$=tbSubject_I]", subject);
+                chromium.Type("textarea[id$=tbMessage_I]", "Текст");
+                chromium.ClickButton("Отправить");
+                Assert.Contains("Получатель не выбран.", chromium.Text);
+                chromium.ClickButton("Сохранить");
+                Assert.Contains("Сообщение сохранено в черновиках.", chromium.Text);
+                chromium.ClickButton("OK");
 
-            Click(browser, "btnConfirmAccept", "", new Dictionary<string, string> { { browser.Field("tbSubject"), subject }, { browser.Field("tbMessage"), "Текст" } });
-            Assert.Contains("Сообщение сохранено в черновиках.", browser.Html);
-            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_MESSAGE WHERE N_SUBJECT = @p0 AND DATE_SENT IS NOT NULL", subject)));
-
-            Click(browser, "ASPxMenu2", "2");
-            Assert.Contains(subject, browser.Html);
-            browser.PostBack(new Dictionary<string, string> { { Uid(browser, "gvDraft") + "$FR", "0" } }, ButtonByText(browser, "Удалить"));
-            Assert.Contains("Черновик удален.", browser.Html);
+                // the draft opened for editing and closed by the window's cross does not come back with the next postback
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Черновики")));
+                chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td[contains(., '" + subject + "')]]/td[2]")));
+                chromium.ClickButton("Изменить");
+                Assert.Equal(subject, chromium.Find("input[id$=tbSubject_I]").GetAttribute("value"));
+                chromium.Click("[id$=pcNewMessage] .dxpcHeader a");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Черновики")));
+                Assert.False(chromium.Find("[id$=pcNewMessage]").Displayed);
+                chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td[contains(., '" + subject + "')]]/td[2]")));
+                chromium.ClickButton("Удалить");
+                Assert.Contains("Черновик удален.", chromium.Text);
+                chromium.AssertNoScriptErrors();
+            }
             Assert.Null(Db.Scalar("SmetaDBConnectionString", "SELECT C_MESSAGE FROM D_MESSAGE WHERE N_SUBJECT = @p0", subject));
         }
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
-using System.Net.Http;
-using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -102,13 +101,23 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void NakrutkiAdd()
+        public void NakrutkiAddsAMarkupWithThePercentAndOrderTyped()
         {
-            var b = Operator();
-            b.Get("ModuleOper/Nakrutki.aspx");
-            string name = Unique("Накрутка ");
-            AddRow(b, "gvNakrutki", "1", name, "2", "12", "3", "5");
-            Assert.Equal(12.0, Convert.ToDouble(Active("SELECT PERCENT_VALUE FROM D_NAKRUTKI WHERE N_NAKRUTKI = @p0", name)));
+            string login = Unique("op"), name = Unique("Накрутка ");
+            Db.AddUser(login, "Oper1pwd", 2);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(login, "Oper1pwd");
+                chromium.Go("ModuleOper/Nakrutki.aspx");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Добавить")));
+                chromium.Type("input[id$=DXEditor1_I]", name);
+                chromium.Type("input[id$=DXEditor2_I]", "12,5");
+                chromium.Type("input[id$=DXEditor3_I]", "3");
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Сохранить")));
+                chromium.AssertNoScriptErrors();
+            }
+            Assert.Equal(12.5, Convert.ToDouble(Active("SELECT PERCENT_VALUE FROM D_NAKRUTKI WHERE N_NAKRUTKI = @p0", name)));
+            Assert.Equal(3, Convert.ToInt32(Active("SELECT SORT FROM D_NAKRUTKI WHERE N_NAKRUTKI = @p0", name)));
         }
 
         [Fact]
@@ -417,19 +426,6 @@ namespace ArmSADIS.Tests
         }
 
         /// <summary>Posts a file to an upload control as its upload postback does (multipart, with the page's hidden fields).</summary>
-        private static void Upload(Browser b, string id, string fileName, string content)
-        {
-            var form = new MultipartFormDataContent();
-            foreach (Match hidden in Regex.Matches(b.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                if (hidden.Groups[1].Value != "__EVENTTARGET")
-                    form.Add(new StringContent(System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
-            string name = Regex.Match(b.Html, "type=\"file\" id=\"[^\"]*\" name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
-            form.Add(new StringContent(name), "__EVENTTARGET");
-            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), name, fileName);
-            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
-            Assert.Equal(HttpStatusCode.OK, client.PostAsync(b.Location.PathAndQuery, form).Result.StatusCode);
-        }
-
         [Fact]
         public void ObjectElementsFiltersByRegionRoadAndObjectShowsTheObjectsOfAnElementAndExports()
         {
@@ -558,26 +554,35 @@ namespace ArmSADIS.Tests
         [Fact]
         public void ExchangeFilesSendsAFileThatTheReceiverDownloads()
         {
-            string login = Unique("rcv");
+            string sender = Unique("op"), login = Unique("rcv");
+            Db.AddUser(sender, "Oper1pwd", 2);
             int receiver = Db.AddUser(login, "Oper1pwd", 2);
             string description = Unique("Описание "), fileName = Unique("smeta") + ".txt", content = "Содержимое " + Guid.NewGuid();
-            var b = Operator();
-            b.Get("ModuleOper/ExchangeFiles.aspx");
-            Button(b, "ASPxButton1");
-            Assert.Contains("cbReceiver", b.Html); // no receiver chosen: the first step stays
-            Button(b, "ASPxButton1", F(b.Field("cbReceiver"), receiver.ToString()));
-            Button(b, "ASPxButton2", F(b.Field("memoDescription"), description));
-            Upload(b, "UploadControl", fileName, content);
+            string file = Path.Combine(Path.GetTempPath(), fileName);
+            File.WriteAllText(file, content);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(sender, "Oper1pwd");
+                chromium.Go("ModuleOper/ExchangeFiles.aspx");
+                chromium.Find("select[id$=cbReceiver_I] option[value='" + receiver + "']").Click();
+                chromium.ClickButton("Далее");
+                chromium.Type("textarea[id$=memoDescription_I]", description);
+                chromium.ClickButton("Далее");
+                chromium.Find("input[type=file]").SendKeys(file);
+                chromium.Click(chromium.Driver.FindElement(By.LinkText("Отправить")));
+                chromium.AssertNoScriptErrors();
+            }
+            File.Delete(file);
             Assert.Equal(fileName, Db.Scalar("SmetaDBConnectionString", "SELECT N_FILENAME FROM D_EXCHANGE WHERE C_RECEIVER = @p0 AND N_COMMENT = @p1", receiver, description));
 
-            var r = new Browser();
-            r.Login(login, "Oper1pwd");
-            r.Get("ModuleOper/ExchangeFiles.aspx");
-            int row = Regex.Matches(r.Html.Substring(0, r.Html.IndexOf(fileName)), "cbDownload.PerformCallback").Count - 1;
-            string answer = Callback(r, "ASPxCallback1", row.ToString());
-            string url = Regex.Match(answer, "\u0001R(.*)$").Groups[1].Value;
-            Assert.True(url.Contains("LoadPage.aspx?ID=" + fileName), answer);
-            Assert.Equal(content, r.Get("ModuleOper/" + url.Substring(url.LastIndexOf('/') + 1)));
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(login, "Oper1pwd");
+                chromium.Go("ModuleOper/ExchangeFiles.aspx");
+                chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td[text()='" + description + "']]//a[text()='Скачать']")));
+                string downloaded = Path.Combine(chromium.Downloads, fileName);
+                Assert.True(chromium.WaitFor(() => File.Exists(downloaded) && File.ReadAllText(downloaded) == content), chromium.Text);
+            }
         }
 
         [Fact]
@@ -595,6 +600,27 @@ namespace ArmSADIS.Tests
             Assert.StartsWith("0|", Callback(b, "ASPxCallback1", row.ToString())); // no redirect to the download
             b.Get("ModuleOper/LoadPage.aspx?ID=web.config&ALIAS=../../web.config");
             Assert.Contains("Файл не найден.", b.Html);
+        }
+
+        [Fact]
+        public void RoadObjectsEditFormOpensWithTheObjectsTypeAndCategory()
+        {
+            string login = Unique("op"), name = Unique("Объект ");
+            Db.AddUser(login, "Oper1pwd", 2);
+            int region, road, element, objectElement;
+            AddObject(name, out region, out road, out element, out objectElement);
+            int category = NewId("INSERT INTO S_EXPL_CATEGORY (N_EXPL_CATEGORY, NAME_EXPL_CATEGORY) VALUES (@p0, @p0)", Unique("Кат "));
+            Active("UPDATE D_OBJECT SET C_EXPL_CATEGORY = @p0 WHERE N_OBJECT = @p1", category, name);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(login, "Oper1pwd");
+                chromium.Go("ModuleOper/RoadObject/RoadObjects.aspx");
+                chromium.Click("select[id$=RegionList_I] option[value='" + region + "']");
+                chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td[text()='" + name + "']]//a[text()='Изменить']")));
+                Assert.Equal("1", chromium.Find("select[id*=cbTypeObject]").GetAttribute("value"));
+                Assert.Equal(category.ToString(), chromium.Find("select[id*=cbExplCategory]").GetAttribute("value"));
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]
