@@ -107,11 +107,13 @@ namespace DevExpress.Web.ASPxEditors
         public object DataSource;
         public Type ValueType;
         public bool Bound;
+        // A value set (by Bind/Eval or code) that no item holds yet: it is selected once the items are bound.
+        object pending;
 
         public int SelectedIndex
         {
             get { for (int i = 0; i < Items.Count; i++) if (Items[i].Selected) return i; return -1; }
-            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; }
+            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; pending = null; }
         }
 
         public ListEditItem SelectedItem
@@ -123,17 +125,20 @@ namespace DevExpress.Web.ASPxEditors
         public object Value
         {
             get { var i = SelectedItem; return i == null ? null : i.Value; }
-            set { SelectedIndex = Items.IndexOfValue(Convert(value)); }
+            set { int i = Items.IndexOfValue(Convert(value)); SelectedIndex = i; if (i < 0) pending = value; }
         }
 
         public object Convert(object value) { return ValueType == null ? value : DataHelper.Convert2(value, ValueType); }
+
+        /// <summary>Gives the items written in the markup values of ValueType.</summary>
+        public void ConvertItems() { foreach (var it in Items) it.Value = Convert(it.Value); }
 
         /// <summary>Replaces the items with the rows of the data source, keeping every field of each row.</summary>
         public void Bind(Control owner)
         {
             var data = DataHelper.Select(owner, DataSource, DataSourceID, DataMember);
             if (data == null) return;
-            object keep = Value;
+            object keep = Value ?? pending;
             Items.Clear();
             foreach (var row in data)
             {
@@ -283,6 +288,12 @@ namespace DevExpress.Web.ASPxEditors
             if (DataBound != null) DataBound(this, EventArgs.Empty);
         }
 
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            list.ConvertItems();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
@@ -387,6 +398,12 @@ namespace DevExpress.Web.ASPxEditors
             list.Bind(this);
             requiresBinding = false;
             if (DataBound != null) DataBound(this, EventArgs.Empty);
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            list.ConvertItems();
         }
 
         protected override void OnLoad(EventArgs e)

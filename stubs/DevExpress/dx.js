@@ -8,7 +8,6 @@ var dx = window.dx || (function () {
         o.name = name; o.id = id; o.type = type; o.uid = uid; o.p = p; o.ev = ev;
         for (var k in p) if (k.indexOf('cp') == 0) o[k] = p[k];
         dx.objs[id] = o; window[name] = o;
-        if (type == 'Upload' && p.uploaded) setTimeout(function () { o.raise('FileUploadComplete', p.uploaded); o.raise('FilesUploadComplete', p.uploaded); }, 0);
         o.raise('Init', {});
     };
     dx.raise = function (id, name, e) { var o = dx.objs[id]; return o ? o.raise(name, e) : e; };
@@ -114,6 +113,7 @@ var dx = window.dx || (function () {
         var el = this.GetMainElement(), mb = document.getElementById(this.id + '_MB');
         if (el) el.style.display = v ? (this.type == 'Popup' || this.type == 'Panel' ? 'block' : '') : 'none';
         if (mb) mb.style.display = v ? 'block' : 'none';
+        var shown = document.getElementById(this.id + '_V'); if (shown) shown.value = v ? '1' : '0';
     };
     P.SetHeaderText = function (t) { var h = this.GetMainElement().querySelector('.dxpcHeader span'); if (h) h.textContent = t; };
     P.SetEnabled = function (v) { var i = this.input(); if (i) i.disabled = !v; };
@@ -139,9 +139,10 @@ var dx = window.dx || (function () {
     };
     P.GetChecked = function () { return this.input().checked; };
     P.SetChecked = function (v) { this.input().checked = !!v; };
-    P.GetDate = function () { var v = this.input().value; return v ? new Date(v) : null; };
-    P.SetDate = function (d) { this.input().value = d ? d.getFullYear() + '-' + ('0' + (d.getMonth() + 1)).slice(-2) + '-' + ('0' + d.getDate()).slice(-2) : ''; };
-    P.GetNumber = function () { var v = this.input().value; return v === '' ? null : parseFloat(v); };
+    // dates as the page shows them: dd.MM.yyyy
+    P.GetDate = function () { var m = /^(\d{1,2})\.(\d{1,2})\.(\d{4})$/.exec(this.input().value); return m ? new Date(m[3], m[2] - 1, m[1]) : null; };
+    P.SetDate = function (d) { this.input().value = d ? ('0' + d.getDate()).slice(-2) + '.' + ('0' + (d.getMonth() + 1)).slice(-2) + '.' + d.getFullYear() : ''; };
+    P.GetNumber = function () { var v = this.input().value; return v === '' ? null : parseFloat(v.replace(',', '.')); };
     P.SetNumber = function (n) { this.input().value = n == null ? '' : n; };
     P.GetSelectedIndex = function () { var i = this.input(); return i.selectedIndex == null ? -1 : i.selectedIndex - (i.options.length && i.options[0].value === '' && !i.multiple ? 1 : 0); };
     P.SetSelectedIndex = function (n) { var i = this.input(); i.selectedIndex = n + (i.options.length && i.options[0].value === '' && !i.multiple ? 1 : 0); };
@@ -229,7 +230,22 @@ var dx = window.dx || (function () {
     };
     P.GetTab = function (i) { var t = document.getElementById(this.id + '_T' + i); return t ? { index: i, SetVisible: function (v) { t.style.display = v ? 'inline-block' : 'none'; }, SetEnabled: function (v) { t.disabled = !v; } } : null; };
     // upload
-    P.Upload = function () { this.raise('FileUploadStart', {}); dx.post(this, 'UPLOAD'); };
+    // As DevExpress's upload does, the form goes with its files in a multipart request of its own (a postback of an update panel
+    // would leave the files out); the answer is the result of the server's upload events, and the page stays.
+    P.Upload = function () {
+        var o = this, f = document.forms[0], data = new FormData(f), x = new XMLHttpRequest();
+        o.raise('FileUploadStart', {});
+        data.set('__EVENTTARGET', o.uid); data.set('__EVENTARGUMENT', 'UPLOAD');
+        x.open('POST', f.action || location.href, true);
+        x.onreadystatechange = function () {
+            if (x.readyState != 4) return;
+            var e; try { e = JSON.parse(x.responseText); } catch (err) { e = { callbackData: '', errorText: x.statusText, isValid: false }; }
+            var inputs = o.GetMainElement().querySelectorAll('input[type=file]');
+            for (var i = 0; i < inputs.length; i++) inputs[i].value = '';
+            o.raise('FileUploadComplete', e); o.raise('FilesUploadComplete', e);
+        };
+        x.send(data);
+    };
     // A partial update of MS AJAX puts an update panel's new markup in without running its scripts: the client objects of
     // the controls in it are made here, once the page's script manager has started.
     window.addEventListener('load', function () {
