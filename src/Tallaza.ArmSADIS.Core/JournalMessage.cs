@@ -19,5 +19,21 @@ namespace Tallaza.ArmSADIS.Core.ModuleUser.Journal.Models
 
         public JournalMessageTypes MessageType { get; set; }
         public string MessageText { get; set; }
+
+        /// <summary>
+        /// Тип сообщения словами (столбец «Тип» окна результатов проверки работы).
+        /// </summary>
+        public string MessageTypeText
+        {
+            get
+            {
+                switch (MessageType)
+                {
+                    case JournalMessageTypes.CalcWorkValueError: return "Ошибка объёма работ";
+                    case JournalMessageTypes.ProperVehiclesWorkingError: return "Ошибка работы ТС";
+                    default: return "Информация";
+                }
+            }
+        }
     }
 }

@@ -186,6 +186,7 @@ namespace ArmSADIS.Tests
             // no plan for the month: the check's warning is shown before the work is saved
             Assert.Contains("popupEdit.Show();", b.Html);
             Assert.Contains("превышает плановый", b.Html);
+            Assert.Contains(">Ошибка объёма работ<", b.Html);
             Assert.Equal(0, JournalCount(c));
             Send(b, "btnContinue");
 

@@ -250,7 +250,7 @@
                         <dx:ASPxGridView ID="gridEditMessages" runat="server" ClientInstanceName="gridEditMessages" DataSourceID="DSEditMessages"
                             AutoGenerateColumns="False" OnHtmlDataCellPrepared="gridMessages_HtmlDataCellPrepared" OnHtmlRowPrepared="gridMessages_HtmlRowPrepared">
                             <Columns>
-                                <dx:GridViewDataTextColumn FieldName="MessageType" Caption="Тип" />
+                                <dx:GridViewDataTextColumn FieldName="MessageTypeText" Caption="Тип" />
                                 <dx:GridViewDataTextColumn FieldName="MessageText" Caption="Сообщение" />
                             </Columns>
                         </dx:ASPxGridView>
