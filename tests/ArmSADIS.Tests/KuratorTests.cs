@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -26,7 +29,7 @@ namespace ArmSADIS.Tests
         {
             public string Name, Work, ObjectName;
             public int Id, Act, JournalFree, JournalInAct, JournalOld, Element, ObjectId, ActSanction, Sanction;
-            public string OldWork, SanctionName;
+            public string OldWork, SanctionName, GenContractor, GenContract;
             public Guid ObjectGuid, ContractGuid;
 
             public Contract()
@@ -47,9 +50,9 @@ namespace ArmSADIS.Tests
                 int work = Worked("INSERT INTO S_WORK (N_WORK, C_UNIT, CODE, COST_MATERIAL_NOW, PERIOD_REPEAT) VALUES (@p0, @p1, N'1.1', 100, 1)", Work, unit);
                 ContractGuid = Guid.NewGuid();
                 int contractor = Worked("INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, @p1, 0)", Unique("Подрядчик "), Guid.NewGuid());
-                int genContractor = Worked("INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR) VALUES (@p0)", Unique("Генподрядчик "));
+                int genContractor = Worked("INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR) VALUES (@p0)", GenContractor = Unique("Генподрядчик "));
                 int genContract = Worked("INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, C_GENERAL_CONTRACTOR, NUMBER, DATE_BEGIN, C_MONTH_BEGIN, C_MONTH_END) VALUES (@p0, @p1, N'ГК-1', '2024-01-01', 1, 12)",
-                    Unique("Госконтракт "), genContractor);
+                    GenContract = Unique("Госконтракт "), genContractor);
                 Id = Worked("INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, @p2, @p2, @p3)",
                     genContract, contractor, Name, ContractGuid);
                 WorkedScalar("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 12)", Id, ObjectId);
@@ -473,9 +476,18 @@ namespace ArmSADIS.Tests
             Assert.Contains(text, Callback(b, "callbackPanel", c.JournalFree.ToString()));
             b.Get("ModuleKurator/Journal.aspx");
             Assert.Matches(Regex.Escape(c.Work) + "(?:(?!</tr>).)*>2<", Callback(b, "callbackStat", ""));
+            // the export names the general contractor and the general contract of the chosen contract
             b.Get("ModuleKurator/Journal.aspx");
-            Post(b, "menuReports", "0");
-            Assert.StartsWith("PK", b.Html);
+            var form = Regex.Matches(b.Html, "<input[^>]*type=\"hidden\"[^>]*>").Cast<Match>().Where(m => Attr(m.Value, "name") != null)
+                .GroupBy(m => Attr(m.Value, "name")).ToDictionary(g => g.Key, g => Attr(g.First().Value, "value") ?? "");
+            form["__EVENTTARGET"] = Target(b, "menuReports");
+            form["__EVENTARGUMENT"] = "0";
+            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            byte[] file = client.PostAsync(b.Location.PathAndQuery, new StringContent(string.Join("&", form.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value))),
+                System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsByteArrayAsync().Result;
+            var cells = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(file)).Workbook.Worksheets[1].Cells.Select(cell => cell.Text).ToList();
+            Assert.Contains(c.GenContractor, cells);
+            Assert.Contains(c.GenContract, cells);
         }
 
         [Fact]

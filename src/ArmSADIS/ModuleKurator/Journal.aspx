@@ -15,6 +15,8 @@
                 <Columns>
                     <dx:ListBoxColumn FieldName="BlockName" />
                     <dx:ListBoxColumn FieldName="ContractorName" />
+                    <dx:ListBoxColumn FieldName="GenContractName" />
+                    <dx:ListBoxColumn FieldName="GenContractorName" />
                 </Columns>
             </dx:ASPxComboBox>
         </ContentTemplate>

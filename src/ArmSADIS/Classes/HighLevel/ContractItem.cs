@@ -12,8 +12,8 @@ namespace ArmSADIS.Classes.HighLevel
         public int ContractorId { get; set; }
         public string BlockName { get; set; }
         public string ContractorName { get; set; }
-        public string GeneralContractName { get; set; }
-        public string GeneralContractorName { get; set; }
+        public string GenContractName { get; set; }
+        public string GenContractorName { get; set; }
         public Guid? UniqueValue { get; set; }
 
         public ContractItem(int index, int contractId, int contractorId, string blockName, string contractorName,
@@ -24,8 +24,8 @@ namespace ArmSADIS.Classes.HighLevel
             ContractorId = contractorId;
             BlockName = blockName;
             ContractorName = contractorName;
-            GeneralContractName = generalContractName;
-            GeneralContractorName = generalContractorName;
+            GenContractName = generalContractName;
+            GenContractorName = generalContractorName;
             UniqueValue = uniqueValue;
         }
     }
