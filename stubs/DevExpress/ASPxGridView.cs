@@ -143,10 +143,8 @@ namespace DevExpress.Web.ASPxGridView
         public event ASPxGridViewTableDataCellEventHandler HtmlDataCellPrepared;
         public event ASPxGridViewEditFormEventHandler HtmlEditFormCreated;
         public event ASPxGridViewEditorEventHandler CellEditorInitialize;
-#pragma warning disable 67 // the filter row uses text inputs; these are accepted from markup but not raised
         public event ASPxGridViewEditorCreateEventHandler AutoFilterCellEditorCreate;
         public event ASPxGridViewEditorEventHandler AutoFilterCellEditorInitialize;
-#pragma warning restore 67
         public event ASPxGridViewColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event ASPxGridViewColumnDataEventHandler CustomUnboundColumnData;
         public event CustomSummaryEventHandler CustomSummaryCalculate;
@@ -824,7 +822,7 @@ namespace DevExpress.Web.ASPxGridView
 
         protected override void PrepareForCallbackRender()
         {
-            if (!bound && (dataSourceId.Length > 0)) DataBind();
+            if (!bound && (dataSourceId.Length > 0 || dataSource != null)) DataBind(); // e.g. a custom callback set FilterExpression
         }
         #endregion
 
@@ -947,12 +945,35 @@ namespace DevExpress.Web.ASPxGridView
                 if (d != null && !string.IsNullOrEmpty(d.FieldName) && d.Settings.AllowAutoFilter != Utils.DefaultBoolean.False)
                 {
                     string v; autoFilter.TryGetValue(d.FieldName, out v);
-                    td.Text = "<input type=\"text\" style=\"width:95%\" name=\"" + UniqueID + "$F" + AllColumns.IndexOf(c) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(v ?? "")
+                    var ce = new ASPxGridViewEditorCreateEventArgs(d, -1, d.PropertiesEdit, null, v);
+                    if (AutoFilterCellEditorCreate != null) AutoFilterCellEditorCreate(this, ce);
+                    if (ce.EditorProperties is DropDownEditProperties)
+                    {
+                        var editor = FilterEditor(d, ce.EditorProperties, v);
+                        td.Controls.Add(editor);
+                        if (editor is ASPxComboBox) td.Attributes["onchange"] = CommandScript("APPLYFILTER");
+                    }
+                    else td.Text = "<input type=\"text\" style=\"width:95%\" name=\"" + UniqueID + "$F" + AllColumns.IndexOf(c) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(v ?? "")
                         + "\" onkeydown=\"if(event.keyCode==13){" + HttpUtility.HtmlAttributeEncode(CommandScript("APPLYFILTER")) + ";return false;}\" onchange=\"" + HttpUtility.HtmlAttributeEncode(CommandScript("APPLYFILTER")) + "\"/>";
                 }
                 tr.Cells.Add(td);
             }
             return tr;
+        }
+
+        /// <summary>A drop-down filter editor: a combo box of the column's items and an empty item (no filter), or a drop-down edit whose
+        /// window the page fills (its text is no filter value: it is posted under another name).</summary>
+        ASPxEditBase FilterEditor(GridViewDataColumn d, EditPropertiesBase properties, string value)
+        {
+            var items = properties as ComboBoxProperties;
+            if (items != null) items.TextOf(null, this); // binds its items
+            var editor = properties.CreateEditor();
+            properties.Apply(editor);
+            var combo = editor as ASPxComboBox;
+            editor.ID = (combo != null ? "F" : "FD") + AllColumns.IndexOf(d);
+            if (AutoFilterCellEditorInitialize != null) AutoFilterCellEditorInitialize(this, new ASPxGridViewEditorEventArgs(d, -1, editor, null, value));
+            if (combo != null) { combo.DataSourceID = ""; combo.Items.Insert(0, new ListEditItem("", null)); combo.Value = value; }
+            return editor;
         }
 
         TableRow GroupRow(GridRow row, int span)

@@ -506,6 +506,7 @@ namespace DevExpress.Web.ASPxEditors
         }
 
         protected override void OnPreRender(EventArgs e) { EnsureChildControls(); base.OnPreRender(e); }
+        protected override void PrepareForCallbackRender() { EnsureChildControls(); }
 
         protected override void RenderEditor(HtmlTextWriter writer)
         {

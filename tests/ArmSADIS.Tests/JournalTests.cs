@@ -357,6 +357,44 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void JournalsOfContractorAndCuratorFilterByWorkStatusAndCommentStatus()
+        {
+            var c = new Contractor();
+            c.AddJournal(7, controlled: true);
+            int refused = c.AddJournal(9, work: c.AisWork);
+            Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_COMMENT (C_JOURNAL, COMMENT_KURATOR) VALUES (@p0, N'Переделать')", refused);
+            // a curator of the contractor's object (the curator's objects are those of contracts with a general contractor)
+            Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_GENERAL_CONTRACTOR (C_GENERAL_CONTRACTOR, N_GENERAL_CONTRACTOR) VALUES (@p0, N'Генподрядчик'); " +
+                "UPDATE D_GENERAL_CONTRACT SET C_GENERAL_CONTRACTOR = @p0 WHERE C_GENERAL_CONTRACT = @p0", c.Id);
+            string curator = "kur" + c.Login;
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", Db.AddUser(curator, "Pa$$w0rd", 4),
+                Db.Scalar("SmetaWorkedConnectionString", "SELECT UNIQUE_VALUE FROM D_OBJECT WHERE C_OBJECT = @p0", c.Object));
+            foreach (var user in new Dictionary<string, string> { { c.Login, "ModuleUser/Journal.aspx" }, { curator, "ModuleKurator/Journal.aspx" } })
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(user.Key, "Pa$$w0rd");
+                    chromium.Go(user.Value);
+                    Func<string> grid = () => chromium.Find("[id$='gridView_DXMainTable']").Text;
+                    Func<string, OpenQA.Selenium.IWebElement> option = text => chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@class='dxgvFilterRow']//option[.='" + text + "']"));
+                    // work status: the filter's drop-down with its check list, "Принято" ticked and applied
+                    chromium.Click(".dxgvFilterRow input[name*='$FD']");
+                    chromium.Click(option("Принято"));
+                    chromium.ClickButton("Применить");
+                    Assert.Contains("Ямочный ремонт", grid());
+                    Assert.DoesNotContain("Механизированная уборка", grid());
+                    // all statuses again, then comment status: only the curator commented
+                    chromium.Click(".dxgvFilterRow input[name*='$FD']");
+                    chromium.Click(".dxgvFilterRow a.filter-hlink-all");
+                    chromium.ClickButton("Применить");
+                    Assert.Contains("Механизированная уборка", grid());
+                    chromium.Click(option("Только куратор"));
+                    Assert.Contains("Механизированная уборка", grid());
+                    Assert.DoesNotContain("Ямочный ремонт", grid());
+                    chromium.AssertNoScriptErrors();
+                }
+        }
+
+        [Fact]
         public void PrintPostsTheJournalToTheHtmlReport()
         {
             var c = new Contractor();

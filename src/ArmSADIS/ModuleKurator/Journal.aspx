@@ -69,6 +69,7 @@
                 OnCustomCallback="gridViewCustomCallback" OnAfterPerformCallback="gridViewAfterPerformCallback"
                 OnDetailRowGetButtonVisibility="gridViewDetailRowGetButtonVisibility">
                 <SettingsPager PageSize="20" />
+                <Settings ShowFilterRow="true" />
                 <SettingsBehavior AllowMultiSelection="true" />
                 <SettingsDetail ShowDetailRow="true" />
                 <Columns>
@@ -204,4 +205,10 @@
             </dx:ASPxPopupControl>
         </ContentTemplate>
     </asp:UpdatePanel>
+
+    <script>
+        function OnListBoxSelectionChanged(s, e) { btnSetWorkStatusFilter.SetEnabled(s.GetSelectedValues().length > 0); }
+        function hlSetAllWorkStatus(s, e) { checkListBox.SelectAll(); OnListBoxSelectionChanged(checkListBox, e); }
+        function setWorkStatusFilters() { gridView.PerformCallback(checkListBox.GetSelectedValues().join(';')); }
+    </script>
 </asp:Content>

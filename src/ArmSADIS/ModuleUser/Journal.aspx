@@ -115,6 +115,7 @@
                         OnCustomCallback="gridViewCustomCallback" OnAfterPerformCallback="gridViewAfterPerformCallback"
                         OnBeforeGetCallbackResult="gridView_BeforeGetCallbackResult">
                         <SettingsPager PageSize="20" />
+                        <Settings ShowFilterRow="true" />
                         <SettingsBehavior AllowMultiSelection="true" />
                         <Columns>
                             <dx:GridViewCommandColumn Name="cmdSelect" ShowSelectCheckbox="true" Caption="Выбор" />
@@ -407,6 +408,11 @@
         </ContentCollection>
     </dx:ASPxPopupControl>
 
+    <script>
+        function OnListBoxSelectionChanged(s, e) { btnSetWorkStatusFilter.SetEnabled(s.GetSelectedValues().length > 0); }
+        function hlSetAllWorkStatus(s, e) { checkListBox.SelectAll(); OnListBoxSelectionChanged(checkListBox, e); }
+        function setWorkStatusFilters() { gridView.PerformCallback(checkListBox.GetSelectedValues().join(';')); }
+    </script>
     <script src="<%= ResolveUrl("~/signalr/hubs") %>"></script>
     <script>
         $.connection.unhook.client.ShowUnhookMessage = function () { unhookPopup.Show(); };
