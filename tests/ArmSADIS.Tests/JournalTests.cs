@@ -456,14 +456,26 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void JournalPageListensForTheUnhookMessage()
+        public void JournalPostsBackWithTheHubConnectedAndShowsTheUnhookMessage()
         {
             var c = new Contractor();
-            string html = c.OpenJournal();
-            Assert.Contains("/signalr/hubs", html);
-            Assert.Contains("$.connection.unhook.client.ShowUnhookMessage = function () { unhookPopup.Show(); };", html);
-            Assert.Contains("unhookPopup", html);
-            Assert.Contains("c.unhook = hub('Unhook'", c.Browser.Get("signalr/hubs"));
+            c.AddJournal(1, controlled: true);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/Journal.aspx");
+                var script = (OpenQA.Selenium.IJavaScriptExecutor)chromium.Driver;
+                script.ExecuteScript("window.__polls = 0; var open = XMLHttpRequest.prototype.open; XMLHttpRequest.prototype.open = function (m, url) { if (/signalr\\/poll/.test(url)) window.__polls++; return open.apply(this, arguments); };");
+                // an update panel postback (the work is ticked for the act): the poll that waits goes on waiting
+                chromium.Click("input[name$='checkboxSelect']");
+                Assert.True(Convert.ToInt32(script.ExecuteScript("return window.__polls;")) <= 1);
+                // the administrator's unhook message reaches the page
+                var sender = new Browser();
+                string id = Regex.Match(sender.Post("signalr/negotiate", new Dictionary<string, string>()), "\"ConnectionId\":\"([^\"]+)\"").Groups[1].Value;
+                sender.Post("signalr/send?connectionId=" + id, F("data", "{\"H\":\"Unhook\",\"M\":\"SendMessageForAll\",\"A\":[]}"));
+                Assert.True(chromium.WaitFor(() => chromium.Find("[id$='unhookPopup']").Displayed));
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]
