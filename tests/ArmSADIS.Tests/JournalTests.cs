@@ -186,6 +186,7 @@ namespace ArmSADIS.Tests
             // no plan for the month: the check's warning is shown before the work is saved
             Assert.Contains("popupEdit.Show();", b.Html);
             Assert.Contains("превышает плановый", b.Html);
+            Assert.Contains(">Ошибка объёма работ<", b.Html);
             Assert.Equal(0, JournalCount(c));
             Send(b, "btnContinue");
 
@@ -356,6 +357,44 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void JournalsOfContractorAndCuratorFilterByWorkStatusAndCommentStatus()
+        {
+            var c = new Contractor();
+            c.AddJournal(7, controlled: true);
+            int refused = c.AddJournal(9, work: c.AisWork);
+            Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_COMMENT (C_JOURNAL, COMMENT_KURATOR) VALUES (@p0, N'Переделать')", refused);
+            // a curator of the contractor's object (the curator's objects are those of contracts with a general contractor)
+            Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_GENERAL_CONTRACTOR (C_GENERAL_CONTRACTOR, N_GENERAL_CONTRACTOR) VALUES (@p0, N'Генподрядчик'); " +
+                "UPDATE D_GENERAL_CONTRACT SET C_GENERAL_CONTRACTOR = @p0 WHERE C_GENERAL_CONTRACT = @p0", c.Id);
+            string curator = "kur" + c.Login;
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", Db.AddUser(curator, "Pa$$w0rd", 4),
+                Db.Scalar("SmetaWorkedConnectionString", "SELECT UNIQUE_VALUE FROM D_OBJECT WHERE C_OBJECT = @p0", c.Object));
+            foreach (var user in new Dictionary<string, string> { { c.Login, "ModuleUser/Journal.aspx" }, { curator, "ModuleKurator/Journal.aspx" } })
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(user.Key, "Pa$$w0rd");
+                    chromium.Go(user.Value);
+                    Func<string> grid = () => chromium.Find("[id$='gridView_DXMainTable']").Text;
+                    Func<string, OpenQA.Selenium.IWebElement> option = text => chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@class='dxgvFilterRow']//option[.='" + text + "']"));
+                    // work status: the filter's drop-down with its check list, "Принято" ticked and applied
+                    chromium.Click(".dxgvFilterRow input[name*='$FD']");
+                    chromium.Click(option("Принято"));
+                    chromium.ClickButton("Применить");
+                    Assert.Contains("Ямочный ремонт", grid());
+                    Assert.DoesNotContain("Механизированная уборка", grid());
+                    // all statuses again, then comment status: only the curator commented
+                    chromium.Click(".dxgvFilterRow input[name*='$FD']");
+                    chromium.Click(".dxgvFilterRow a.filter-hlink-all");
+                    chromium.ClickButton("Применить");
+                    Assert.Contains("Механизированная уборка", grid());
+                    chromium.Click(option("Только куратор"));
+                    Assert.Contains("Механизированная уборка", grid());
+                    Assert.DoesNotContain("Ямочный ремонт", grid());
+                    chromium.AssertNoScriptErrors();
+                }
+        }
+
+        [Fact]
         public void PrintPostsTheJournalToTheHtmlReport()
         {
             var c = new Contractor();
@@ -417,14 +456,26 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void JournalPageListensForTheUnhookMessage()
+        public void JournalPostsBackWithTheHubConnectedAndShowsTheUnhookMessage()
         {
             var c = new Contractor();
-            string html = c.OpenJournal();
-            Assert.Contains("/signalr/hubs", html);
-            Assert.Contains("$.connection.unhook.client.ShowUnhookMessage = function () { unhookPopup.Show(); };", html);
-            Assert.Contains("unhookPopup", html);
-            Assert.Contains("c.unhook = hub('Unhook'", c.Browser.Get("signalr/hubs"));
+            c.AddJournal(1, controlled: true);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/Journal.aspx");
+                var script = (OpenQA.Selenium.IJavaScriptExecutor)chromium.Driver;
+                script.ExecuteScript("window.__polls = 0; var open = XMLHttpRequest.prototype.open; XMLHttpRequest.prototype.open = function (m, url) { if (/signalr\\/poll/.test(url)) window.__polls++; return open.apply(this, arguments); };");
+                // an update panel postback (the work is ticked for the act): the poll that waits goes on waiting
+                chromium.Click("input[name$='checkboxSelect']");
+                Assert.True(Convert.ToInt32(script.ExecuteScript("return window.__polls;")) <= 1);
+                // the administrator's unhook message reaches the page
+                var sender = new Browser();
+                string id = Regex.Match(sender.Post("signalr/negotiate", new Dictionary<string, string>()), "\"ConnectionId\":\"([^\"]+)\"").Groups[1].Value;
+                sender.Post("signalr/send?connectionId=" + id, F("data", "{\"H\":\"Unhook\",\"M\":\"SendMessageForAll\",\"A\":[]}"));
+                Assert.True(chromium.WaitFor(() => chromium.Find("[id$='unhookPopup']").Displayed));
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]
