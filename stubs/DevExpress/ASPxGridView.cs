@@ -1079,7 +1079,7 @@ namespace DevExpress.Web.ASPxGridView
                 editForm.EnableViewState = false;
                 if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editForm);
                 else CreateEditors(editForm, true);
-                if (row != null || editValues != null) { editForm.Page = Page; editForm.DataBind(); }
+                editForm.Page = Page; editForm.DataBind();
                 if (HtmlEditFormCreated != null) HtmlEditFormCreated(this, new ASPxGridViewEditFormEventArgs(editForm));
             }
             if (!string.IsNullOrEmpty(errorText))

@@ -474,8 +474,9 @@ namespace DevExpress.Web.ASPxGridView
     public class GridViewEditFormTemplateContainer : GridViewTemplateContainer
     {
         internal GridViewEditFormTemplateContainer(ASPxGridView g, int i, object k, object d) : base(g, i, k, d) { }
-        public string CancelAction { get { return Grid.CommandScript("CANCEL"); } }
-        public string UpdateAction { get { return Grid.CommandScript("UPDATE"); } }
+        // written raw into onclick="..." of the template's markup: no double quotes
+        public string CancelAction { get { return Grid.CommandScript("CANCEL").Replace('"', '\''); } }
+        public string UpdateAction { get { return Grid.CommandScript("UPDATE").Replace('"', '\''); } }
     }
 
     public class GridViewDetailRowTemplateContainer : GridViewTemplateContainer
