@@ -665,6 +665,7 @@ namespace DevExpress.Web.ASPxGridView
                     view.Update(e.Keys, e.NewValues, e.OldValues, (n, ex) => Done(new ASPxDataUpdatedEventArgs(n, ex) { Keys = e.Keys, NewValues = e.NewValues, OldValues = e.OldValues }, a => { if (RowUpdated != null) RowUpdated(this, a); }));
                 }
                 if (errorText == null) { editing = false; isNewRow = false; editingKey = null; editValues = null; Rebind(); }
+                else CreateRows(false); // shows the data source's error under the edit form
             }
             catch (Exception ex) { ShowError(ex); CreateRows(false); }
         }
