@@ -716,11 +716,14 @@ namespace DevExpress.Web.ASPxGridView
             foreach (var p in editors)
             {
                 var edit = p.Value as ASPxEdit;
-                if (edit == null || p.Value.ReadOnly) continue;
-                object v = edit.Value;
+                if (edit == null || p.Key.ReadOnly) continue;
+                // an editor made read-only or disabled (which the browser does not post) keeps the row's value
+                object v = row != null && (edit.ReadOnly || !edit.ClientEnabled || !edit.Enabled) ? Db(DataHelper.Field(row.Fields, p.Key.FieldName)) : edit.Value;
                 if (ParseValue != null) { var a = new ASPxParseValueEventArgs(p.Key.FieldName, v); ParseValue(this, a); v = a.Value; }
                 newValues[p.Key.FieldName] = v;
             }
+            if (row != null) // read-only columns send the row's values back
+                foreach (var c in DataColumns.Where(c => c.ReadOnly && !c.IsUnbound && !string.IsNullOrEmpty(c.FieldName))) newValues[c.FieldName] = Db(DataHelper.Field(row.Fields, c.FieldName));
             var bindable = Templates.EditForm as IBindableTemplate;
             if (bindable != null && editForm != null)
                 foreach (DictionaryEntry e in bindable.ExtractValues(editForm)) newValues[e.Key] = e.Value is string && ((string)e.Value).Length == 0 ? null : e.Value;
