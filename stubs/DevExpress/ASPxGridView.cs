@@ -1007,8 +1007,14 @@ namespace DevExpress.Web.ASPxGridView
                 else if (d != null)
                 {
                     var h = d.PropertiesEdit as HyperLinkProperties;
+                    var check = d.PropertiesEdit as CheckBoxProperties;
                     string text = DisplayText(row, d);
-                    if (h != null && !string.IsNullOrEmpty(h.NavigateUrlFormatString))
+                    if (check != null) // a check box, checked for true or ValueChecked
+                    {
+                        object v = Db(DataHelper.Field(row.Fields, d.FieldName));
+                        td.Text = "<span class=\"dxgvCheck\">" + ((v is bool ? (bool)v : v != null && DataHelper.SameValue(v, check.ValueChecked)) ? "\u2611" : "\u2610") + "</span>";
+                    }
+                    else if (h != null && !string.IsNullOrEmpty(h.NavigateUrlFormatString))
                         td.Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(ResolveUrl(string.Format(h.NavigateUrlFormatString, Db(DataHelper.Field(row.Fields, d.FieldName))))) + "\"" + (h.Target != null ? " target=\"" + h.Target + "\"" : "") + ">"
                             + HttpUtility.HtmlEncode(h.Text ?? (h.TextField != null ? Convert.ToString(DataHelper.Field(row.Fields, h.TextField)) : text)) + "</a>";
                     else td.Text = d.PropertiesEdit.EncodeHtml ? HttpUtility.HtmlEncode(text) : text;
