@@ -194,11 +194,12 @@ var dx = window.dx || (function () {
     P.ExpandRow = P.CollapseRow = function (vi) { dx.cmd(this.id, 'GROUP|' + vi); };
     P.GetRowKey = function (vi) { var k = this.p.keys[vi - this.p.start]; return k === undefined ? null : k; };
     P.GetFocusedRowIndex = function () { return this.p.focused; };
-    P.SetFocusedRowIndex = function (vi) {
+    P.SetFocusedRowIndex = function (vi, quiet) {
         if (this.p.focused == vi) return;
         var old = this.row(this.p.focused); if (old) old.className = old.className.replace(' dxgvFocusedRow', '');
         var r = this.row(vi); if (r) r.className += ' dxgvFocusedRow';
         this.p.focused = vi; document.getElementById(this.id + '_FR').value = vi;
+        if (quiet) return;
         this.raise('FocusedRowChanged', {});
         if (this.p.focusPost) dx.post(this, 'FOCUS|' + vi);
     };
@@ -230,6 +231,12 @@ var dx = window.dx || (function () {
     P.GetTab = function (i) { var t = document.getElementById(this.id + '_T' + i); return t ? { index: i, SetVisible: function (v) { t.style.display = v ? 'inline-block' : 'none'; }, SetEnabled: function (v) { t.disabled = !v; } } : null; };
     // upload
     P.Upload = function () { this.raise('FileUploadStart', {}); dx.post(this, 'UPLOAD'); };
+    // A click on a button in a grid row focuses that row first (before the button's own handler), so that its postback carries the row.
+    document.addEventListener('click', function (e) {
+        var b = e.target.closest && e.target.closest('input[type=button],input[type=submit],input[type=image],button');
+        var tr = b && b.closest('tr[data-vi]'), g = tr && tr.closest('.dxgvControl'), o = g && dx.objs[g.id];
+        if (o && o.p.allowFocus) o.SetFocusedRowIndex(parseInt(tr.getAttribute('data-vi'), 10), true);
+    }, true);
     // A partial update of MS AJAX puts an update panel's new markup in without running its scripts: the client objects of
     // the controls in it are made here, once the page's script manager has started.
     window.addEventListener('load', function () {
