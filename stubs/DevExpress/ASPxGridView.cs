@@ -599,14 +599,16 @@ namespace DevExpress.Web.ASPxGridView
 
         public Control FindEditRowCellTemplateControl(GridViewDataColumn column, string id) { return FindEditFormTemplateControl(id); }
 
+        /// <summary>Puts the row in edit mode, focused, then raises StartRowEditing (whose handler finds the grid so) and lays out its edit form.</summary>
         public void StartEdit(int visibleIndex)
         {
             var key = GetRowKey(visibleIndex);
+            bool wasEditing = editing, wasNew = isNewRow; object wasKey = editingKey; int wasFocused = focusedRowIndex;
+            editing = true; isNewRow = false; editingKey = key; errorText = null; editValues = null; columnErrors = null;
+            if (SettingsBehavior.AllowFocusedRow) focusedRowIndex = visibleIndex;
             var e = new ASPxStartRowEditingEventArgs(key);
             if (StartRowEditing != null) StartRowEditing(this, e);
-            if (e.Cancel) return;
-            editing = true; isNewRow = false; editingKey = key; errorText = null; editValues = null;
-            if (SettingsBehavior.AllowFocusedRow) focusedRowIndex = visibleIndex;
+            if (e.Cancel) { editing = wasEditing; isNewRow = wasNew; editingKey = wasKey; focusedRowIndex = wasFocused; return; }
             CreateRows(false);
         }
 
@@ -713,6 +715,12 @@ namespace DevExpress.Web.ASPxGridView
             EnsureChildControls();
             var row = isNewRow ? null : FindRowByKey(editingKey);
             if (keys != null && !string.IsNullOrEmpty(KeyFieldName)) keys[KeyFieldName] = editingKey;
+            if (row != null && (editForm == null || !DataHelper.SameValue(editForm.KeyValue, editingKey)))
+            {
+                // the row's edit form is not laid out yet (StartRowEditing): its editors would show the row's values
+                foreach (var c in DataColumns.Where(c => !c.IsUnbound && !string.IsNullOrEmpty(c.FieldName))) newValues[c.FieldName] = Db(DataHelper.Field(row.Fields, c.FieldName));
+                return;
+            }
             foreach (var p in editors)
             {
                 var edit = p.Value as ASPxEdit;
