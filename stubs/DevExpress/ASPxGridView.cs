@@ -999,7 +999,11 @@ namespace DevExpress.Web.ASPxGridView
                 var td = new TableCell();
                 var d = c as GridViewDataColumn;
                 var cmd = c as GridViewCommandColumn;
-                if (cmd != null) td.Text = CommandCell(cmd, row);
+                if (cmd != null)
+                {
+                    if (cmd.ShowSelectCheckbox && row.Key != null) td.Controls.Add(new SelectBox(this, DataHelper.Text(row.Key)));
+                    td.Controls.Add(new LiteralControl(CommandCell(cmd, row)));
+                }
                 else if (d != null && (d.DataItemTemplate != null || Templates.DataItem != null))
                 {
                     string key = row.VisibleIndex + ":" + AllColumns.IndexOf(c);
@@ -1035,9 +1039,6 @@ namespace DevExpress.Web.ASPxGridView
         string CommandCell(GridViewCommandColumn cmd, GridRow row)
         {
             var parts = new List<string>();
-            if (cmd.ShowSelectCheckbox && row.Key != null)
-                parts.Add("<input type=\"checkbox\" value=\"" + HttpUtility.HtmlAttributeEncode(DataHelper.Text(row.Key)) + "\"" + (SelectedKeys.Contains(DataHelper.Text(row.Key)) ? " checked=\"checked\"" : "")
-                    + " onclick=\"dx.selectRow(" + HttpUtility.HtmlAttributeEncode(Js(ClientID)) + ",this);event.cancelBubble=true\"/>");
             if (cmd.SelectButton.Visible) parts.Add(Link(cmd.SelectButton.Text, "FOCUS|" + row.VisibleIndex));
             if (cmd.EditButton.Visible) parts.Add(Link(SettingsText.CommandEdit ?? cmd.EditButton.Text, "STARTEDIT|" + row.VisibleIndex));
             if (cmd.NewButton.Visible && !Settings.ShowColumnHeaders) parts.Add(Link(SettingsText.CommandNew ?? cmd.NewButton.Text, "ADDNEW"));
@@ -1051,6 +1052,19 @@ namespace DevExpress.Web.ASPxGridView
                 parts.Add("<a href=\"javascript:void(0)\" onclick=\"dx.customButton(" + HttpUtility.HtmlAttributeEncode(Js(ClientID) + "," + Js(b.ID) + "," + row.VisibleIndex) + ");event.cancelBubble=true;return false\">" + text + "</a>");
             }
             return string.Join(" ", parts);
+        }
+
+        /// <summary>A row's selection check box, drawn as the selection stands when the grid renders (a handler may change it after the rows are laid out).</summary>
+        sealed class SelectBox : Control
+        {
+            readonly ASPxGridView grid;
+            readonly string key;
+            public SelectBox(ASPxGridView grid, string key) { this.grid = grid; this.key = key; }
+            protected override void Render(HtmlTextWriter writer)
+            {
+                writer.Write("<input type=\"checkbox\" value=\"" + HttpUtility.HtmlAttributeEncode(key) + "\"" + (grid.SelectedKeys.Contains(key) ? " checked=\"checked\"" : "")
+                    + " onclick=\"dx.selectRow(" + HttpUtility.HtmlAttributeEncode(Js(grid.ClientID)) + ",this);event.cancelBubble=true\"/> ");
+            }
         }
 
         string Link(string text, string command, string confirm = null)
