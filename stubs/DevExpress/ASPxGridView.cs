@@ -1121,7 +1121,9 @@ namespace DevExpress.Web.ASPxGridView
                 editForm.EnableViewState = false;
                 if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editForm);
                 else CreateEditors(editForm, true);
-                editForm.Page = Page; editForm.DataBind();
+                editForm.Page = Page;
+                if (row != null || editValues != null) editForm.DataBind();
+                else BindLiterals(editForm); // a new row's form made again keeps what was posted; its markup's <%# %> (Container.UpdateAction...) is evaluated
                 if (HtmlEditFormCreated != null) HtmlEditFormCreated(this, new ASPxGridViewEditFormEventArgs(editForm));
             }
             if (!string.IsNullOrEmpty(errorText))
@@ -1130,6 +1132,13 @@ namespace DevExpress.Web.ASPxGridView
                 err.Cells.Add(new TableCell { ColumnSpan = span, Text = HttpUtility.HtmlEncode(errorText), ForeColor = System.Drawing.Color.Red });
                 t.Rows.Add(err);
             }
+        }
+
+        static void BindLiterals(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if (c is DataBoundLiteralControl) c.DataBind();
+                else if (!(c is ASPxGridView)) BindLiterals(c);
         }
 
         /// <summary>Creates one editor per editable data column (with captions and the Update/Cancel links when withButtons).</summary>
