@@ -39,7 +39,7 @@ namespace DevExpress.Web.ASPxGridView
         readonly GridViewClientSideEvents clientSideEvents = new GridViewClientSideEvents();
 
         // state
-        int pageIndex, focusedRowIndex = -1, rowCount;
+        int pageIndex, focusedRowIndex = -2, rowCount; // focused row -2: none yet, the first row takes the focus; -1: none (FocusedRowIndex = -1)
         bool editing, isNewRow, groupsExpanded;
         object editingKey;
         string filterExpression = "", errorText;
@@ -347,8 +347,8 @@ namespace DevExpress.Web.ASPxGridView
             rowCount = rows.Count;
             int pages = PageCount;
             if (pageIndex >= pages) pageIndex = Math.Max(0, pages - 1);
-            if (focusedRowIndex >= rows.Count) focusedRowIndex = rows.Count - 1;
-            if (SettingsBehavior.AllowFocusedRow && focusedRowIndex < 0 && rows.Count > 0) focusedRowIndex = 0;
+            if (focusedRowIndex >= rows.Count) focusedRowIndex = rows.Count > 0 ? rows.Count - 1 : -2;
+            if (SettingsBehavior.AllowFocusedRow && focusedRowIndex == -2 && rows.Count > 0) focusedRowIndex = 0;
         }
 
         void AddLevel(List<GridRow> rows, int level, string path, List<GridRow> into)
@@ -425,7 +425,7 @@ namespace DevExpress.Web.ASPxGridView
         public int PageCount { get { return SettingsPager.Mode == GridViewPagerMode.ShowAllRecords || SettingsPager.PageSize <= 0 ? 1 : Math.Max(1, (VisibleRowCount + SettingsPager.PageSize - 1) / SettingsPager.PageSize); } }
         public int PageIndex { get { return pageIndex; } set { pageIndex = Math.Max(0, value); if (visibleRows != null) CreateRows(false); } }
         public int VisibleStartIndex { get { return SettingsPager.Mode == GridViewPagerMode.ShowAllRecords ? 0 : pageIndex * SettingsPager.PageSize; } }
-        public int FocusedRowIndex { get { LoadState(); return focusedRowIndex; } set { focusedRowIndex = value; } }
+        public int FocusedRowIndex { get { LoadState(); return Math.Max(-1, focusedRowIndex); } set { focusedRowIndex = value; } }
         public bool IsEditing { get { LoadState(); return editing; } }
         public bool IsNewRowEditing { get { LoadState(); return editing && isNewRow; } }
         public int EditingRowVisibleIndex { get { if (!IsEditing) return -1; if (isNewRow) return int.MinValue + 1; return FindVisibleIndexByKeyValue(editingKey); } }
