@@ -200,7 +200,7 @@ namespace DevExpress.Web.ASPxGridView
                 if (row.IsGroup) row.GroupColumn = DataColumns.FirstOrDefault(c => c.FieldName == (string)r[7]);
                 cache.Add(row);
             }
-            if (cache.Count > 0) AutoColumns(cache[0].Fields.Keys.Cast<string>());
+            if (AutoGenerateColumns && columns.Count == 0 && cache.Count > 0) AutoColumns(cache[0].Fields.Keys.Cast<string>());
             // what the browser changed: focused row and selection
             int fr;
             if (int.TryParse(form[UniqueID + "$FR"], out fr)) focusedRowIndex = fr;
@@ -264,8 +264,8 @@ namespace DevExpress.Web.ASPxGridView
                     if (dv != null || PassesAutoFilter(row)) list.Add(row);
                     index++;
                 }
-                if (dv != null) AutoColumns(dv.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-                else if (list.Count > 0) AutoColumns(list[0].Fields.Keys.Cast<string>());
+                if (AutoGenerateColumns && columns.Count == 0)
+                    AutoColumns(dv != null && dv.Table != null ? dv.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName) : list.Count > 0 ? list[0].Fields.Keys.Cast<string>() : new string[0]);
             }
             dataRows = list;
             bound = true;
@@ -275,8 +275,7 @@ namespace DevExpress.Web.ASPxGridView
         /// <summary>AutoGenerateColumns: a text column for each field of the data, when the markup gives none.</summary>
         void AutoColumns(IEnumerable<string> fields)
         {
-            if (AutoGenerateColumns && columns.Count == 0)
-                foreach (var f in fields) columns.Add(new GridViewDataTextColumn { FieldName = f });
+            foreach (var f in fields) columns.Add(new GridViewDataTextColumn { FieldName = f });
         }
 
         static string Combine(string a, string b)
