@@ -90,7 +90,9 @@ var dx = window.dx || (function () {
         for (var i = 0; i < boxes.length; i++) { boxes[i].checked = checked; dx.selectRow(id, boxes[i]); }
     };
     dx.customButton = function (id, buttonId, vi) {
-        var o = dx.objs[id], e = o.raise('CustomButtonClick', { buttonID: buttonId, visibleIndex: vi, processOnServer: true });
+        var o = dx.objs[id];
+        if (o.p.allowFocus) o.SetFocusedRowIndex(vi, true); // the row of the button is focused first
+        var e = o.raise('CustomButtonClick', { buttonID: buttonId, visibleIndex: vi, processOnServer: true });
         if (e.processOnServer) dx.post(o, 'CUSTOMBUTTON|' + buttonId + '|' + vi);
     };
     dx.tab = function (id, i) {
