@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -323,22 +324,46 @@ namespace ArmSADIS.Tests
             }
         }
 
-        /// <summary>Opens SmetaManagement, focuses the smeta's row and clicks the button of that row.</summary>
-        private static Browser ChooseSmeta(string smeta, string button)
+        /// <summary>The smeta's row of SmetaManagement's grid.</summary>
+        private static IWebElement SmetaRow(Chromium chromium, string smeta)
         {
-            var browser = Admin("ModuleAdmin/SmetaManagement.aspx");
-            int vi;
-            string cells = RowOf(browser, smeta, out vi);
-            browser.PostBack(new Dictionary<string, string> { { Uid(browser, "gridSmeta") + "$FR", vi.ToString() } },
-                Regex.Match(cells, "name=\"([^\"]*" + button + ")\"").Groups[1].Value);
-            return browser;
+            return chromium.Find("div[id$=gridSmeta]").FindElements(By.CssSelector("tr[data-vi]")).First(r => r.Text.Contains(smeta));
         }
 
-        private static Dictionary<string, string> Auth(Browser browser)
+        /// <summary>Opens SmetaManagement, clicks the button in the smeta's row and connects as sa in the popup that asks for it.</summary>
+        private static void SwitchSmeta(Chromium chromium, string smeta, string button)
         {
-            return new Dictionary<string, string> { { browser.Field("rblAuthType0"), "1" }, { browser.Field("tbLogin0"), "sa" }, { browser.Field("tbPassword0"), "ArmSadis1" } };
+            chromium.Go("ModuleAdmin/SmetaManagement.aspx");
+            chromium.Click(SmetaRow(chromium, smeta).FindElement(By.CssSelector("input[value='" + button + "']")));
+            chromium.Type("input[id$=tbLogin0_I]", "sa");
+            chromium.Type("input[id$=tbPassword0_I]", "ArmSadis1");
+            chromium.ClickButton("Подключиться");
         }
 
+        [Fact]
+        public void SmetaManagementSavesAnEditedSmetaAndShowsItsFlagsAsCheckBoxes()
+        {
+            string smeta = Unique("Смета ");
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_SMETA (N_SMETA, ENABLED, WORKED, C_MONTH_BEG, C_YEAR_BEG, C_MONTH_END, C_YEAR_END, SERVERNAME, DBNAME) VALUES (@p0, 0, 0, 1, 2025, 3, 2026, N'127.0.0.1,1433', N'ArmNone')", smeta);
+            try
+            {
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    chromium.Go("ModuleAdmin/SmetaManagement.aspx");
+                    Assert.Equal(new[] { "\u2610", "\u2610" }, SmetaRow(chromium, smeta).FindElements(By.TagName("td")).Skip(10).Take(2).Select(td => td.Text)); // Активная, Рабочая
+                    chromium.Click(SmetaRow(chromium, smeta).FindElement(By.LinkText("Изменить")));
+                    chromium.Click(chromium.Find("div[id$=gridSmeta]").FindElement(By.LinkText("Сохранить")));
+                    Assert.DoesNotContain("Пожалуйста исправьте ошибки.", chromium.Text);
+                    Assert.Empty(chromium.Driver.FindElements(By.CssSelector("div[id$=gridSmeta] .dxgvEditForm")));
+                    Assert.Equal(2026, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_YEAR_END FROM D_SMETA WHERE N_SMETA = @p0 AND ENABLED = 0", smeta)));
+                }
+            }
+            finally
+            {
+                Db.Scalar("SmetaDBConnectionString", "DELETE FROM D_SMETA WHERE N_SMETA = @p0", smeta);
+            }
+        }
 
         [Fact]
         public void SmetaManagementMakesASmetaWorkedAndActiveInWebConfig()
@@ -355,27 +380,26 @@ namespace ArmSADIS.Tests
             Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_SMETA (N_SMETA, ENABLED, WORKED, C_MONTH_BEG, C_YEAR_BEG, C_MONTH_END, C_YEAR_END, SERVERNAME, DBNAME) VALUES (@p0, 0, 0, 1, 2025, 3, 2025, N'127.0.0.1,1433', @p1)", smeta, database);
             try
             {
-                var browser = ChooseSmeta(smeta, "Button_Worked");
-                Assert.True(Shown(browser, "pcAuth"));
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT WORKED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
-                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    SwitchSmeta(chromium, smeta, "Сделать рабочей");
+                    Assert.Contains("БД готова к работе.", chromium.Text);
+                    Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT WORKED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+                    Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
 
-                browser = ChooseSmeta(smeta, "Button_Enable");
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH"))); // January to March 2025
-                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
+                    SwitchSmeta(chromium, smeta, "Сделать активной");
+                    Assert.Contains("БД готова к работе.", chromium.Text);
+                    Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH"))); // January to March 2025
+                    Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
 
-                // once more: the database has its months now, so the page asks before it takes it
-                Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = 0 WHERE N_SMETA = @p0", smeta);
-                browser = ChooseSmeta(smeta, "Button_Enable");
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.True(Shown(browser, "pcConfirmation"));
-                Click(browser, "btnConfirmAccept");
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT ENABLED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+                    // once more: the database has its months now, so the page asks before it takes it
+                    Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = 0 WHERE N_SMETA = @p0", smeta);
+                    SwitchSmeta(chromium, smeta, "Сделать активной");
+                    chromium.ClickButton("Да");
+                    Assert.Contains("БД готова к работе.", chromium.Text);
+                    Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT ENABLED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+                }
             }
             finally
             {
@@ -563,6 +587,32 @@ namespace ArmSADIS.Tests
             int news = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_NEWS FROM D_NEWS WHERE N_NEWS = @p0 AND C_APPLICATION = 2", title));
             Assert.Equal(4, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_APPLICATION FROM D_NEWS_APPLICATION WHERE C_NEWS = @p0", news)));
             Assert.Contains(title, browser.Html);
+        }
+
+        [Fact]
+        public void AdminNewsEditsANewsItemWithItsOwnApplications()
+        {
+            string first = Unique("Новость "), second = Unique("Новость "), grid = "div[id$=gridNews] ";
+            Func<string, string, int, int> add = (title, date, application) =>
+            {
+                int id = Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_NEWS (N_NEWS, TEXT_NEWS, C_APPLICATION, DATE_BEGIN, DATE_END, ENABLED) VALUES (@p0, N'Текст', 1, @p1, '2036-01-01', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", title, date));
+                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_NEWS_APPLICATION (C_NEWS, C_APPLICATION) VALUES (@p0, @p1)", id, application);
+                return id;
+            };
+            add(first, "2035-02-01", 4); // the first row, focused when the page opens
+            int news = add(second, "2035-01-01", 3);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(SuperAdmin, SuperPassword);
+                chromium.Go("ModuleAdmin/AdminNews.aspx");
+                chromium.Click(chromium.Find(grid).FindElements(By.CssSelector("tr[data-vi]")).First(r => r.Text.Contains(second)).FindElement(By.LinkText("Изменить")));
+                Assert.DoesNotContain("Данные не заполнены.", chromium.Text);
+                Assert.Equal(new[] { "3" }, chromium.Driver.FindElements(By.CssSelector(grid + "select[name$=lbLink] option:checked")).Select(o => o.GetAttribute("value")));
+                chromium.Type(grid + "input[name$=DXEditor3]", second + "!");
+                chromium.Click(chromium.Find(grid).FindElement(By.LinkText("Сохранить")));
+                Assert.Equal(second + "!", Db.Scalar("SmetaDBConnectionString", "SELECT N_NEWS FROM D_NEWS WHERE C_NEWS = @p0", news));
+                Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_APPLICATION FROM D_NEWS_APPLICATION WHERE C_NEWS = @p0", news)));
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -72,6 +73,14 @@ namespace ArmSADIS.Tests
         /// <summary>A curator (role 4) with all grid rows on one page, linked to the contract's object (KIND 3) and the contract (KIND 2); logged in.</summary>
         private static Browser Curator(Contract contract, out int user, string password = "Kurator1")
         {
+            var browser = new Browser();
+            browser.Login(NewCurator(contract, out user, password), password);
+            return browser;
+        }
+
+        /// <summary>The curator's login.</summary>
+        private static string NewCurator(Contract contract, out int user, string password)
+        {
             string login = Unique("kur");
             user = Db.AddUser(login, password, 4);
             Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
@@ -80,9 +89,7 @@ namespace ArmSADIS.Tests
                 Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", user, contract.ObjectGuid);
                 Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 2, @p1)", user, contract.ContractGuid);
             }
-            var browser = new Browser();
-            browser.Login(login, password);
-            return browser;
+            return login;
         }
 
         private static Browser Curator(Contract contract)
@@ -190,6 +197,23 @@ namespace ArmSADIS.Tests
             Post(b, "MenuInstruments", "0", F(grid + "$SEL", c.JournalFree.ToString()));
             Assert.Equal(1, Convert.ToInt32(WorkedScalar("SELECT IS_CONTROLLED FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalFree)));
             Assert.Contains("Принята", b.Html);
+        }
+
+        [Fact]
+        public void JournalShowsTheVehiclesOfAWorkInItsDetailRow()
+        {
+            var c = new Contract();
+            WorkedScalar("INSERT INTO D_JOURNAL_VEHICLE (C_JOURNAL, VEHICLE_ID, VEHICLE_NAME, VEHICLE_TYPE) VALUES (@p0, 7, N'Камаз 55111', N'Самосвал')", c.JournalFree);
+            int user;
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(NewCurator(c, out user, "Kurator1"), "Kurator1");
+                chromium.Go("ModuleKurator/Journal.aspx");
+                chromium.Click(chromium.Find("div[id$=gridView]").FindElement(By.LinkText("+")));
+                string detail = chromium.Find("div[id$=gridView] .dxgvDetailRow").Text;
+                Assert.Contains("VEHICLE_NAME", detail);
+                Assert.Contains("Камаз 55111", detail);
+            }
         }
 
         [Fact]

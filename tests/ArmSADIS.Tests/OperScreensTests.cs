@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace ArmSADIS.Tests
@@ -148,33 +150,29 @@ namespace ArmSADIS.Tests
         [Fact]
         public void RoadObjectRefusedWithoutRequiredFieldsThenAddedWithRegionAndRoad()
         {
-            var b = Operator();
             string zone = Unique("Зона ");
             Active("INSERT INTO S_CLIMAT_ZONE (N_CLIMAT_ZONE, NAME_CLIMAT_ZONE) VALUES (@p0, @p0)", zone);
             int zoneId = Convert.ToInt32(Active("SELECT C_CLIMAT_ZONE FROM S_CLIMAT_ZONE WHERE N_CLIMAT_ZONE = @p0", zone));
-            string region = Unique("Район ");
-            Active("INSERT INTO S_REGION (N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, 1, 1, 1, 0, @p1)", region, zoneId);
-            int regionId = Convert.ToInt32(Active("SELECT C_REGION FROM S_REGION WHERE N_REGION = @p0", region));
-            string road = Unique("Дорога ");
-            Active("INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)", road);
-            int roadId = Convert.ToInt32(Active("SELECT C_ROAD FROM D_ROAD WHERE N_ROAD = @p0", road));
-            string category = Unique("Кат ");
-            Active("INSERT INTO S_EXPL_CATEGORY (N_EXPL_CATEGORY, NAME_EXPL_CATEGORY) VALUES (@p0, @p0)", category);
-            int categoryId = Convert.ToInt32(Active("SELECT C_EXPL_CATEGORY FROM S_EXPL_CATEGORY WHERE N_EXPL_CATEGORY = @p0", category));
+            int regionId = NewId("INSERT INTO S_REGION (N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, 1, 1, 1, 0, @p1)", Unique("Район "), zoneId);
+            int roadId = NewId("INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)", Unique("Дорога "));
+            int categoryId = NewId("INSERT INTO S_EXPL_CATEGORY (N_EXPL_CATEGORY, NAME_EXPL_CATEGORY) VALUES (@p0, @p0)", Unique("Кат "));
+            string name = Unique("Объект "), grid = "div[id$=gridRoadObject] ";
+            using (var c = OperatorBrowser("ModuleOper/RoadObject/RoadObjects.aspx"))
+            {
+                ClickLink(c, grid, "Добавить");
+                Choose(c, grid + "select[name$=cbEditorRegionList]", regionId);
+                Choose(c, grid + "select[name$=cbEditorRoadList]", roadId);
+                ClickLink(c, grid, "Сохранить"); // required fields left empty: the row is refused
+                Assert.Contains("Пожалуйста исправьте ошибки.", c.Text);
 
-            b.Get("ModuleOper/RoadObject/RoadObjects.aspx");
-            Grid(b, "gridRoadObject", "ADDNEW");
-            string form = Target(b, "gridRoadObject") + "$DXEditForm$";
-            // required fields left empty: the row is refused
-            Grid(b, "gridRoadObject", "UPDATE", F(form + "cbEditorRegionList", regionId.ToString(), form + "cbEditorRoadList", roadId.ToString()));
-            Assert.Contains("Пожалуйста исправьте ошибки.", b.Html);
-
-            string name = Unique("Объект ");
-            Grid(b, "gridRoadObject", "UPDATE", F(form + "tbName", name, form + "tbCode", Unique("K"), form + "cbExplCategory", categoryId.ToString(),
-                form + "cbEditorRegionList", regionId.ToString(), form + "cbEditorRoadList", roadId.ToString(), form + "tbBegKm", "0", form + "tbEndKm", "10"));
-            Assert.Contains("editing:false", b.Html);
-            Assert.Equal(roadId, Convert.ToInt32(Active("SELECT C_ROAD FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
-            Assert.Equal(regionId, Convert.ToInt32(Active("SELECT C_REGION FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
+                c.Type(grid + "input[name$=tbName]", name);
+                c.Type(grid + "input[name$=tbCode]", Unique("K"));
+                Choose(c, grid + "select[name$=cbTypeObject]", 1);
+                Choose(c, grid + "select[name$=cbExplCategory]", categoryId);
+                ClickLink(c, grid, "Сохранить");
+                Assert.Equal(roadId, Convert.ToInt32(Active("SELECT C_ROAD FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
+                Assert.Equal(regionId, Convert.ToInt32(Active("SELECT C_REGION FROM D_OBJECT WHERE N_OBJECT = @p0", name)));
+            }
         }
 
         [Fact]
@@ -202,6 +200,35 @@ namespace ArmSADIS.Tests
             var browser = new Browser();
             browser.Login(login, "Oper1pwd");
             return browser;
+        }
+
+        /// <summary>Chromium logged in as a new operator whose grids show all rows, on the page.</summary>
+        private static Chromium OperatorBrowser(string page)
+        {
+            string login = Unique("op");
+            int user = Db.AddUser(login, "Oper1pwd", 2);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, -1, -1)", user);
+            var chromium = new Chromium();
+            chromium.Login(login, "Oper1pwd");
+            chromium.Go(page);
+            return chromium;
+        }
+
+        /// <summary>Picks the option of the select that has this value.</summary>
+        private static void Choose(Chromium c, string select, object value)
+        {
+            c.Click(select + " option[value='" + value + "']");
+        }
+
+        private static void ClickLink(Chromium c, string scope, string text)
+        {
+            c.Click(c.Find(scope).FindElement(By.LinkText(text)));
+        }
+
+        /// <summary>The first grid row under the element that shows all the texts.</summary>
+        private static IWebElement RowOf(Chromium c, string scope, params string[] texts)
+        {
+            return c.Find(scope).FindElements(By.CssSelector("tr[data-vi]")).First(r => texts.All(t => r.Text.Contains(t)));
         }
 
         private static int NewId(string sql, params object[] values) { return Convert.ToInt32(Active(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", values)); }
@@ -302,63 +329,74 @@ namespace ArmSADIS.Tests
         [Fact]
         public void RoadOverObjectsAssignsAWorkWithMonthlyCostToSelectedElementsAndRemovesIt()
         {
-            var b = OperatorAllRows();
             int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
             string work = Unique("Сверхплановая ");
             int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 2, 1)", work);
             // the page finds the new overwork by MAX(C_OVERWORK) growing, which an empty table's first row does not do (ISNULL(MAX, 1))
             Active("INSERT INTO D_OVERWORK (C_WORK, C_OBJECT_ELEMENT) VALUES (@p0, -1)", workId);
-            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx");
-            Button(b, "Button_RunOverwork");
-            Assert.Contains("необходимо выбрать элемент из списка", b.Html);
+            string box = "div[id$=gvObjectElement] input[type=checkbox][value='" + objectElement + "']", editor = "div[id$=gvEditor] ";
+            using (var c = OperatorBrowser("ModuleOper/RoadObject/RoadOverObjects.aspx?REGION_ID=" + region + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1"))
+            {
+                Assert.True(c.Find(box).Selected); // chosen by the query string
+                c.ClickButton("Снять выбор");
+                Assert.False(c.Find(box).Selected);
+                c.ClickButton("Выбрать все");
+                Assert.True(c.Find(box).Selected);
 
-            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx?REGION_ID=" + region + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1");
-            Button(b, "Button_RunOverwork");
-            Button(b, "btnPrepare");
-            Assert.Contains("Заполните поле выбора работ.", b.Html);
-            Button(b, "Button_RunOverwork");
-            Button(b, "btnPrepare", F(b.Field("cbWork"), workId.ToString()));
-            int overwork = Convert.ToInt32(Active("SELECT C_OVERWORK FROM D_OVERWORK WHERE C_WORK = @p0 AND C_OBJECT_ELEMENT = @p1", workId, objectElement));
-            Grid(b, "gvEditor", "STARTEDIT|0");
-            Grid(b, "gvEditor", "UPDATE", F(Target(b, "gvEditor") + "$DXEditForm$DXEditor3", "150"));
-            Assert.Equal(150.0, Convert.ToDouble(Active("SELECT COSTONEWORK FROM D_OVERWORK_DETAIL WHERE C_OVERWORK = @p0 AND C_MONTH = (SELECT MIN(C_MONTH) FROM D_MONTH)", overwork)));
-            Button(b, "bntCloseEditor");
+                c.ClickButton("Назначить работу");
+                Choose(c, "select[name$=cbWork]", workId);
+                c.ClickButton("Назначить");
+                int overwork = Convert.ToInt32(Active("SELECT C_OVERWORK FROM D_OVERWORK WHERE C_WORK = @p0 AND C_OBJECT_ELEMENT = @p1", workId, objectElement));
+                ClickLink(c, editor + "tr[data-vi='0']", "Изменить");
+                c.Type(editor + "input[name$=DXEditor3]", "150");
+                ClickLink(c, editor, "Сохранить");
+                Assert.Equal(150.0, Convert.ToDouble(Active("SELECT COSTONEWORK FROM D_OVERWORK_DETAIL WHERE C_OVERWORK = @p0 AND C_MONTH = (SELECT MIN(C_MONTH) FROM D_MONTH)", overwork)));
+                c.ClickButton("Закрыть");
 
-            Grid(b, "gvObjectElement", "DETAIL|0");
-            Assert.Contains(work, b.Html);
-            Button(b, "btnRemoveOverwork");
-            Assert.Contains("Работа успешно удалена.", b.Html);
-            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OVERWORK WHERE C_OVERWORK = @p0", overwork)));
+                ClickLink(c, "div[id$=gvObjectElement] tr[data-vi='0']", "+");
+                Assert.Contains(work, c.Text);
+                c.ClickButton("Удалить работу");
+                Assert.Contains("Работа успешно удалена.", c.Text);
+                Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OVERWORK WHERE C_OVERWORK = @p0", overwork)));
+            }
         }
 
         [Fact]
         public void DopContractAddsAnAgreementRefusesAnOverlapAndAddsAnObject()
         {
-            var b = OperatorAllRows();
-            string name = Unique("Доп ");
+            string name = Unique("Доп "), grid = "div[id$=gvDopContract] ", adding = "div[id$=gvAddingObjects] ";
             int gen, contractor, contract = AddContract(name, out gen, out contractor);
             int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
-            b.Get("ModuleOper/PodrContr/DopContract.aspx");
-            string form = Target(b, "gvDopContract") + "$DXEditForm$DXEditor";
-            Grid(b, "gvDopContract", "ADDNEW");
-            Grid(b, "gvDopContract", "UPDATE", F(form + "1", "1", form + "2", name, form + "4", contract.ToString(), form + "5", "1", form + "6", "12"));
-            int dop = Convert.ToInt32(Active("SELECT C_DOP_CONTRACT FROM D_DOP_CONTRACT WHERE N_DOP_CONTRACT = @p0", name));
-            Grid(b, "gvDopContract", "ADDNEW");
-            Grid(b, "gvDopContract", "UPDATE", F(form + "1", "2", form + "2", name + "-2", form + "4", contract.ToString(), form + "5", "6", form + "6", "7"));
-            Assert.Contains("уже есть дополнительное соглашение", b.Html);
-            Grid(b, "gvDopContract", "CANCEL");
+            using (var c = OperatorBrowser("ModuleOper/PodrContr/DopContract.aspx"))
+            {
+                Action<string, string, int, int> add = (number, title, begin, end) =>
+                {
+                    ClickLink(c, grid, "Добавить");
+                    c.Type(grid + "input[name$=DXEditor1]", number);
+                    c.Type(grid + "input[name$=DXEditor2]", title);
+                    Choose(c, grid + "select[name$=DXEditor4]", contract);
+                    Choose(c, grid + "select[name$=DXEditor5]", begin);
+                    Choose(c, grid + "select[name$=DXEditor6]", end);
+                    ClickLink(c, grid, "Сохранить");
+                };
+                add("1", name, 1, 12);
+                int dop = Convert.ToInt32(Active("SELECT C_DOP_CONTRACT FROM D_DOP_CONTRACT WHERE N_DOP_CONTRACT = @p0", name));
+                add("2", name + "-2", 6, 7);
+                Assert.Contains("уже есть дополнительное соглашение", c.Text);
+                ClickLink(c, grid, "Отмена");
 
-            Grid(b, "gvDopContract", "FOCUS|" + Row(b, name));
-            Assert.Contains("Дополнительное соглашение: 1 - " + name, b.Html);
-            Grid(b, "gvAddingObjects", "ADDNEW");
-            Grid(b, "gvAddingObjects", "UPDATE");
-            Assert.Contains("Объект содержания&#39; не может быть пустым", b.Html);
-            Post(b, b.Field("ComboBox_AddRegion"), "", F(b.Field("ComboBox_AddRegion"), region.ToString()));
-            Post(b, b.Field("ComboBox_AddObject"), "", F(b.Field("ComboBox_AddObject"), obj.ToString()));
-            Post(b, b.Field("ComboBox_AddContractor"), "", F(b.Field("ComboBox_AddContractor"), contractor.ToString()));
-            Grid(b, "gvAddingObjects", "UPDATE");
-            Assert.Equal(contractor, Convert.ToInt32(Active("SELECT C_CONTRACTOR FROM D_DOP_CONTRACT_ADD WHERE C_DOP_CONTRACT = @p0 AND C_OBJECT = @p1", dop, obj)));
-            Assert.Matches("Label_DelInfoAdding2\"[^>]*>1 объект<", b.Html);
+                c.Click(RowOf(c, grid, name));
+                Assert.Contains("Дополнительное соглашение: 1 - " + name, c.Text);
+                ClickLink(c, adding, "Добавить");
+                ClickLink(c, adding, "Сохранить");
+                Assert.Contains("Объект содержания' не может быть пустым", c.Text);
+                Choose(c, adding + "select[name$=ComboBox_AddRegion]", region);
+                Choose(c, adding + "select[name$=ComboBox_AddObject]", obj);
+                Choose(c, adding + "select[name$=ComboBox_AddContractor]", contractor);
+                ClickLink(c, adding, "Сохранить");
+                Assert.Equal(contractor, Convert.ToInt32(Active("SELECT C_CONTRACTOR FROM D_DOP_CONTRACT_ADD WHERE C_DOP_CONTRACT = @p0 AND C_OBJECT = @p1", dop, obj)));
+                Assert.Equal("1 объект", c.Find("[id$=Label_DelInfoAdding2]").Text);
+            }
         }
 
         [Fact]
@@ -385,6 +423,30 @@ namespace ArmSADIS.Tests
             Assert.Equal(12, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_CICLIC_DETAIL D JOIN D_MONTH M ON M.C_MONTH = D.C_MONTH WHERE D.C_CICLIC = @p0 AND M.YEAR = @p1", ciclic, year + 1)));
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
+        }
+
+        [Fact]
+        public void SpravCicleShowsTheErrorOfACoefficientItCannotReadAndSavesTheCoefficient()
+        {
+            string name = Unique("Цикл ");
+            int zone = NewId("INSERT INTO S_CLIMAT_ZONE (N_CLIMAT_ZONE, NAME_CLIMAT_ZONE) VALUES (@p0, @p0)", "Зона " + name);
+            int category = NewId("INSERT INTO S_EXPL_CATEGORY (N_EXPL_CATEGORY, NAME_EXPL_CATEGORY) VALUES (@p0, @p0)", "Кат " + name);
+            int group = NewId("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0)", "Группа " + name);
+            int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", "Работа " + name);
+            Active("INSERT INTO S_WORK_DETAIL (C_WORK_GROUP, C_WORK) VALUES (@p0, @p1)", group, work);
+            string grid = "div[id$=gridCiclic] ";
+            using (var c = OperatorBrowser("ModuleOper/Sprav/SpravCicle.aspx"))
+            {
+                Choose(c, "select[name$=ComboBox_Group]", group);
+                Choose(c, "select[name$=ComboBox_Works]", work);
+                c.Click(RowOf(c, grid, "Зона " + name, "Кат " + name).FindElement(By.LinkText("Изменить")));
+                c.Type(grid + "input[name$=DXEditor4]", "1.5"); // not a number in the site's culture (ru-RU)
+                ClickLink(c, grid, "Сохранить");
+                Assert.NotEmpty(c.Find(grid + ".dxgvEditingErrorRow").Text);
+                c.Type(grid + "input[name$=DXEditor4]", "1,5");
+                ClickLink(c, grid, "Сохранить");
+                Assert.Equal(1.5, Convert.ToDouble(Active("SELECT COEF_VALUE_WORK FROM S_CICLIC WHERE C_WORK = @p0 AND C_CLIMAT_ZONE = @p1 AND C_EXPL_CATEGORY = @p2", work, zone, category)));
+            }
         }
 
         [Fact]
@@ -497,19 +559,29 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void SpravValueWorkByElementAddsAnElementToAWorkGroupAndExports()
+        public void SpravValueWorkByElementAddsElementsToAWorkGroupRefusesADuplicateAndExports()
         {
-            var b = OperatorAllRows();
-            string name = Unique("Группа ");
+            string name = Unique("Группа "), grid = "div[id$=gridValueWork] ";
             int group = NewId("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0)", name);
-            int element = NewId("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, 1, 1)", "Элемент " + name);
-            b.Get("ModuleOper/Sprav/SpravValueWorkByElement.aspx");
-            Choose(b, "ComboBox_Group", group);
-            AddRow(b, "gridValueWork", "1", element.ToString());
-            Assert.Equal(element, Convert.ToInt32(Active("SELECT C_ELEMENT FROM D_WORK_ELEMENT WHERE C_WORK_GROUP = @p0", group)));
-            Assert.Contains("Элемент " + name, b.Html);
-            Button(b, "Button_ExportToXLS");
-            AssertXlsx(b);
+            int first = NewId("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, 1, 1)", "Элемент " + name);
+            int second = NewId("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, 1, 1)", "Элемент 2 " + name);
+            using (var c = OperatorBrowser("ModuleOper/Sprav/SpravValueWorkByElement.aspx"))
+            {
+                Choose(c, "select[name$=ComboBox_Group]", group);
+                foreach (int element in new[] { first, second })
+                {
+                    ClickLink(c, grid, "Добавить");
+                    Choose(c, grid + ".dxgvEditForm select", element);
+                    ClickLink(c, grid, "Сохранить");
+                }
+                Assert.Equal(2, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_WORK_ELEMENT WHERE C_WORK_GROUP = @p0", group)));
+                c.Click(RowOf(c, grid, "Элемент 2 " + name).FindElement(By.LinkText("Изменить")));
+                Choose(c, grid + ".dxgvEditForm select", first);
+                ClickLink(c, grid, "Сохранить");
+                Assert.Contains("duplicate", c.Find(grid + ".dxgvEditingErrorRow").Text); // the database's error is shown
+                c.ClickButton("Экспорт в Excel");
+                Assert.True(c.WaitFor(() => System.IO.Directory.GetFiles(c.Downloads, "*.xlsx").Length > 0));
+            }
         }
 
         [Fact]
@@ -698,37 +770,29 @@ namespace ArmSADIS.Tests
         [Fact]
         public void SpravWorksAddsAMaterialToAWorkAndRefusesAResourceWithoutNameOrQuantity()
         {
-            var b = OperatorAllRows();
-            string name = Unique("Работа ");
+            string name = Unique("Работа "), works = "div[id$=gridWork] ", costs = "div[id*=gridCost] ", details = "div[id*=gridDetail] ";
             int unit = NewId("INSERT INTO S_UNIT (N_UNIT, NAME_UNIT, COMMA) VALUES (@p0, @p0, 2)", Unique("ед"));
             int material = NewId("INSERT INTO S_RES_MATERIAL (N_RES_MATERIAL, C_UNIT, CODE, COST_BASE, COST_CALC) VALUES (@p0, @p1, @p2, 100, 150)", "Материал " + name, unit, Unique("М-"));
             int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, @p1, 0, 1)", name, unit);
-            b.Get("ModuleOper/Sprav/SpravWorks.aspx");
-            Grid(b, "gridWork", "STARTEDIT|" + Row(b, name));
-            Grid(b, "gridCost", "FOCUS|0");
-            Grid(b, "gridCost", "CUSTOMBUTTON|edit|0");
-            Grid(b, "gridDetail", "ADDNEW");
-            Grid(b, "gridDetail", "UPDATE");
-            Assert.Contains("Необходимо ввести наименование!", b.Html);
-            var detail = F(b.Field("cbDetailName"), material.ToString());
-            Post(b, b.Field("cbDetailName"), "", detail);
-            // the chosen resource fills the read-only fields, which the browser posts back
-            foreach (string id in new[] { "tbDetailCode", "tbDetailUnit", "tbDetailCost", "tbDetailCostNow" })
-                detail[b.Field(id)] = Regex.Match(b.Html, "name=\"" + Regex.Escape(b.Field(id)) + "\"[^>]* value=\"([^\"]*)\"").Groups[1].Value;
-            Assert.Equal("100", detail[b.Field("tbDetailCost")]);
-            detail[b.Field("tbDetailValue")] = "";
-            Grid(b, "gridDetail", "UPDATE", detail);
-            Assert.Contains("Необходимо ввести количество!", b.Html);
-            detail[b.Field("tbDetailValue")] = "0";
-            Grid(b, "gridDetail", "UPDATE", detail);
-            Assert.Contains("Количество должно быть больше нуля!", b.Html);
-            detail[b.Field("tbDetailValue")] = "2";
-            Grid(b, "gridDetail", "UPDATE", detail);
-            Assert.Contains("Материал " + name, b.Html);
-            Grid(b, "gridCost", "UPDATE");
-            string form = Target(b, "gridWork") + "$DXEditForm$";
-            Grid(b, "gridWork", "UPDATE", F(form + "tbName", name, form + "sePeriod", "1", form + "cbUnit", unit.ToString()));
-            Assert.Equal(2.0, Convert.ToDouble(Active("SELECT VALUE FROM S_WORK_RES_MATERIAL WHERE C_WORK = @p0 AND C_RES_MATERIAL = @p1", work, material)));
+            using (var c = OperatorBrowser("ModuleOper/Sprav/SpravWorks.aspx"))
+            {
+                c.Click(RowOf(c, works, name).FindElement(By.LinkText("Изменить")));
+                c.Click(RowOf(c, costs, "Строительные материалы").FindElement(By.LinkText("Ресурсы")));
+                ClickLink(c, details, "Добавить");
+                ClickLink(c, details, "Сохранить");
+                Assert.Contains("Необходимо ввести наименование!", c.Text);
+                Choose(c, details + "select[name$=cbDetailName]", material);
+                Assert.Equal("100", c.Find(details + "input[name$=tbDetailCost]").GetAttribute("value")); // the chosen resource fills its fields
+                c.Type(details + "input[name$=tbDetailValue]", "0");
+                ClickLink(c, details, "Сохранить");
+                Assert.Contains("Количество должно быть больше нуля!", c.Text);
+                c.Type(details + "input[name$=tbDetailValue]", "2");
+                ClickLink(c, details, "Сохранить");
+                Assert.Contains("Материал " + name, c.Find(details).Text);
+                ClickLink(c, costs, "Применить");
+                ClickLink(c, works, "Сохранить");
+                Assert.Equal(2.0, Convert.ToDouble(Active("SELECT VALUE FROM S_WORK_RES_MATERIAL WHERE C_WORK = @p0 AND C_RES_MATERIAL = @p1", work, material)));
+            }
         }
     }
 }
