@@ -39,7 +39,7 @@ namespace DevExpress.Web.ASPxGridView
         readonly GridViewClientSideEvents clientSideEvents = new GridViewClientSideEvents();
 
         // state
-        int pageIndex, focusedRowIndex = -1, rowCount;
+        int pageIndex, focusedRowIndex = -2, rowCount; // focused row -2: none yet, the first row takes the focus; -1: none (FocusedRowIndex = -1)
         bool editing, isNewRow, groupsExpanded;
         object editingKey;
         string filterExpression = "", errorText;
@@ -198,6 +198,7 @@ namespace DevExpress.Web.ASPxGridView
                 if (row.IsGroup) row.GroupColumn = DataColumns.FirstOrDefault(c => c.FieldName == (string)r[7]);
                 cache.Add(row);
             }
+            if (AutoGenerateColumns && columns.Count == 0 && cache.Count > 0) AutoColumns(cache[0].Fields.Keys.Cast<string>());
             // what the browser changed: focused row and selection
             int fr;
             if (int.TryParse(form[UniqueID + "$FR"], out fr)) focusedRowIndex = fr;
@@ -261,10 +262,18 @@ namespace DevExpress.Web.ASPxGridView
                     if (dv != null || PassesAutoFilter(row)) list.Add(row);
                     index++;
                 }
+                if (AutoGenerateColumns && columns.Count == 0)
+                    AutoColumns(dv != null && dv.Table != null ? dv.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName) : list.Count > 0 ? list[0].Fields.Keys.Cast<string>() : new string[0]);
             }
             dataRows = list;
             bound = true;
             BuildVisibleRows();
+        }
+
+        /// <summary>AutoGenerateColumns: a text column for each field of the data, when the markup gives none.</summary>
+        void AutoColumns(IEnumerable<string> fields)
+        {
+            foreach (var f in fields) columns.Add(new GridViewDataTextColumn { FieldName = f });
         }
 
         static string Combine(string a, string b)
@@ -335,8 +344,8 @@ namespace DevExpress.Web.ASPxGridView
             rowCount = rows.Count;
             int pages = PageCount;
             if (pageIndex >= pages) pageIndex = Math.Max(0, pages - 1);
-            if (focusedRowIndex >= rows.Count) focusedRowIndex = rows.Count - 1;
-            if (SettingsBehavior.AllowFocusedRow && focusedRowIndex < 0 && rows.Count > 0) focusedRowIndex = 0;
+            if (focusedRowIndex >= rows.Count) focusedRowIndex = rows.Count > 0 ? rows.Count - 1 : -2;
+            if (SettingsBehavior.AllowFocusedRow && focusedRowIndex == -2 && rows.Count > 0) focusedRowIndex = 0;
         }
 
         void AddLevel(List<GridRow> rows, int level, string path, List<GridRow> into)
@@ -413,7 +422,7 @@ namespace DevExpress.Web.ASPxGridView
         public int PageCount { get { return SettingsPager.Mode == GridViewPagerMode.ShowAllRecords || SettingsPager.PageSize <= 0 ? 1 : Math.Max(1, (VisibleRowCount + SettingsPager.PageSize - 1) / SettingsPager.PageSize); } }
         public int PageIndex { get { return pageIndex; } set { pageIndex = Math.Max(0, value); if (visibleRows != null) CreateRows(false); } }
         public int VisibleStartIndex { get { return SettingsPager.Mode == GridViewPagerMode.ShowAllRecords ? 0 : pageIndex * SettingsPager.PageSize; } }
-        public int FocusedRowIndex { get { LoadState(); return focusedRowIndex; } set { focusedRowIndex = value; } }
+        public int FocusedRowIndex { get { LoadState(); return Math.Max(-1, focusedRowIndex); } set { focusedRowIndex = value; } }
         public bool IsEditing { get { LoadState(); return editing; } }
         public bool IsNewRowEditing { get { LoadState(); return editing && isNewRow; } }
         public int EditingRowVisibleIndex { get { if (!IsEditing) return -1; if (isNewRow) return int.MinValue + 1; return FindVisibleIndexByKeyValue(editingKey); } }
@@ -597,14 +606,16 @@ namespace DevExpress.Web.ASPxGridView
 
         public Control FindEditRowCellTemplateControl(GridViewDataColumn column, string id) { return FindEditFormTemplateControl(id); }
 
+        /// <summary>Puts the row in edit mode, focused, then raises StartRowEditing (whose handler finds the grid so) and lays out its edit form.</summary>
         public void StartEdit(int visibleIndex)
         {
             var key = GetRowKey(visibleIndex);
+            bool wasEditing = editing, wasNew = isNewRow; object wasKey = editingKey; int wasFocused = focusedRowIndex;
+            editing = true; isNewRow = false; editingKey = key; errorText = null; editValues = null; columnErrors = null;
+            if (SettingsBehavior.AllowFocusedRow) focusedRowIndex = visibleIndex;
             var e = new ASPxStartRowEditingEventArgs(key);
             if (StartRowEditing != null) StartRowEditing(this, e);
-            if (e.Cancel) return;
-            editing = true; isNewRow = false; editingKey = key; errorText = null; editValues = null;
-            if (SettingsBehavior.AllowFocusedRow) focusedRowIndex = visibleIndex;
+            if (e.Cancel) { editing = wasEditing; isNewRow = wasNew; editingKey = wasKey; focusedRowIndex = wasFocused; return; }
             CreateRows(false);
         }
 
@@ -663,6 +674,7 @@ namespace DevExpress.Web.ASPxGridView
                     view.Update(e.Keys, e.NewValues, e.OldValues, (n, ex) => Done(new ASPxDataUpdatedEventArgs(n, ex) { Keys = e.Keys, NewValues = e.NewValues, OldValues = e.OldValues }, a => { if (RowUpdated != null) RowUpdated(this, a); }));
                 }
                 if (errorText == null) { editing = false; isNewRow = false; editingKey = null; editValues = null; Rebind(); }
+                else CreateRows(false); // shows the data source's error under the edit form
             }
             catch (Exception ex) { ShowError(ex); CreateRows(false); }
         }
@@ -710,14 +722,23 @@ namespace DevExpress.Web.ASPxGridView
             EnsureChildControls();
             var row = isNewRow ? null : FindRowByKey(editingKey);
             if (keys != null && !string.IsNullOrEmpty(KeyFieldName)) keys[KeyFieldName] = editingKey;
+            if (row != null && (editForm == null || !DataHelper.SameValue(editForm.KeyValue, editingKey)))
+            {
+                // the row's edit form is not laid out yet (StartRowEditing): its editors would show the row's values
+                foreach (var c in DataColumns.Where(c => !c.IsUnbound && !string.IsNullOrEmpty(c.FieldName))) newValues[c.FieldName] = Db(DataHelper.Field(row.Fields, c.FieldName));
+                return;
+            }
             foreach (var p in editors)
             {
                 var edit = p.Value as ASPxEdit;
-                if (edit == null || p.Value.ReadOnly) continue;
-                object v = edit.Value;
+                if (edit == null || p.Key.ReadOnly) continue;
+                // an editor made read-only or disabled (which the browser does not post) keeps the row's value
+                object v = row != null && (edit.ReadOnly || !edit.ClientEnabled || !edit.Enabled) ? Db(DataHelper.Field(row.Fields, p.Key.FieldName)) : edit.Value;
                 if (ParseValue != null) { var a = new ASPxParseValueEventArgs(p.Key.FieldName, v); ParseValue(this, a); v = a.Value; }
                 newValues[p.Key.FieldName] = v;
             }
+            if (row != null) // read-only columns send the row's values back
+                foreach (var c in DataColumns.Where(c => c.ReadOnly && !c.IsUnbound && !string.IsNullOrEmpty(c.FieldName))) newValues[c.FieldName] = Db(DataHelper.Field(row.Fields, c.FieldName));
             var bindable = Templates.EditForm as IBindableTemplate;
             if (bindable != null && editForm != null)
                 foreach (DictionaryEntry e in bindable.ExtractValues(editForm)) newValues[e.Key] = e.Value is string && ((string)e.Value).Length == 0 ? null : e.Value;
@@ -1008,7 +1029,11 @@ namespace DevExpress.Web.ASPxGridView
                 var td = new TableCell();
                 var d = c as GridViewDataColumn;
                 var cmd = c as GridViewCommandColumn;
-                if (cmd != null) td.Text = CommandCell(cmd, row);
+                if (cmd != null)
+                {
+                    if (cmd.ShowSelectCheckbox && row.Key != null) td.Controls.Add(new SelectBox(this, DataHelper.Text(row.Key)));
+                    td.Controls.Add(new LiteralControl(CommandCell(cmd, row)));
+                }
                 else if (d != null && (d.DataItemTemplate != null || Templates.DataItem != null))
                 {
                     string key = row.VisibleIndex + ":" + AllColumns.IndexOf(c);
@@ -1024,8 +1049,14 @@ namespace DevExpress.Web.ASPxGridView
                 else if (d != null)
                 {
                     var h = d.PropertiesEdit as HyperLinkProperties;
+                    var check = d.PropertiesEdit as CheckBoxProperties;
                     string text = DisplayText(row, d);
-                    if (h != null && !string.IsNullOrEmpty(h.NavigateUrlFormatString))
+                    if (check != null) // a check box, checked for true or ValueChecked
+                    {
+                        object v = Db(DataHelper.Field(row.Fields, d.FieldName));
+                        td.Text = "<span class=\"dxgvCheck\">" + ((v is bool ? (bool)v : v != null && DataHelper.SameValue(v, check.ValueChecked)) ? "\u2611" : "\u2610") + "</span>";
+                    }
+                    else if (h != null && !string.IsNullOrEmpty(h.NavigateUrlFormatString))
                         td.Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(ResolveUrl(string.Format(h.NavigateUrlFormatString, Db(DataHelper.Field(row.Fields, d.FieldName))))) + "\"" + (h.Target != null ? " target=\"" + h.Target + "\"" : "") + ">"
                             + HttpUtility.HtmlEncode(h.Text ?? (h.TextField != null ? Convert.ToString(DataHelper.Field(row.Fields, h.TextField)) : text)) + "</a>";
                     else td.Text = d.PropertiesEdit.EncodeHtml ? HttpUtility.HtmlEncode(text) : text;
@@ -1038,9 +1069,6 @@ namespace DevExpress.Web.ASPxGridView
         string CommandCell(GridViewCommandColumn cmd, GridRow row)
         {
             var parts = new List<string>();
-            if (cmd.ShowSelectCheckbox && row.Key != null)
-                parts.Add("<input type=\"checkbox\" value=\"" + HttpUtility.HtmlAttributeEncode(DataHelper.Text(row.Key)) + "\"" + (SelectedKeys.Contains(DataHelper.Text(row.Key)) ? " checked=\"checked\"" : "")
-                    + " onclick=\"dx.selectRow(" + HttpUtility.HtmlAttributeEncode(Js(ClientID)) + ",this);event.cancelBubble=true\"/>");
             if (cmd.SelectButton.Visible) parts.Add(Link(cmd.SelectButton.Text, "FOCUS|" + row.VisibleIndex));
             if (cmd.EditButton.Visible) parts.Add(Link(SettingsText.CommandEdit ?? cmd.EditButton.Text, "STARTEDIT|" + row.VisibleIndex));
             if (cmd.NewButton.Visible && !Settings.ShowColumnHeaders) parts.Add(Link(SettingsText.CommandNew ?? cmd.NewButton.Text, "ADDNEW"));
@@ -1054,6 +1082,19 @@ namespace DevExpress.Web.ASPxGridView
                 parts.Add("<a href=\"javascript:void(0)\" onclick=\"dx.customButton(" + HttpUtility.HtmlAttributeEncode(Js(ClientID) + "," + Js(b.ID) + "," + row.VisibleIndex) + ");event.cancelBubble=true;return false\">" + text + "</a>");
             }
             return string.Join(" ", parts);
+        }
+
+        /// <summary>A row's selection check box, drawn as the selection stands when the grid renders (a handler may change it after the rows are laid out).</summary>
+        sealed class SelectBox : Control
+        {
+            readonly ASPxGridView grid;
+            readonly string key;
+            public SelectBox(ASPxGridView grid, string key) { this.grid = grid; this.key = key; }
+            protected override void Render(HtmlTextWriter writer)
+            {
+                writer.Write("<input type=\"checkbox\" value=\"" + HttpUtility.HtmlAttributeEncode(key) + "\"" + (grid.SelectedKeys.Contains(key) ? " checked=\"checked\"" : "")
+                    + " onclick=\"dx.selectRow(" + HttpUtility.HtmlAttributeEncode(Js(grid.ClientID)) + ",this);event.cancelBubble=true\"/> ");
+            }
         }
 
         string Link(string text, string command, string confirm = null)
@@ -1100,7 +1141,9 @@ namespace DevExpress.Web.ASPxGridView
                 editForm.EnableViewState = false;
                 if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editForm);
                 else CreateEditors(editForm, true);
-                if (row != null || editValues != null) { editForm.Page = Page; editForm.DataBind(); }
+                editForm.Page = Page;
+                if (row != null || editValues != null) editForm.DataBind();
+                else BindLiterals(editForm); // a new row's form made again keeps what was posted; its markup's <%# %> (Container.UpdateAction...) is evaluated
                 if (HtmlEditFormCreated != null) HtmlEditFormCreated(this, new ASPxGridViewEditFormEventArgs(editForm));
             }
             if (!string.IsNullOrEmpty(errorText))
@@ -1109,6 +1152,13 @@ namespace DevExpress.Web.ASPxGridView
                 err.Cells.Add(new TableCell { ColumnSpan = span, Text = HttpUtility.HtmlEncode(errorText), ForeColor = System.Drawing.Color.Red });
                 t.Rows.Add(err);
             }
+        }
+
+        static void BindLiterals(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if (c is DataBoundLiteralControl) c.DataBind();
+                else if (!(c is ASPxGridView)) BindLiterals(c);
         }
 
         /// <summary>Creates one editor per editable data column (with captions and the Update/Cancel links when withButtons).</summary>

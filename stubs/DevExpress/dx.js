@@ -89,7 +89,9 @@ var dx = window.dx || (function () {
         for (var i = 0; i < boxes.length; i++) { boxes[i].checked = checked; dx.selectRow(id, boxes[i]); }
     };
     dx.customButton = function (id, buttonId, vi) {
-        var o = dx.objs[id], e = o.raise('CustomButtonClick', { buttonID: buttonId, visibleIndex: vi, processOnServer: true });
+        var o = dx.objs[id];
+        if (o.p.allowFocus) o.SetFocusedRowIndex(vi, true); // the row of the button is focused first
+        var e = o.raise('CustomButtonClick', { buttonID: buttonId, visibleIndex: vi, processOnServer: true });
         if (e.processOnServer) dx.post(o, 'CUSTOMBUTTON|' + buttonId + '|' + vi);
     };
     dx.tab = function (id, i) {
@@ -195,11 +197,12 @@ var dx = window.dx || (function () {
     P.ExpandRow = P.CollapseRow = function (vi) { dx.cmd(this.id, 'GROUP|' + vi); };
     P.GetRowKey = function (vi) { var k = this.p.keys[vi - this.p.start]; return k === undefined ? null : k; };
     P.GetFocusedRowIndex = function () { return this.p.focused; };
-    P.SetFocusedRowIndex = function (vi) {
+    P.SetFocusedRowIndex = function (vi, quiet) {
         if (this.p.focused == vi) return;
         var old = this.row(this.p.focused); if (old) old.className = old.className.replace(' dxgvFocusedRow', '');
         var r = this.row(vi); if (r) r.className += ' dxgvFocusedRow';
         this.p.focused = vi; document.getElementById(this.id + '_FR').value = vi;
+        if (quiet) return;
         this.raise('FocusedRowChanged', {});
         if (this.p.focusPost) dx.post(this, 'FOCUS|' + vi);
     };
@@ -246,6 +249,12 @@ var dx = window.dx || (function () {
         };
         x.send(data);
     };
+    // A click on a button in a grid row focuses that row first (before the button's own handler), so that its postback carries the row.
+    document.addEventListener('click', function (e) {
+        var b = e.target.closest && e.target.closest('input[type=button],input[type=submit],input[type=image],button');
+        var tr = b && b.closest('tr[data-vi]'), g = tr && tr.closest('.dxgvControl'), o = g && dx.objs[g.id];
+        if (o && o.p.allowFocus) o.SetFocusedRowIndex(parseInt(tr.getAttribute('data-vi'), 10), true);
+    }, true);
     // A partial update of MS AJAX puts an update panel's new markup in without running its scripts: the client objects of
     // the controls in it are made here, once the page's script manager has started.
     window.addEventListener('load', function () {
