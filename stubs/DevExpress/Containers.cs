@@ -20,7 +20,7 @@ namespace DevExpress.Web.ASPxPopupControl
     public enum CloseAction { None, CloseButton, OuterMouseClick, MouseOut }
 
     /// <summary>A window (fixed div) shown on page load or by the client Show()/Hide(); its content can be re-rendered by PerformCallback.
-    /// As in DevExpress, the window's client visibility is posted back: a window the user closed stays closed after a postback.</summary>
+    /// Its client visibility is posted back: a window the user closed stays closed after a postback.</summary>
     public class ASPxPopupControl : ASPxWebControl, IPostBackDataHandler
     {
         static readonly object EventWindowCallback = new object();
@@ -73,7 +73,7 @@ namespace DevExpress.Web.ASPxPopupControl
         bool IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
         {
             var posted = postCollection[UniqueID + "$V"];
-            if (posted != null) ShowOnPageLoad = posted == "1";
+            if (posted == "0") ShowOnPageLoad = false;
             return false;
         }
 
