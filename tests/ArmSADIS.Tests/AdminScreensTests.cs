@@ -801,7 +801,7 @@ namespace ArmSADIS.Tests
                 "INSERT INTO D_MESSAGE (C_SENDER, C_RECEIVER, N_SUBJECT, N_MESSAGE, DATE_CREATE, DATE_SENT, DATE_LATEST_EDIT, UNREAD, MARK_FAVORITE, MARK_ARCHIVE) " +
                 "VALUES (@p0, -1987, N'Входящее', @p1, GETDATE(), DATEADD(day, 1, GETDATE()), GETDATE(), 1, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", sender, text));
             var browser = Admin("ModuleAdmin/Messages.aspx");
-            Assert.Contains(" " + text + "</td>", browser.Html); // the grid shows the subject in bold, then the text
+            Assert.Contains("<b>Входящее</b> " + text + "</td>", browser.Html); // the grid shows the subject in bold, then the text
 
             var focus = new Dictionary<string, string> { { Uid(browser, "gvInbox") + "$FR", "0" } };
             browser.PostBack(focus, ButtonByText(browser, "Открыть"));

@@ -537,7 +537,7 @@ namespace ArmSADIS.Tests
             Assert.Contains("Сообщение отправлено.", b.Html);
             Assert.Equal(user, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT C_SENDER FROM D_MESSAGE WHERE C_RECEIVER = @p0 AND N_SUBJECT = @p1 AND DATE_SENT IS NOT NULL", receiver, subject)));
             Grid(b, "ASPxMenu2", "1");
-            Assert.Contains(subject, b.Html);
+            Assert.Contains("<b>" + subject + "</b> Текст письма", b.Html);
         }
 
         [Fact]

@@ -148,9 +148,7 @@
                         <SettingsBehavior AllowFocusedRow="true" />
                         <Columns>
                             <dx:GridViewDataTextColumn FieldName="RECEIVER" Caption="Кому" VisibleIndex="1" />
-                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2">
-                                <PropertiesTextEdit EncodeHtml="false" />
-                            </dx:GridViewDataTextColumn>
+                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2" />
                             <dx:GridViewDataDateColumn FieldName="DATE_LATEST_EDIT" Caption="Дата" VisibleIndex="3">
                                 <PropertiesDateEdit DisplayFormatString="dd.MM.yyyy HH:mm" />
                             </dx:GridViewDataDateColumn>

@@ -490,10 +490,6 @@ namespace ArmSADIS.ModuleAdmin
             {
                 // если в теме ничего нету то в заголовок вывести слово "Без темы"
                 string subject = Convert.ToString(e.GetFieldValue("N_SUBJECT"));
-                if (String.IsNullOrEmpty(subject))
-                    subject = "<b>(без темы)</b> ";
-                else
-                    subject = "<b>" + subject + "</b> ";
                 // берем тектс сообщения
                 string message = Convert.ToString(e.GetFieldValue("N_MESSAGE"));
                 e.DisplayText = formatTitle(subject, message);
@@ -521,10 +517,6 @@ namespace ArmSADIS.ModuleAdmin
             {
                 // если в теме ничего нету то в заголовок вывести слово "Без темы"
                 string subject = Convert.ToString(e.GetFieldValue("N_SUBJECT"));
-                if (String.IsNullOrEmpty(subject))
-                    subject = "<b>(без темы)</b> ";
-                else
-                    subject = "<b>" + subject + "</b> ";
                 // берем тектс сообщения
                 string message = Convert.ToString(e.GetFieldValue("N_MESSAGE"));
                 e.DisplayText = formatTitle(subject, message);
@@ -725,10 +717,6 @@ namespace ArmSADIS.ModuleAdmin
             {
                 // если в теме ничего нету то в заголовок вывести слово "Без темы"
                 string subject = Convert.ToString(e.GetFieldValue("N_SUBJECT"));
-                if (String.IsNullOrEmpty(subject))
-                    subject = "<b>(без темы)</b> ";
-                else
-                    subject = "<b>" + subject + "</b> ";
                 // берем тектс сообщения
                 string message = Convert.ToString(e.GetFieldValue("N_MESSAGE"));
                 e.DisplayText = formatTitle(subject, message);
@@ -757,10 +745,6 @@ namespace ArmSADIS.ModuleAdmin
             {
                 // если в теме ничего нету то в заголовок вывести слово "Без темы"
                 string subject = Convert.ToString(e.GetFieldValue("N_SUBJECT"));
-                if (String.IsNullOrEmpty(subject))
-                    subject = "<b>(без темы)</b> ";
-                else
-                    subject = "<b>" + subject + "</b> ";
                 // берем тектс сообщения
                 string message = Convert.ToString(e.GetFieldValue("N_MESSAGE"));
                 e.DisplayText = formatTitle(subject, message);

@@ -117,7 +117,9 @@
                                 <DataItemTemplate><dx:ASPxImage ID="imageFavorite" runat="server" AlternateText="★" OnInit="imageFavoriteOnInit" /></DataItemTemplate>
                             </dx:GridViewDataTextColumn>
                             <dx:GridViewDataTextColumn FieldName="SENDER" Caption="От кого" VisibleIndex="1" />
-                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2" />
+                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2">
+                                <PropertiesTextEdit EncodeHtml="false" />
+                            </dx:GridViewDataTextColumn>
                             <dx:GridViewDataDateColumn FieldName="DATE_SENT" Caption="Дата" VisibleIndex="3">
                                 <PropertiesDateEdit DisplayFormatString="dd.MM.yyyy HH:mm" />
                             </dx:GridViewDataDateColumn>
@@ -130,7 +132,9 @@
                         <SettingsBehavior AllowFocusedRow="true" />
                         <Columns>
                             <dx:GridViewDataTextColumn FieldName="RECEIVER" Caption="Кому" VisibleIndex="1" />
-                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2" />
+                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2">
+                                <PropertiesTextEdit EncodeHtml="false" />
+                            </dx:GridViewDataTextColumn>
                             <dx:GridViewDataDateColumn FieldName="DATE_SENT" Caption="Дата" VisibleIndex="3">
                                 <PropertiesDateEdit DisplayFormatString="dd.MM.yyyy HH:mm" />
                             </dx:GridViewDataDateColumn>
@@ -157,7 +161,9 @@
                         <SettingsBehavior AllowFocusedRow="true" />
                         <Columns>
                             <dx:GridViewDataTextColumn FieldName="SENDER" Caption="От кого" VisibleIndex="1" />
-                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2" />
+                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2">
+                                <PropertiesTextEdit EncodeHtml="false" />
+                            </dx:GridViewDataTextColumn>
                             <dx:GridViewDataDateColumn FieldName="DATE_SENT" Caption="Дата" VisibleIndex="3">
                                 <PropertiesDateEdit DisplayFormatString="dd.MM.yyyy HH:mm" />
                             </dx:GridViewDataDateColumn>
@@ -170,7 +176,9 @@
                         <SettingsBehavior AllowFocusedRow="true" />
                         <Columns>
                             <dx:GridViewDataTextColumn FieldName="SENDER" Caption="От кого" VisibleIndex="1" />
-                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2" />
+                            <dx:GridViewDataTextColumn Name="TITLE" FieldName="N_SUBJECT" Caption="Тема" VisibleIndex="2">
+                                <PropertiesTextEdit EncodeHtml="false" />
+                            </dx:GridViewDataTextColumn>
                             <dx:GridViewDataDateColumn FieldName="DATE_SENT" Caption="Дата" VisibleIndex="3">
                                 <PropertiesDateEdit DisplayFormatString="dd.MM.yyyy HH:mm" />
                             </dx:GridViewDataDateColumn>
