@@ -14,9 +14,6 @@
     </asp:SqlDataSource>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
-            <asp:UpdateProgress ID="UpdateProgress1" runat="server">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             Договор:
             <dx:ASPxComboBox ID="ComboBox_Contract" runat="server" DataSourceID="DSContracts" ValueField="ContractId" TextFormatString="{0} ({1})"
                 ValueType="System.Int32" AutoPostBack="true" Width="400px" OnSelectedIndexChanged="ComboBox_Contract_SelectedIndexChanged">
@@ -87,6 +84,9 @@
             </dx:ASPxTreeList>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
     <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
         SelectCommand="SELECT JM.C_JOURNAL_MESSAGE, JM.C_TYPE_MESSAGE, ISNULL(TM.N_TYPE_MESSAGE, N'') AS N_TYPE_MESSAGE, JM.MESSAGE_TEXT FROM D_JOURNAL_MESSAGE JM LEFT JOIN S_TYPE_MESSAGE TM ON TM.C_TYPE_MESSAGE = JM.C_TYPE_MESSAGE WHERE JM.C_JOURNAL = @JournalId">
         <SelectParameters>

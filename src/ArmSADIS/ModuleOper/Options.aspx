@@ -22,7 +22,6 @@
                     </dx:PopupControlContentControl>
                 </ContentCollection>
             </dx:ASPxPopupControl>
-            <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>Сохранение...</ProgressTemplate></asp:UpdateProgress>
             <dx:ASPxPageControl ID="PageControl_Options" runat="server">
                 <TabPages>
                     <dx:TabPage Text="Настройки">
@@ -52,4 +51,5 @@
             </dx:ASPxPageControl>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>Сохранение...</ProgressTemplate></asp:UpdateProgress>
 </asp:Content>

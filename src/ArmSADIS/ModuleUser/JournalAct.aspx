@@ -24,9 +24,6 @@
                     <asp:SessionParameter Name="ContractId" SessionField="CONTRACT_ID" Type="Int32" DefaultValue="-1" />
                 </SelectParameters>
             </asp:SqlDataSource>
-            <asp:UpdateProgress ID="UpdateProgress1" runat="server">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <dx:ASPxLabel ID="LabelRun" runat="server" Visible="false" />
             Договор:
             <dx:ASPxComboBox ID="ComboBox_Contract" runat="server" DataSourceID="DSContracts" ValueField="C_CONTRACT" TextField="N_CONTRACT"
@@ -73,6 +70,9 @@
             </dx:ASPxTreeList>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
     <asp:UpdatePanel ID="UpdatePanel2" runat="server">
         <ContentTemplate>
             <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"

@@ -18,9 +18,6 @@
     <asp:ScriptManager ID="ScriptManager_ActPriemkiDetail" runat="server" />
     <asp:UpdatePanel ID="UpdatePanel_ActPriemkiDetail" runat="server">
         <ContentTemplate>
-            <asp:UpdateProgress ID="UpdateProgress2" runat="server">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <asp:ObjectDataSource ID="DSContracts" runat="server" TypeName="ArmSADIS.ModuleKurator.Reports.ActPriemkiDetail" SelectMethod="GetContracts" />
             Договор:
             <dx:ASPxComboBox ID="ComboBox_Contracts" runat="server" DataSourceID="DSContracts" ValueField="ContractId" TextFormatString="{0} ({1})"
@@ -99,4 +96,7 @@ ORDER BY T.N_TYPE_OBJECT, O.CODE, E.N_ELEMENT, W.N_WORK">
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress2" runat="server">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
 </asp:Content>

@@ -12,7 +12,6 @@
                             SelectCommand="SELECT C_OBJECT, N_OBJECT, CODE FROM D_OBJECT ORDER BY N_OBJECT" />
                         Объект: <dx:ASPxComboBox ID="ComboBox_Objects" runat="server" DataSourceID="DSObjects" ValueField="C_OBJECT" TextField="N_OBJECT"
                             ValueType="System.Int32" AutoPostBack="true" />
-                        <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
                         <asp:EntityDataSource ID="DSObjElements" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
                             EntitySetName="D_OBJECT_ELEMENT" Where="it.C_OBJECT = @C_OBJECT" OrderBy="it.C_OBJECT_ELEMENT">
                             <WhereParameters>
@@ -46,4 +45,5 @@
             </dx:ASPxPanel>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
 </asp:Content>

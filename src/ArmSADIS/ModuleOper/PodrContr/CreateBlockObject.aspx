@@ -30,9 +30,6 @@
                 EntitySetName="S_TYPE_OBJECT" OrderBy="it.C_TYPE_OBJECT" />
             <asp:EntityDataSource ID="DSRegion" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
                 EntitySetName="S_REGION" OrderBy="it.N_REGION" />
-            <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <dx:ASPxRadioButtonList ID="RadioButton_Objects" runat="server" SelectedIndex="0">
                 <Items>
                     <dx:ListEditItem Text="Контракты (блоки)" Value="0" />
@@ -98,4 +95,7 @@
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
 </asp:Content>

@@ -47,9 +47,6 @@
         <ContentTemplate>
             <asp:SqlDataSource ID="DSGenContracts" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
                 SelectCommand="SELECT GC.C_GENERAL_CONTRACT, GC.N_GENERAL_CONTRACT + N' (' + ISNULL(GR.N_GENERAL_CONTRACTOR, N'') + N')' AS GENCONTRACT_NAME FROM D_GENERAL_CONTRACT GC LEFT JOIN D_GENERAL_CONTRACTOR GR ON GR.C_GENERAL_CONTRACTOR = GC.C_GENERAL_CONTRACTOR ORDER BY GC.N_GENERAL_CONTRACT" />
-            <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel_ActPriemkiDetail">
-                <ProgressTemplate>Подождите...</ProgressTemplate>
-            </asp:UpdateProgress>
             Генконтракт: <dx:ASPxComboBox ID="ComboBox_GenContracts" runat="server" DataSourceID="DSGenContracts" ValueField="C_GENERAL_CONTRACT" TextField="GENCONTRACT_NAME" ValueType="System.Int32" AutoPostBack="true" OnSelectedIndexChanged="ComboBox_GenContracts_SelectedIndexChanged" />
             <asp:SqlDataSource ID="DSContracts" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
                 SelectCommand="SELECT C.C_CONTRACT, ISNULL(C.N_CONTRACT, N'') + N' (' + CR.N_CONTRACTOR + N')' AS N_CONTRACT, CR.N_CONTRACTOR, GC.N_GENERAL_CONTRACT, ISNULL(GR.N_GENERAL_CONTRACTOR, N'') AS N_GENERAL_CONTRACTOR, GC.NUMBER, GC.DATE_BEGIN FROM D_CONTRACT C JOIN D_CONTRACTOR CR ON CR.C_CONTRACTOR = C.C_CONTRACTOR JOIN D_GENERAL_CONTRACT GC ON GC.C_GENERAL_CONTRACT = C.C_GENERAL_CONTRACT LEFT JOIN D_GENERAL_CONTRACTOR GR ON GR.C_GENERAL_CONTRACTOR = GC.C_GENERAL_CONTRACTOR WHERE C.C_GENERAL_CONTRACT = @GENERAL_CONTRACT_ID ORDER BY C.N_CONTRACT">
@@ -185,6 +182,9 @@ ORDER BY T.N_TYPE_OBJECT, X.NUMBER, X.N_CONTRACTOR">
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel_ActPriemkiDetail">
+        <ProgressTemplate>Подождите...</ProgressTemplate>
+    </asp:UpdateProgress>
     <dx:ASPxPopupControl ID="PopupControl_Notification" runat="server" HeaderText="Уведомление" Modal="true">
         <ContentCollection>
             <dx:PopupControlContentControl ID="PopupControlContentControl1" runat="server">

@@ -13,7 +13,6 @@
         <ContentTemplate>
             <asp:SqlDataSource ID="dsRegion" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
                 SelectCommand="SELECT -1 AS C_REGION, N'(Все районы)' AS N_REGION UNION ALL SELECT C_REGION, N_REGION FROM S_REGION" />
-            <asp:UpdateProgress ID="UpdateProgress2" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
             Район: <dx:ASPxComboBox ID="ComboBox_Regions" runat="server" DataSourceID="dsRegion" ValueField="C_REGION" TextField="N_REGION" ValueType="System.Int32"
                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_RegionsSelectedIndexChanged" />
             <asp:SqlDataSource ID="dsRoad" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
@@ -76,4 +75,5 @@
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress2" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
 </asp:Content>

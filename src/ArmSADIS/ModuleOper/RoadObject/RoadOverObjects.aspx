@@ -83,9 +83,6 @@
             </asp:SqlDataSource>
             Элемент: <dx:ASPxComboBox ID="ComboBox_Element" runat="server" DataSourceID="dsElement" ValueField="C_ELEMENT" TextField="N_ELEMENT" ValueType="System.Int32"
                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_Element_SelectedIndexChanged" />
-            <asp:UpdateProgress ID="UpdateProgress3" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <asp:SqlDataSource ID="dsObjectElement" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
                 SelectCommand="SELECT OE.C_OBJECT_ELEMENT, E.N_ELEMENT, OE.BEGKM, OE.ENDKM, OE.COUNT, OE.LENGTH, OE.LOCATION FROM D_OBJECT_ELEMENT OE JOIN S_ELEMENT E ON E.C_ELEMENT = OE.C_ELEMENT WHERE OE.C_OBJECT = @C_OBJECT AND OE.C_ELEMENT = @C_ELEMENT ORDER BY OE.C_OBJECT_ELEMENT">
                 <SelectParameters>
@@ -142,4 +139,7 @@
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress3" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
 </asp:Content>

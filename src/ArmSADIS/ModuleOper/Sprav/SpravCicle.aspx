@@ -51,9 +51,6 @@
             </asp:SqlDataSource>
             Работа: <dx:ASPxComboBox ID="ComboBox_Works" runat="server" DataSourceID="DSWorks" ValueField="C_WORK" TextField="N_WORK" ValueType="System.Int32"
                 AutoPostBack="true" OnSelectedIndexChanged="ComboBox_Works_SelectedIndexChanged" />
-            <asp:UpdateProgress ID="UpdateProgress3" runat="server" AssociatedUpdatePanelID="UpdatePanel">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <asp:ObjectDataSource ID="DSCiclic" runat="server" TypeName="ArmSADIS.ModuleOper.Sprav.SpravCicle" DataObjectTypeName="ArmSADIS.ModuleOper.Sprav.Ciclic"
                 SelectMethod="GetCiclics" UpdateMethod="UpdateCiclic" />
             <dx:ASPxLabel ID="Label_Year" runat="server" Text="Год:" />
@@ -99,4 +96,7 @@
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress3" runat="server" AssociatedUpdatePanelID="UpdatePanel">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
 </asp:Content>

@@ -22,7 +22,6 @@
                 </WhereParameters>
             </asp:EntityDataSource>
             Работы группы: <dx:ASPxComboBox ID="ComboBox_Works" runat="server" DataSourceID="DSWorks" ValueField="C_WORK" TextField="N_WORK" ValueType="System.Int32" />
-            <asp:UpdateProgress ID="UpdateProgress3" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
             <asp:EntityDataSource ID="DSElementsByWork" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
                 EntitySetName="S_ELEMENT" OrderBy="it.N_ELEMENT" />
             <asp:SqlDataSource ID="SqlDSValueWork" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
@@ -59,4 +58,5 @@
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress3" runat="server"><ProgressTemplate>Загрузка...</ProgressTemplate></asp:UpdateProgress>
 </asp:Content>

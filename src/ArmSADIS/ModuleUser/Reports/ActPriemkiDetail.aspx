@@ -18,9 +18,6 @@
     <asp:ScriptManager ID="ScriptManager_ActPriemkiDetail" runat="server" />
     <asp:UpdatePanel ID="UpdatePanel_ActPriemkiDetail" runat="server">
         <ContentTemplate>
-            <asp:UpdateProgress ID="UpdateProgress2" runat="server">
-                <ProgressTemplate>Загрузка...</ProgressTemplate>
-            </asp:UpdateProgress>
             <asp:SqlDataSource ID="DSContracts" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
                 SelectCommand="SELECT C.C_CONTRACT, ISNULL(C.N_BLOCK, C.N_CONTRACT) + N' (' + GC.N_GENERAL_CONTRACT + N')' AS N_CONTRACT, CR.N_CONTRACTOR, GC.N_GENERAL_CONTRACT, ISNULL(GR.N_GENERAL_CONTRACTOR, N'') AS N_GENERAL_CONTRACTOR, GC.NUMBER, GC.DATE_BEGIN FROM D_CONTRACT C JOIN D_CONTRACTOR CR ON CR.C_CONTRACTOR = C.C_CONTRACTOR JOIN D_GENERAL_CONTRACT GC ON GC.C_GENERAL_CONTRACT = C.C_GENERAL_CONTRACT LEFT JOIN D_GENERAL_CONTRACTOR GR ON GR.C_GENERAL_CONTRACTOR = GC.C_GENERAL_CONTRACTOR WHERE C.C_CONTRACTOR = @ContractorId ORDER BY C.C_CONTRACT">
                 <SelectParameters>
@@ -99,4 +96,7 @@ ORDER BY T.N_TYPE_OBJECT, O.CODE, E.N_ELEMENT, W.N_WORK">
             </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
+    <asp:UpdateProgress ID="UpdateProgress2" runat="server">
+        <ProgressTemplate>Загрузка...</ProgressTemplate>
+    </asp:UpdateProgress>
 </asp:Content>
