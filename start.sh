@@ -22,7 +22,8 @@ stop
 
 # ARMSADIS_NO_SQL=1: another instance of the site already runs the SQL Server stand-in on 127.0.0.1:1433.
 if [ -z "$ARMSADIS_NO_SQL" ]; then
-    nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
+    # The login sa with the password of the connection strings in src/ArmSADIS/web.config.
+    MSSQL_SA_PASSWORD=ArmSadis1 nohup dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" --data "$run/sqldata" > "$run/sqlserver.log" 2> "$run/sqlserver.err" &
     echo $! > "$run/sqlserver.pid"
     for i in $(seq 1 60); do grep -q listening "$run/sqlserver.log" 2>/dev/null && break; sleep 1; done
     # The stand-in for the external AIS web services (appSettings AisServiceUrl).

@@ -1,5 +1,6 @@
 // Stand-in for Microsoft SQL Server: a TDS server on 127.0.0.1:1433 whose databases are SQLite files, created from db/*.sql.
 // Usage: SqlServer [--port N] [--data DIR] [--scripts DIR] [--verbose]   (env: SQLSERVER_PORT, SQLSERVER_DATA, SQLSERVER_VERBOSE=1)
+// The login sa takes the password of env MSSQL_SA_PASSWORD, as SQL Server on Linux is set up.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -10,6 +11,7 @@ sealed class Server
 {
     public string DataDir, ScriptDir;
     public bool Verbose;
+    public string SaPassword = Environment.GetEnvironmentVariable("MSSQL_SA_PASSWORD");
     public readonly SemaphoreSlim Gate = new(1, 1);
     public readonly Dictionary<string, Module> Modules = new(StringComparer.OrdinalIgnoreCase);
     readonly Dictionary<string, Dictionary<string, (string, string)>> synonyms = new(StringComparer.OrdinalIgnoreCase);

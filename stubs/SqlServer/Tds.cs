@@ -294,12 +294,28 @@ sealed class TdsConn
 
     static string UStr(byte[] d, int offPos) { int off = d[offPos] | d[offPos + 1] << 8, len = d[offPos + 2] | d[offPos + 3] << 8; return Encoding.Unicode.GetString(d, off, len * 2); }
 
+    // The password comes scrambled: each byte with its nibbles swapped and XORed with 0xA5.
+    static string Password(byte[] d)
+    {
+        int off = d[44] | d[45] << 8, len = (d[46] | d[47] << 8) * 2;
+        var b = new byte[len];
+        for (int i = 0; i < len; i++) { int x = d[off + i] ^ 0xA5; b[i] = (byte)((x << 4 | x >> 4) & 0xFF); }
+        return Encoding.Unicode.GetString(b);
+    }
+
     bool Login(byte[] d)
     {
         int ps = BitConverter.ToInt32(d, 8);
         string db = UStr(d, 68), user = UStr(d, 40);
         if (string.IsNullOrEmpty(db)) db = "master";
         var o = new TdsOut();
+        // The one login is sa, with the password that the server was set up with (MSSQL_SA_PASSWORD).
+        if (!user.Equals("sa", StringComparison.OrdinalIgnoreCase) || Password(d) != srv.SaPassword)
+        {
+            o.Error(new SqlError($"Login failed for user '{user}'.", 18456, 14));
+            o.DoneTok(0xFD, 0x02, 0, 0); Send(o);
+            return false;
+        }
         try
         {
             if (!srv.Gate.Wait(TimeSpan.FromSeconds(60))) throw new SqlError("Lock request time out period exceeded.", 1222);
