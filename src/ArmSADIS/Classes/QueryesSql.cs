@@ -708,7 +708,7 @@ namespace ArmSADIS.Classes
         public static bool DeleteArmDatabase(string postfixName, string connectionString)
         {
             string initial = ConfigurationManager.AppSettings["initialCatalog"];
-            var connection = connectionString + string.Format("Initial Catalog={0};", initial);
+            var connection = connectionString + string.Format(";Initial Catalog={0};", initial);
 
             using (var sqlCon = new SqlConnection(connection))
             using (var sqlDa = new SqlDataAdapter(ResourceQueryes.ActionDeleteDatabase, sqlCon))
@@ -1884,7 +1884,7 @@ namespace ArmSADIS.Classes
             if (templateName == string.Empty) templateName = templateFilename;
 
             string initial = ConfigurationManager.AppSettings["initialCatalog"];
-            var connection = connectionString + string.Format("Initial Catalog={0};", initial);
+            var connection = connectionString + string.Format(";Initial Catalog={0};", initial);
 
             using (var sqlCon = new SqlConnection(connection))
             using (var sqlDa = new SqlDataAdapter(ResourceQueryes.ActionCreateNewDatabase, sqlCon))
