@@ -451,14 +451,16 @@ sealed class Rewriter
         return it;
     }
 
-    // Alias → type hint from every select list of the statement (for columns of derived tables).
+    // Alias → type hint from every select list of the statement (for columns of derived tables): a computed column's
+    // from its expression, an aliased column's from its table column; a column under its own name gives no alias.
     public Dictionary<string, SqlType> AliasHints(List<Tok> t)
     {
         var r = new Dictionary<string, SqlType>(StringComparer.OrdinalIgnoreCase);
         for (int i = 0; i < t.Count; i++)
             if (t[i].Is("SELECT"))
                 foreach (var it in Items(t, i, out _))
-                    if (!string.IsNullOrEmpty(it.Name) && !r.ContainsKey(it.Name) && (it.Hint ?? (it.Col != null ? s.ColumnType(it.Col) : null)) is SqlType h) r[it.Name] = h;
+                    if (!string.IsNullOrEmpty(it.Name) && !r.ContainsKey(it.Name)
+                        && (it.Hint ?? (it.Col != null && !it.Col.Equals(it.Name, StringComparison.OrdinalIgnoreCase) ? s.ColumnType(it.Col) : null)) is SqlType h) r[it.Name] = h;
         return r;
     }
 
