@@ -70,7 +70,7 @@ namespace ArmSADIS.ModuleAdmin
 
             //--СОХРАНЯЕМ В ACTIVE
             Configuration config =
-                WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
+                OpenWebConfigToSave();
 
             UpdateConnectionString(config, "SmetaActiveConnectionString", connectionSQL); 
             UpdateConnectionString(config, "ArmActiveEntities", connectionEntity); 
@@ -78,7 +78,7 @@ namespace ArmSADIS.ModuleAdmin
             config.Save();
 
             config =
-                WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
+                OpenWebConfigToSave();
             //--ОТОБРАЖЕНИЕ АКТИВНОЙ СТРОКИ СОЕДИНЕНИЯ
             Label_EnabledConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString;     
         }   
@@ -95,7 +95,7 @@ namespace ArmSADIS.ModuleAdmin
 
             //--СОХРАНЯЕМ В WORKED
             Configuration config =
-                WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
+                OpenWebConfigToSave();
 
             UpdateConnectionString(config, "SmetaWorkedConnectionString", connectionSQL); 
             UpdateConnectionString(config, "ArmWorkedEntities", connectionEntity); 
@@ -103,7 +103,7 @@ namespace ArmSADIS.ModuleAdmin
             config.Save();
 
             config =
-                WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
+                OpenWebConfigToSave();
             //--ОТОБРАЖЕНИЕ РАБОЧЕЙ СТРОКИ СОЕДИНЕНИЯ
             Label_WorkedConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmWorkedEntities"].ConnectionString;
         }            
@@ -157,6 +157,18 @@ namespace ArmSADIS.ModuleAdmin
                 //--ОБНОВЛЯЕМ ТАБЛИЦУ
                 gridSmeta.DataBind();
             }
+        }
+
+        /// <summary>
+        /// web.config opened anew for a save, not taken from the configurations that WebConfigurationManager keeps: under Mono
+        /// a save leaves out each section that was read and not changed, and the kept configurations hold the sections that
+        /// the pages and the runtime have read (that of Request.ApplicationPath nearly all of them).
+        /// </summary>
+        private Configuration OpenWebConfigToSave()
+        {
+            var map = new WebConfigurationFileMap();
+            map.VirtualDirectories.Add("/", new VirtualDirectoryMapping(Request.PhysicalApplicationPath, true));
+            return WebConfigurationManager.OpenMappedWebConfiguration(map, "/");
         }
 
         /// <summary>

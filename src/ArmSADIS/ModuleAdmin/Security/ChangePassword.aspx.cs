@@ -35,6 +35,18 @@ namespace ArmSADIS.ModuleAdmin.Security
             }
         }
 
+        /// <summary>
+        /// web.config opened anew for a save, not taken from the configurations that WebConfigurationManager keeps: under Mono
+        /// a save leaves out each section that was read and not changed, and the kept configurations hold the sections that
+        /// other pages have read (the connection strings, for one).
+        /// </summary>
+        private System.Configuration.Configuration OpenWebConfigToSave()
+        {
+            var map = new WebConfigurationFileMap();
+            map.VirtualDirectories.Add("/", new VirtualDirectoryMapping(Request.PhysicalApplicationPath, true));
+            return WebConfigurationManager.OpenMappedWebConfiguration(map, "/");
+        }
+
         protected void Button_ChangePassword_Click(object sender, EventArgs e)
         {
             if (TextBox_NewPass.Text.Trim() == string.Empty)
@@ -58,7 +70,7 @@ namespace ArmSADIS.ModuleAdmin.Security
                 return;
             }
 
-            System.Configuration.Configuration config = WebConfigurationManager.OpenWebConfiguration("~/");
+            System.Configuration.Configuration config = OpenWebConfigToSave();
             ConfigurationSectionGroup configSectionGroup = config.SectionGroups["system.web"];
             if (configSectionGroup != null)
             {
