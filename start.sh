@@ -6,7 +6,6 @@ set -e
 root=$(cd "$(dirname "$0")" && pwd)
 run=${ARMSADIS_RUN:-$root/.run}
 port=${ARMSADIS_PORT:-8080}
-fastcgi=${ARMSADIS_FASTCGI_PORT:-9000}
 mkdir -p "$run"
 
 stop() {
@@ -32,15 +31,41 @@ if [ -z "$ARMSADIS_NO_SQL" ]; then
 fi
 
 export MONO_IOMAP=all
+# Mono's file watchers poll instead of taking inotify instances, of which all the processes of a user may hold 128
+# together, and a site process takes more as it runs.
+export MONO_MANAGED_WATCHER=1
 # Each instance compiles its pages in its own temporary folder.
 export TMPDIR="$run/tmp"
 mkdir -p "$TMPDIR"
-# Like IIS recycling a worker process, the server is started again when it ends (an unhandled exception on a
-# background thread ends it); "stop" ends the whole process group.
-setsid bash -c "while :; do fastcgi-mono-server4 /applications=/:'$root/src/ArmSADIS/' /socket=tcp:127.0.0.1:$fastcgi; sleep 1; done" \
-    > "$run/fastcgi.log" 2>&1 < /dev/null &
+# Like IIS recycling an application, a new server is started when the server ends (an unhandled exception on a
+# background thread ends it) and when web.config changes: Mono neither restarts an application on a change that the
+# application saves itself (ChangePassword, SmetaManagement) nor reads that change. nginx reaches the server through
+# the link $run/fastcgi.sock. Each server takes a socket of its own (/socket=pipe) that python3 has made, open to
+# nginx's workers, so that from the moment the link points to it requests wait there for the new server, while those
+# that run on the server before end there (it is stopped when they have, after a minute at most).
+# "stop" ends the whole process group.
+serve() {
+    local app=$1 run=$2 n=0 server old oldsock sock changed
+    while :; do
+        n=$((1 - n)); sock="$run/fastcgi-$n.sock"; rm -f "$sock"
+        changed=$(stat -c %y "$app/web.config")
+        python3 -c 'import os, socket, sys
+s = socket.socket(socket.AF_UNIX); s.bind(sys.argv[1]); os.chmod(sys.argv[1], 0o666); s.listen(128); os.dup2(s.fileno(), 0)
+os.execvp("fastcgi-mono-server4", ["fastcgi-mono-server4", "/applications=/:" + sys.argv[2], "/socket=pipe"])' "$sock" "$app" &
+        server=$!
+        while [ ! -S "$sock" ] && kill -0 $server 2>/dev/null; do sleep 0.05; done
+        ln -s "$sock" "$run/fastcgi.sock.new" && mv -T "$run/fastcgi.sock.new" "$run/fastcgi.sock"
+        if [ -n "$old" ]; then
+            (for i in $(seq 600); do ss -Hx state established | grep -q "$oldsock " || break; sleep 0.1; done; kill $old 2>/dev/null) &
+        fi
+        while kill -0 $server 2>/dev/null && [ "$(stat -c %y "$app/web.config")" = "$changed" ]; do sleep 0.1; done
+        if kill -0 $server 2>/dev/null; then echo "web.config changed: a new server is started"; else sleep 1; fi
+        old=$server; oldsock=$sock
+    done
+}
+setsid bash -c "$(declare -f serve); serve \"\$@\"" serve "$root/src/ArmSADIS/" "$run" > "$run/fastcgi.log" 2>&1 < /dev/null &
 echo $! > "$run/fastcgi.pid"
-sed "s#@RUN@#$run#g; s#@PORT@#$port#g; s#@FASTCGI@#$fastcgi#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
+sed "s#@RUN@#$run#g; s#@PORT@#$port#g" "$root/deploy/nginx.conf" > "$run/nginx.conf"
 nginx -c "$run/nginx.conf" -p "$run"
 
 for i in $(seq 1 120); do
