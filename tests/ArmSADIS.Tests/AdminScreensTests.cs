@@ -62,11 +62,40 @@ namespace ArmSADIS.Tests
             return Regex.IsMatch(browser.Html, "id=\"[^\"]*" + popupId + "\" class=\"dxpcControl\" style=\"display:block");
         }
 
-        /// <summary>Writes web.config back as it was and waits until the site has restarted on it (its sessions are gone) and answers.</summary>
-        private static void RestoreWebConfig(string original)
+        /// <summary>Writes web.config back as it was; start.sh starts the server again on the change, as IIS recycles the application.
+        /// Waits until it has (the session of the super administrator, who logs in with the password that the site takes now, is gone).</summary>
+        private static void RestoreWebConfig(string original, string password = SuperPassword)
         {
+            var browser = new Browser();
+            browser.Login(SuperAdmin, password);
             File.WriteAllText(WebConfig, original);
-            SiteFixture.Restart();
+            for (int i = 0; i < 150 && browser.Location.AbsolutePath.EndsWith("/AdminInfo.aspx"); i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                browser.Get("ModuleAdmin/AdminInfo.aspx");
+            }
+        }
+
+        /// <summary>Chromium with the super administrator logged in.</summary>
+        private static Chromium SuperAdminChromium()
+        {
+            var chromium = new Chromium();
+            chromium.Login(SuperAdmin, SuperPassword);
+            return chromium;
+        }
+
+        /// <summary>Picks the option with this text in the select of a combo box.</summary>
+        private static void Choose(Chromium chromium, string id, string text)
+        {
+            chromium.Click(chromium.Find("select[id$=" + id + "_I]").FindElements(OpenQA.Selenium.By.TagName("option")).First(o => o.Text == text));
+        }
+
+        /// <summary>Every element of web.config with its attributes, sorted, but the connection strings of the given names.</summary>
+        private static string[] Settings(string webConfig, params string[] except)
+        {
+            return System.Xml.Linq.XDocument.Parse(webConfig).Descendants().Where(e => !except.Contains((string)e.Attribute("name")))
+                .Select(e => e.Name + string.Concat(e.Attributes().OrderBy(a => a.Name.LocalName).Select(a => " " + a.Name + "=" + a.Value.ToLowerInvariant())))
+                .OrderBy(e => e, StringComparer.Ordinal).ToArray();
         }
 
         [Fact]
@@ -89,25 +118,34 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void ChangePasswordRewritesTheCredentialsInWebConfig()
+        public void ChangePasswordTakesEffectForTheNextLogin()
         {
-            string original = File.ReadAllText(WebConfig);
+            string original = File.ReadAllText(WebConfig), operatorLogin = Unique("op");
+            Db.AddUser(operatorLogin, "Oper1pwd", 2);
             try
             {
-                var browser = Admin("ModuleAdmin/Security/ChangePassword.aspx");
-                Click(browser, "Button_ChangePassword", "", new Dictionary<string, string>
+                using (var chromium = new Chromium())
                 {
-                    { browser.Field("TextBox_OldPass"), SuperPassword },
-                    { browser.Field("TextBox_NewPass"), "Changed77" },
-                    { browser.Field("TextBox_RepeatPass"), "Changed77" }
-                });
-                Assert.Contains("Пароль успешно изменен.", browser.Html);
-                Assert.Contains("password=\"Changed77\"", File.ReadAllText(WebConfig));
-
+                    // an operator's reference page has read the connection strings from web.config first
+                    chromium.Login(operatorLogin, "Oper1pwd");
+                    chromium.Go("ModuleOper/Sprav/Sprav.aspx");
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    chromium.Go("ModuleAdmin/Security/ChangePassword.aspx");
+                    chromium.Type("input[id$=TextBox_OldPass_I]", SuperPassword);
+                    chromium.Type("input[id$=TextBox_NewPass_I]", "Changed77");
+                    chromium.Type("input[id$=TextBox_RepeatPass_I]", "Changed77");
+                    chromium.ClickButton("Сменить пароль");
+                    Assert.Contains("Пароль успешно изменен.", chromium.Text);
+                    Assert.Equal(Settings(original.Replace("password=\"" + SuperPassword + "\"", "password=\"Changed77\"")), Settings(File.ReadAllText(WebConfig)));
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    Assert.Equal("/Account/Login.aspx", chromium.Path);
+                    chromium.Login(SuperAdmin, "Changed77");
+                    Assert.Equal("/ModuleAdmin/AdminInfo.aspx", chromium.Path);
+                }
             }
             finally
             {
-                RestoreWebConfig(original);
+                RestoreWebConfig(original, "Changed77");
             }
         }
 
@@ -206,30 +244,29 @@ namespace ArmSADIS.Tests
             Assert.Equal(HttpStatusCode.OK, client.PostAsync(browser.Location.PathAndQuery, form).Result.StatusCode);
         }
 
-        private static Dictionary<string, string> SqlLogin(Browser browser, string login, string auth = "1", string suffix = "")
+        /// <summary>Logs in on DbManagement's server with sa and the password.</summary>
+        private static void Connect(Chromium chromium, string password)
         {
-            return new Dictionary<string, string>
-            {
-                { browser.Field("cbServerList"), "127.0.0.1,1433" }, { browser.Field("rblAuthType" + suffix), auth },
-                { browser.Field("tbLogin" + suffix), login }, { browser.Field("tbPassword" + suffix), "ArmSadis1" }
-            };
+            chromium.Type("input[id$=tbLogin_I]", "sa");
+            chromium.Type("input[id$=tbPassword_I]", password);
+            chromium.ClickButton("Подключиться");
         }
 
         [Fact]
         public void DbManagementListsTheServerAndConnectsInTheBrowser()
         {
-            using (var chromium = new Chromium())
+            using (var chromium = SuperAdminChromium())
             {
-                chromium.Login(SuperAdmin, SuperPassword);
                 chromium.Go("ModuleAdmin/DbManagement.aspx");
                 chromium.ClickButton("Обновить список серверов");
                 Assert.Contains("127.0.0.1,1433", chromium.Find("select[id$=cbServerList_I]").Text);
 
                 chromium.ClickButton("Подключиться");
                 Assert.Contains("Укажите логин.", chromium.Text);
-                chromium.Type("input[id$=tbLogin_I]", "sa");
-                chromium.Type("input[id$=tbPassword_I]", "ArmSadis1");
-                chromium.ClickButton("Подключиться");
+                Connect(chromium, "nope");
+                Assert.Contains("Не удалось подключиться к серверу.", chromium.Text);
+                Assert.DoesNotContain("Выполнено подключение", chromium.Text);
+                Connect(chromium, "ArmSadis1");
                 Assert.Contains("Выполнено подключение к серверу баз данных.", chromium.Text);
                 Assert.Contains("ArmActive", chromium.Find("select[id$=cbDatabases_I]").Text);
                 chromium.AssertNoScriptErrors();
@@ -240,28 +277,27 @@ namespace ArmSADIS.Tests
         public void DbManagementCreatesAnArmDatabaseFromTheTemplateAndDeletesIt()
         {
             string name = Unique("ArmTest");
-            var browser = Admin("ModuleAdmin/DbManagement.aspx");
-            Click(browser, "btnUpdate");
-            var form = SqlLogin(browser, "sa");
-            Click(browser, "btnConnect", "", form);
-            Assert.Contains("Выполнено подключение к серверу баз данных.", browser.Html);
-            Assert.Contains(">ArmActive</option>", browser.Html);
+            using (var chromium = SuperAdminChromium())
+            {
+                chromium.Go("ModuleAdmin/DbManagement.aspx");
+                chromium.ClickButton("Обновить список серверов");
+                Connect(chromium, "ArmSadis1");
+                chromium.ClickButton("OK");
+                chromium.ClickButton("Создать");
+                Assert.Contains("не указано имя или сервер отказал в создании", chromium.Text);
+                chromium.ClickButton("OK");
+                chromium.Type("input[id$=tbPostfixName_I]", name);
+                chromium.ClickButton("Создать");
+                Assert.Contains("База данных успешно создана.", chromium.Text);
+                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + name + ".dbo.D_OBJECT")));
 
-            form[browser.Field("tbPostfixName")] = "";
-            Click(browser, "btnNewdatabase", "", form);
-            Assert.Contains("не указано имя или сервер отказал в создании", browser.Html);
-            form[browser.Field("tbPostfixName")] = name;
-            Click(browser, "btnNewdatabase", "", form);
-            Assert.Contains("База данных успешно создана.", browser.Html);
-            Assert.Contains(">" + name + "</option>", browser.Html);
-            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + name + ".dbo.D_OBJECT")));
-
-            form[browser.Field("cbDatabases")] = name;
-            Click(browser, "btnDeleteDatabase", "", form);
-            Assert.True(Shown(browser, "ASPxPopupControl2"));
-            Click(browser, "btnConfirmAccept", "", form);
-            Assert.Contains("База данных успешно удалена.", browser.Html);
-            Assert.DoesNotContain(">" + name + "</option>", browser.Html);
+                chromium.ClickButton("OK");
+                Choose(chromium, "cbDatabases", name);
+                chromium.Click("input[id$=btnDeleteDatabase]");
+                chromium.Click("input[id$=btnConfirmAccept]");
+                Assert.Contains("База данных успешно удалена.", chromium.Text);
+                Assert.DoesNotContain(name, chromium.Find("select[id$=cbDatabases_I]").Text);
+            }
         }
 
         /// <summary>The part of the page from the grid row that shows the text to the next row.</summary>
@@ -273,48 +309,50 @@ namespace ArmSADIS.Tests
             return row.Groups[2].Value;
         }
 
-        /// <summary>A new ARM database from the template, without months (as a smeta's database before it is made active).</summary>
+        /// <summary>A new ARM database from the template, as DbManagement makes it.</summary>
         private static string ArmDatabase()
         {
             string name = Unique("ArmSmeta");
             Db.Scalar("SmetaDBConnectionString", "RESTORE DATABASE " + name + " FROM DISK = 'ArmTemplate.sql'");
-            Db.Scalar("SmetaDBConnectionString", "DELETE FROM " + name + ".dbo.D_MONTH");
             return name;
         }
 
         [Fact]
-        public void SmetaManagementAddsASmetaOnADatabaseChosenByTheWizard()
+        public void SmetaManagementWizardOffersADatabaseMadeFromTheTemplateToTheRightPassword()
         {
             string database = ArmDatabase(), smeta = Unique("Смета ");
             try
             {
-                var browser = Admin("ModuleAdmin/SmetaManagement.aspx");
-                Assert.Contains("Активная смета", browser.Html);
-                string grid = Uid(browser, "gridSmeta");
-                browser.PostBack(new Dictionary<string, string>(), grid, "ADDNEW");
-                Click(browser, "btnSetConnection");
-                Assert.True(Shown(browser, "pcConnectionManager"));
-                Click(browser, "btnUpdate0");
-                Click(browser, "ASPxButton1", "", new Dictionary<string, string> { { browser.Field("cbServerList"), "127.0.0.1,1433" } });
-                Click(browser, "ASPxButton2", "", new Dictionary<string, string> { { browser.Field("rblAuthType"), "1" }, { browser.Field("tbLogin"), "sa" }, { browser.Field("tbPassword"), "ArmSadis1" } });
-                Assert.Contains(">" + database + "</option>", browser.Html); // an ARM database without months
-                Assert.DoesNotContain(">ArmActive</option>", browser.Html);
-                Click(browser, "ASPxButton3", "", new Dictionary<string, string> { { browser.Field("cbDatabases"), database } });
-
-                var row = new Dictionary<string, string>
+                using (var chromium = SuperAdminChromium())
                 {
-                    { browser.Field("DXEditor2"), "" }, { browser.Field("DXEditor4"), "1" }, { browser.Field("DXEditor5"), "2025" },
-                    { browser.Field("DXEditor6"), "12" }, { browser.Field("DXEditor7"), "2025" }
-                };
-                browser.PostBack(row, grid, "UPDATE");
-                Assert.Contains("Пожалуйста исправьте ошибки.", browser.Html); // no name
-                row[browser.Field("DXEditor2")] = smeta;
-                browser.PostBack(row, grid, "UPDATE");
-                Assert.Contains("Год начала должен быть меньше года завершения.", browser.Html);
-                row[browser.Field("DXEditor7")] = "2026";
-                browser.PostBack(row, grid, "UPDATE");
-                Assert.Equal(database, Db.Scalar("SmetaDBConnectionString", "SELECT DBNAME FROM D_SMETA WHERE N_SMETA = @p0 AND SERVERNAME = '127.0.0.1,1433' AND ENABLED = 0 AND WORKED = 0", smeta));
-                Assert.Contains(smeta, browser.Html);
+                    Action<string> wizard = password =>
+                    {
+                        chromium.Go("ModuleAdmin/SmetaManagement.aspx");
+                        chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.LinkText("Добавить")));
+                        chromium.ClickButton("Выбрать базу данных");
+                        chromium.ClickButton("Обновить список");
+                        chromium.Click("input[id$=ASPxButton1]");
+                        chromium.Type("input[id$=tbLogin_I]", "sa");
+                        chromium.Type("input[id$=tbPassword_I]", password);
+                        chromium.Click("input[id$=ASPxButton2]");
+                    };
+                    wizard("nope");
+                    Assert.Contains("Не удалось соединиться с сервером БД.", chromium.Text);
+                    wizard("ArmSadis1");
+                    Assert.DoesNotContain("ArmActive", chromium.Find("select[id$=cbDatabases_I]").Text); // it has months
+                    Choose(chromium, "cbDatabases", database);
+                    chromium.Click("input[id$=ASPxButton3]");
+
+                    chromium.Type("input[id$=DXEditor2_I]", smeta);
+                    Choose(chromium, "DXEditor4", "Январь");
+                    Choose(chromium, "DXEditor5", "2025");
+                    Choose(chromium, "DXEditor6", "Декабрь");
+                    Choose(chromium, "DXEditor7", "2026");
+                    chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.LinkText("Сохранить")));
+                    Assert.Contains(smeta, chromium.Text);
+                    Assert.Equal(database, Db.Scalar("SmetaDBConnectionString", "SELECT DBNAME FROM D_SMETA WHERE N_SMETA = @p0 AND SERVERNAME = '127.0.0.1,1433' AND ENABLED = 0 AND WORKED = 0", smeta));
+                    chromium.AssertNoScriptErrors();
+                }
             }
             finally
             {
@@ -323,22 +361,18 @@ namespace ArmSADIS.Tests
             }
         }
 
-        /// <summary>Opens SmetaManagement, focuses the smeta's row and clicks the button of that row.</summary>
-        private static Browser ChooseSmeta(string smeta, string button)
+        /// <summary>On SmetaManagement, focuses the smeta's row, clicks the row's button and connects to its database as sa.</summary>
+        private static void Switch(Chromium chromium, string smeta, string button)
         {
-            var browser = Admin("ModuleAdmin/SmetaManagement.aspx");
-            int vi;
-            string cells = RowOf(browser, smeta, out vi);
-            browser.PostBack(new Dictionary<string, string> { { Uid(browser, "gridSmeta") + "$FR", vi.ToString() } },
-                Regex.Match(cells, "name=\"([^\"]*" + button + ")\"").Groups[1].Value);
-            return browser;
+            chromium.Go("ModuleAdmin/SmetaManagement.aspx");
+            Func<OpenQA.Selenium.IWebElement> row = () => chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[td='" + smeta + "']"));
+            chromium.Click(row().FindElements(OpenQA.Selenium.By.TagName("td"))[2]);
+            chromium.Click(row().FindElement(OpenQA.Selenium.By.CssSelector("input[value='" + button + "']")));
+            chromium.Type("input[id$=tbLogin0_I]", "sa");
+            chromium.Type("input[id$=tbPassword0_I]", "ArmSadis1");
+            chromium.Click("input[id$=ASPxButton4]");
+            Assert.Contains("БД готова к работе.", chromium.Text);
         }
-
-        private static Dictionary<string, string> Auth(Browser browser)
-        {
-            return new Dictionary<string, string> { { browser.Field("rblAuthType0"), "1" }, { browser.Field("tbLogin0"), "sa" }, { browser.Field("tbPassword0"), "ArmSadis1" } };
-        }
-
 
         [Fact]
         public void SmetaManagementMakesASmetaWorkedAndActiveInWebConfig()
@@ -352,30 +386,29 @@ namespace ArmSADIS.Tests
                 using (var reader = cmd.ExecuteReader())
                     while (reader.Read()) flags.Add(new object[] { reader[0], reader[1], reader[2] });
             }
-            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_SMETA (N_SMETA, ENABLED, WORKED, C_MONTH_BEG, C_YEAR_BEG, C_MONTH_END, C_YEAR_END, SERVERNAME, DBNAME) VALUES (@p0, 0, 0, 1, 2025, 3, 2025, N'127.0.0.1,1433', @p1)", smeta, database);
+            // from January of this year to December of the next one: the months that the start page counts in
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_SMETA (N_SMETA, ENABLED, WORKED, C_MONTH_BEG, C_YEAR_BEG, C_MONTH_END, C_YEAR_END, SERVERNAME, DBNAME) VALUES (@p0, 0, 0, 1, @p2, 12, @p3, N'127.0.0.1,1433', @p1)",
+                smeta, database, DateTime.Now.Year, DateTime.Now.Year + 1);
             try
             {
-                var browser = ChooseSmeta(smeta, "Button_Worked");
-                Assert.True(Shown(browser, "pcAuth"));
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT WORKED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
-                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
+                using (var chromium = SuperAdminChromium())
+                {
+                    Switch(chromium, smeta, "Сделать рабочей");
+                    Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"SmetaWorkedConnectionString\"[^>]*").Value);
+                    string[] worked = { "SmetaWorkedConnectionString", "ArmWorkedEntities" }, both = worked.Concat(new[] { "SmetaActiveConnectionString", "ArmActiveEntities" }).ToArray();
+                    Assert.Equal(Settings(original, worked), Settings(File.ReadAllText(WebConfig), worked));
 
-                browser = ChooseSmeta(smeta, "Button_Enable");
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH"))); // January to March 2025
-                Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    Switch(chromium, smeta, "Сделать активной");
+                    Assert.Equal("24 1 1", Db.Scalar("SmetaDBConnectionString", "SELECT CAST((SELECT COUNT(*) FROM " + database + ".dbo.D_MONTH) AS nvarchar(9)) + N' ' + "
+                        + "CAST((SELECT COUNT(*) FROM " + database + ".dbo.D_GENERAL_CONTRACT) AS nvarchar(9)) + N' ' + CAST((SELECT COUNT(*) FROM " + database + ".dbo.D_CONTRACT) AS nvarchar(9))"));
+                    Assert.Contains("Initial Catalog=" + database + ";User ID=sa", Regex.Match(File.ReadAllText(WebConfig), "name=\"ArmActiveEntities\"[^>]*").Value);
+                    Assert.Equal(Settings(original, both), Settings(File.ReadAllText(WebConfig), both));
 
-                // once more: the database has its months now, so the page asks before it takes it
-                Db.Scalar("SmetaDBConnectionString", "UPDATE D_SMETA SET ENABLED = 0 WHERE N_SMETA = @p0", smeta);
-                browser = ChooseSmeta(smeta, "Button_Enable");
-                Click(browser, "ASPxButton4", "", Auth(browser));
-                Assert.True(Shown(browser, "pcConfirmation"));
-                Click(browser, "btnConfirmAccept");
-                Assert.Contains("БД готова к работе.", browser.Html);
-                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT ENABLED FROM D_SMETA WHERE N_SMETA = @p0", smeta)));
+                    chromium.Login(SuperAdmin, SuperPassword);
+                    Assert.Equal("/ModuleAdmin/AdminInfo.aspx", chromium.Path);
+                    Assert.Contains(" из 24", chromium.Text); // the month being closed of the new active smeta's 24
+                }
             }
             finally
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -456,6 +457,24 @@ namespace ArmSADIS.Tests
             Assert.Equal(75, Number(sheet, "H" + row));
             Assert.Equal(3000, Number(sheet, "J" + row));
             Assert.True(Convert.ToInt32(Db.Scalar(Arm, "SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE C_USER = @p0 AND C_REPORT = 500", Operator.Value.Item2)) > 0);
+        }
+
+        [Fact]
+        public void ActDetailByContractorListsTheContractorsRowsOfTheAct()
+        {
+            var d = Seeded.Value;
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(Operator.Value.Item1, "Oper1pwd");
+                chromium.Go("ModuleOper/Reports/ActPriemkiDetail.aspx");
+                foreach (var pick in new[] { new[] { "ComboBox_GenContracts", d.GenContractName }, new[] { "ComboBox_Contracts", d.Tag }, new[] { "ComboBox_Acts", "Акт " + d.Tag } })
+                    chromium.Click(chromium.Find("select[id$=" + pick[0] + "_I]").FindElements(OpenQA.Selenium.By.TagName("option")).First(o => o.Text.Contains(pick[1])));
+                chromium.Click("label[for$=RadioButton_Detail_Contractor_I]");
+                chromium.ClickButton("Сформировать");
+                // the contract's name (a computed column named NUMBER, as D_ACT.NUMBER int is) and the sums of January: 2 x 100 m2 x 20 by the smeta, 150 m2 x 20 done
+                Assert.Matches("К-" + d.Tag + "[^$]*" + d.ContractorName + "\\s+4000\\s+3000\\s+75", chromium.Find("[id$=gridViewContractor]").Text);
+                chromium.AssertNoScriptErrors();
+            }
         }
 
         [Fact]

@@ -35,14 +35,6 @@ namespace ArmSADIS.Tests
             if (!Running) Script("stop");
         }
 
-        /// <summary>Starts the site anew with start.sh (its databases stay), as after a change of web.config.</summary>
-        public static void Restart()
-        {
-            if (Running) return;
-            Script("");
-            System.Data.SqlClient.SqlConnection.ClearAllPools();
-        }
-
         private static void Script(string argument)
         {
             var start = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh") + " " + argument) { UseShellExecute = false };
