@@ -60,6 +60,7 @@ namespace DevExpress.Web.ASPxGridView
 
         // child controls
         Table table;
+        List<GridRow> laidOut; // the rows that the table was built with
         GridViewEditFormTemplateContainer editForm;
         readonly Dictionary<int, GridViewDetailRowTemplateContainer> details = new Dictionary<int, GridViewDetailRowTemplateContainer>();
         readonly Dictionary<string, GridViewDataItemTemplateContainer> cells = new Dictionary<string, GridViewDataItemTemplateContainer>();
@@ -854,6 +855,7 @@ namespace DevExpress.Web.ASPxGridView
         {
             if (!bound && dataSourceId.Length > 0) DataBind();
             else EnsureChildControls();
+            if (!PageRows.SequenceEqual(laidOut)) CreateRows(false); // the paging changed after the rows were laid out (e.g. PageSize set on Load)
             base.OnPreRender(e);
         }
 
@@ -879,7 +881,7 @@ namespace DevExpress.Web.ASPxGridView
             if (Settings.ShowFilterRow) table.Rows.Add(FilterRow(cols));
             if (editing && isNewRow) AddEditForm(table, -1, null, span, oldEdit);
 
-            var rows = PageRows;
+            var rows = laidOut = PageRows;
             if (rows.Count == 0)
             {
                 var tr = new TableRow { CssClass = "dxgvEmptyDataRow" };

@@ -283,6 +283,18 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void JournalOfMoreWorksThanAPageShowsThePageSizeOfTheOptions()
+        {
+            var c = new Contractor();
+            for (int i = 1; i <= 11; i++) c.AddJournal(i);
+            string html = c.OpenJournal();
+
+            Assert.EndsWith("/ModuleUser/Journal.aspx", c.Browser.Location.AbsolutePath);
+            Assert.Equal(10, Regex.Matches(html, "<tr[^>]*data-vi=\"\\d+\" onclick=\"dx.rowClick\\(&quot;ctl00_MainContent_gridView&quot;").Count); // the user's 10 rows a page
+            Assert.Contains("PAGE|1", html);
+        }
+
+        [Fact]
         public void ControlledWorksMoveIntoAnActAndTheActIsPrinted()
         {
             var c = new Contractor();
