@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
@@ -241,7 +240,7 @@ namespace ArmSADIS.Tests
             string name = Regex.Match(browser.Html, "type=\"file\" id=\"[^\"]*\" name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
             form.Add(new StringContent(name), "__EVENTTARGET");
             form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(content)), name, fileName);
-            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+            var client = browser.Client;
             Assert.Equal(HttpStatusCode.OK, client.PostAsync(browser.Location.PathAndQuery, form).Result.StatusCode);
         }
 
@@ -738,7 +737,7 @@ namespace ArmSADIS.Tests
             {
                 var browser = Admin("ModuleAdmin/" + export.Key);
                 var form = new FormUrlEncodedContent(Hidden(browser, Uid(browser, "Button_ExportToXLS")));
-                var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+                var client = browser.Client;
                 byte[] file = client.PostAsync(browser.Location.PathAndQuery, form).Result.Content.ReadAsByteArrayAsync().Result;
                 var sheet = new ExcelPackage(new MemoryStream(file)).Workbook.Worksheets[1];
                 var cells = new List<string>();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using OpenQA.Selenium;
 using Xunit;
@@ -498,7 +497,7 @@ namespace ArmSADIS.Tests
             b.FollowRefresh();
             Match href = Regex.Match(b.Html, "href=\"/([^\"]*Reports/ModuleAnalisys/[^\"]*)\"");
             Assert.True(href.Success, Regex.Match(b.Html, "LabelRun\"[^>]*>[^<]*").Value);
-            var client = (System.Net.Http.HttpClient)typeof(Browser).GetField("client", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(b);
+            var client = b.Client;
             var sheet = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(client.GetByteArrayAsync(href.Groups[1].Value).Result)).Workbook.Worksheets[1];
             object fact = Convert.ToDouble(Db.Scalar("SmetaActiveConnectionString", "SELECT SUM(VALUE * COSTONEWORK_NOW) FROM D_JOURNAL WHERE DATE >= '2027-03-01' AND DATE < '2027-04-01'"));
             Assert.Equal(new[] { "Март", 2027.0, fact, "Апрель", null }, new[] { sheet.Cells["A4"].Value, sheet.Cells["B4"].Value, sheet.Cells["D4"].Value, sheet.Cells["A5"].Value, sheet.Cells["A6"].Value });
@@ -521,7 +520,7 @@ namespace ArmSADIS.Tests
                 .GroupBy(m => Attr(m.Value, "name")).ToDictionary(g => g.Key, g => Attr(g.First().Value, "value") ?? "");
             form["__EVENTTARGET"] = Target(b, "menuReports");
             form["__EVENTARGUMENT"] = "0";
-            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            var client = b.Client;
             byte[] file = client.PostAsync(b.Location.PathAndQuery, new StringContent(string.Join("&", form.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value))),
                 System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsByteArrayAsync().Result;
             var cells = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(file)).Workbook.Worksheets[1].Cells.Select(cell => cell.Text).ToList();

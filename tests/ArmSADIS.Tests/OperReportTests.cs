@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web;
 using OfficeOpenXml;
@@ -155,7 +154,7 @@ namespace ArmSADIS.Tests
 
         private static HttpClient Client(Browser browser)
         {
-            return (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+            return browser.Client;
         }
 
         private static ExcelWorksheet Sheet(byte[] file, string name = null)

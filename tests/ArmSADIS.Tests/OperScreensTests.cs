@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using OpenQA.Selenium;
 using Xunit;
@@ -458,7 +457,7 @@ namespace ArmSADIS.Tests
             foreach (Match hidden in Regex.Matches(b.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 form[hidden.Groups[1].Value] = System.Web.HttpUtility.HtmlDecode(hidden.Groups[2].Value);
             form["__EVENTTARGET"] = Regex.Match(b.Html, "\"Button\",\"([^\"]*\\$Button_ExportToXLS)\"").Groups[1].Value;
-            var client = (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            var client = b.Client;
             var sheet = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(client.PostAsync(b.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result
                 .Content.ReadAsByteArrayAsync().Result)).Workbook.Worksheets[1];
             int row = 4;

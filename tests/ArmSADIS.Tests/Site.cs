@@ -71,6 +71,9 @@ namespace ArmSADIS.Tests
             };
         }
 
+        /// <summary>The session's HTTP client, for a post whose answer is a file.</summary>
+        public HttpClient Client { get { return client; } }
+
         public HttpStatusCode Status { get; private set; }
         public string Html { get; private set; }
         public Uri Location { get; private set; }

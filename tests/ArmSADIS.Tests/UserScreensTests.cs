@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
@@ -328,7 +327,7 @@ namespace ArmSADIS.Tests
 
         private static HttpClient Client(Browser b)
         {
-            return (HttpClient)typeof(Browser).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+            return b.Client;
         }
 
         /// <summary>Every cell text of the workbook's first sheet, one string.</summary>
