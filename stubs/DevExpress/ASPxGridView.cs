@@ -1235,6 +1235,7 @@ namespace DevExpress.Web.ASPxGridView
             props.Add("selPost:" + (SettingsBehavior.ProcessSelectionChangedOnServer ? "true" : "false"));
             props.Add("allowFocus:" + (SettingsBehavior.AllowFocusedRow ? "true" : "false"));
             props.Add("selectByClick:" + (SettingsBehavior.AllowSelectByRowClick ? "true" : "false"));
+            props.Add("single:" + (SettingsBehavior.AllowSelectSingleRowOnly ? "true" : "false"));
             props.Add("keys:" + JsValue(PageRows.Select(r => r.Key == null ? null : DataHelper.Text(r.Key)).ToList()));
             props.Add("start:" + (PageRows.Count > 0 ? PageRows[0].VisibleIndex : 0));
         }

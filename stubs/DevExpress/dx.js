@@ -78,6 +78,11 @@ var dx = window.dx || (function () {
     };
     dx.selectRow = function (id, cb) {
         var o = dx.objs[id], f = document.getElementById(id + '_SEL'), keys = f.value ? f.value.split('\u001f') : [];
+        if (o.p.single && cb.checked) { // one row at a time: the others are unticked
+            var boxes = document.getElementById(id).querySelectorAll('td input[type=checkbox]');
+            for (var j = 0; j < boxes.length; j++) if (boxes[j] != cb) boxes[j].checked = false;
+            keys = [];
+        }
         var i = keys.indexOf(cb.value);
         if (cb.checked && i < 0) keys.push(cb.value); else if (!cb.checked && i >= 0) keys.splice(i, 1);
         f.value = keys.join('\u001f');

@@ -443,6 +443,47 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void MassAddTicksOneWorkAndKeepsTheTypedVolumeOfAWorkWithoutAisGroup()
+        {
+            var c = new Contractor(inAis: true);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/Journal.aspx");
+                chromium.Go("ModuleUser/JournalAddWorks.aspx");
+                // the AIS work is ticked, then the plain one: only the last stays ticked
+                chromium.Click("input[type=checkbox][value='" + c.AisWork + "_" + c.Element + "']");
+                chromium.Click("input[type=checkbox][value='" + c.Work + "_" + c.Element + "']");
+                Assert.False(chromium.Find("input[type=checkbox][value='" + c.AisWork + "_" + c.Element + "']").Selected);
+                chromium.ClickButton("Далее");
+                chromium.Click("input[type=checkbox][value='" + c.Object + "']");
+                chromium.ClickButton("Далее");
+                chromium.Type("input[name$='tbValue']", "1,5");
+                chromium.Click("input[name$='Button_Add']");
+                Assert.Equal("/ModuleUser/Journal.aspx", chromium.Path);
+                Assert.Contains("Ямочный ремонт " + c.Id, chromium.Text);
+                chromium.AssertNoScriptErrors();
+            }
+            Assert.Equal(1.5, Convert.ToDouble(Db.Scalar("SmetaWorkedConnectionString", "SELECT VALUE FROM D_JOURNAL J JOIN D_OBJECT_ELEMENT OE ON OE.C_OBJECT_ELEMENT = J.C_OBJECT_ELEMENT WHERE OE.C_OBJECT = @p0", c.Object)));
+        }
+
+        [Fact]
+        public void MassAddRefusedByAisListsTheMessagesOnTheErrorTab()
+        {
+            var c = new Contractor(inAis: true);
+            var b = c.Browser;
+            c.OpenJournal();
+            b.Get("ModuleUser/JournalAddWorks.aspx");
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridWorks") + "$SEL", c.AisWork + "_" + c.Element));
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridObjects") + "$SEL", c.Object.ToString()));
+            Send(b, null, "", F("tbValue", "1", "=" + Uid(b.Html, "Button_Add") + ".x", "1", "=" + Uid(b.Html, "Button_Add") + ".y", "1"));
+            // nothing in AIS for the area: the error tab tells why
+            Assert.Contains("Подходящие ТС не участвовали в работах", b.Html);
+            Assert.DoesNotContain("System.Collections", b.Html);
+            Assert.Equal(0, JournalCount(c));
+        }
+
+        [Fact]
         public void AisImportSavesChangedVolumeBackToAisAndWritesTheJournal()
         {
             var c = new Contractor(inAis: true);

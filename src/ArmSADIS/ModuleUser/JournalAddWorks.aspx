@@ -46,7 +46,7 @@
                         <asp:UpdatePanel ID="updateWorks" runat="server">
                             <ContentTemplate>
                                 <dx:ASPxGridView ID="gridWorks" runat="server" DataSourceID="DSWorksByDate" KeyFieldName="ID" AutoGenerateColumns="False">
-                                    <SettingsBehavior AllowMultiSelection="false" />
+                                    <SettingsBehavior AllowSelectSingleRowOnly="true" />
                                     <Columns>
                                         <dx:GridViewCommandColumn ShowSelectCheckbox="true" Caption="Выбор" />
                                         <dx:GridViewDataTextColumn FieldName="N_ELEMENT" Caption="Сооружение" />

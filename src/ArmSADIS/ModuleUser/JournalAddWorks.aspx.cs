@@ -625,7 +625,7 @@ namespace ArmSADIS.ModuleUser
                             ((dynamic)metaData.Third).ObjectCode,
                             ((dynamic)metaData.Third).WorkName,
                             journalEntry.VALUE,
-                            metaData.Second
+                            string.Join("; ", ((List<JournalMessage>)metaData.Second).Select(m => m.MessageText))
                         };
                 }
 
