@@ -197,6 +197,23 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void WorkDatedBeforeThePeriodIsShownWithTheOthersAfterSaving()
+        {
+            var c = new Contractor();
+            DateTime yesterday = DateTime.Today.AddDays(-1);
+            Db.Scalar("SmetaWorkedConnectionString", "UPDATE D_JOURNAL SET DATE = @p0 WHERE C_JOURNAL = @p1", yesterday.AddHours(9), c.AddJournal(1));
+            var b = c.Browser;
+            // the period is today; the new work is of yesterday: the grid shows it with the other work of that day
+            FillNewWork(c, c.Work, yesterday);
+            Send(b, "btnUpdate", "", F("dateEdit", yesterday.ToString("yyyy-MM-dd"), "tbValue", "2"));
+            Send(b, "btnContinue");
+            Assert.Equal(2, JournalCount(c));
+            Func<string, int> rows = html => Regex.Matches(html, "<tr[^>]*data-vi=\"\\d+\" onclick=\"dx.rowClick\\(&quot;ctl00_MainContent_gridView&quot;").Count;
+            Assert.Equal(2, rows(b.Html));
+            Assert.Equal(2, rows(c.OpenJournal()));
+        }
+
+        [Fact]
         public void EditFormRefusesFutureDateMissingRoadAndWrongVolume()
         {
             var c = new Contractor();

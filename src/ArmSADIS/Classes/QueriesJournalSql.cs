@@ -612,7 +612,8 @@ namespace ArmSADIS.Classes
         /// <summary>
         /// Inserts a journal entry and returns the id read from the first column of the result, or
         /// throws on a database error. It also moves the end of the user's journal period to the
-        /// last second of the entry's day, so the new entry falls inside the filtered grid.
+        /// last second of the entry's day, and its start to that day when the entry is earlier, so
+        /// the new entry falls inside the filtered grid.
         /// </summary>
         public static int Insert_JournalWork(int cObjectElement, int cWork, int cMaker,
             DateTime date, double value, double? begkm, double? endkm, double? costoneworkNow, double? fotValueNow)
@@ -644,6 +645,8 @@ namespace ArmSADIS.Classes
                 // Example: an entry dated 14:30 on some day gives 23:59:59 of that same day, the
                 // latest moment that still belongs to the entry's date.
                 SessionManager.UserJournalEndDate = tmpDate.AddSeconds(-1);
+                if (date.Date < SessionManager.UserJournalStartDate)
+                    SessionManager.UserJournalStartDate = date.Date;
             }
             conn.Close(); 
             return newValue;
@@ -651,7 +654,7 @@ namespace ArmSADIS.Classes
 
         /// <summary>
         /// Inserts a journal entry through the import procedure, identifying it by contract and
-        /// code. The id it returns and the move of the period end work the same way as in
+        /// code. The id it returns and the move of the period work the same way as in
         /// Insert_JournalWork.
         /// </summary>
         public static int Insert_JournalWorkFromAis(int contractId, string code, DateTime date, int cWork, int cElement, 
@@ -675,6 +678,8 @@ namespace ArmSADIS.Classes
                 tmpDate = date.Date;
                 tmpDate = tmpDate.AddDays(1);
                 SessionManager.UserJournalEndDate = tmpDate.AddSeconds(-1);
+                if (date.Date < SessionManager.UserJournalStartDate)
+                    SessionManager.UserJournalStartDate = date.Date;
             }
             conn.Close();
             return newValue;        
