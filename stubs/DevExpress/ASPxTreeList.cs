@@ -435,7 +435,7 @@ namespace DevExpress.Web.ASPxTreeList
         {
             var tr = new TableRow { CssClass = "dxtlEditForm" };
             var td = new TableCell { ColumnSpan = Math.Max(1, span) };
-            bool reuse = old != null && old.Node == node;
+            bool reuse = old != null && old.NodeKey == (node == null ? null : node.Key); // DataBind makes new nodes: the same node is the same key
             editForm = reuse ? old : new TreeListEditFormTemplateContainer(this, node) { ID = "DXEditForm", EnableViewState = false };
             // in the control tree before binding, so that the template's data sources are found through the naming containers
             tr.Cells.Add(td);
@@ -452,13 +452,13 @@ namespace DevExpress.Web.ASPxTreeList
                 var key = tr.Attributes["data-key"];
                 if (key == null) continue;
                 var n = FindNodeByKeyValue(key);
+                if (HtmlRowPrepared != null) HtmlRowPrepared(this, new TreeListHtmlRowEventArgs(tr, n, TreeListRowKind.Data));
                 if (HtmlDataCellPrepared != null)
                 {
                     var cols = Columns.Where(c => c.Visible).Select((c, i) => new { c, i }).OrderBy(x => x.c.VisibleIndex < 0 ? int.MaxValue : x.c.VisibleIndex).ThenBy(x => x.i).Select(x => x.c).ToList();
                     for (int i = 0; i < cols.Count && i < tr.Cells.Count; i++)
                         if (cols[i] is TreeListDataColumn) HtmlDataCellPrepared(this, new TreeListHtmlDataCellEventArgs(tr.Cells[i], n, (TreeListDataColumn)cols[i]));
                 }
-                if (HtmlRowPrepared != null) HtmlRowPrepared(this, new TreeListHtmlRowEventArgs(tr, n, TreeListRowKind.Data));
             }
             AddAttributesToRender(writer);
             writer.RenderBeginTag(HtmlTextWriterTag.Div);

@@ -298,6 +298,18 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void JournalActEditFormListsTheMonthsOfTheChosenYear()
+        {
+            var c = new Contract();
+            var b = Curator(c);
+            b.Get("ModuleKurator/JournalActKurator.aspx");
+            Post(b, "treeList", "STARTEDIT|" + Regex.Match(b.Html, "StartEdit\\('([^']+)'\\)").Groups[1].Value);
+            Choose(b, "cbActYear", 2024);
+            Assert.Contains("value=\"2024\" selected", Items(b, "cbActYear"));
+            Assert.Contains("Март", Items(b, "cbActMonth"));
+        }
+
+        [Fact]
         public void JournalActTreeFiltersByRoadObjectAndElement()
         {
             var c = new Contract();
