@@ -26,6 +26,7 @@ namespace DevExpress.Web.ASPxPopupControl
         static readonly object EventWindowCallback = new object();
         readonly ContentControlCollection content;
         readonly PopupClientSideEvents clientSideEvents = new PopupClientSideEvents();
+        bool open; // open on the client before this postback
         public ASPxPopupControl() { content = new ContentControlCollection(this); }
 
         [PersistenceMode(PersistenceMode.InnerProperty)] public ContentControlCollection ContentCollection { get { return content; } }
@@ -74,6 +75,7 @@ namespace DevExpress.Web.ASPxPopupControl
         {
             var posted = postCollection[UniqueID + "$V"];
             if (posted == "0") ShowOnPageLoad = false;
+            open = posted == "1";
             return false;
         }
 
@@ -91,9 +93,10 @@ namespace DevExpress.Web.ASPxPopupControl
         protected override void Render(HtmlTextWriter writer)
         {
             string display = ShowOnPageLoad && ClientVisible ? "block" : "none";
-            if (Modal) writer.Write("<div id=\"" + ClientID + "_MB\" class=\"dxpcModalBackground\" style=\"display:" + display + ";position:fixed;left:0;top:0;right:0;bottom:0;background:rgba(0,0,0,.3);z-index:9999\"></div>");
+            int z = open ? 10000 : 10002; // a window shown now stands above those that were open already
+            if (Modal) writer.Write("<div id=\"" + ClientID + "_MB\" class=\"dxpcModalBackground\" style=\"display:" + display + ";position:fixed;left:0;top:0;right:0;bottom:0;background:rgba(0,0,0,.3);z-index:" + (z - 1) + "\"></div>");
             writer.Write("<div id=\"" + ClientID + "\" class=\"dxpcControl" + (string.IsNullOrEmpty(CssClass) ? "" : " " + CssClass) + "\" style=\"display:" + display
-                + ";position:fixed;left:50%;top:40%;transform:translate(-50%,-40%);z-index:10000;background:#fff;border:1px solid #888;box-shadow:0 2px 8px #888;min-width:"
+                + ";position:fixed;left:50%;top:40%;transform:translate(-50%,-40%);z-index:" + z + ";background:#fff;border:1px solid #888;box-shadow:0 2px 8px #888;min-width:"
                 + (Width.IsEmpty ? "200px" : Width.ToString()) + "\">");
             if (ShowHeader)
                 writer.Write("<div class=\"dxpcHeader\" style=\"padding:4px 8px;background:#eee;border-bottom:1px solid #ccc\"><span>" + HttpUtility.HtmlEncode(HeaderText) + "</span>"

@@ -115,6 +115,7 @@ var dx = window.dx || (function () {
         var el = this.GetMainElement(), mb = document.getElementById(this.id + '_MB');
         if (el) el.style.display = v ? (this.type == 'Popup' || this.type == 'Panel' ? 'block' : '') : 'none';
         if (mb) mb.style.display = v ? 'block' : 'none';
+        if (el && v && this.type == 'Popup') { dx.z = (dx.z || 10002) + 2; el.style.zIndex = dx.z; if (mb) mb.style.zIndex = dx.z - 1; } // above the open windows
         var shown = document.getElementById(this.id + '_V'); if (shown) shown.value = v ? '1' : '0';
     };
     P.SetHeaderText = function (t) { var h = this.GetMainElement().querySelector('.dxpcHeader span'); if (h) h.textContent = t; };

@@ -388,6 +388,24 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void RoadOverObjectsNotificationOverTheOpenWorkWindowClosesWithItsOk()
+        {
+            int region, road, element, objectElement, obj = AddObject(Unique("Объект "), out region, out road, out element, out objectElement);
+            int workId = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 2, 1)", Unique("Сверхплановая "));
+            Active("INSERT INTO D_OVERWORK (C_WORK, C_OBJECT_ELEMENT) VALUES (@p0, @p1)", workId, objectElement); // already assigned: adding it again fails
+            using (var c = OperatorBrowser("ModuleOper/RoadObject/RoadOverObjects.aspx?REGION_ID=" + region + "&OBJECT_ID=" + obj + "&ELEMENT_ID=" + element + "&OBJECT_ELEMENT_ID=-1"))
+            {
+                c.ClickButton("Назначить работу");
+                Choose(c, "select[name$=cbWork]", workId);
+                c.ClickButton("Назначить");
+                Assert.Contains("Невозможно добавить", c.Find("div[id$='_pcNotification']").Text);
+                c.ClickButton("ОК"); // above the work window, which stays open
+                Assert.False(c.Find("div[id$='_pcNotification']").Displayed);
+                Assert.True(c.Find("div[id$='_pcOverwork']").Displayed);
+            }
+        }
+
+        [Fact]
         public void DopContractAddsAnAgreementRefusesAnOverlapAndAddsAnObject()
         {
             string name = Unique("Доп "), grid = "div[id$=gvDopContract] ", adding = "div[id$=gvAddingObjects] ";
