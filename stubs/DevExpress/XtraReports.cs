@@ -272,7 +272,7 @@ namespace DevExpress.XtraReports.UI
 
         public void ExportToPdf(Stream stream) { Document.WritePdf(stream); }
         public void ExportToRtf(Stream stream) { Document.WriteRtf(stream); }
-        public void ExportToXls(Stream stream) { Document.WriteXlsx(stream); }
+        public void ExportToXls(Stream stream) { Document.WriteXls(stream); }
         public void ExportToXlsx(Stream stream) { Document.WriteXlsx(stream); }
         public void ExportToHtml(Stream stream) { Document.WriteHtml(stream); }
         public void ExportToMht(Stream stream) { Document.WriteMht(stream); }

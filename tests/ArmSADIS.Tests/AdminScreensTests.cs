@@ -674,6 +674,24 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void AdminNewsExportsXlsThatAnXlsReaderOpens()
+        {
+            string title = Unique("Новость ");
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_NEWS (N_NEWS, TEXT_NEWS, C_APPLICATION, DATE_BEGIN, DATE_END, ENABLED) VALUES (@p0, N'Текст', 1, GETDATE(), GETDATE(), 1)", title);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(SuperAdmin, SuperPassword);
+                chromium.Go("ModuleAdmin/AdminNews.aspx");
+                chromium.Find("select[id$=cbExportFormat_I] option[value='EtXls']").Click();
+                chromium.ClickButton("Выгрузить");
+                Func<string[]> files = () => Directory.GetFiles(chromium.Downloads).Where(f => f.EndsWith(".xls")).ToArray();
+                Assert.True(chromium.WaitFor(() => files().Length > 0), chromium.Text);
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(File.OpenRead(files()[0])).GetSheetAt(0);
+                Assert.Contains(sheet.Cast<NPOI.SS.UserModel.IRow>().SelectMany(r => r.Cells), c => c.StringCellValue == title);
+            }
+        }
+
+        [Fact]
         public void AdminNewsEditsANewsItemWithItsOwnApplications()
         {
             string first = Unique("Новость "), second = Unique("Новость "), grid = "div[id$=gridNews] ";
