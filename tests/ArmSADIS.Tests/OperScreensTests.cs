@@ -673,6 +673,8 @@ namespace ArmSADIS.Tests
                 chromium.ClickButton("Далее");
                 chromium.Find("input[type=file]").SendKeys(file);
                 chromium.Click(chromium.Driver.FindElement(By.LinkText("Отправить")));
+                Assert.False(chromium.Find("[id$=ASPxPopupControl1]").Displayed); // the progress closes when the upload has ended
+                Assert.Contains(description, chromium.Find("[id$=gvAvailableDocuments]").Text); // and the sender's list shows the file at once
                 chromium.AssertNoScriptErrors();
             }
             File.Delete(file);

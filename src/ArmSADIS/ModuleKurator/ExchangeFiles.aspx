@@ -52,7 +52,7 @@
                                 <dx:ASPxLabel ID="ASPxLabel3" runat="server" Text="3. Файл:" />
                                 <dx:ASPxUploadControl ID="UploadControl" runat="server" ShowUploadButton="true" UploadButtonText="Отправить"
                                     OnFilesUploadComplete="UploadControl_FilesUploadComplete">
-                                    <ClientSideEvents FileUploadStart="function(s, e) { pcProgress.Show(); }" />
+                                    <ClientSideEvents FileUploadStart="function(s, e) { pcProgress.Show(); }" FilesUploadComplete="function(s, e) { pcProgress.Hide(); if (e.errorText) alert(e.errorText); gvAvailableDocuments.Refresh(); }" />
                                 </dx:ASPxUploadControl>
                                 <dx:ASPxButton ID="ASPxButton3" runat="server" Text="Отправить еще" OnClick="ASPxButton3_Click" />
                             </asp:View>
@@ -62,7 +62,7 @@
             </dx:ASPxPanel>
             <dx:ASPxLabel ID="ASPxLabel4" runat="server" Text="Доступные файлы" />
             <dx:ASPxButton ID="btnRefresh" runat="server" Text="Обновить" OnClick="btnRefreshOnClick" />
-            <dx:ASPxGridView ID="gvAvailableDocuments" runat="server" DataSourceID="dsAvailableDocument" KeyFieldName="C_EXCHANGE" AutoGenerateColumns="False">
+            <dx:ASPxGridView ID="gvAvailableDocuments" runat="server" ClientInstanceName="gvAvailableDocuments" DataSourceID="dsAvailableDocument" KeyFieldName="C_EXCHANGE" AutoGenerateColumns="False">
                 <Columns>
                     <dx:GridViewDataTextColumn Caption="Скачать" VisibleIndex="0">
                         <DataItemTemplate><a href="javascript:void(0)" onclick="cbDownload.PerformCallback('<%# Container.VisibleIndex %>')">Скачать</a></DataItemTemplate>
