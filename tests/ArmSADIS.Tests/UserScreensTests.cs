@@ -649,6 +649,40 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void ReferenceBooksLoseARowDeletedInTheConfirmationAtOnce()
+        {
+            var rows = new Dictionary<string, string>
+            {
+                { "Sprav/SpravUnits.aspx", "INSERT INTO S_UNIT (N_UNIT, COMMA) VALUES (@p0, 0)" },
+                { "Sprav/SpravStatusObj.aspx", "INSERT INTO S_STATUS_OBJECT (N_STATUS_OBJECT) VALUES (@p0)" },
+                { "Sprav/SpravResMaterial.aspx", "INSERT INTO S_RES_MATERIAL (N_RES_MATERIAL, CODE) VALUES (@p0, N'0')" },
+                { "Sprav/SpravResWorker.aspx", "INSERT INTO S_RES_WORKER (N_RES_WORKER, CODE) VALUES (@p0, N'0')" },
+                { "Sprav/SpravWorkGroups.aspx", "INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0)" },
+                { "RoadObject/RoadObjectRegion.aspx", "INSERT INTO S_REGION (N_REGION, COEF_SALARY, COEF_REGION, COEF_AREA, C_OKRUG, C_CLIMAT_ZONE) VALUES (@p0, 1, 1, 1, 1, 1)" },
+                { "RoadObject/RoadObjectRoad.aspx", "INSERT INTO D_ROAD (N_ROAD) VALUES (@p0)" },
+                { "PodrContr/Contractors.aspx", "INSERT INTO D_CONTRACTOR (N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) VALUES (@p0, NEWID(), 0)" },
+                { "PodrContr/GenContractors.aspx", "INSERT INTO D_GENERAL_CONTRACTOR (N_GENERAL_CONTRACTOR) VALUES (@p0)" }
+            };
+            int user, contractor;
+            Contractor(out user, out contractor);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(Convert.ToString(Db.Scalar("SmetaDBConnectionString", "SELECT LOGIN FROM D_USER WHERE C_USER = @p0", user)), "User1pwd");
+                foreach (var row in rows)
+                {
+                    string name = Unique("0 Удаляемая ");
+                    Active(row.Value, name);
+                    chromium.Go("ModuleUser/" + row.Key);
+                    chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[td='" + name + "']//a[.='Удалить']")));
+                    chromium.Click("[id$='_DeleteOk']"); // the confirmation's OK posts inside UpdatePanel1
+                    Assert.True(chromium.Driver.FindElements(OpenQA.Selenium.By.XPath("//tr[td='" + name + "']")).Count == 0, row.Key + " still shows the deleted row");
+                    chromium.AssertNoScriptErrors();
+                }
+            }
+        }
+
+        [Fact]
         public void SpravElementsRefusesAnElementWithoutNameUnitAndType()
         {
             var b = Contractor();

@@ -12,6 +12,29 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTallaza" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="gvContractor" runat="server" DataSourceID="dsContractor" KeyFieldName="C_CONTRACTOR" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="N_CONTRACTOR" Caption="Подрядчик" VisibleIndex="1">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите название" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="COEF" Caption="Коэффициент" VisibleIndex="2"><PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" /></dx:GridViewDataSpinEditColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="NDS" Caption="НДС" VisibleIndex="3"><PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" /></dx:GridViewDataSpinEditColumn>
+                    <dx:GridViewDataTextColumn FieldName="SURNAME" Caption="Фамилия" VisibleIndex="4" />
+                    <dx:GridViewDataTextColumn FieldName="NAME" Caption="Имя" VisibleIndex="5" />
+                    <dx:GridViewDataTextColumn FieldName="PATRONYMIC" Caption="Отчество" VisibleIndex="6" />
+                    <dx:GridViewDataTextColumn FieldName="POST" Caption="Должность" VisibleIndex="7" />
+                    <dx:GridViewDataTextColumn FieldName="DEPARTMENT" Caption="Подразделение" VisibleIndex="8" />
+                    <dx:GridViewDataTextColumn FieldName="PHONE" Caption="Телефон" VisibleIndex="9" />
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
     <asp:SqlDataSource ID="dsContractor" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
@@ -46,27 +69,4 @@
             <asp:Parameter Name="C_CONTRACTOR" Type="Int32" />
         </DeleteParameters>
     </asp:SqlDataSource>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="gvContractor" runat="server" DataSourceID="dsContractor" KeyFieldName="C_CONTRACTOR" AutoGenerateColumns="False">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="N_CONTRACTOR" Caption="Подрядчик" VisibleIndex="1">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите название" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="COEF" Caption="Коэффициент" VisibleIndex="2"><PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" /></dx:GridViewDataSpinEditColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="NDS" Caption="НДС" VisibleIndex="3"><PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" /></dx:GridViewDataSpinEditColumn>
-            <dx:GridViewDataTextColumn FieldName="SURNAME" Caption="Фамилия" VisibleIndex="4" />
-            <dx:GridViewDataTextColumn FieldName="NAME" Caption="Имя" VisibleIndex="5" />
-            <dx:GridViewDataTextColumn FieldName="PATRONYMIC" Caption="Отчество" VisibleIndex="6" />
-            <dx:GridViewDataTextColumn FieldName="POST" Caption="Должность" VisibleIndex="7" />
-            <dx:GridViewDataTextColumn FieldName="DEPARTMENT" Caption="Подразделение" VisibleIndex="8" />
-            <dx:GridViewDataTextColumn FieldName="PHONE" Caption="Телефон" VisibleIndex="9" />
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>

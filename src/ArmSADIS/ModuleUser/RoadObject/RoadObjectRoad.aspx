@@ -12,6 +12,31 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTitul" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="gridRoad" runat="server" DataSourceID="DSRoads" KeyFieldName="C_ROAD" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="C_ROAD" Caption="Код" ReadOnly="true" VisibleIndex="1">
+                        <EditFormSettings Visible="False" />
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataTextColumn FieldName="CODE" Caption="Шифр" VisibleIndex="2" />
+                    <dx:GridViewDataTextColumn FieldName="N_ROAD" Caption="Дорога" VisibleIndex="3">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите название" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="BEGKM" Caption="Начало, км" VisibleIndex="4">
+                        <PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" />
+                    </dx:GridViewDataSpinEditColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="ENDKM" Caption="Конец, км" VisibleIndex="5">
+                        <PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" />
+                    </dx:GridViewDataSpinEditColumn>
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
     <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="gridRoad" FileName="Дороги" />
@@ -20,29 +45,4 @@
     <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
         <ProgressTemplate>Загрузка...</ProgressTemplate>
     </asp:UpdateProgress>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="gridRoad" runat="server" DataSourceID="DSRoads" KeyFieldName="C_ROAD" AutoGenerateColumns="False">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="C_ROAD" Caption="Код" ReadOnly="true" VisibleIndex="1">
-                <EditFormSettings Visible="False" />
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataTextColumn FieldName="CODE" Caption="Шифр" VisibleIndex="2" />
-            <dx:GridViewDataTextColumn FieldName="N_ROAD" Caption="Дорога" VisibleIndex="3">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите название" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="BEGKM" Caption="Начало, км" VisibleIndex="4">
-                <PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" />
-            </dx:GridViewDataSpinEditColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="ENDKM" Caption="Конец, км" VisibleIndex="5">
-                <PropertiesSpinEdit DecimalPlaces="3" NumberType="Float" />
-            </dx:GridViewDataSpinEditColumn>
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>

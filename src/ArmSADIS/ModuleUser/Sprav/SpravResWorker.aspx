@@ -12,37 +12,37 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTallaza" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="gridWorker" runat="server" DataSourceID="WorkerDS" KeyFieldName="C_RES_WORKER" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="CODE" Caption="Шифр" VisibleIndex="1">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите шифр" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataTextColumn FieldName="N_RES_WORKER" Caption="Наименование" VisibleIndex="2">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите наименование" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataComboBoxColumn FieldName="C_UNIT" Caption="Ед. изм." VisibleIndex="3">
+                        <PropertiesComboBox DataSourceID="UnitDS" TextField="N_UNIT" ValueField="C_UNIT" ValueType="System.Int32" />
+                    </dx:GridViewDataComboBoxColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="COST_BASE" Caption="Базисная стоимость" VisibleIndex="4">
+                        <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
+                    </dx:GridViewDataSpinEditColumn>
+                    <dx:GridViewDataSpinEditColumn FieldName="COST_CALC" Caption="Текущая стоимость" VisibleIndex="5">
+                        <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
+                    </dx:GridViewDataSpinEditColumn>
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
     <asp:EntityDataSource ID="WorkerDS" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
         EntitySetName="S_RES_WORKER" OrderBy="it.N_RES_WORKER" EnableInsert="true" EnableUpdate="true" EnableDelete="true" />
     <asp:EntityDataSource ID="UnitDS" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
         EntitySetName="S_UNIT" OrderBy="it.N_UNIT" />
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="gridWorker" runat="server" DataSourceID="WorkerDS" KeyFieldName="C_RES_WORKER" AutoGenerateColumns="False">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="CODE" Caption="Шифр" VisibleIndex="1">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите шифр" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataTextColumn FieldName="N_RES_WORKER" Caption="Наименование" VisibleIndex="2">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите наименование" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataComboBoxColumn FieldName="C_UNIT" Caption="Ед. изм." VisibleIndex="3">
-                <PropertiesComboBox DataSourceID="UnitDS" TextField="N_UNIT" ValueField="C_UNIT" ValueType="System.Int32" />
-            </dx:GridViewDataComboBoxColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="COST_BASE" Caption="Базисная стоимость" VisibleIndex="4">
-                <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
-            </dx:GridViewDataSpinEditColumn>
-            <dx:GridViewDataSpinEditColumn FieldName="COST_CALC" Caption="Текущая стоимость" VisibleIndex="5">
-                <PropertiesSpinEdit DecimalPlaces="2" NumberType="Float" />
-            </dx:GridViewDataSpinEditColumn>
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>

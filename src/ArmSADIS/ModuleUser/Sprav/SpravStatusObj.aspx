@@ -14,27 +14,27 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTallaza" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="gridStatus" runat="server" DataSourceID="StatusDS" KeyFieldName="C_STATUS_OBJECT" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="C_STATUS_OBJECT" Caption="Код" ReadOnly="true" VisibleIndex="1">
+                        <EditFormSettings Visible="False" />
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataTextColumn FieldName="N_STATUS_OBJECT" Caption="Статус объекта" VisibleIndex="2">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите статус" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
     <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
         <ProgressTemplate>Загрузка...</ProgressTemplate>
     </asp:UpdateProgress>
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="gridStatus" runat="server" DataSourceID="StatusDS" KeyFieldName="C_STATUS_OBJECT" AutoGenerateColumns="False">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="C_STATUS_OBJECT" Caption="Код" ReadOnly="true" VisibleIndex="1">
-                <EditFormSettings Visible="False" />
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataTextColumn FieldName="N_STATUS_OBJECT" Caption="Статус объекта" VisibleIndex="2">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите статус" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>

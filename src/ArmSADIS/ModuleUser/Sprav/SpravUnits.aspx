@@ -12,6 +12,25 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:PlaceHolder ID="phTallaza" runat="server" />
+            <uc:PageSizer ID="PageSizer1" runat="server" />
+            <dx:ASPxGridView ID="gvUnit" runat="server" DataSourceID="dsUnit" KeyFieldName="C_UNIT" AutoGenerateColumns="False">
+                <Columns>
+                    <dx:GridViewCommandColumn VisibleIndex="0">
+                        <EditButton Visible="true" Text="Изменить" />
+                        <NewButton Visible="true" Text="Добавить" />
+                        <CustomButtons>
+                            <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
+                        </CustomButtons>
+                    </dx:GridViewCommandColumn>
+                    <dx:GridViewDataTextColumn FieldName="N_UNIT" Caption="Обозначение" VisibleIndex="1">
+                        <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите обозначение" /></ValidationSettings></PropertiesTextEdit>
+                    </dx:GridViewDataTextColumn>
+                    <dx:GridViewDataTextColumn FieldName="NAME_UNIT" Caption="Наименование" VisibleIndex="2" />
+                    <dx:GridViewDataSpinEditColumn FieldName="COMMA" Caption="Знаков после запятой" VisibleIndex="3">
+                        <PropertiesSpinEdit NumberType="Integer" MinValue="0" MaxValue="6" />
+                    </dx:GridViewDataSpinEditColumn>
+                </Columns>
+            </dx:ASPxGridView>
         </ContentTemplate>
     </asp:UpdatePanel>
     <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
@@ -38,23 +57,4 @@
         </DeleteParameters>
     </asp:SqlDataSource>
     <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="gvUnit" FileName="Единицы измерения" />
-    <uc:PageSizer ID="PageSizer1" runat="server" />
-    <dx:ASPxGridView ID="gvUnit" runat="server" DataSourceID="dsUnit" KeyFieldName="C_UNIT" AutoGenerateColumns="False">
-        <Columns>
-            <dx:GridViewCommandColumn VisibleIndex="0">
-                <EditButton Visible="true" Text="Изменить" />
-                <NewButton Visible="true" Text="Добавить" />
-                <CustomButtons>
-                    <dx:GridViewCommandColumnCustomButton ID="del" Text="Удалить" />
-                </CustomButtons>
-            </dx:GridViewCommandColumn>
-            <dx:GridViewDataTextColumn FieldName="N_UNIT" Caption="Обозначение" VisibleIndex="1">
-                <PropertiesTextEdit><ValidationSettings><RequiredField IsRequired="true" ErrorText="Введите обозначение" /></ValidationSettings></PropertiesTextEdit>
-            </dx:GridViewDataTextColumn>
-            <dx:GridViewDataTextColumn FieldName="NAME_UNIT" Caption="Наименование" VisibleIndex="2" />
-            <dx:GridViewDataSpinEditColumn FieldName="COMMA" Caption="Знаков после запятой" VisibleIndex="3">
-                <PropertiesSpinEdit NumberType="Integer" MinValue="0" MaxValue="6" />
-            </dx:GridViewDataSpinEditColumn>
-        </Columns>
-    </dx:ASPxGridView>
 </asp:Content>
