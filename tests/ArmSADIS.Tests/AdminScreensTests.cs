@@ -816,6 +816,7 @@ namespace ArmSADIS.Tests
 
                 // the draft opened for editing and closed by the window's cross does not come back with the next postback
                 chromium.Click(chromium.Driver.FindElement(By.LinkText("Черновики")));
+                Assert.DoesNotContain("Супер Администратор", chromium.Driver.FindElement(By.XPath("//tr[td[contains(., '" + subject + "')]]")).Text); // names no receiver
                 chromium.Click(chromium.Driver.FindElement(By.XPath("//tr[td[contains(., '" + subject + "')]]/td[2]")));
                 chromium.ClickButton("Изменить");
                 Assert.Equal(subject, chromium.Find("input[id$=tbSubject_I]").GetAttribute("value"));
@@ -853,6 +854,36 @@ namespace ArmSADIS.Tests
             Click(browser, "btnMoveToArchive");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT MARK_ARCHIVE FROM D_MESSAGE WHERE C_MESSAGE = @p0", message)));
             Assert.DoesNotContain(" " + text + "</td>", browser.Html);
+        }
+
+        [Fact]
+        public void MessagesRepliesOfAContractorAndACuratorReachTheSuperAdministrator()
+        {
+            var replies = new List<string>();
+            foreach (var module in new[] { "ModuleUser", "ModuleKurator" })
+            {
+                string login = Unique("rpl"), subject = Unique("Вопрос ");
+                int user = Db.AddUser(login, "secret", module == "ModuleUser" ? 3 : 4);
+                Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_MESSAGE (C_SENDER, C_RECEIVER, N_SUBJECT, N_MESSAGE, DATE_CREATE, DATE_SENT, DATE_LATEST_EDIT, UNREAD, MARK_FAVORITE, MARK_ARCHIVE) " +
+                    "VALUES (-1987, @p0, @p1, N'Текст', GETDATE(), GETDATE(), GETDATE(), 1, 0, 0)", user, subject);
+                using (var chromium = new Chromium())
+                {
+                    chromium.Login(login, "secret");
+                    chromium.Go(module + "/Messages.aspx");
+                    chromium.Click(chromium.Driver.FindElement(By.XPath("//td[contains(., '" + subject + "')]")));
+                    chromium.ClickButton("Открыть");
+                    chromium.ClickButton("Ответить");
+                    Assert.Equal("Супер Администратор", chromium.Find("select[id$=cbReceiver_I] option:checked").Text); // the sender, as the grids name him
+                    chromium.Type("input[id$=tbSubject_I]", "Ответ " + subject);
+                    chromium.ClickButton("Отправить");
+                    Assert.Contains("Сообщение отправлено.", chromium.Text);
+                    chromium.AssertNoScriptErrors();
+                }
+                replies.Add("Ответ " + subject);
+            }
+            var browser = Admin("ModuleAdmin/Messages.aspx");
+            foreach (string reply in replies)
+                Assert.Contains("<b>" + reply + "</b>", browser.Html);
         }
 
         [Fact]

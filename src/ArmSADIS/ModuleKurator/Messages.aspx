@@ -2,7 +2,9 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <asp:SqlDataSource ID="dsUser" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaDBConnectionString %>"
-        SelectCommand="SELECT C_USER, DISPLAY_NAME FROM D_USER WHERE ENABLED = 1 ORDER BY DISPLAY_NAME" />
+        SelectCommand="SELECT C_USER, DISPLAY_NAME FROM D_USER WHERE ENABLED = 1 UNION ALL SELECT @SUPER_USER, N'Супер Администратор' ORDER BY DISPLAY_NAME">
+        <SelectParameters><asp:Parameter Name="SUPER_USER" Type="Int32" DefaultValue="-1987" /></SelectParameters>
+    </asp:SqlDataSource>
     <asp:SqlDataSource ID="dsInbox" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaDBConnectionString %>"
         SelectCommand="SELECT M.C_MESSAGE, M.C_SENDER, ISNULL(S.DISPLAY_NAME, N'Супер Администратор') AS SENDER, M.C_RECEIVER, ISNULL(R.DISPLAY_NAME, N'Супер Администратор') AS RECEIVER, M.C_PARENT, M.N_SUBJECT, M.N_MESSAGE, M.DATE_CREATE, M.DATE_SENT, M.DATE_LATEST_EDIT, M.UNREAD, M.MARK_FAVORITE, M.MARK_ARCHIVE FROM D_MESSAGE M LEFT JOIN D_USER S ON S.C_USER = M.C_SENDER LEFT JOIN D_USER R ON R.C_USER = M.C_RECEIVER WHERE M.DATE_SENT IS NOT NULL AND M.MARK_ARCHIVE = 0 AND M.C_RECEIVER = @C_USER ORDER BY M.DATE_SENT DESC">
         <SelectParameters><asp:SessionParameter Name="C_USER" SessionField="CurrentUserIndex" Type="Int32" /></SelectParameters>
@@ -12,7 +14,7 @@
         <SelectParameters><asp:SessionParameter Name="C_USER" SessionField="CurrentUserIndex" Type="Int32" /></SelectParameters>
     </asp:SqlDataSource>
     <asp:SqlDataSource ID="dsDraft" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaDBConnectionString %>"
-        SelectCommand="SELECT M.C_MESSAGE, M.C_SENDER, ISNULL(S.DISPLAY_NAME, N'Супер Администратор') AS SENDER, M.C_RECEIVER, ISNULL(R.DISPLAY_NAME, N'Супер Администратор') AS RECEIVER, M.C_PARENT, M.N_SUBJECT, M.N_MESSAGE, M.DATE_CREATE, M.DATE_SENT, M.DATE_LATEST_EDIT, M.UNREAD, M.MARK_FAVORITE, M.MARK_ARCHIVE FROM D_MESSAGE M LEFT JOIN D_USER S ON S.C_USER = M.C_SENDER LEFT JOIN D_USER R ON R.C_USER = M.C_RECEIVER WHERE M.DATE_SENT IS NULL AND M.C_SENDER = @C_USER ORDER BY M.DATE_LATEST_EDIT DESC">
+        SelectCommand="SELECT M.C_MESSAGE, M.C_SENDER, ISNULL(S.DISPLAY_NAME, N'Супер Администратор') AS SENDER, M.C_RECEIVER, CASE WHEN M.C_RECEIVER IS NULL THEN NULL ELSE ISNULL(R.DISPLAY_NAME, N'Супер Администратор') END AS RECEIVER, M.C_PARENT, M.N_SUBJECT, M.N_MESSAGE, M.DATE_CREATE, M.DATE_SENT, M.DATE_LATEST_EDIT, M.UNREAD, M.MARK_FAVORITE, M.MARK_ARCHIVE FROM D_MESSAGE M LEFT JOIN D_USER S ON S.C_USER = M.C_SENDER LEFT JOIN D_USER R ON R.C_USER = M.C_RECEIVER WHERE M.DATE_SENT IS NULL AND M.C_SENDER = @C_USER ORDER BY M.DATE_LATEST_EDIT DESC">
         <SelectParameters><asp:SessionParameter Name="C_USER" SessionField="CurrentUserIndex" Type="Int32" /></SelectParameters>
     </asp:SqlDataSource>
     <asp:SqlDataSource ID="dsArchive" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaDBConnectionString %>"
