@@ -396,6 +396,24 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void ReportDocsOpenedFirstMakesTheDocumentsOfTheCuratorsActs()
+        {
+            var c = new Contract();
+            var b = Curator(c); // straight to the documents: none of the journal pages has run in this session
+            string month = WorkedScalar("SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month).ToString();
+            foreach (var document in new[] { Tuple.Create(210, "ComboBox_ActPriemki", c.Act), Tuple.Create(214, "ComboBox_ActSanction", c.ActSanction) })
+            {
+                b.Get("ModuleKurator/Reports/KuratorReportDocs.aspx");
+                Choose(b, "ListBox_Reports", document.Item1);
+                Choose(b, "ComboBox_CalcPeriod", DateTime.Today.Year);
+                Assert.Contains("value=\"" + document.Item3 + "\"", Items(b, document.Item2));
+                Post(b, "btnRunReport", "", F(b.Field(document.Item2), document.Item3.ToString(), b.Field("ComboBox_CalcMonth"), month));
+                b.FollowRefresh();
+                Assert.Matches("href=\"[^\"]*ModuleKurator/Reports/Kurator/" + document.Item1, b.Html);
+            }
+        }
+
+        [Fact]
         public void MessagesAndExchangeFilesWorkForTheCurator()
         {
             string login = Unique("mail");

@@ -140,6 +140,7 @@ namespace ArmSADIS.ModuleKurator.Reports
 
                     List<ObjectItem> objectItem;
                     var contractItemItems = new List<ContractItem>();
+                    var expression = string.Empty;
 
                    // On a database error the handler acts per eaErrorPage, so the loops below only
                    // run with objectItem filled.
@@ -149,6 +150,7 @@ namespace ArmSADIS.ModuleKurator.Reports
                     // a contract supplies the contractor and names.
                     foreach (var obj in objectItem)
                     {
+                        expression += string.Format(",{0}", obj.ObjectGuid.ToString().ToUpper());
                         // The lookup is linear, so the dedup costs O(n²) over the curator's
                         // objects.
                         var cont = contractItemItems.FirstOrDefault(x => x.ContractId == obj.ContractId);
@@ -156,6 +158,8 @@ namespace ArmSADIS.ModuleKurator.Reports
                         if (cont == null)
                             contractItemItems.Add(new ContractItem(0, obj.ContractId, obj.ContractorId, obj.BlockName, obj.ContractorName, obj.GeneralContractName, obj.GeneralContractorName, Guid.Empty));
                     }
+                    // The acts lists (DSActPriemki, DSActSanction) take the curator's objects from here.
+                    SessionManager.KuratorExpression = expression.Length > 0 ? expression.Substring(1) : string.Empty;
 
                     foreach (var contr in contractItemItems)
                     {
