@@ -109,11 +109,13 @@ namespace DevExpress.Web.ASPxEditors
         public bool Bound;
         // A value set (by Bind/Eval or code) that no item holds yet: it is selected once the items are bound.
         object pending;
+        // An index set (in the markup, before its <Items>) that no item has yet: it is selected once the items exist.
+        int pendingIndex = -1;
 
         public int SelectedIndex
         {
             get { for (int i = 0; i < Items.Count; i++) if (Items[i].Selected) return i; return -1; }
-            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; pending = null; }
+            set { for (int i = 0; i < Items.Count; i++) Items[i].Selected = i == value; pending = null; pendingIndex = value < Items.Count ? -1 : value; }
         }
 
         public ListEditItem SelectedItem
@@ -130,8 +132,12 @@ namespace DevExpress.Web.ASPxEditors
 
         public object Convert(object value) { return ValueType == null ? value : DataHelper.Convert2(value, ValueType); }
 
-        /// <summary>Gives the items written in the markup values of ValueType.</summary>
-        public void ConvertItems() { foreach (var it in Items) it.Value = Convert(it.Value); }
+        /// <summary>Gives the items written in the markup values of ValueType, and selects the markup's SelectedIndex among them.</summary>
+        public void ConvertItems()
+        {
+            foreach (var it in Items) it.Value = Convert(it.Value);
+            if (pendingIndex >= 0) SelectedIndex = pendingIndex;
+        }
 
         /// <summary>Replaces the items with the rows of the data source, keeping every field of each row.</summary>
         public void Bind(Control owner)
@@ -153,6 +159,7 @@ namespace DevExpress.Web.ASPxEditors
             }
             Bound = true;
             if (keep != null) Value = keep;
+            else if (pendingIndex >= 0) SelectedIndex = pendingIndex;
         }
 
         string ItemText(OrderedDictionary fields)
@@ -196,6 +203,7 @@ namespace DevExpress.Web.ASPxEditors
         {
             var s = (object[])state;
             Items.Clear();
+            pendingIndex = -1; // the selection comes with the items
             foreach (object[] o in (object[])s[0])
             {
                 var it = new ListEditItem((string)o[0], o[1], (string)o[2]) { Selected = (bool)o[3] };

@@ -323,6 +323,7 @@ namespace ArmSADIS.Tests
             b.Get("ModuleOper/PodrContr/ContractWithGen.aspx");
             Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
             Grid(b, "gridPodr", "DETAIL|" + Row(b, "Подрядчик " + name + "-2", "gridPodr"));
+            Assert.Contains("<option value=\"-1\" selected=\"selected\">(Все дороги)</option>", b.Html); // the road list's choice of the markup
             Button(b, "Button_AddObject", F(b.Field("ListBox_Objects"), obj.ToString()));
             Assert.Equal(contract, Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
             Assert.Contains(objName, b.Html);
@@ -333,6 +334,14 @@ namespace ArmSADIS.Tests
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_CONTRACT WHERE C_CONTRACT = @p0", contract)));
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
+        }
+
+        [Fact]
+        public void RoadOverObjectsWorkTypeShowsTheChoiceOfItsMarkup()
+        {
+            var b = Operator();
+            b.Get("ModuleOper/RoadObject/RoadOverObjects.aspx");
+            Assert.Contains("<option value=\"2\" selected=\"selected\">Сверхплановые работы</option>", b.Html);
         }
 
         [Fact]
