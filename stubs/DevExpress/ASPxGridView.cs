@@ -636,11 +636,18 @@ namespace DevExpress.Web.ASPxGridView
             CreateRows(false);
         }
 
-        /// <summary>Validates the edit form; true when there were no errors.</summary>
+        /// <summary>Validates the edit form (its editors' rules, then RowValidating); true when there were no errors.</summary>
         public bool DoRowValidation()
         {
             var e = new ASPxDataValidationEventArgs(isNewRow, EditingRowVisibleIndex);
             FillValues(e.Keys, e.OldValues, e.NewValues);
+            foreach (var p in editors)
+            {
+                var edit = p.Value as ASPxEdit;
+                if (edit == null) continue;
+                edit.Validate(); // the column's RequiredField, which the editor carries
+                if (!edit.IsValid) e.Errors[p.Key] = edit.ErrorText;
+            }
             if (RowValidating != null) RowValidating(this, e);
             columnErrors = e.Errors;
             errorText = e.RowError;

@@ -189,6 +189,17 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void SpravUnitsRefusesAUnitWithoutItsSymbol()
+        {
+            var b = Contractor();
+            b.Get("ModuleUser/Sprav/SpravUnits.aspx");
+            string name = Unique("единица ");
+            AddRow(b, "gvUnit", "1", "", "2", name, "3", "2");
+            Assert.Contains("Введите обозначение", b.Html);
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM S_UNIT WHERE NAME_UNIT = @p0", name)));
+        }
+
+        [Fact]
         public void SendMailStoresRequestAndRefusesErrorReportWithoutFile()
         {
             var b = Contractor();
