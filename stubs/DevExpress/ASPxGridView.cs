@@ -862,7 +862,8 @@ namespace DevExpress.Web.ASPxGridView
         {
             if (!bound && dataSourceId.Length > 0) DataBind();
             else EnsureChildControls();
-            if (!PageRows.SequenceEqual(laidOut)) CreateRows(false); // the paging changed after the rows were laid out (e.g. PageSize set on Load)
+            // the paging or the filter row changed after the rows were laid out (e.g. PageSize set on Load, ShowFilterRow set by a click)
+            if (!PageRows.SequenceEqual(laidOut) || Settings.ShowFilterRow != table.Rows.Cast<TableRow>().Any(r => r.CssClass == "dxgvFilterRow")) CreateRows(false);
             base.OnPreRender(e);
         }
 

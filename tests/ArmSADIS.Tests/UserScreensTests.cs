@@ -775,6 +775,10 @@ namespace ArmSADIS.Tests
             Button(b, "Button_Filter");
             Assert.Contains("Включена строка фильтрации объектов", b.Html);
             Assert.Contains(inside + "|", Cells(Export(b, "Button_ExportToXLS")));
+            Assert.Contains("dxgvFilterRow", b.Html);
+            Grid(b, "gridObjects", "APPLYFILTER", F(Target(b, "gridObjects") + "$F0", outside)); // the filter row's code
+            Assert.Contains(outside, b.Html);
+            Assert.DoesNotContain(inside, b.Html);
         }
 
         [Fact]
