@@ -1288,13 +1288,14 @@ namespace DevExpress.Web.ASPxGridView
                 else if (tr.CssClass == "dxgvDetailRow") type = GridViewRowType.Detail;
                 else continue;
                 var fields = row != null ? row.Fields : null;
+                // the row first, then its cells (a row's handler may keep what its cells' handler reads)
+                var e = new ASPxGridViewTableRowEventArgs(tr, type, row != null ? row.VisibleIndex : -1, row != null ? row.Key : null, fields);
+                if (HtmlRowCreated != null) HtmlRowCreated(this, e);
+                if (HtmlRowPrepared != null) HtmlRowPrepared(this, e);
                 if (type == GridViewRowType.Data && HtmlDataCellPrepared != null)
                     for (int i = 0; i < cols.Count && lead + i < tr.Cells.Count; i++)
                         if (cols[i] is GridViewDataColumn)
                             HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(tr.Cells[lead + i], (GridViewDataColumn)cols[i], row.VisibleIndex, row.Key, fields));
-                var e = new ASPxGridViewTableRowEventArgs(tr, type, row != null ? row.VisibleIndex : -1, row != null ? row.Key : null, fields);
-                if (HtmlRowCreated != null) HtmlRowCreated(this, e);
-                if (HtmlRowPrepared != null) HtmlRowPrepared(this, e);
             }
         }
 

@@ -357,6 +357,18 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void MessagesCellOfEachWorkHasTheColourOfItsOwnMessageType()
+        {
+            var c = new Contractor();
+            int volume = c.AddJournal(1), vehicles = c.AddJournal(2);
+            foreach (var message in new[] { Tuple.Create(volume, 1), Tuple.Create(vehicles, 2) })
+                Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_JOURNAL_MESSAGE (C_JOURNAL, C_TYPE_MESSAGE, MESSAGE_TEXT) VALUES (@p0, @p1, N'Проверка')", message.Item1, message.Item2);
+            string html = c.OpenJournal();
+            Assert.Matches("background-color:#FFC7CE;\">\\s*<a [^>]*PerformCallback\\('" + volume + "'\\)", html);
+            Assert.Matches("background-color:#FFEB9C;\">\\s*<a [^>]*PerformCallback\\('" + vehicles + "'\\)", html);
+        }
+
+        [Fact]
         public void JournalIsExportedToExcel()
         {
             var c = new Contractor();
