@@ -249,7 +249,8 @@ namespace DevExpress.Web.ASPxEditors
             writer.AddAttribute(HtmlTextWriterAttribute.Src, ResolveUrl(ImageUrl));
             writer.AddAttribute(HtmlTextWriterAttribute.Alt, AlternateText ?? "");
             if (!string.IsNullOrEmpty(ToolTip)) writer.AddAttribute(HtmlTextWriterAttribute.Title, ToolTip);
-            if (clientSideEvents.Click.Length > 0) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "dx.raise(" + Js(ClientID) + ",'Click',{htmlEvent:event})");
+            // the click stays with the image: a grid or tree row around it would start its own postback (focus) and abort the image's
+            if (clientSideEvents.Click.Length > 0) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "dx.raise(" + Js(ClientID) + ",'Click',{htmlEvent:event});event.cancelBubble=true");
             writer.RenderBeginTag(HtmlTextWriterTag.Img);
             writer.RenderEndTag();
             RenderClientObject(writer);

@@ -321,6 +321,49 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void ActTreeIconsOpenTheActsFormAndRemoveAWorkAndTheFocusedActIsPrinted()
+        {
+            var c = new Contractor();
+            int kept = c.AddJournal(3, controlled: true), removed = c.AddJournal(4, controlled: true);
+            const string Worked = "SmetaWorkedConnectionString";
+            int month = Convert.ToInt32(Db.Scalar(Worked, "SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month));
+            int act = Convert.ToInt32(Db.Scalar(Worked, "INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END) " +
+                "VALUES (@p0, @p1, N'Акт за месяц', 1, @p2, @p2, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)", c.Contract, month, DateTime.Today));
+            Db.Scalar(Worked, "INSERT INTO D_ACT_SANCTION (C_ACT, N_ACT_SANCTION, C_USER, USER_DISPLAY_NAME) VALUES (@p0, N'Санкции за месяц', @p1, @p2); " +
+                "UPDATE D_JOURNAL SET C_ACT = @p0 WHERE C_JOURNAL IN (@p3, @p4)", act, c.User, c.Login, kept, removed);
+            // a general contractor, who takes works out of acts, with a second contract: the page opens with no contract chosen
+            Db.Scalar(Worked, "INSERT INTO D_GENERAL_CONTRACTOR (C_GENERAL_CONTRACTOR, N_GENERAL_CONTRACTOR, C_CONTRACTOR) VALUES (@p0, N'Генподрядчик', @p0)", c.Id);
+            Db.Scalar("SmetaActiveConnectionString", "INSERT INTO D_CONTRACT (C_CONTRACT, C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) " +
+                "VALUES (@p0, @p1, @p1, 1, N'Второй договор', N'Блок 2', @p2)", c.Id + 9, c.Id, Guid.NewGuid());
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/JournalAct.aspx");
+                Func<bool> printable = () => chromium.Find("input[value='Печать акта']").Enabled;
+                Assert.False(printable());
+                chromium.Click("select[name$='ComboBox_Contract'] option[value='" + c.Contract + "']");
+
+                chromium.Click("img[alt='Изменить']");
+                Assert.Equal("Санкции за месяц", chromium.Find("input[name$='tbActSanctionName']").GetAttribute("value"));
+                chromium.ClickButton("Отмена");
+                chromium.ClickButton("Развернуть");
+                chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@data-key][td[normalize-space()='4']]//img[@alt='Удалить']")));
+                Assert.Contains("Удалить работу", chromium.Find("div[id$='popupDelete']").Text);
+                chromium.ClickButton("Удалить");
+                Assert.Equal(DBNull.Value, c.Journal(removed, "C_ACT"));
+                Assert.Equal(act, Convert.ToInt32(c.Journal(kept, "C_ACT")));
+
+                chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@data-key][contains(., 'Акт № 1')]/td[2]")));
+                Assert.True(printable());
+                chromium.ClickButton("Печать акта");
+                Assert.True(chromium.WaitFor(() => System.IO.Directory.GetFiles(chromium.Downloads, "*.xlsx").Length > 0));
+                var sheet = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(System.IO.Directory.GetFiles(chromium.Downloads, "*.xlsx")[0])).Workbook.Worksheets[1];
+                Assert.Contains(sheet.Cells, cell => cell.Text == "Ямочный ремонт " + c.Id);
+                chromium.AssertNoScriptErrors();
+            }
+        }
+
+        [Fact]
         public void NewActOnTheActPageNeedsItsNumberAndPeriod()
         {
             var c = new Contractor();

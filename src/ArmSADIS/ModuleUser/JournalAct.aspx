@@ -1,13 +1,19 @@
 <%@ Page Title="Акты выполненных работ" Language="C#" MasterPageFile="~/UserJournalMasterPage.Master" AutoEventWireup="true" CodeBehind="JournalAct.aspx.cs" Inherits="ArmSADIS.ModuleUser.JournalAct" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <dx:ASPxRoundPanel ID="Panel_Info" runat="server" HeaderText="Акты выполненных работ">
         <PanelCollection>
             <dx:PanelContent ID="PanelContentInfo" runat="server">
-                <dx:ASPxButton ID="Button_ExportToXLS" runat="server" Text="Печать акта" OnClick="Button_ExportToXLS_Click" />
+                <%-- a partial postback (the focused act) brings the button's state; its own click is a full postback: the act's workbook is downloaded --%>
+                <asp:UpdatePanel ID="UpdatePanelPrint" runat="server">
+                    <ContentTemplate>
+                        <dx:ASPxButton ID="Button_ExportToXLS" runat="server" Text="Печать акта" OnClick="Button_ExportToXLS_Click" />
+                    </ContentTemplate>
+                    <Triggers><asp:PostBackTrigger ControlID="Button_ExportToXLS" /></Triggers>
+                </asp:UpdatePanel>
             </dx:PanelContent>
         </PanelCollection>
     </dx:ASPxRoundPanel>
-    <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:EntityDataSource ID="DSContracts" runat="server" ConnectionString="name=ArmActiveEntities" DefaultContainerName="ArmActiveEntities"
