@@ -636,11 +636,18 @@ namespace DevExpress.Web.ASPxGridView
             CreateRows(false);
         }
 
-        /// <summary>Validates the edit form; true when there were no errors.</summary>
+        /// <summary>Validates the edit form (its editors' rules, then RowValidating); true when there were no errors.</summary>
         public bool DoRowValidation()
         {
             var e = new ASPxDataValidationEventArgs(isNewRow, EditingRowVisibleIndex);
             FillValues(e.Keys, e.OldValues, e.NewValues);
+            foreach (var p in editors)
+            {
+                var edit = p.Value as ASPxEdit;
+                if (edit == null) continue;
+                edit.Validate(); // the column's RequiredField, which the editor carries
+                if (!edit.IsValid) e.Errors[p.Key] = edit.ErrorText;
+            }
             if (RowValidating != null) RowValidating(this, e);
             columnErrors = e.Errors;
             errorText = e.RowError;
@@ -855,7 +862,8 @@ namespace DevExpress.Web.ASPxGridView
         {
             if (!bound && dataSourceId.Length > 0) DataBind();
             else EnsureChildControls();
-            if (!PageRows.SequenceEqual(laidOut)) CreateRows(false); // the paging changed after the rows were laid out (e.g. PageSize set on Load)
+            // the paging or the filter row changed after the rows were laid out (e.g. PageSize set on Load, ShowFilterRow set by a click)
+            if (!PageRows.SequenceEqual(laidOut) || Settings.ShowFilterRow != table.Rows.Cast<TableRow>().Any(r => r.CssClass == "dxgvFilterRow")) CreateRows(false);
             base.OnPreRender(e);
         }
 
@@ -1281,13 +1289,14 @@ namespace DevExpress.Web.ASPxGridView
                 else if (tr.CssClass == "dxgvDetailRow") type = GridViewRowType.Detail;
                 else continue;
                 var fields = row != null ? row.Fields : null;
+                // the row first, then its cells (a row's handler may keep what its cells' handler reads)
+                var e = new ASPxGridViewTableRowEventArgs(tr, type, row != null ? row.VisibleIndex : -1, row != null ? row.Key : null, fields);
+                if (HtmlRowCreated != null) HtmlRowCreated(this, e);
+                if (HtmlRowPrepared != null) HtmlRowPrepared(this, e);
                 if (type == GridViewRowType.Data && HtmlDataCellPrepared != null)
                     for (int i = 0; i < cols.Count && lead + i < tr.Cells.Count; i++)
                         if (cols[i] is GridViewDataColumn)
                             HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(tr.Cells[lead + i], (GridViewDataColumn)cols[i], row.VisibleIndex, row.Key, fields));
-                var e = new ASPxGridViewTableRowEventArgs(tr, type, row != null ? row.VisibleIndex : -1, row != null ? row.Key : null, fields);
-                if (HtmlRowCreated != null) HtmlRowCreated(this, e);
-                if (HtmlRowPrepared != null) HtmlRowPrepared(this, e);
             }
         }
 
