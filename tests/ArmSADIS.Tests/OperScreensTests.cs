@@ -285,23 +285,18 @@ namespace ArmSADIS.Tests
         public void CreateBlockObjectBindsAnUnusedObjectAndRemovesAnObjectLink()
         {
             var b = OperatorAllRows();
-            string name = Unique("Блок ");
+            string name = Unique("Блок "), objName = Unique("Объект ");
             int gen, contractor, contract = AddContract(name, out gen, out contractor);
-            int obj = AddObject(Unique("Объект ")), linked = AddObject(Unique("Объект "));
-            // the binding query runs on the worked database (QueryesSql.BindObjectInContract): the contract gets one id in both databases
-            int workedGen = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (N'ГК', N'1', 3, 5); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-            int id = Math.Max(Convert.ToInt32(Active("SELECT MAX(C_CONTRACT) FROM D_CONTRACT")), Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT ISNULL(MAX(C_CONTRACT), 0) FROM D_CONTRACT"))) + 1;
-            Active("UPDATE D_CONTRACT SET C_CONTRACT = @p0 WHERE C_CONTRACT = @p1", id, contract);
-            contract = id;
-            Db.Scalar("SmetaWorkedConnectionString", "SET IDENTITY_INSERT D_CONTRACT ON; INSERT INTO D_CONTRACT (C_CONTRACT, C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, 1, @p2); SET IDENTITY_INSERT D_CONTRACT OFF", contract, workedGen, Guid.NewGuid());
-            Active("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 48)", contract, linked);
+            int obj = AddObject(objName);
             b.Get("ModuleOper/PodrContr/CreateBlockObject.aspx");
             Grid(b, "gridBlockObjects", "DETAIL|" + Row(b, "Контракт " + name));
             Button(b, "Button_AddObject", F(b.Field("ComboBox_NotUsedObjects"), obj.ToString()));
-            Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT MONTH_BEG FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0 AND C_OBJECT = @p1", contract, obj)));
+            // the object is bound in the active smeta with its general contract's months, and shows under its contract
+            Assert.Equal(1, Convert.ToInt32(Active("SELECT MONTH_BEG FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0 AND C_OBJECT = @p1", contract, obj)));
+            Assert.Matches("(?s)gridContractObjects(?:(?!gridDeflator).)*" + objName, b.Html);
             Button(b, "btnDeleteObject");
-            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", linked)));
-            Assert.Contains("Объект", b.Html);
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
+            Assert.Contains(objName, b.Html);
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
         }

@@ -2026,7 +2026,7 @@ namespace ArmSADIS.Classes
         {
             var query = ResourceQueryes.BindObjectInContract;
 
-            var sqlCon = GeneratorDbControls.GetConnectionWork();
+            var sqlCon = GeneratorDbControls.GetConnectionActive();
             var command = GeneratorDbControls.GetCommand(sqlCon, query);
             GeneratorDbControls.SetParameter(command, "CONTRACT_ID", SqlDbType.Int, 0, contractId);
             GeneratorDbControls.SetParameter(command, "OBJECT_ID", SqlDbType.Int, 0, objectId);
