@@ -614,14 +614,16 @@ namespace ArmSADIS.Tests
             int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
             int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", "Работа " + name);
             int ciclic = NewId("INSERT INTO S_CICLIC (C_WORK_GROUP, C_WORK, C_EXPL_CATEGORY, C_CLIMAT_ZONE) VALUES (1, @p0, 1, 1)", work);
-            Active("INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) SELECT @p0, MIN(C_MONTH), 0.5 FROM D_MONTH", ciclic);
+            // January and April of the first year and January of the next: a column each, in calendar order
+            Active("INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) SELECT @p0, C_MONTH, MONTH_NUM * 0.5 + YEAR - Y FROM D_MONTH, (SELECT MIN(YEAR) AS Y FROM D_MONTH) F " +
+                "WHERE YEAR = Y AND MONTH_NUM IN (1, 4) OR YEAR = Y + 1 AND MONTH_NUM = 1", ciclic);
             Active("INSERT INTO TEMP_SMETA (C_SMETA, C_WORK, C_OBJECT_ELEMENT, C_OBJECT, COUNT_VALUE, COSTONEWORK, COSTONEWORK_NOW, C_CICLIC, C_ROAD, DATE_ACTUAL) " +
                 "VALUES (@p0, @p1, @p2, @p3, 3, 10, 40, @p4, @p5, GETDATE())", Guid.NewGuid(), work, objectElement, obj, ciclic, road);
             b.Get("ModuleOper/Finances/CreateSmeta.aspx");
             Choose(b, "ComboBox_Objects", obj);
             Choose(b, "ListBox_ObjElements", objectElement);
             Assert.Contains("Работа " + name, b.Html);
-            Assert.Matches(">60(?:[.,]0+)?<", b.Html);
+            Assert.Matches(">60(?:[.,]0+)?<.*>240(?:[.,]0+)?<.*>180(?:[.,]0+)?<", b.Html);
         }
 
         [Fact]

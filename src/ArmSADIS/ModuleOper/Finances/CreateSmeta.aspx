@@ -21,7 +21,7 @@
                         Элементы объекта: <dx:ASPxListBox ID="ListBox_ObjElements" runat="server" DataSourceID="DSObjElements" ValueField="C_OBJECT_ELEMENT"
                             TextField="LOCATION" ValueType="System.Int32" AutoPostBack="true" OnSelectedIndexChanged="ListBox_ObjElements_SelectedIndexChanged" />
                         <asp:SqlDataSource ID="DSSmeta" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
-                            SelectCommand="SELECT M.N_MONTH AS MONTH_NAME, W.N_WORK, T.COSTONEWORK_NOW * CD.CICLIC_VALUE * T.COUNT_VALUE AS COST_MONTH_NOW, T.COSTONEWORK * CD.CICLIC_VALUE * T.COUNT_VALUE AS COST_MONTH, CD.CICLIC_VALUE AS CICLIC_MONTH FROM TEMP_SMETA T INNER JOIN S_WORK W ON W.C_WORK = T.C_WORK INNER JOIN S_CICLIC_DETAIL CD ON CD.C_CICLIC = T.C_CICLIC INNER JOIN D_MONTH M ON M.C_MONTH = CD.C_MONTH WHERE T.C_OBJECT_ELEMENT = @C_OBJECT_ELEMENT">
+                            SelectCommand="SELECT CAST(M.YEAR AS nvarchar(4)) + N'.' + RIGHT(N'0' + CAST(M.MONTH_NUM AS nvarchar(2)), 2) + N' ' + M.N_MONTH AS MONTH_NAME, W.N_WORK, T.COSTONEWORK_NOW * CD.CICLIC_VALUE * T.COUNT_VALUE AS COST_MONTH_NOW, T.COSTONEWORK * CD.CICLIC_VALUE * T.COUNT_VALUE AS COST_MONTH, CD.CICLIC_VALUE AS CICLIC_MONTH FROM TEMP_SMETA T INNER JOIN S_WORK W ON W.C_WORK = T.C_WORK INNER JOIN S_CICLIC_DETAIL CD ON CD.C_CICLIC = T.C_CICLIC INNER JOIN D_MONTH M ON M.C_MONTH = CD.C_MONTH WHERE T.C_OBJECT_ELEMENT = @C_OBJECT_ELEMENT">
                             <SelectParameters>
                                 <asp:ControlParameter Name="C_OBJECT_ELEMENT" ControlID="ListBox_ObjElements" PropertyName="Value" Type="Int32" DefaultValue="-1" />
                             </SelectParameters>
