@@ -627,6 +627,21 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void CreateSmetaTakesAnObjectChosenDuringThePartialPostbackOfAnother()
+        {
+            int first = AddObject(Unique("Объект ")), second = AddObject(Unique("Объект "));
+            using (var c = OperatorBrowser("ModuleOper/Finances/CreateSmeta.aspx"))
+            {
+                // two choices in quick succession: the second postback starts while the first runs
+                ((IJavaScriptExecutor)c.Driver).ExecuteScript("var s = document.querySelector('select[id$=ComboBox_Objects_I]');" +
+                    "s.value = arguments[0]; s.dispatchEvent(new Event('change')); s.value = arguments[1]; s.dispatchEvent(new Event('change'));", first, second);
+                c.WaitIdle();
+                c.AssertNoScriptErrors();
+                Assert.Equal(second.ToString(), c.Find("select[id$=ComboBox_Objects_I]").GetAttribute("value"));
+            }
+        }
+
+        [Fact]
         public void ReportArchiveListsTheOperatorsReportsAndDeletesOne()
         {
             string login;
