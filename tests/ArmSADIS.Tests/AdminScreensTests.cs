@@ -707,14 +707,15 @@ namespace ArmSADIS.Tests
                 { "SmetaDBConnectionString", Unique("Событие модели ") }, { "SmetaActiveConnectionString", Unique("Событие активной ") }, { "SmetaWorkedConnectionString", Unique("Событие рабочей ") }
             };
             foreach (var mark in marks)
-                Db.Scalar(mark.Key, "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 1, @p0, DATEADD(day, 1, GETDATE()))", mark.Value);
+                Db.Scalar(mark.Key, "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 4, @p0, DATEADD(day, 1, GETDATE()))", mark.Value);
+            // the event is named (4: wrapDataSource's allowInsert)
             var browser = Admin("ModuleAdmin/Security/AdminSecurityHistory.aspx");
-            Assert.Contains(marks["SmetaDBConnectionString"], browser.Html);
+            Assert.Matches("(?s)Добавление записи(?:(?!</tr>).)*" + marks["SmetaDBConnectionString"], browser.Html);
             Assert.Contains(">Администраторы<", browser.Html);
             Click(browser, "MainMenu", "1");
             Assert.Contains(marks["SmetaActiveConnectionString"], browser.Html);
             Click(browser, "MainMenu", "2");
-            Assert.Contains(marks["SmetaWorkedConnectionString"], browser.Html);
+            Assert.Matches("(?s)Добавление записи(?:(?!</tr>).)*" + marks["SmetaWorkedConnectionString"], browser.Html);
             Assert.Contains("(Рабочая смета)", browser.Html);
         }
 

@@ -650,7 +650,7 @@ namespace ArmSADIS.Tests
             string parameters = Unique("Параметры ");
             Active("INSERT INTO TABLES_REPORTS_DETAIL (C_REPORT, DATE_REPORT, C_APPLICATION, C_USER, REPORT_LINK, PARAMS_REPORT) VALUES (1, GETDATE(), 1, @p0, N'/Reports/1.xlsx', @p1)", user, parameters);
             b.Get("ModuleOper/Report/ReportArchive.aspx");
-            Assert.Contains(parameters, b.Html);
+            Assert.Matches("(?s)Техническое задание \\(многолетний контракт\\)(?:(?!</tr>).)*" + parameters, b.Html); // the name of report 1
             Grid(b, "gridReportsDetail", "DELETE|" + Row(b, parameters));
             Assert.DoesNotContain(parameters, b.Html);
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE PARAMS_REPORT = @p0", parameters)));
