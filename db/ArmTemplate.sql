@@ -964,4 +964,8 @@ INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (32, 1, 32, N'Изменение записи')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (33, 1, 33, N'Добавление записи')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (35, 1, 35, N'Отказ в изменении записи')
+-- The journal's message types (JournalMessageTypes) with the words of JournalMessage.MessageTypeText.
+INSERT INTO [S_TYPE_MESSAGE] ([C_TYPE_MESSAGE], [N_TYPE_MESSAGE]) VALUES (0, N'Информация')
+INSERT INTO [S_TYPE_MESSAGE] ([C_TYPE_MESSAGE], [N_TYPE_MESSAGE]) VALUES (1, N'Ошибка объёма работ')
+INSERT INTO [S_TYPE_MESSAGE] ([C_TYPE_MESSAGE], [N_TYPE_MESSAGE]) VALUES (2, N'Ошибка работы ТС')
 GO

@@ -407,6 +407,30 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void JournalFiltersByMessageType()
+        {
+            var c = new Contractor();
+            foreach (var message in new[] { Tuple.Create(c.AddJournal(7), 1), Tuple.Create(c.AddJournal(9, work: c.AisWork), 2) })
+                Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_JOURNAL_MESSAGE (C_JOURNAL, C_TYPE_MESSAGE, MESSAGE_TEXT) VALUES (@p0, @p1, N'Сообщение')", message.Item1, message.Item2);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/Journal.aspx");
+                Func<string> grid = () => chromium.Find("[id$='gridView_DXMainTable']").Text;
+                Func<string, OpenQA.Selenium.IWebElement> option = text => chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@class='dxgvFilterRow']//option[.='" + text + "']"));
+                // the three JournalMessageTypes, named as JournalMessage.MessageTypeText names them
+                Assert.Equal("0", option("Информация").GetAttribute("value"));
+                chromium.Click(option("Ошибка работы ТС"));
+                Assert.Contains("Механизированная уборка", grid());
+                Assert.DoesNotContain("Ямочный ремонт", grid());
+                chromium.Click(option("Ошибка объёма работ"));
+                Assert.Contains("Ямочный ремонт", grid());
+                Assert.DoesNotContain("Механизированная уборка", grid());
+                chromium.AssertNoScriptErrors();
+            }
+        }
+
+        [Fact]
         public void PrintPostsTheJournalToTheHtmlReport()
         {
             var c = new Contractor();
