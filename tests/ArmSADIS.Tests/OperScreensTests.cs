@@ -285,23 +285,18 @@ namespace ArmSADIS.Tests
         public void CreateBlockObjectBindsAnUnusedObjectAndRemovesAnObjectLink()
         {
             var b = OperatorAllRows();
-            string name = Unique("Блок ");
+            string name = Unique("Блок "), objName = Unique("Объект ");
             int gen, contractor, contract = AddContract(name, out gen, out contractor);
-            int obj = AddObject(Unique("Объект ")), linked = AddObject(Unique("Объект "));
-            // the binding query runs on the worked database (QueryesSql.BindObjectInContract): the contract gets one id in both databases
-            int workedGen = Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_GENERAL_CONTRACT (N_GENERAL_CONTRACT, NUMBER, C_MONTH_BEGIN, C_MONTH_END) VALUES (N'ГК', N'1', 3, 5); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-            int id = Math.Max(Convert.ToInt32(Active("SELECT MAX(C_CONTRACT) FROM D_CONTRACT")), Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT ISNULL(MAX(C_CONTRACT), 0) FROM D_CONTRACT"))) + 1;
-            Active("UPDATE D_CONTRACT SET C_CONTRACT = @p0 WHERE C_CONTRACT = @p1", id, contract);
-            contract = id;
-            Db.Scalar("SmetaWorkedConnectionString", "SET IDENTITY_INSERT D_CONTRACT ON; INSERT INTO D_CONTRACT (C_CONTRACT, C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, UNIQUE_VALUE) VALUES (@p0, @p1, 1, 1, @p2); SET IDENTITY_INSERT D_CONTRACT OFF", contract, workedGen, Guid.NewGuid());
-            Active("INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) VALUES (@p0, @p1, 1, 48)", contract, linked);
+            int obj = AddObject(objName);
             b.Get("ModuleOper/PodrContr/CreateBlockObject.aspx");
             Grid(b, "gridBlockObjects", "DETAIL|" + Row(b, "Контракт " + name));
             Button(b, "Button_AddObject", F(b.Field("ComboBox_NotUsedObjects"), obj.ToString()));
-            Assert.Equal(3, Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT MONTH_BEG FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0 AND C_OBJECT = @p1", contract, obj)));
+            // the object is bound in the active smeta with its general contract's months, and shows under its contract
+            Assert.Equal(1, Convert.ToInt32(Active("SELECT MONTH_BEG FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0 AND C_OBJECT = @p1", contract, obj)));
+            Assert.Matches("(?s)gridContractObjects(?:(?!gridDeflator).)*" + objName, b.Html);
             Button(b, "btnDeleteObject");
-            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", linked)));
-            Assert.Contains("Объект", b.Html);
+            Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_OBJECT_CONTRACT WHERE C_OBJECT = @p0", obj)));
+            Assert.Contains(objName, b.Html);
             Button(b, "Button_ExportToXLS");
             AssertXlsx(b);
         }
@@ -646,14 +641,31 @@ namespace ArmSADIS.Tests
             int region, road, element, objectElement, obj = AddObject(name, out region, out road, out element, out objectElement);
             int work = NewId("INSERT INTO S_WORK (N_WORK, C_UNIT, KIND, PERIOD_REPEAT) VALUES (@p0, 1, 0, 1)", "Работа " + name);
             int ciclic = NewId("INSERT INTO S_CICLIC (C_WORK_GROUP, C_WORK, C_EXPL_CATEGORY, C_CLIMAT_ZONE) VALUES (1, @p0, 1, 1)", work);
-            Active("INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) SELECT @p0, MIN(C_MONTH), 0.5 FROM D_MONTH", ciclic);
+            // January and April of the first year and January of the next: a column each, in calendar order
+            Active("INSERT INTO S_CICLIC_DETAIL (C_CICLIC, C_MONTH, CICLIC_VALUE) SELECT @p0, C_MONTH, MONTH_NUM * 0.5 + YEAR - Y FROM D_MONTH, (SELECT MIN(YEAR) AS Y FROM D_MONTH) F " +
+                "WHERE YEAR = Y AND MONTH_NUM IN (1, 4) OR YEAR = Y + 1 AND MONTH_NUM = 1", ciclic);
             Active("INSERT INTO TEMP_SMETA (C_SMETA, C_WORK, C_OBJECT_ELEMENT, C_OBJECT, COUNT_VALUE, COSTONEWORK, COSTONEWORK_NOW, C_CICLIC, C_ROAD, DATE_ACTUAL) " +
                 "VALUES (@p0, @p1, @p2, @p3, 3, 10, 40, @p4, @p5, GETDATE())", Guid.NewGuid(), work, objectElement, obj, ciclic, road);
             b.Get("ModuleOper/Finances/CreateSmeta.aspx");
             Choose(b, "ComboBox_Objects", obj);
             Choose(b, "ListBox_ObjElements", objectElement);
             Assert.Contains("Работа " + name, b.Html);
-            Assert.Matches(">60(?:[.,]0+)?<", b.Html);
+            Assert.Matches(">60(?:[.,]0+)?<.*>240(?:[.,]0+)?<.*>180(?:[.,]0+)?<", b.Html);
+        }
+
+        [Fact]
+        public void CreateSmetaTakesAnObjectChosenDuringThePartialPostbackOfAnother()
+        {
+            int first = AddObject(Unique("Объект ")), second = AddObject(Unique("Объект "));
+            using (var c = OperatorBrowser("ModuleOper/Finances/CreateSmeta.aspx"))
+            {
+                // two choices in quick succession: the second postback starts while the first runs
+                ((IJavaScriptExecutor)c.Driver).ExecuteScript("var s = document.querySelector('select[id$=ComboBox_Objects_I]');" +
+                    "s.value = arguments[0]; s.dispatchEvent(new Event('change')); s.value = arguments[1]; s.dispatchEvent(new Event('change'));", first, second);
+                c.WaitIdle();
+                c.AssertNoScriptErrors();
+                Assert.Equal(second.ToString(), c.Find("select[id$=ComboBox_Objects_I]").GetAttribute("value"));
+            }
         }
 
         [Fact]
@@ -665,7 +677,7 @@ namespace ArmSADIS.Tests
             string parameters = Unique("Параметры ");
             Active("INSERT INTO TABLES_REPORTS_DETAIL (C_REPORT, DATE_REPORT, C_APPLICATION, C_USER, REPORT_LINK, PARAMS_REPORT) VALUES (1, GETDATE(), 1, @p0, N'/Reports/1.xlsx', @p1)", user, parameters);
             b.Get("ModuleOper/Report/ReportArchive.aspx");
-            Assert.Contains(parameters, b.Html);
+            Assert.Matches("(?s)Техническое задание \\(многолетний контракт\\)(?:(?!</tr>).)*" + parameters, b.Html); // the name of report 1
             Grid(b, "gridReportsDetail", "DELETE|" + Row(b, parameters));
             Assert.DoesNotContain(parameters, b.Html);
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM TABLES_REPORTS_DETAIL WHERE PARAMS_REPORT = @p0", parameters)));
