@@ -938,7 +938,7 @@ INSERT INTO [TABLES_REPORTS] ([C_REPORT], [N_REPORT]) VALUES (500, N'Детал�
 SET IDENTITY_INSERT [TABLES_REPORTS] OFF
 -- The event codes written to TABLES_LOG.C_TYPE, named for AdminSecurityHistory: Login's 0 and 1 (as selectAllHistory names
 -- them) and the allow/deny insert/update/delete codes that the pages pass to EventManager.wrapDataSource (AdminNews's 34 is
--- both a refused insert and a refused delete). DbManagement writes EventManager.EventType into C_TABLE, with C_TYPE -1.
+-- both a refused insert and a refused delete), and DbManagement's EventManager.EventType.
 INSERT INTO [TABLES_FIELD_TYPE] ([C_FIELD_TYPE], [T_NAME]) VALUES (1, N'TABLES_LOG.C_TYPE')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (0, 1, 0, N'Вход в систему')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (1, 1, 1, N'Отказ во входе')
@@ -964,6 +964,10 @@ INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (32, 1, 32, N'Изменение записи')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (33, 1, 33, N'Добавление записи')
 INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (35, 1, 35, N'Отказ в изменении записи')
+INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (40, 1, 40, N'Создание базы данных')
+INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (41, 1, 41, N'Отказ в создании базы данных')
+INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (42, 1, 42, N'Удаление базы данных')
+INSERT INTO [TABLES_TYPE] ([C_TYPE], [C_FIELD_TYPE], [T_VALUE], [T_NAME]) VALUES (43, 1, 43, N'Отказ в удалении базы данных')
 -- The journal's message types (JournalMessageTypes) with the words of JournalMessage.MessageTypeText.
 INSERT INTO [S_TYPE_MESSAGE] ([C_TYPE_MESSAGE], [N_TYPE_MESSAGE]) VALUES (0, N'Информация')
 INSERT INTO [S_TYPE_MESSAGE] ([C_TYPE_MESSAGE], [N_TYPE_MESSAGE]) VALUES (1, N'Ошибка объёма работ')

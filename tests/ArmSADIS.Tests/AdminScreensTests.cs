@@ -297,6 +297,9 @@ namespace ArmSADIS.Tests
                 chromium.Click("input[id$=btnConfirmAccept]");
                 Assert.Contains("База данных успешно удалена.", chromium.Text);
                 Assert.DoesNotContain(name, chromium.Find("select[id$=cbDatabases_I]").Text);
+                // the history names the deletion as its event, not as its table
+                chromium.Go("ModuleAdmin/Security/AdminSecurityHistory.aspx");
+                Assert.Matches("Удаление базы данных[^\\n]*База данных успешно удалена", chromium.Text);
             }
         }
 

@@ -87,14 +87,14 @@ namespace ArmSADIS.ModuleAdmin {
         protected void btnNewdatabase_Click(object sender, EventArgs e) {
                 if (Session["valideCSCD"] == null) {
                     DialogText.Text = Resources.ResourceDialogs.discard_create_database_unknown;
-                    EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseNotCreated, -1, Resources.ResourceDialogs.discard_create_database_unknown);
+                    EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNotCreated, Resources.ResourceDialogs.discard_create_database_unknown);
                     ASPxPopupControl1.ShowOnPageLoad = true;
                     return;
                 }
 
                 if (tbPostfixName.Text == string.Empty) {
                     DialogText.Text = Resources.ResourceDialogs.discard_create_database;
-                    EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseNotCreated, -1, Resources.ResourceDialogs.discard_create_database);
+                    EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNotCreated, Resources.ResourceDialogs.discard_create_database);
                     ASPxPopupControl1.ShowOnPageLoad = true;
                     return;
                 }
@@ -103,13 +103,13 @@ namespace ArmSADIS.ModuleAdmin {
                     tbPostfixName.Text = string.Empty;
 
                     DialogText.Text = Resources.ResourceDialogs.success_create_database;
-                    EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseNewCreated, -1, Resources.ResourceDialogs.success_create_database);
+                    EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNewCreated, Resources.ResourceDialogs.success_create_database);
                     ASPxPopupControl1.ShowOnPageLoad = true;
 
                     UpdateValideDbList();
                 } else {
                     DialogText.Text = Resources.ResourceDialogs.discard_create_database;
-                    EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseNotCreated, -1, Resources.ResourceDialogs.discard_create_database);
+                    EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNotCreated, Resources.ResourceDialogs.discard_create_database);
                     ASPxPopupControl1.ShowOnPageLoad = true;
                 }
         }
@@ -139,13 +139,13 @@ namespace ArmSADIS.ModuleAdmin {
 
             if (QueryesSql.DeleteArmDatabase(cbDatabases.SelectedItem.Text, Session["valideCSCD"].ToString())) {
                 DialogText.Text = Resources.ResourceDialogs.success_delete_database;
-                EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseDeleted, -1, Resources.ResourceDialogs.success_delete_database);
+                EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseDeleted, Resources.ResourceDialogs.success_delete_database);
                 ASPxPopupControl1.ShowOnPageLoad = true;
 
                 UpdateValideDbList();
             } else {
                 DialogText.Text = Resources.ResourceDialogs.discard_delete_database;
-                EventManager.pushEvent(Page, (int)EventManager.EventType.DateBaseNotDeleted, -1, Resources.ResourceDialogs.discard_delete_database);
+                EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNotDeleted, Resources.ResourceDialogs.discard_delete_database);
                 ASPxPopupControl1.ShowOnPageLoad = true;
             }
         }

@@ -31,11 +31,11 @@ namespace ArmSADIS.Classes.Temporary
         }
 
         /// <summary>
-        /// Действия с базами данных смет (ModuleAdmin/DbManagement).
+        /// Действия с базами данных смет (ModuleAdmin/DbManagement); коды с 40, так как AdminNews пишет 31-35.
         /// </summary>
         public enum EventType
         {
-            DateBaseNewCreated = 30,
+            DateBaseNewCreated = 40,
             DateBaseNotCreated,
             DateBaseDeleted,
             DateBaseNotDeleted
