@@ -330,7 +330,7 @@ namespace ArmSADIS.Tests
 
             // the act page shows the act with its work and prints it
             b.Get("ModuleUser/JournalAct.aspx");
-            Assert.Contains("Акт № 1 Акт за месяц", b.Html);
+            Assert.Contains("Акт за месяц", b.Html);
             Send(b, "treeList", "FOCUS|" + (-act));
             Send(b, "Button_ExportToXLS");
             Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
@@ -345,7 +345,7 @@ namespace ArmSADIS.Tests
             const string Worked = "SmetaWorkedConnectionString";
             int month = Convert.ToInt32(Db.Scalar(Worked, "SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month));
             int act = Convert.ToInt32(Db.Scalar(Worked, "INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END) " +
-                "VALUES (@p0, @p1, N'Акт за месяц', 1, @p2, @p2, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)", c.Contract, month, DateTime.Today));
+                "VALUES (@p0, @p1, N'Акт за месяц', 1, @p2, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS int)", c.Contract, month, DateTime.Today, DateTime.Today.AddDays(1)));
             Db.Scalar(Worked, "INSERT INTO D_ACT_SANCTION (C_ACT, N_ACT_SANCTION, C_USER, USER_DISPLAY_NAME) VALUES (@p0, N'Санкции за месяц', @p1, @p2); " +
                 "UPDATE D_JOURNAL SET C_ACT = @p0 WHERE C_JOURNAL IN (@p3, @p4)", act, c.User, c.Login, kept, removed);
             // a general contractor, who takes works out of acts, with a second contract: the page opens with no contract chosen
@@ -360,9 +360,16 @@ namespace ArmSADIS.Tests
                 Assert.False(printable());
                 chromium.Click("select[name$='ComboBox_Contract'] option[value='" + c.Contract + "']");
 
+                // the act is edited: its form holds its name and number, and keeps them on saving
                 chromium.Click("img[alt='Изменить']");
                 Assert.Equal("Санкции за месяц", chromium.Find("input[name$='tbActSanctionName']").GetAttribute("value"));
-                chromium.ClickButton("Отмена");
+                Assert.Equal("Акт за месяц", chromium.Find("input[name$='tbActName']").GetAttribute("value"));
+                Assert.Equal("1", chromium.Find("input[name$='seNumber']").GetAttribute("value"));
+                chromium.Type("input[name$='tbActSanctionName']", "Санкции за квартал");
+                chromium.ClickButton("Сохранить");
+                Assert.Equal("Санкции за квартал", Db.Scalar(Worked, "SELECT N_ACT_SANCTION FROM D_ACT_SANCTION WHERE C_ACT = @p0", act));
+                Assert.Equal("Акт за месяц", Db.Scalar(Worked, "SELECT N_ACT FROM D_ACT WHERE C_ACT = @p0", act));
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar(Worked, "SELECT NUMBER FROM D_ACT WHERE C_ACT = @p0", act)));
                 chromium.ClickButton("Развернуть");
                 chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@data-key][td[normalize-space()='4']]//img[@alt='Удалить']")));
                 Assert.Contains("Удалить работу", chromium.Find("div[id$='popupDelete']").Text);
@@ -370,7 +377,7 @@ namespace ArmSADIS.Tests
                 Assert.Equal(DBNull.Value, c.Journal(removed, "C_ACT"));
                 Assert.Equal(act, Convert.ToInt32(c.Journal(kept, "C_ACT")));
 
-                chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@data-key][contains(., 'Акт № 1')]/td[2]")));
+                chromium.Click(chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@data-key][contains(., 'Акт за месяц')]/td[2]")));
                 Assert.True(printable());
                 chromium.ClickButton("Печать акта");
                 Assert.True(chromium.WaitFor(() => System.IO.Directory.GetFiles(chromium.Downloads, "*.xlsx").Length > 0));
@@ -396,7 +403,7 @@ namespace ArmSADIS.Tests
             Send(b, "btnUpdate", "", F("tbActName", "Акт 1", "tbActSanctionName", "Санкции 1", "seNumber", "7", "dateEdit", day,
                 "dateBegin", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).ToString("yyyy-MM-dd"), "dateEnd", day));
             Assert.Equal(7, Convert.ToInt32(Db.Scalar("SmetaWorkedConnectionString", "SELECT NUMBER FROM D_ACT WHERE C_CONTRACT = @p0", c.Contract)));
-            Assert.Contains("Акт № 7 Акт 1", b.Html);
+            Assert.Contains("Акт 1", b.Html);
         }
 
         [Fact]

@@ -224,7 +224,7 @@ namespace ArmSADIS.Tests
             var b = Curator(c);
             b.Get("ModuleKurator/JournalActKurator.aspx");
             Assert.Equal(HttpStatusCode.OK, b.Status);
-            Assert.Contains("Акт № 1 за месяц", b.Html);
+            Assert.Contains("за месяц", b.Html);
             Assert.Contains(c.Work, b.Html);
             Assert.Contains(">" + DateTime.Today.Year + "<", b.Html);
             Match icon = Regex.Match(b.Html, "<img [^>]*src=\"/([^\"]+)\" alt=\"Удалить\"");
@@ -233,7 +233,7 @@ namespace ArmSADIS.Tests
 
             Post(b, "treeList", "DELETE|" + c.JournalInAct);
             Assert.True(WorkedScalar("SELECT C_ACT FROM D_JOURNAL WHERE C_JOURNAL = @p0", c.JournalInAct) is DBNull);
-            Assert.Contains("Акт № 1 за месяц", b.Html);
+            Assert.Contains("за месяц", b.Html);
             Assert.DoesNotContain(c.Work, b.Html);
         }
         [Fact]

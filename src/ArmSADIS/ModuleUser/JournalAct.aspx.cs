@@ -167,7 +167,7 @@ namespace ArmSADIS.ModuleUser
 
                     ASPxSpinEdit se = treeList.FindEditFormTemplateControl("seNumber") as ASPxSpinEdit;
                     if (se != null)
-                        se.Value = dtRow["ACT_C_MONTH"];
+                        se.Value = dtRow["NUMBER"];
 
                     ASPxDateEdit dt1 = treeList.FindEditFormTemplateControl("dateBegin") as ASPxDateEdit;
                     if (dt1 != null)
