@@ -73,6 +73,8 @@ XMLHttpRequest.prototype.send = function () {
             Type("input[name$='UsernameText']", login);
             Type("input[name$='PasswordText']", password);
             Click("input[name$='ButtonLogin']");
+            WaitFor(() => !Path.EndsWith("/Account/Login.aspx")); // the login's full postback may outlast WaitIdle's quiet spell
+            WaitIdle();
         }
 
         public IWebElement Find(string css)

@@ -549,6 +549,8 @@ namespace ArmSADIS.Tests
         public void MassAddTicksOneWorkAndKeepsTheTypedVolumeOfAWorkWithoutAisGroup()
         {
             var c = new Contractor(inAis: true);
+            // every contractor's works of the shared element are listed: all on one page, so that this one's does not page away
+            Db.Scalar("SmetaDBConnectionString", "UPDATE D_USER_OPTIONS SET GRID_ROW_COUNT = -1 WHERE C_USER = @p0", c.User);
             using (var chromium = new Chromium())
             {
                 chromium.Login(c.Login, "Pa$$w0rd");

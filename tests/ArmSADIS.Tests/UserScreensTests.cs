@@ -676,7 +676,8 @@ namespace ArmSADIS.Tests
             };
             int user, contractor;
             Contractor(out user, out contractor);
-            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_OPTIONS (C_USER, TYPE_OBJECT, GRID_ROW_COUNT) VALUES (@p0, 1, -1)", user);
+            // all rows on one page (the contractor's first login stored the options)
+            Db.Scalar("SmetaDBConnectionString", "UPDATE D_USER_OPTIONS SET GRID_ROW_COUNT = -1 WHERE C_USER = @p0", user);
             using (var chromium = new Chromium())
             {
                 chromium.Login(Convert.ToString(Db.Scalar("SmetaDBConnectionString", "SELECT LOGIN FROM D_USER WHERE C_USER = @p0", user)), "User1pwd");
