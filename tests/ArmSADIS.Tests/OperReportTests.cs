@@ -152,11 +152,6 @@ namespace ArmSADIS.Tests
             return Sheet(Download(browser, report));
         }
 
-        private static HttpClient Client(Browser browser)
-        {
-            return browser.Client;
-        }
-
         private static ExcelWorksheet Sheet(byte[] file, string name = null)
         {
             var book = new ExcelPackage(new MemoryStream(file)).Workbook;
@@ -169,7 +164,7 @@ namespace ArmSADIS.Tests
                 Operator.Value.Item2, report));
             string url = link.Replace('\\', '/').Replace("~/", "");
             Assert.Contains("href=\"/" + url + "\"", browser.Html);
-            return Client(browser).GetByteArrayAsync(url).Result;
+            return browser.Client.GetByteArrayAsync(url).Result;
         }
 
         /// <summary>Finds the row whose column holds the text (from the first data row on).</summary>
@@ -457,7 +452,7 @@ namespace ArmSADIS.Tests
             Assert.Matches(d.WorkName + "</td><td[^>]*>[^<]*</td><td[^>]*>20</td><td[^>]*>200</td><td[^>]*>150</td><td[^>]*>75</td><td[^>]*>4000</td><td[^>]*>3000<", browser.Html);
 
             var form = Form(browser, new Dictionary<string, string>(), browser.Field("Button_ExportToXLS"));
-            var response = Client(browser).PostAsync(browser.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result;
+            var response = browser.Client.PostAsync(browser.Location.PathAndQuery, new FormUrlEncodedContent(form)).Result;
             var sheet = Sheet(response.Content.ReadAsByteArrayAsync().Result);
             int row = Row(sheet, "C", d.WorkName);
             Assert.Equal(200, Number(sheet, "F" + row));
