@@ -749,7 +749,7 @@ namespace ArmSADIS.Tests
             Db.AddUser(user, "secret", 3);
             Db.AddUser(kurator, "secret", 4);
             Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_NEWS (N_NEWS, TEXT_NEWS, C_APPLICATION, DATE_BEGIN, DATE_END, ENABLED) VALUES (@p0, N'Текст', 1, GETDATE(), GETDATE(), 1)", news);
-            Db.Scalar("SmetaDBConnectionString", "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 1, @p0, GETDATE())", news);
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO TABLES_LOG (C_APPLICATION, C_USER, C_TYPE, N_MESSAGE, DATE_CREATE) VALUES (1, -1987, 22, @p0, GETDATE())", news);
             var exports = new Dictionary<string, string>
             {
                 { "Sprav/SpravAdmin.aspx", admin }, { "Sprav/SpravOper.aspx", oper }, { "Sprav/SpravUser.aspx", user }, { "Sprav/SpravKurator.aspx", kurator },
@@ -765,6 +765,8 @@ namespace ArmSADIS.Tests
                 var cells = new List<string>();
                 foreach (var cell in sheet.Cells[sheet.Dimension.Address]) cells.Add(Convert.ToString(cell.Value));
                 Assert.True(cells.Contains(export.Value), export.Key);
+                if (export.Key.StartsWith("Security/")) // the history names SpravOper's insert (22) as TABLES_TYPE does
+                    Assert.Contains(sheet.Cells[sheet.Dimension.Address], cell => Convert.ToString(cell.Value) == news && sheet.Cells[cell.Start.Row, 4].Text == "Добавление записи");
             }
         }
 
