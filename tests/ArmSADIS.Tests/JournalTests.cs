@@ -194,6 +194,10 @@ namespace ArmSADIS.Tests
             Assert.Contains("Ямочный ремонт " + (c.Id), b.Html);
             Assert.Contains("Не проверена", b.Html);
             Assert.Contains("Бригада " + c.Id, b.Html);
+            // the check's message is kept with the work: the work's cell names it, and the cell's popup lists it
+            string id = Convert.ToString(Db.Scalar("SmetaWorkedConnectionString", "SELECT C_JOURNAL FROM D_JOURNAL WHERE C_MAKER = @p0", c.Maker));
+            Assert.Matches("PerformCallback\\('" + id + "'\\);\">Ошибка объёма работ</a>", b.Html);
+            Assert.Contains("превышает плановый", Callback(b, b.Html, "callbackPanel", id));
         }
 
         [Fact]
@@ -286,6 +290,34 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
+        public void RowIconsShowAndTheDeleteIconDeletesItsOwnWork()
+        {
+            var c = new Contractor();
+            int kept = c.AddJournal(1), deleted = c.AddJournal(2);
+            using (var chromium = new Chromium())
+            {
+                chromium.Login(c.Login, "Pa$$w0rd");
+                chromium.Go("ModuleUser/Journal.aspx");
+                Assert.True(IconsShow(chromium, 4));
+                chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[td[normalize-space()='2']]//img[@alt='Удалить']")).Click();
+                var confirm = chromium.Driver.SwitchTo().Alert();
+                Assert.Equal("Удалить работу?", confirm.Text);
+                confirm.Accept();
+                chromium.WaitIdle();
+                Assert.Null(c.Journal(deleted, "C_JOURNAL"));
+                Assert.NotNull(c.Journal(kept, "C_JOURNAL"));
+                chromium.AssertNoScriptErrors();
+            }
+        }
+
+        /// <summary>Whether the page shows this many icons (edit, new, delete) and each has loaded its picture.</summary>
+        private static bool IconsShow(Chromium chromium, int count)
+        {
+            return (bool)((OpenQA.Selenium.IJavaScriptExecutor)chromium.Driver).ExecuteScript("var icons = document.querySelectorAll(\"img[alt='Изменить'], img[alt='Новый акт'], img[alt='Удалить']\"); " +
+                "return icons.length == arguments[0] && [].every.call(icons, function (i) { return i.naturalWidth > 0; });", count);
+        }
+
+        [Fact]
         public void SelectedWorksAreDeleted()
         {
             var c = new Contractor();
@@ -359,6 +391,7 @@ namespace ArmSADIS.Tests
                 Func<bool> printable = () => chromium.Find("input[value='Печать акта']").Enabled;
                 Assert.False(printable());
                 chromium.Click("select[name$='ComboBox_Contract'] option[value='" + c.Contract + "']");
+                Assert.True(IconsShow(chromium, 2));
 
                 // the act is edited: its form holds its name and number, and keeps them on saving
                 chromium.Click("img[alt='Изменить']");
@@ -385,6 +418,24 @@ namespace ArmSADIS.Tests
                 Assert.Contains(sheet.Cells, cell => cell.Text == "Ямочный ремонт " + c.Id);
                 chromium.AssertNoScriptErrors();
             }
+        }
+
+        [Fact]
+        public void ActMadeInTheJournalsPopupHasItsEvaluationActAndOpensOnTheActPage()
+        {
+            var c = new Contractor();
+            var b = c.Browser;
+            const string Worked = "SmetaWorkedConnectionString";
+            string month = Convert.ToString(Db.Scalar(Worked, "SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month));
+            c.OpenJournal();
+            Send(b, "gridActs", "ADDNEW");
+            Send(b, "cbActYear", "", F("cbActYear", DateTime.Today.Year.ToString()));
+            Send(b, "gridActs", "UPDATE", F("tbActName", "Акт из журнала", "cbActMonth", month));
+            object act = Db.Scalar(Worked, "SELECT C_ACT FROM D_ACT WHERE C_CONTRACT = @p0", c.Contract);
+            Assert.Equal("Акт оценки к акту № 1", Db.Scalar(Worked, "SELECT N_ACT_SANCTION FROM D_ACT_SANCTION WHERE C_ACT = @p0", act));
+            b.Get("ModuleUser/JournalAct.aspx");
+            Send(b, "treeList", "STARTEDIT|-" + act);
+            Assert.Contains("value=\"Акт оценки к акту № 1\"", b.Html);
         }
 
         [Fact]
@@ -489,6 +540,7 @@ namespace ArmSADIS.Tests
         public void JournalFiltersByMessageType()
         {
             var c = new Contractor();
+            c.AddJournal(5); // no message: listed under no type
             foreach (var message in new[] { Tuple.Create(c.AddJournal(7), 1), Tuple.Create(c.AddJournal(9, work: c.AisWork), 2) })
                 Db.Scalar("SmetaWorkedConnectionString", "INSERT INTO D_JOURNAL_MESSAGE (C_JOURNAL, C_TYPE_MESSAGE, MESSAGE_TEXT) VALUES (@p0, @p1, N'Сообщение')", message.Item1, message.Item2);
             using (var chromium = new Chromium())
@@ -499,6 +551,8 @@ namespace ArmSADIS.Tests
                 Func<string, OpenQA.Selenium.IWebElement> option = text => chromium.Driver.FindElement(OpenQA.Selenium.By.XPath("//tr[@class='dxgvFilterRow']//option[.='" + text + "']"));
                 // the three JournalMessageTypes, named as JournalMessage.MessageTypeText names them
                 Assert.Equal("0", option("Информация").GetAttribute("value"));
+                chromium.Click(option("Информация"));
+                Assert.DoesNotContain("Ямочный ремонт", grid());
                 chromium.Click(option("Ошибка работы ТС"));
                 Assert.Contains("Механизированная уборка", grid());
                 Assert.DoesNotContain("Ямочный ремонт", grid());

@@ -62,7 +62,7 @@
                     <dx:TreeListDataColumn FieldName="ACT_N_MONTH" Caption="Месяц акта" />
                     <dx:TreeListDataColumn FieldName="C_TYPE_MESSAGE" Caption="Сообщения">
                         <DataCellTemplate>
-                            <a href="javascript:void(0)" onclick="popup.Show();callbackPanel.PerformCallback('<%# Eval("C_JOURNAL") %>');"><%# Convert.ToInt32(Eval("C_TYPE_MESSAGE")) > 0 ? "Сообщения" : "" %></a>
+                            <a href="javascript:void(0)" onclick="popup.Show();callbackPanel.PerformCallback('<%# Eval("C_JOURNAL") %>');"><%# Eval("C_TYPE_MESSAGE") is DBNull ? "" : "Сообщения" %></a>
                         </DataCellTemplate>
                     </dx:TreeListDataColumn>
                     <dx:TreeListDataColumn Caption=" ">

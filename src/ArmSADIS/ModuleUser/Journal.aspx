@@ -94,7 +94,7 @@
         </SelectParameters>
     </asp:SqlDataSource>
     <asp:ObjectDataSource ID="DSEditMessages" runat="server" TypeName="ArmSADIS.ModuleUser.Journal" SelectMethod="GetEditMessages" />
-    <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
+    <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
         SelectCommand="SELECT JM.C_JOURNAL_MESSAGE, JM.C_TYPE_MESSAGE, ISNULL(TM.N_TYPE_MESSAGE, N'') AS N_TYPE_MESSAGE, JM.MESSAGE_TEXT FROM D_JOURNAL_MESSAGE JM LEFT JOIN S_TYPE_MESSAGE TM ON TM.C_TYPE_MESSAGE = JM.C_TYPE_MESSAGE WHERE JM.C_JOURNAL = @JournalId">
         <SelectParameters>
             <asp:SessionParameter Name="JournalId" SessionField="JOURNAL_ID" Type="Int32" DefaultValue="-1" />
@@ -113,7 +113,7 @@
                         OnHtmlDataCellPrepared="gridView_HtmlDataCellPrepared" OnHtmlRowPrepared="gridView_HtmlRowPrepared"
                         OnAutoFilterCellEditorCreate="gridViewOnAutoFilterCellEditorCreate" OnAutoFilterCellEditorInitialize="gridViewAutoFilterCellEditorInitialize"
                         OnCustomCallback="gridViewCustomCallback" OnAfterPerformCallback="gridViewAfterPerformCallback"
-                        OnBeforeGetCallbackResult="gridView_BeforeGetCallbackResult">
+                        OnBeforeGetCallbackResult="gridView_BeforeGetCallbackResult" OnRowDeleting="gridView_RowDeleting">
                         <SettingsPager PageSize="20" />
                         <Settings ShowFilterRow="true" />
                         <SettingsBehavior AllowMultiSelection="true" />
@@ -121,8 +121,8 @@
                             <dx:GridViewCommandColumn Name="cmdSelect" ShowSelectCheckbox="true" Caption="Выбор" />
                             <dx:GridViewDataTextColumn Name="colEdit" Caption=" ">
                                 <DataItemTemplate>
-                                    <dx:ASPxImage ID="imageEdit" runat="server" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
-                                    <dx:ASPxImage ID="imageDelete" runat="server" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init" />
+                                    <dx:ASPxImage ID="imageEdit" runat="server" ImageUrl="~/Images/Buttons/edit.png" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
+                                    <dx:ASPxImage ID="imageDelete" runat="server" ImageUrl="~/Images/Buttons/delete.png" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init" />
                                 </DataItemTemplate>
                             </dx:GridViewDataTextColumn>
                             <dx:GridViewDataDateColumn Name="DATE" FieldName="DATE" Caption="Дата" />
@@ -269,7 +269,8 @@
                                     <asp:SqlDataSource ID="dsActs" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
                                         SelectCommand="SELECT A.C_ACT, A.N_ACT, A.NUMBER, A.C_MONTH, M.N_MONTH, M.YEAR FROM D_ACT A JOIN D_MONTH M ON M.C_MONTH = A.C_MONTH WHERE A.C_CONTRACT = @ContractId ORDER BY A.NUMBER"
                                         InsertCommand="INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END, DATE_CREATE, DATE_UPDATE) SELECT @ContractId, M.C_MONTH, @N_ACT, (SELECT ISNULL(MAX(NUMBER), 0) + 1 FROM D_ACT WHERE C_CONTRACT = @ContractId), GETDATE(), GETDATE(), GETDATE(), GETDATE(), GETDATE() FROM D_MONTH M WHERE M.C_MONTH = @C_MONTH"
-                                        UpdateCommand="UPDATE D_ACT SET N_ACT = @N_ACT, C_MONTH = @C_MONTH, DATE_UPDATE = GETDATE() WHERE C_ACT = @C_ACT">
+                                        UpdateCommand="UPDATE D_ACT SET N_ACT = @N_ACT, C_MONTH = @C_MONTH, DATE_UPDATE = GETDATE() WHERE C_ACT = @C_ACT"
+                                        OnInserted="dsActs_Inserted">
                                         <SelectParameters>
                                             <asp:SessionParameter Name="ContractId" SessionField="CONTRACT_ID" Type="Int32" />
                                         </SelectParameters>

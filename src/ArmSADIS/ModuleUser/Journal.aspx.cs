@@ -614,7 +614,7 @@ namespace ArmSADIS.ModuleUser
         public static void SaveTreeRowMessages(int journalId, List<JournalMessage> editMessages,
             bool deleteOldMessage)
         {
-            using (var context = new ArmActiveEntities())
+            using (var context = new ArmActiveEntities("name=" + ConnectionManager.ENTITY_CONNECTION_WORK))
             {
                 var segments = from seg in
                                    context.D_JOURNAL_MESSAGE
@@ -1335,6 +1335,16 @@ namespace ArmSADIS.ModuleUser
             cb.Enabled = dateEnable;
         }
 
+        /// <summary>
+        /// Акт оценки к новому акту, как у акта из JournalAct.
+        /// </summary>
+        protected void dsActs_Inserted(object sender, SqlDataSourceStatusEventArgs e)
+        {
+            if (e.Exception == null)
+                ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.Insert_ActSanction(QueriesJournalSql.GetLastActIndex(),
+                    SessionManager.GetUserIndex(Page), SessionManager.GetUserName()), ExceptionAction.eaErrorPage);
+        }
+
         protected void gridActs_RowUpdating(object sender, DevExpress.Web.Data.ASPxDataUpdatingEventArgs e)
         {
             SetActValues(sender as ASPxGridView, e.NewValues);
@@ -1509,7 +1519,17 @@ namespace ArmSADIS.ModuleUser
                                             (Convert.ToInt32(JournalRecordTypes.Default)));
 
             image.ClientSideEvents.Click = String.Format("function(s, e) {{ if(confirm('Удалить работу?')){{{0}.DeleteRow({1});}} }}"
-                , templateContainer.Grid.ClientInstanceName, templateContainer.KeyValue);
+                , templateContainer.Grid.ClientInstanceName, templateContainer.VisibleIndex);
+        }
+
+        /// <summary>
+        /// Удаление работы иконкой строки, как удаление выбранных.
+        /// </summary>
+        protected void gridView_RowDeleting(object sender, DevExpress.Web.Data.ASPxDataDeletingEventArgs e)
+        {
+            QueriesJournalSql.DeleteSelectedJournals(Convert.ToString(e.Keys["C_JOURNAL"]));
+            e.Cancel = true;
+            RefreshGrid();
         }
 
         /// <summary>

@@ -49,9 +49,9 @@
                     <dx:TreeListTextColumn FieldName="N_UNIT" Caption="Ед. изм." />
                     <dx:TreeListTextColumn FieldName="C_ACT" Caption=" ">
                         <DataCellTemplate>
-                            <dx:ASPxImage ID="imageEdit" runat="server" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
-                            <dx:ASPxImage ID="imageNew" runat="server" AlternateText="Новый акт" Cursor="pointer" OnInit="imageNew_Init" />
-                            <dx:ASPxImage ID="imageDelete" runat="server" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init"
+                            <dx:ASPxImage ID="imageEdit" runat="server" ImageUrl="~/Images/Buttons/edit.png" AlternateText="Изменить" Cursor="pointer" OnInit="imageEdit_Init" />
+                            <dx:ASPxImage ID="imageNew" runat="server" ImageUrl="~/Images/Buttons/add.png" AlternateText="Новый акт" Cursor="pointer" OnInit="imageNew_Init" />
+                            <dx:ASPxImage ID="imageDelete" runat="server" ImageUrl="~/Images/Buttons/delete.png" AlternateText="Удалить" Cursor="pointer" OnInit="imageDelete_Init"
                                 ClientSideEvents-Click='<%# "function(s, e) { popupDelete.Show(); callbackDeletePanel.PerformCallback(\u0027" + Container.NodeKey + "\u0027); }" %>' />
                         </DataCellTemplate>
                     </dx:TreeListTextColumn>
@@ -81,7 +81,7 @@
     </asp:UpdateProgress>
     <asp:UpdatePanel ID="UpdatePanel2" runat="server">
         <ContentTemplate>
-            <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaActiveConnectionString %>"
+            <asp:SqlDataSource ID="DSMessages" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
                 SelectCommand="SELECT JM.C_JOURNAL_MESSAGE, JM.C_TYPE_MESSAGE, ISNULL(TM.N_TYPE_MESSAGE, N'') AS N_TYPE_MESSAGE, JM.MESSAGE_TEXT FROM D_JOURNAL_MESSAGE JM LEFT JOIN S_TYPE_MESSAGE TM ON TM.C_TYPE_MESSAGE = JM.C_TYPE_MESSAGE WHERE JM.C_JOURNAL = @JournalId">
                 <SelectParameters>
                     <asp:SessionParameter Name="JournalId" SessionField="JournalId" Type="Int32" DefaultValue="-1" />
