@@ -27,6 +27,7 @@ namespace DevExpress.Web.ASPxPopupControl
         readonly ContentControlCollection content;
         readonly PopupClientSideEvents clientSideEvents = new PopupClientSideEvents();
         bool open; // open on the client before this postback
+        string target; // the control that raised this postback
         public ASPxPopupControl() { content = new ContentControlCollection(this); }
 
         [PersistenceMode(PersistenceMode.InnerProperty)] public ContentControlCollection ContentCollection { get { return content; } }
@@ -76,6 +77,7 @@ namespace DevExpress.Web.ASPxPopupControl
             var posted = postCollection[UniqueID + "$V"];
             if (posted == "0") ShowOnPageLoad = false;
             open = posted == "1";
+            target = postCollection["__EVENTTARGET"];
             return false;
         }
 
@@ -90,9 +92,17 @@ namespace DevExpress.Web.ASPxPopupControl
             return sw.ToString();
         }
 
+        // A grid's commands and its edit form's editors are callbacks in DevExpress: an open window stays open across them.
+        bool RaisedByGrid(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if (c is ASPxGridView.ASPxGridView && (target == c.UniqueID || target.StartsWith(c.UniqueID + "$")) || RaisedByGrid(c)) return true;
+            return false;
+        }
+
         protected override void Render(HtmlTextWriter writer)
         {
-            string display = ShowOnPageLoad && ClientVisible ? "block" : "none";
+            string display = (ShowOnPageLoad || open && !string.IsNullOrEmpty(target) && RaisedByGrid(this)) && ClientVisible ? "block" : "none";
             int z = open ? 10000 : 10002; // a window shown now stands above those that were open already
             if (Modal) writer.Write("<div id=\"" + ClientID + "_MB\" class=\"dxpcModalBackground\" style=\"display:" + display + ";position:fixed;left:0;top:0;right:0;bottom:0;background:rgba(0,0,0,.3);z-index:" + (z - 1) + "\"></div>");
             writer.Write("<div id=\"" + ClientID + "\" class=\"dxpcControl" + (string.IsNullOrEmpty(CssClass) ? "" : " " + CssClass) + "\" style=\"display:" + display

@@ -765,8 +765,9 @@ namespace ArmSADIS.Tests
                 var cells = new List<string>();
                 foreach (var cell in sheet.Cells[sheet.Dimension.Address]) cells.Add(Convert.ToString(cell.Value));
                 Assert.True(cells.Contains(export.Value), export.Key);
-                if (export.Key.StartsWith("Security/")) // the history names SpravOper's insert (22) as TABLES_TYPE does
-                    Assert.Contains(sheet.Cells[sheet.Dimension.Address], cell => Convert.ToString(cell.Value) == news && sheet.Cells[cell.Start.Row, 4].Text == "Добавление записи");
+                if (export.Key.StartsWith("Security/")) // the history names SpravOper's insert (22) as TABLES_TYPE does, and the super administrator as the grid does
+                    Assert.Contains(sheet.Cells[sheet.Dimension.Address], cell => Convert.ToString(cell.Value) == news && sheet.Cells[cell.Start.Row, 4].Text == "Добавление записи"
+                        && sheet.Cells[cell.Start.Row, 2].Text == "Администраторы");
             }
         }
 

@@ -149,6 +149,17 @@ namespace ArmSADIS.Tests
             return Post(b, form);
         }
 
+        /// <summary>The posted field that tells whether the popup is open on the client (its Show sets it).</summary>
+        private static string Open(string html, string popup)
+        {
+            return "=" + Uid(html, popup) + "$V";
+        }
+
+        private static bool Shown(string html, string popup)
+        {
+            return Regex.IsMatch(html, "id=\"ctl00_MainContent_" + popup + "\" class=\"dxpcControl\" style=\"display:block");
+        }
+
         private static Dictionary<string, string> F(params string[] pairs)
         {
             var d = new Dictionary<string, string>();
@@ -188,8 +199,9 @@ namespace ArmSADIS.Tests
             Assert.Contains("превышает плановый", b.Html);
             Assert.Contains(">Ошибка объёма работ<", b.Html);
             Assert.Equal(0, JournalCount(c));
-            Send(b, "btnContinue");
+            Send(b, "btnContinue", "", F(Open(b.Html, "popupEdit"), "1"));
 
+            Assert.False(Shown(b.Html, "popupEdit")); // a button of the open window closes it
             Assert.Equal(1, JournalCount(c));
             Assert.Contains("Ямочный ремонт " + (c.Id), b.Html);
             Assert.Contains("Не проверена", b.Html);
@@ -421,21 +433,35 @@ namespace ArmSADIS.Tests
         }
 
         [Fact]
-        public void ActMadeInTheJournalsPopupHasItsEvaluationActAndOpensOnTheActPage()
+        public void ActMadeInTheJournalsOpenPopupHasItsMonthAndEvaluationActTakesTheWorksAndSavesOnTheActPage()
         {
             var c = new Contractor();
+            int id = c.AddJournal(2, controlled: true);
             var b = c.Browser;
             const string Worked = "SmetaWorkedConnectionString";
             string month = Convert.ToString(Db.Scalar(Worked, "SELECT C_MONTH FROM D_MONTH WHERE YEAR = @p0 AND MONTH_NUM = @p1", DateTime.Today.Year, DateTime.Today.Month));
             c.OpenJournal();
-            Send(b, "gridActs", "ADDNEW");
+            Send(b, "checkboxSelect", "", F("checkboxSelect", "on"));
+            // the acts grid's commands and its form's year keep the open popup open
+            Send(b, "gridActs", "ADDNEW", F(Open(b.Html, "popupAct"), "1"));
             Send(b, "cbActYear", "", F("cbActYear", DateTime.Today.Year.ToString()));
             Send(b, "gridActs", "UPDATE", F("tbActName", "Акт из журнала", "cbActMonth", month));
+            Assert.True(Shown(b.Html, "popupAct"));
             object act = Db.Scalar(Worked, "SELECT C_ACT FROM D_ACT WHERE C_CONTRACT = @p0", c.Contract);
             Assert.Equal("Акт оценки к акту № 1", Db.Scalar(Worked, "SELECT N_ACT_SANCTION FROM D_ACT_SANCTION WHERE C_ACT = @p0", act));
+            var first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            Assert.Equal(first, Db.Scalar(Worked, "SELECT DATE_BEGIN FROM D_ACT WHERE C_ACT = @p0", act));
+            Assert.Equal(first.AddMonths(1).AddDays(-1), Db.Scalar(Worked, "SELECT DATE_END FROM D_ACT WHERE C_ACT = @p0", act));
+            // "Переместить" can move the ticked work into the new act
+            Assert.DoesNotContain("value=\"Переместить\" disabled", b.Html);
+            Send(b, "btnActOK", "", F(Open(b.Html, "popupAct"), "0"));
+            Assert.Equal(act, c.Journal(id, "C_ACT"));
+            // the act page edits it, and its period passes the form's rule as it is
             b.Get("ModuleUser/JournalAct.aspx");
             Send(b, "treeList", "STARTEDIT|-" + act);
             Assert.Contains("value=\"Акт оценки к акту № 1\"", b.Html);
+            Send(b, "btnUpdate", "", F("tbActName", "Акт за месяц"));
+            Assert.Equal("Акт за месяц", Db.Scalar(Worked, "SELECT N_ACT FROM D_ACT WHERE C_ACT = @p0", act));
         }
 
         [Fact]

@@ -268,7 +268,7 @@
                                 <dx:PanelContent ID="PanelContentAct" runat="server">
                                     <asp:SqlDataSource ID="dsActs" runat="server" ConnectionString="<%$ ConnectionStrings:SmetaWorkedConnectionString %>"
                                         SelectCommand="SELECT A.C_ACT, A.N_ACT, A.NUMBER, A.C_MONTH, M.N_MONTH, M.YEAR FROM D_ACT A JOIN D_MONTH M ON M.C_MONTH = A.C_MONTH WHERE A.C_CONTRACT = @ContractId ORDER BY A.NUMBER"
-                                        InsertCommand="INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END, DATE_CREATE, DATE_UPDATE) SELECT @ContractId, M.C_MONTH, @N_ACT, (SELECT ISNULL(MAX(NUMBER), 0) + 1 FROM D_ACT WHERE C_CONTRACT = @ContractId), GETDATE(), GETDATE(), GETDATE(), GETDATE(), GETDATE() FROM D_MONTH M WHERE M.C_MONTH = @C_MONTH"
+                                        InsertCommand="INSERT INTO D_ACT (C_CONTRACT, C_MONTH, N_ACT, NUMBER, DATE_ACT, DATE_BEGIN, DATE_END, DATE_CREATE, DATE_UPDATE) SELECT @ContractId, M.C_MONTH, @N_ACT, (SELECT ISNULL(MAX(NUMBER), 0) + 1 FROM D_ACT WHERE C_CONTRACT = @ContractId), GETDATE(), DATEFROMPARTS(M.YEAR, M.MONTH_NUM, 1), EOMONTH(DATEFROMPARTS(M.YEAR, M.MONTH_NUM, 1)), GETDATE(), GETDATE() FROM D_MONTH M WHERE M.C_MONTH = @C_MONTH"
                                         UpdateCommand="UPDATE D_ACT SET N_ACT = @N_ACT, C_MONTH = @C_MONTH, DATE_UPDATE = GETDATE() WHERE C_ACT = @C_ACT"
                                         OnInserted="dsActs_Inserted">
                                         <SelectParameters>

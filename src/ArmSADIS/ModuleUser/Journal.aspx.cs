@@ -1336,13 +1336,14 @@ namespace ArmSADIS.ModuleUser
         }
 
         /// <summary>
-        /// Акт оценки к новому акту, как у акта из JournalAct.
+        /// Акт оценки к новому акту, как у акта из JournalAct; в новый акт можно перемещать работы.
         /// </summary>
         protected void dsActs_Inserted(object sender, SqlDataSourceStatusEventArgs e)
         {
-            if (e.Exception == null)
-                ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.Insert_ActSanction(QueriesJournalSql.GetLastActIndex(),
-                    SessionManager.GetUserIndex(Page), SessionManager.GetUserName()), ExceptionAction.eaErrorPage);
+            if (e.Exception != null) return;
+            ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.Insert_ActSanction(QueriesJournalSql.GetLastActIndex(),
+                SessionManager.GetUserIndex(Page), SessionManager.GetUserName()), ExceptionAction.eaErrorPage);
+            btnActOK.Enabled = true;
         }
 
         protected void gridActs_RowUpdating(object sender, DevExpress.Web.Data.ASPxDataUpdatingEventArgs e)
