@@ -11,10 +11,10 @@ namespace ArmSADIS.Classes.HighLevel
     public class AvailableContract                 
     {
         /// <summary>
-        /// The list is static, so every instance and every request share it, and each constructor
-        /// call empties it.
+        /// The list belongs to this instance, and the constructor
+        /// creates it empty.
         /// </summary>
-        private static List<ContractItem> _list;
+        private List<ContractItem> _list;
 
         public AvailableContract()
         {
