@@ -9,7 +9,7 @@ namespace ArmSADIS.Classes.HighLevel
     /// </summary>
     public class AvailableContractor
     {
-        private static List<ContractorItem> _list;
+        private List<ContractorItem> _list;
 
         public AvailableContractor()
         {
