@@ -8,10 +8,9 @@ namespace ArmSADIS.Classes.HighLevel
     public class ExistContract
     {
         /// <summary>
-        /// The list is static, so every new instance replaces it and all instances share whatever
-        /// the last call loaded.
+        /// Each instance holds its own list of whatever its last call loaded.
         /// </summary>
-        private static List<ContractItem> _list;
+        private List<ContractItem> _list;
 
         public ExistContract()
         {
@@ -21,7 +20,7 @@ namespace ArmSADIS.Classes.HighLevel
         public List<ContractItem> GetExistContracts(int userIndex)
         {
             // Cleared before reloading so repeated calls do not append duplicates; the returned
-            // reference is this shared list.
+            // reference is this instance's list.
             _list.Clear();
             DataTable table = QueryesSql.SelectExistContract(userIndex);
             if (table.Rows.Count > 0)
