@@ -7,8 +7,7 @@ namespace ArmSADIS.Classes.HighLevel
     public class KuratorObject
     {
         /// <summary>
-        /// Static and shared by all instances; each new instance replaces it, so concurrent users
-        /// can overwrite each other's results.
+        /// Static and shared by all instances; each new instance replaces it.
         /// </summary>
         private static List<ObjectItem> _listObjects;
 
@@ -20,16 +19,16 @@ namespace ArmSADIS.Classes.HighLevel
 
         public List<ObjectItem> GetKuratorObjects(int userIndex)
         {
-            // Cleared before loading so repeated calls for different users do not mix rows.
-            _listObjects.Clear();
+            // A new list per call so repeated or concurrent calls for different users do not mix rows.
+            var listObjects = new List<ObjectItem>();
             DataTable table = QueryesSql.SelectKuratorObject(userIndex);
             if (table.Rows.Count > 0)
             {
                 foreach (DataRow row in table.Rows)
-                    _listObjects.Add(Convert(row));
+                    listObjects.Add(Convert(row));
             }
 
-            return _listObjects;
+            return listObjects;
         }
 
 
