@@ -463,8 +463,8 @@ namespace ArmSADIS.Classes
         public static string GetUserOptions(out DataTable dt, int userIndex)
         {
             string query = Resources.ResourceSpravQueries.Get_UserOptions;
-            // Options are read from SmetaDBModel while the existence check below reads through the
-            // active connection, so both must reach the same options table for the two to agree.
+            // Options are read from SmetaDBModel, and the existence check below reads through the
+            // same connection, so both reach the same options table and the two agree.
             SqlConnection connection = GeneratorDbControls.GetConnectionSmetaDBModel();
             SqlDataAdapter adapter = GeneratorDbControls.GetDataAdapter(connection, query);
             // The user id is bound to a placeholder named lParam, as in the existence check.
@@ -479,7 +479,7 @@ namespace ArmSADIS.Classes
         public static bool GetExistUserOptions(int userId)
         {
             string query = Resources.ResourceSpravQueries.Get_ExistUserOptions;
-            SqlConnection connection = GeneratorDbControls.GetConnectionActive();
+            SqlConnection connection = GeneratorDbControls.GetConnectionSmetaDBModel();
             SqlDataAdapter adapter = GeneratorDbControls.GetDataAdapter(connection, query);
             GeneratorDbControls.SetSelectParameter(adapter, "lParam", SqlDbType.Int, 0, userId);
             DataTable dt;
