@@ -810,7 +810,7 @@ namespace ArmSADIS.Classes
 
             foreach (var entry in connections)
             {
-                if (entry.Value.Database == last_db_name || entry.Value.DataSource == last_db_source)
+                if (entry.Value.Database == last_db_name && entry.Value.DataSource == last_db_source)
                     continue;
 
                 last_db_name = entry.Value.Database;
@@ -1881,7 +1881,7 @@ namespace ArmSADIS.Classes
             string templateName = ConfigurationManager.AppSettings["TemplateArmWebURL_ONLY_TEST"];
 
             // указан путь для восстановления из архива
-            if (templateName == string.Empty) templateName = templateFilename;
+            if (string.IsNullOrEmpty(templateName)) templateName = templateFilename;
 
             string initial = ConfigurationManager.AppSettings["initialCatalog"];
             var connection = connectionString + string.Format(";Initial Catalog={0};", initial);
