@@ -24,11 +24,11 @@ namespace ArmSADIS.Classes
             // On no match both values stay 0.
             if (m.Success)
             {
-                // The parts are joined as text, so the metres count only as decimal digits: "20m"
-                // becomes .20 and not .020. InvariantCulture makes "." the separator on any server
+                // Kilometres and metres are parsed apart and the metres divided by 1000, so "20m"
+                // adds .020. InvariantCulture makes "." the separator on any server
                 // culture.
-                BegKm = Double.Parse(m.Groups[1] + "." + m.Groups[2], System.Globalization.CultureInfo.InvariantCulture);
-                EndKm = Double.Parse(m.Groups[3] + "." + m.Groups[4], System.Globalization.CultureInfo.InvariantCulture);
+                BegKm = Double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) + Double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) / 1000.0;
+                EndKm = Double.Parse(m.Groups[3].Value, System.Globalization.CultureInfo.InvariantCulture) + Double.Parse(m.Groups[4].Value, System.Globalization.CultureInfo.InvariantCulture) / 1000.0;
             }
         }
         
