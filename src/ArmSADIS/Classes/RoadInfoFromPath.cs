@@ -25,8 +25,8 @@ namespace ArmSADIS.Classes
                 this.RoadName = matchRoad.Groups[2].ToString();
                 // Example: groups "12" and "350" give 12.350; invariant culture keeps the dot as
                 // separator whatever the server locale.
-                this.BegKm = double.Parse(matchRoad.Groups[3] + "." + matchRoad.Groups[4], System.Globalization.CultureInfo.InvariantCulture);
-                this.EndKm = double.Parse(matchRoad.Groups[5] + "." + matchRoad.Groups[6], System.Globalization.CultureInfo.InvariantCulture);
+                this.BegKm = double.Parse(matchRoad.Groups[3] + "." + matchRoad.Groups[4].Value.PadLeft(3, '0'), System.Globalization.CultureInfo.InvariantCulture);
+                this.EndKm = double.Parse(matchRoad.Groups[5] + "." + matchRoad.Groups[6].Value.PadLeft(3, '0'), System.Globalization.CultureInfo.InvariantCulture);
                 this.RoadType = matchRoad.Groups[7].ToString();
             }
         }
