@@ -15,7 +15,7 @@ namespace ArmSADIS.Classes.StaticList
 
         public IList<StaticSimpleItem> GetContractorList()
         {
-            _list.Clear();
+            IList<StaticSimpleItem> list = new List<StaticSimpleItem>();
 
             DataTable table;
 
@@ -24,10 +24,11 @@ namespace ArmSADIS.Classes.StaticList
             if ( table.Rows.Count > 0 )
             {
                 foreach ( DataRow row in table.Rows )
-                    _list.Add( new StaticSimpleItem( System.Convert.ToInt32( row[FIELD_KEY] ), System.Convert.ToString( row[FIELD_TITLE] ) ) );
+                    list.Add( new StaticSimpleItem( System.Convert.ToInt32( row[FIELD_KEY] ), System.Convert.ToString( row[FIELD_TITLE] ) ) );
             }
 
-            return _list;
+            _list = list;
+            return list;
         }
 
         private static IList<StaticSimpleItem> _list;
