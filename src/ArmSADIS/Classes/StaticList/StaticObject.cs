@@ -12,8 +12,8 @@ namespace ArmSADIS.Classes.StaticList
         private const string FIELD_TITLE = "NAME_OBJECT";
 
         /// <summary>
-        /// The list is static, so every instance and request shares it. The constructor and each
-        /// call clear it.
+        /// The list is static, so every instance and request shares it. The constructor clears it
+        /// and each call replaces it with a newly built list.
         /// </summary>
         private static IList<StaticSimpleItem> _list;
 
@@ -24,7 +24,7 @@ namespace ArmSADIS.Classes.StaticList
 
         public IList<StaticSimpleItem> GetObjectList()
         {
-            _list.Clear();
+            var list = new List<StaticSimpleItem>();
 
             System.Data.DataTable dt;
             QueriesStaticSql.GetObjectList(out dt);
@@ -34,12 +34,13 @@ namespace ArmSADIS.Classes.StaticList
             if (dt.Rows.Count > 0)
             {
                 foreach (System.Data.DataRow dr in dt.Rows)
-                    _list.Add(
+                    list.Add(
                         new StaticSimpleItem(Convert.ToInt32(dr[FIELD_KEY]),
                                              Convert.ToString(dr[FIELD_TITLE])));
             }
 
-            return _list;
+            _list = list;
+            return list;
         }
     }
 }
