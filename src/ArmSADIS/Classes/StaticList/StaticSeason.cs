@@ -20,7 +20,7 @@ namespace ArmSADIS.Classes.StaticList
 
         /// <summary>
         /// The list is static, so creating any instance replaces it for all callers; each call to
-        /// GetSeasonList clears and refills it.
+        /// GetSeasonList builds a new list and stores it here.
         /// </summary>
         private static IList<StaticSimpleItem> _list;
 
@@ -31,16 +31,17 @@ namespace ArmSADIS.Classes.StaticList
 
         public IList<StaticSimpleItem> GetSeasonList()
         {
-            _list.Clear();
+            var list = new List<StaticSimpleItem>();
             DataTable dt;
             QueriesStaticSql.GetSeasonList(out dt);
             if (dt.Rows.Count > 0)
                 foreach (DataRow dr in dt.Rows)
-                    _list.Add(new StaticSimpleItem(Convert.ToInt32(dr[FIELD_KEY]), Convert.ToString(dr[FIELD_TITLE])));
+                    list.Add(new StaticSimpleItem(Convert.ToInt32(dr[FIELD_KEY]), Convert.ToString(dr[FIELD_TITLE])));
 
-            // The same list object is returned each time, so a list kept from an earlier call
-            // changes on the next call.
-            return _list;
+            // A new list object is returned each time, so a list kept from an earlier call
+            // does not change on the next call.
+            _list = list;
+            return list;
         }
     }
 }
