@@ -14,9 +14,9 @@ namespace ArmSADIS.Classes
     {
         /// <summary>
         /// The table is static, so it is shared by all requests and sessions of the application;
-        /// access is not synchronized beyond what Hashtable itself gives.
+        /// writes go through a synchronized Hashtable wrapper.
         /// </summary>
-        private static Hashtable _sqlProcess = new Hashtable();
+        private static Hashtable _sqlProcess = Hashtable.Synchronized(new Hashtable());
 
         /// <param name="id">id запроса к БД, хранимого в контексте страницы</param>
         /// <returns>результат выполнения запроса к БД</returns>
