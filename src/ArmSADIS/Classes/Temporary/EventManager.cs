@@ -120,7 +120,8 @@ namespace ArmSADIS.Classes.Temporary
 
         private static void EntityDataSourceChanged(object sender, EntityDataSourceChangedEventArgs e, int tableIndex, int userIndex, int appIndex, int value)
         {
-            pushEvent(tableIndex, userIndex, appIndex, value);
+            if (e.Exception == null)
+                pushEvent(tableIndex, userIndex, appIndex, value);
         }
 
         /// <summary>
