@@ -421,10 +421,10 @@ namespace ArmSADIS.Classes.Temporary
                 if ( table.Rows.Count > 0 )
                 {
                     var o = table.Rows[0]["TYPE_OBJECT"];
-                    page.Session[ObjectType] = o == null ? (int)ObjectTypes.ObjectTypeRoad : o;
+                    page.Session[ObjectType] = o == null || o is DBNull ? (int)ObjectTypes.ObjectTypeRoad : o;
 
                     o = table.Rows[0]["GRID_ROW_COUNT"];
-                    page.Session[GridRowCount] = o == null ? DEFAULT_GRID_ROW_COUNT : o;
+                    page.Session[GridRowCount] = o == null || o is DBNull ? DEFAULT_GRID_ROW_COUNT : o;
                 }
                 else
                 {
@@ -528,7 +528,8 @@ namespace ArmSADIS.Classes.Temporary
 
             public static int GetActualBridge( Page page )
             {
-                return page.Session["ActualBridge"] != null ? Convert.ToInt32( page.Session["ActualBridge"] ) : 0;
+                int value;
+                return page.Session["ActualBridge"] != null && int.TryParse( Convert.ToString( page.Session["ActualBridge"] ), out value ) ? value : 0;
             }
 
             public static void SetActualObject( Page page, int actualObject )
@@ -538,7 +539,8 @@ namespace ArmSADIS.Classes.Temporary
 
             public static int GetActualObject( Page page )
             {
-                return page.Session["ActualObject"] != null ? Convert.ToInt32( page.Session["ActualObject"] ) : 0;
+                int value;
+                return page.Session["ActualObject"] != null && int.TryParse( Convert.ToString( page.Session["ActualObject"] ), out value ) ? value : 0;
             }
 
             public static void SetSmetaDateBegin(Page page, DateTime smetaDateBegin)
