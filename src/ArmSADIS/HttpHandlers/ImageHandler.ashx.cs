@@ -33,7 +33,7 @@ namespace ArmSADIS.HttpHandlers
                     conn.Open();
                     using(var dr = cmd.ExecuteReader())
                     {
-                        while (dr.Read())
+                        if (dr.Read())
                         {
                             response.Clear();
                             response.ContentType = (string)dr["FILE_EXP"];
