@@ -84,7 +84,8 @@ namespace ArmSADIS.ModuleAdmin
                     {
                         // From the 1st to the 20th the current month is being closed. From the
                         // 21st on it is the next month, and from 21 December it is January of the
-                        // next year. Single throws if that month row is missing or appears twice.
+                        // next year. Single throws if that month row is missing or appears twice;
+                        // a missing January row of the next year leaves the value 0.
                         if (DateTime.Now.Day >= 1 && DateTime.Now.Day <= 20)
                             closeMonthstr =
                                 db.D_MONTH.Single(
@@ -97,8 +98,9 @@ namespace ArmSADIS.ModuleAdmin
                                     c.YEAR == DateTime.Now.Year && c.MONTH_NUM == DateTime.Now.Month + 1).C_MONTH;
                         else if (DateTime.Now.Day >= 21 && DateTime.Now.Month == 12)
                             closeMonthstr =
-                                db.D_MONTH.Single(
-                                    c => c.YEAR == DateTime.Now.Year + 1 && c.MONTH_NUM == 1).C_MONTH;
+                                db.D_MONTH.Where(
+                                    c => c.YEAR == DateTime.Now.Year + 1 && c.MONTH_NUM == 1)
+                                    .Select(c => c.C_MONTH).SingleOrDefault();
 
                         // maxmonth is the largest month code in the whole table, not only in the
                         // current year.
