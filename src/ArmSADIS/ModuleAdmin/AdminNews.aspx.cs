@@ -83,14 +83,14 @@ namespace ArmSADIS.ModuleAdmin
         #region Редактирование
 
         /// <summary>
-        /// Stores the focused row's news ID in session for the update and link-list handlers. The
-        /// focused row is assumed to be the one being edited.
+        /// Stores the edited row's news ID in session for the update and link-list handlers. The
+        /// row is looked up by the key of the row being edited.
         /// </summary>
         protected void GridNewsStartRowEditing(object sender, DevExpress.Web.Data.ASPxStartRowEditingEventArgs e)
         {
             var grid = (ASPxGridView)sender;
             // Получаем ID новостей ***************
-            int value = Convert.ToInt32(grid.GetRowValues(grid.FocusedRowIndex, "C_NEWS"));
+            int value = Convert.ToInt32(grid.GetRowValuesByKeyValue(e.EditingKeyValue, "C_NEWS"));
             Session[TempVariableNewsIndex] = value;
 
             if (!grid.IsNewRowEditing)
