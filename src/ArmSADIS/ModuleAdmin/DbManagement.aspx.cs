@@ -137,6 +137,13 @@ namespace ArmSADIS.ModuleAdmin {
         protected void ConfirmAcceptOnClick(object sender, EventArgs e) {
             ASPxPopupControl2.ShowOnPageLoad = false;
 
+            if (cbDatabases.SelectedItem == null || Session["valideCSCD"] == null) {
+                DialogText.Text = Resources.ResourceDialogs.discard_delete_database;
+                EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseNotDeleted, Resources.ResourceDialogs.discard_delete_database);
+                ASPxPopupControl1.ShowOnPageLoad = true;
+                return;
+            }
+
             if (QueryesSql.DeleteArmDatabase(cbDatabases.SelectedItem.Text, Session["valideCSCD"].ToString())) {
                 DialogText.Text = Resources.ResourceDialogs.success_delete_database;
                 EventManager.pushEvent(Page, -1, (int)EventManager.EventType.DateBaseDeleted, Resources.ResourceDialogs.success_delete_database);
