@@ -103,7 +103,7 @@ namespace ArmSADIS.ModuleAdmin
             }
             else
             {
-                ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + fName + "&ALIAS=" + uName);
+                ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + HttpUtility.UrlEncode(fName) + "&ALIAS=" + HttpUtility.UrlEncode(uName));
             }
         }
 
@@ -131,8 +131,13 @@ namespace ArmSADIS.ModuleAdmin
                         {
                             Directory.CreateDirectory(MapPath(UploadDirectory));
                             file.SaveAs(String.Format("{0}{1}", MapPath(UploadDirectory), alias), true);
+                            e.CallbackData = "success";
                         }
-                        e.CallbackData = "success";
+                        else
+                        {
+                            e.ErrorText = "Не удалось сохранить файл.";
+                            e.CallbackData = "error";
+                        }
                     }
                     catch (IOException ex) // Если в процессе работы возникли ошибки - сообщить клиенту
                     {
