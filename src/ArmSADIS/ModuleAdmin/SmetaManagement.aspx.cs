@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Linq;
 using System.IO;
 using System.Web;
@@ -54,8 +55,8 @@ namespace ArmSADIS.ModuleAdmin
             Configuration config =
               WebConfigurationManager.OpenWebConfiguration(Request.ApplicationPath);
             //--ОТОБРАЖЕНИЕ АКТИВНОЙ И РАБОЧЕЙ СТРОКИ СОЕДИНЕНИЯ
-            Label_EnabledConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString;
-            Label_WorkedConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmWorkedEntities"].ConnectionString;
+            Label_EnabledConStr.Text = MaskPassword(config.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString);
+            Label_WorkedConStr.Text = MaskPassword(config.ConnectionStrings.ConnectionStrings["ArmWorkedEntities"].ConnectionString);
         }
 
         /// <summary>
@@ -80,7 +81,7 @@ namespace ArmSADIS.ModuleAdmin
             config =
                 OpenWebConfigToSave();
             //--ОТОБРАЖЕНИЕ АКТИВНОЙ СТРОКИ СОЕДИНЕНИЯ
-            Label_EnabledConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString;     
+            Label_EnabledConStr.Text = MaskPassword(config.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString);
         }   
 
         /// <summary>
@@ -105,7 +106,7 @@ namespace ArmSADIS.ModuleAdmin
             config =
                 OpenWebConfigToSave();
             //--ОТОБРАЖЕНИЕ РАБОЧЕЙ СТРОКИ СОЕДИНЕНИЯ
-            Label_WorkedConStr.Text = config.ConnectionStrings.ConnectionStrings["ArmWorkedEntities"].ConnectionString;
+            Label_WorkedConStr.Text = MaskPassword(config.ConnectionStrings.ConnectionStrings["ArmWorkedEntities"].ConnectionString);
         }            
 
         /// <summary>
@@ -180,6 +181,12 @@ namespace ArmSADIS.ModuleAdmin
         private void UpdateConnectionString(Configuration configuration, string param, string connectionString)
         {
             configuration.ConnectionStrings.ConnectionStrings[param].ConnectionString = connectionString;
+        }
+
+        private static string MaskPassword(string connectionString)
+        {
+            if (connectionString == null) return null;
+            return Regex.Replace(connectionString, @"\b(password|pwd)\s*=\s*[^;""]*", "$1=*****", RegexOptions.IgnoreCase);
         }
 
 
@@ -567,6 +574,7 @@ namespace ArmSADIS.ModuleAdmin
                                 //--ВЫВОДИМ СООБЩЕНИЕ
                                 DialogText.Text = exc.Message;
                                 pcNotification.ShowOnPageLoad = true;
+                                return;
                             }
 
                         }
