@@ -50,9 +50,14 @@ namespace ArmSADIS.ModuleAdmin.Sprav
 
         protected void AddLinkObjectsOnClick(Object sender, EventArgs e)
         {
-            // Both values come from the last expanded account row; with none expanded they are 0.
-            int userIndex = Convert.ToInt32(Session[TempVariableUserIndex]);
-            int visibleIndex = Convert.ToInt32(Session[TempVariableVisibleIndex]);
+            // Both values come from the detail row that holds the clicked button; outside a detail
+            // row they come from the last expanded account row, and with none expanded they are 0.
+            var container = sender as Control;
+            while (container != null && !(container is GridViewDetailRowTemplateContainer))
+                container = container.NamingContainer;
+            var detailRow = container as GridViewDetailRowTemplateContainer;
+            int userIndex = detailRow != null ? Convert.ToInt32(detailRow.KeyValue) : Convert.ToInt32(Session[TempVariableUserIndex]);
+            int visibleIndex = detailRow != null ? detailRow.VisibleIndex : Convert.ToInt32(Session[TempVariableVisibleIndex]);
 
             var gridExistObjects = GridAccount.FindDetailRowTemplateControl(visibleIndex, "gridExistObjects") as ASPxGridView;
             var gridKuratorObjects = GridAccount.FindDetailRowTemplateControl(visibleIndex, "gridKuratorObjects") as ASPxGridView;
