@@ -545,17 +545,25 @@ namespace ArmSADIS.ModuleAnalisys
             reportVirtualDir = "~" + "\\" + "Reports" + "\\" + "ModuleAnalisys" + "\\" + dirName;
             // The month folder is created the first time it is needed. If it already exists, it is
             // reused.
-            if (!Directory.Exists(reportPhisicalDir)) Directory.CreateDirectory(reportPhisicalDir);
+            try
+            {
+                if (!Directory.Exists(reportPhisicalDir)) Directory.CreateDirectory(reportPhisicalDir);
 
-            // The yyyyMMddHHmmss timestamp keeps file names apart within a folder. Two runs
-            // started in the same second would get the same name, and File.Copy then throws
-            // because it does not overwrite.
-            reportFilename = "Analisys" + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xlsx";
-            reportPhisicalPatch = reportPhisicalDir + "\\" + reportFilename;
+                // The yyyyMMddHHmmss timestamp keeps file names apart within a folder. Two runs
+                // started in the same second would get the same name, and File.Copy then throws
+                // because it does not overwrite.
+                reportFilename = "Analisys" + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xlsx";
+                reportPhisicalPatch = reportPhisicalDir + "\\" + reportFilename;
 
-            // The template copy is the file the analysis fills in. Its virtual path, eVirtualPath,
-            // is what gets passed to Report_Analisys and logged.
-            File.Copy(Server.MapPath("~") + "\\" + "ModuleAnalisys" + "\\" + "analisys.xlsx", reportPhisicalPatch);
+                // The template copy is the file the analysis fills in. Its virtual path, eVirtualPath,
+                // is what gets passed to Report_Analisys and logged.
+                File.Copy(Server.MapPath("~") + "\\" + "ModuleAnalisys" + "\\" + "analisys.xlsx", reportPhisicalPatch);
+            }
+            catch (Exception ex)
+            {
+                ModuleOper.CheckedSql.Add(GuidId, "Ошибка: " + ex.Message);
+                return;
+            }
 
             // This interim text is what the polling page shows until one of the final statuses
             // below replaces it.
@@ -633,12 +641,19 @@ namespace ArmSADIS.ModuleAnalisys
 
             // The report is logged whether or not the analysis threw an exception. 90 is passed as
             // a fixed value in the second argument.
-            QueriesEntities.AddReportsDetail(
-                SessionManager.GetApplicationId(this.Page), 
-                90, 
-                SessionManager.GetUserIndex(this.Page), 
-                eVirtualPath, 
-                sError);
+            try
+            {
+                QueriesEntities.AddReportsDetail(
+                    SessionManager.GetApplicationId(this.Page), 
+                    90, 
+                    SessionManager.GetUserIndex(this.Page), 
+                    eVirtualPath, 
+                    sError);
+            }
+            catch (Exception ex)
+            {
+                if (exceptioneMessage == string.Empty) exceptioneMessage = ex.Message;
+            }
 
             // This status must come before anything that could fail afterwards. Without it, the
             // polling page keeps refreshing forever.
