@@ -53,8 +53,6 @@ namespace ArmSADIS.ModuleKurator
             if (!IsPostBack)
             {
                 Session["LocalDownloadFileFrom"] = "ExchangeFiles";
-                if (Session["CurrentUserIndex"] == null)
-                    Session["CurrentUserIndex"] = 27;
             }
         }
 
@@ -113,7 +111,7 @@ namespace ArmSADIS.ModuleKurator
             }
             else
             {               
-                ASPxWebControl.RedirectOnCallback("../ModuleAdmin/LoadPage.aspx?ID=" + fName + "&ALIAS=" + uName);                
+                ASPxWebControl.RedirectOnCallback("../ModuleAdmin/LoadPage.aspx?ID=" + HttpUtility.UrlEncode(fName) + "&ALIAS=" + HttpUtility.UrlEncode(uName));                
             }            
         }
 
@@ -144,7 +142,8 @@ namespace ArmSADIS.ModuleKurator
                             Directory.CreateDirectory(MapPath(UploadDirectory));
                             file.SaveAs(System.String.Format("{0}{1}", MapPath(UploadDirectory), alias), true);
                         }
-                        e.CallbackData = "success";
+                        e.CallbackData = alias != null ? "success" : "error";
+                        if (alias == null) e.ErrorText = "Не удалось сохранить файл.";
                     }
                     catch (IOException ex) // Если в процессе работы возникли ошибки - сообщить клиенту
                     {
