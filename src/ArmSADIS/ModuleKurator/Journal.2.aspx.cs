@@ -148,6 +148,7 @@ namespace ArmSADIS.ModuleKurator
 
                 // Выбор текшего значения
                 ComboBox_Contract.SelectedIndex = ComboBox_Contract.Items.IndexOfValue(index ?? ComboBox_Contract.Items[0].Value);
+                if (ComboBox_Contract.SelectedIndex == -1) ComboBox_Contract.SelectedIndex = 0;
                 ComboBox_Contract_SelectedIndexChanged(ComboBox_Contract, new EventArgs());
             }
         }
@@ -171,7 +172,7 @@ namespace ArmSADIS.ModuleKurator
                 var currentUserIndex = Convert.ToInt32(Session["CurrentUserIndex"]);
                 if (currentUserIndex == 0)
                 {
-                    currentUserIndex = 5;
+                    Response.Redirect("~/ModuleKurator/Journal/ContractsUnknown.aspx");
                 }
                 if (!LoadContracts(currentUserIndex))
                     Response.Redirect("~/ModuleKurator/Journal/ContractsUnknown.aspx");
@@ -504,7 +505,7 @@ namespace ArmSADIS.ModuleKurator
                 takeJournals += string.Format(",{0}", key);
             }
 
-            Session[__takeJournals] = takeJournals.Substring(1);
+            Session[__takeJournals] = takeJournals.Length > 0 ? takeJournals.Substring(1) : string.Empty;
         }
 
         protected void WorksTake(object sender, EventArgs e)
@@ -516,6 +517,7 @@ namespace ArmSADIS.ModuleKurator
                 takeJournals += string.Format(",{0}", key);
             }
 
+            if (takeJournals.Length == 0) return;
             ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.UpdateJournalControlledForMany(takeJournals.Substring(1), true, null), ExceptionAction.eaErrorPage);
             RefreshGrid();
             gridView.Selection.UnselectAll();
@@ -528,6 +530,7 @@ namespace ArmSADIS.ModuleKurator
         {
             var comment = commentMemo.Text;
             var takeJournals = Session[__takeJournals] as string;
+            if (string.IsNullOrEmpty(takeJournals)) return;
 
             ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.UpdateJournalControlledForMany(takeJournals, false, comment), ExceptionAction.eaErrorPage);
             RefreshGrid();
