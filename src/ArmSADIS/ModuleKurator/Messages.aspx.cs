@@ -49,7 +49,11 @@ namespace ArmSADIS.ModuleKurator
             if (!IsPostBack)
             {
                 int currentUser = Convert.ToInt32(Session[CurrentUserIndex]);
-                Session[CurrentUserIndex] = currentUser != 0 ? currentUser : 31;
+                if (currentUser == 0)
+                {
+                    FormsAuthentication.RedirectToLoginPage();
+                    Response.End();
+                }
             }
             if (pcUserInfo.IsCallback)
             {
@@ -86,7 +90,7 @@ namespace ArmSADIS.ModuleKurator
         {
             //Инициализация идентификатора адрессата
             int receiver = -1;
-            if (getMessageMode() != MessageModeNew && getMessageMode() != MessageModeReply)
+            if (getMessageMode() != MessageModeNew && getMessageMode() != MessageModeReply && getMessageMode() != MessageModeEdit)
             {
                 if (gvDraft.GetRowValues(gvDraft.FocusedRowIndex, "C_RECEIVER") !=
                     System.DBNull.Value)
@@ -638,6 +642,9 @@ namespace ArmSADIS.ModuleKurator
                     break;
                 case MessageModeOpenFavorite:
                     userIndex = Convert.ToInt32(gvFavorite.GetRowValues(gvFavorite.FocusedRowIndex, SENDER_INDEX));
+                    break;
+                case MessageModeOpenArchive:
+                    userIndex = Convert.ToInt32(gvArchive.GetRowValues(gvArchive.FocusedRowIndex, SENDER_INDEX));
                     break;
             }
             DataTable dataTable = new DataTable();
