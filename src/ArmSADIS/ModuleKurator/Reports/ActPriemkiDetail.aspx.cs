@@ -168,8 +168,8 @@ namespace ArmSADIS.ModuleKurator.Reports
         if (table.Rows.Count > 0)
         {
           // The contractor date is the 21st of the previous month, and the curator date is the
-          // 20th of this month. For January the previous month is taken as December of the same
-          // year, not the year before.
+          // 20th of this month. For January the previous month is taken as December of the year
+          // before.
           if (Convert.ToInt32(table.Rows[0]["MONTH_NUM"]) != 1)
           {
             // The date string is built as day.month.year, so parsing depends on the server culture
@@ -179,7 +179,7 @@ namespace ArmSADIS.ModuleKurator.Reports
           }
           if (Convert.ToInt32(table.Rows[0]["MONTH_NUM"]) == 1)
           {
-            DT_CONSTRACTOR = DateTime.Parse(string.Format("{0}.{1}.{2}", 21, 12, year));
+            DT_CONSTRACTOR = DateTime.Parse(string.Format("{0}.{1}.{2}", 21, 12, year - 1));
             DT_KURATOR = DateTime.Parse(string.Format("{0}.{1}.{2}", 20, 1, year));
           }
         }
@@ -217,14 +217,15 @@ namespace ArmSADIS.ModuleKurator.Reports
         string N_ELEMENT = string.Empty;
 
         // A header row is written whenever object, KZP or element changes from the previous row.
-        // This only groups correctly if the rows come back sorted in that order. A change at an
-        // outer level does not reset the inner keys, so the same KZP under a new object gets no
-        // new KZP header.
+        // This only groups correctly if the rows come back sorted in that order. A change of
+        // object resets the inner keys, so a new object always gets new KZP and element headers.
         foreach (DataRow dr in dv.Table.Rows)
         {
           if (N_OBJECT != dr["N_TYPE_OBJECT"].ToString())
           {
             N_OBJECT = dr["N_TYPE_OBJECT"].ToString();
+            KZP = null;
+            N_ELEMENT = null;
             document.SetValueStr("A" + ROW_IDX, dr["N_TYPE_OBJECT"].ToString(), true);
             document.SetMerge("A" + ROW_IDX + ":J" + ROW_IDX, true);
             document.SetRGBColor("A" + ROW_IDX + ":J" + ROW_IDX, Color.LightGray);
@@ -237,6 +238,7 @@ namespace ArmSADIS.ModuleKurator.Reports
           if (KZP != dr["KZP"].ToString())
           {
             KZP = dr["KZP"].ToString();
+            N_ELEMENT = null;
             document.SetValueStr("B" + ROW_IDX, dr["KZP"].ToString(), true);
             document.SetMerge("B" + ROW_IDX + ":J" + ROW_IDX, true);
             document.SetRGBColor("B" + ROW_IDX + ":J" + ROW_IDX, Color.LightGray);
@@ -318,8 +320,8 @@ namespace ArmSADIS.ModuleKurator.Reports
         Response.AddHeader("Content-Length", file.Length.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Response.ContentType = "application/octet-stream";
         Response.WriteFile(file.FullName);
-        // Response.End aborts the thread by throwing. The catch below swallows that and any other
-        // error, and only closes the workbook if it is still open.
+        // Response.End aborts the thread by throwing. The catch below closes the workbook if it is
+        // still open and rethrows the error.
         Response.End();
       }
       catch (Exception )
@@ -329,6 +331,7 @@ namespace ArmSADIS.ModuleKurator.Reports
           document.CloseDocument();
           document.Dispose();
         }
+        throw;
       }
       
     }
