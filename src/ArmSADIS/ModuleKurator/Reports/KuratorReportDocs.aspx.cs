@@ -555,9 +555,17 @@ namespace ArmSADIS.ModuleKurator.Reports
          
             // The template file is named by the report code, for example "207.xlsx" under
             // ModuleKurator\Reports. File.Copy without overwrite throws if the target already
-            // exists or the template is missing. When it throws, no status is ever written for
-            // this GuidId.
-            File.Copy(Server.MapPath("~") + "\\ModuleKurator\\Reports\\" + ListBox_Reports.SelectedItem.Value + ".xlsx", newFile);
+            // exists or the template is missing. When it throws, an error status is written for
+            // this GuidId and the run ends.
+            try
+            {
+                File.Copy(Server.MapPath("~") + "\\ModuleKurator\\Reports\\" + ListBox_Reports.SelectedItem.Value + ".xlsx", newFile);
+            }
+            catch (Exception ex)
+            {
+                CheckedSql.Add(GuidId, "Ошибка: " + ex.Message);
+                return;
+            }
             if (newFile != string.Empty)
             {
                     
