@@ -109,7 +109,7 @@ namespace ArmSADIS.ModuleOper
             }
             else
             {
-                DevExpress.Web.ASPxClasses.ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + fromName + "&ALIAS=" + fromAlias);
+                DevExpress.Web.ASPxClasses.ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + HttpUtility.UrlEncode(fromName) + "&ALIAS=" + HttpUtility.UrlEncode(fromAlias));
             }
         }
 
@@ -134,8 +134,13 @@ namespace ArmSADIS.ModuleOper
                         {
                             Directory.CreateDirectory(MapPath(UploadDirectory));
                             file.SaveAs(string.Format("{0}{1}", MapPath(UploadDirectory), sUUID), true);
+                            e.CallbackData = "success";
                         }
-                        e.CallbackData = "success";
+                        else
+                        {
+                            e.ErrorText = "Не удалось сохранить файл.";
+                            e.CallbackData = "error";
+                        }
 
                     }
                     catch (System.IO.IOException iex)
