@@ -18,8 +18,16 @@ namespace ArmSADIS.ModuleOper
             switch (fileFrom)
             {
                 case "GetFiles":
-                    strFilePath = Server.MapPath(Request.Params[0]);
-                    strFileName = Path.GetFileName(strFilePath);
+                    {
+                        string strRootPath = Path.GetFullPath(Server.MapPath(WebConfigurationManager.AppSettings["UploadBaseURL"]));
+                        if (!strRootPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                            strRootPath += Path.DirectorySeparatorChar;
+                        string strMappedPath = Path.GetFullPath(Server.MapPath(Request.Params[0]));
+                        if (!strMappedPath.StartsWith(strRootPath, StringComparison.OrdinalIgnoreCase))
+                            break;
+                        strFilePath = strMappedPath;
+                        strFileName = Path.GetFileName(strFilePath);
+                    }
                     break;
                 case "ExchangeFiles":
                     {
