@@ -67,7 +67,7 @@ namespace ArmSADIS.ModuleOper
                             else if (DateTime.Now.Day >= 21 && DateTime.Now.Month != 12)
                                 countMonth = entities.D_MONTH.Single(ms => ms.YEAR == DateTime.Now.Year && ms.MONTH_NUM == (DateTime.Now.Month + 1)).C_MONTH;
                             else if(DateTime.Now.Day >= 21 && DateTime.Now.Month == 12)
-                                countMonth = entities.D_MONTH.Single(ms => ms.YEAR == (DateTime.Now.Year + 1) && ms.MONTH_NUM == 1).C_MONTH;
+                                countMonth = entities.D_MONTH.Where(ms => ms.YEAR == (DateTime.Now.Year + 1) && ms.MONTH_NUM == 1).Select(ms => ms.C_MONTH).FirstOrDefault();
 
                             allMonth = entities.D_MONTH.Max(md => md.C_MONTH);
                         }
@@ -84,7 +84,7 @@ namespace ArmSADIS.ModuleOper
                 Label_ObjectLength2.Text = Convert.ToString(Math.Round(allLenght, 2));
 
                 Label_ActPriemki2.Text = String.Format("{0} из {1}", countActResults, countAct);
-                Label_ActSanction2.Text = String.Format("{0} из {1}", countActSanctionResults, countAct);
+                Label_ActSanction2.Text = String.Format("{0} из {1}", countActSanctionResults, countActSanction);
             }
         }
 
