@@ -182,7 +182,11 @@ namespace ArmSADIS.ModuleOper
                 // The report is built on a separate thread that keeps using this page instance's
                 // controls after Response.Redirect ends the request. The status it records under
                 // GuidId is the only link back to the polling page.
-                ThreadStart ThreadMeth = new ThreadStart(RunReport);
+                ThreadStart ThreadMeth = new ThreadStart(() =>
+                {
+                    try { RunReport(); }
+                    catch (Exception ex) { if (CheckedSql.GetResult(GuidId) != "Завершено") CheckedSql.Add(GuidId, "Ошибка: " + ex.Message); }
+                });
                 Thread ThreadObj = new Thread(ThreadMeth);
                 ThreadObj.Start();
 
@@ -627,10 +631,15 @@ namespace ArmSADIS.ModuleOper
                 try
                 {
                     // Views are looked up by the ID "View_" + item value. If setting the view
-                    // throws ArgumentOutOfRangeException, no view is shown and running is
+                    // throws ArgumentOutOfRangeException or HttpException, no view is shown and running is
                     // disabled.
                     MultiView.SetActiveView(MultiView.FindControl(ViewName + Convert.ToString(selIndex)) as View);
                     Button_RunReport.Enabled = true;
+                }
+                catch (System.Web.HttpException)
+                {
+                    MultiView.ActiveViewIndex = -1;
+                    Button_RunReport.Enabled = false;
                 }
                 catch (ArgumentOutOfRangeException)
                 {
