@@ -136,12 +136,20 @@ namespace ArmSADIS.ModuleOper.Reports
             strFileName2 = strReportFolder + "\\" + strFileName;
             // The template is named after the list value, e.g. value 2 reads "2.xlsx" from
             // ModuleOper\Reports; a report value with no template file throws here.
-            System.IO.File.Copy((Server.MapPath("~") + "\\ModuleOper\\Reports\\" + ListBox_Reports.SelectedItem.Value + ".xlsx"), strFileName2);
+            try
+            {
+                System.IO.File.Copy((Server.MapPath("~") + "\\ModuleOper\\Reports\\" + ListBox_Reports.SelectedItem.Value + ".xlsx"), strFileName2);
+            }
+            catch (Exception ex)
+            {
+                CheckedSql.Add(GuidId, "Ошибка: " + ex.Message);
+                return;
+            }
 
             if (strFileName2 != String.Empty)
             {
-                // The status entry is created only after the copy succeeds, so if the copy throws,
-                // polling for this ID never sees a result.
+                // The progress entry is created only after the copy succeeds; if the copy throws,
+                // an error entry is recorded instead.
                 CheckedSql.Add(GuidId, Resources.ResourceDialogs.OperReport_Please_wait_report_procecc + ListBox_Reports.Items[ListBox_Reports.SelectedIndex] + "...");
                 
                 string result = string.Empty;
@@ -203,7 +211,7 @@ namespace ArmSADIS.ModuleOper.Reports
 			Classes.QueriesEntities.AddReportsDetail(Classes.Temporary.SessionManager.GetApplicationId(Page), 0, Classes.Temporary.SessionManager.GetUserIndex(Page), navigateUrl, sDetails);
 			return ReportLocalSmeta.CreateReport_LocalSmeta(strFileName, navigateUrl, Page.User.Identity.Name, typeObject, genContract, kSalary,
 				general_contract_name, general_contractor, year,
-				Convert.ToString(ComboBox_LocalSmetas.SelectedItem.GetValue("NAME_LOCAL_SMETA")),
+				local_smeta,
 				isAllSheets, 0);
 		}
 //Формирование отчета ССР
