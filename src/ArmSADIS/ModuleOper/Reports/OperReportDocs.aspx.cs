@@ -600,6 +600,8 @@ namespace ArmSADIS.ModuleOper.Reports
 
         protected void RunReport()
         {
+            try
+            {
             // Копируем шаблон документа
             string fileName = string.Empty;
             string strFileName = string.Empty;
@@ -632,8 +634,7 @@ namespace ArmSADIS.ModuleOper.Reports
             if (strFileName != string.Empty)
             {
                 // The status entry is created only here, after the template copy. If File.Copy
-                // throws, no entry is written for this GuidId, and the polling page keeps reading
-                // an empty status.
+                // throws, the handler at the end of this method records the error for this GuidId.
                 CheckedSql.Add(GuidId, Resources.ResourceDialogs.OperReport_Please_wait_report_procecc + ListBox_Reports.Items[ListBox_Reports.SelectedIndex] + "...");
                 string Result = string.Empty;
                 // The list value picks the builder. These values must stay in step with the case
@@ -704,6 +705,12 @@ namespace ArmSADIS.ModuleOper.Reports
                 // AddReportsDetail.
                 DSReports.DataBind();
                 gridReportInfo.DataBind();
+            }
+            }
+            catch (Exception ex)
+            {
+                if (CheckedSql.GetResult(GuidId) != "Завершено")
+                    CheckedSql.Add(GuidId, "Ошибка: " + ex.Message);
             }
         }
 
