@@ -203,6 +203,8 @@ namespace ArmSADIS.ModuleOper.Reports
                         // changes.
                         xls.SaveDocument(strFileName, Excel.XlFileFormat.xlOpenXMLAddIn);
                         xls.CloseDocument();
+                        xls.Dispose();
+                        xls = null;
                     }
                     
                 }
