@@ -147,6 +147,7 @@ namespace ArmSADIS.ModuleOper.Reports
 
                         my_excel.SaveDocument(strFileName, MSO.Excel.Excel.XlFileFormat.xlOpenXMLAddIn);
                         my_excel.CloseDocument();
+                        my_excel.Dispose();
                     }
                 }
                 return strErr;
