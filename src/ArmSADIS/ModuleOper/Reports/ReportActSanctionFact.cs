@@ -121,6 +121,7 @@ namespace ArmSADIS.ModuleOper.Reports
 						// template file is overwritten by the finished report.
 						oApp.SaveDocument(strFileName, Excel.XlFileFormat.xlOpenXMLAddIn);
 						oApp.CloseDocument();
+						oApp.Dispose();
 					}
 				}
 
@@ -250,6 +251,7 @@ namespace ArmSADIS.ModuleOper.Reports
 
 					oApp.SaveDocument(strFileName, Excel.XlFileFormat.xlOpenXMLAddIn);
 					oApp.CloseDocument();
+					oApp.Dispose();
 				}
 
 				return strError;
