@@ -211,9 +211,9 @@ namespace ArmSADIS.ModuleOper.Reports
                         }
                         // сохранение
                         excel.SaveDocument(strFileName, MSO.Excel.Excel.XlFileFormat.xlOpenXMLAddIn);
-                        // On success the document is closed but not disposed; only the exception
-                        // path disposes it.
+                        // On success the document is closed and disposed.
                         excel.CloseDocument();
+                        excel.Dispose();
                     }
                 }
                 return strResult;
