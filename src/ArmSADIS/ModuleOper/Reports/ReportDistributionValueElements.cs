@@ -107,6 +107,7 @@ namespace ArmSADIS.ModuleOper.Reports
                                 excel.SetValueDouble(ReportUtils.NumberToABC(i + 1 + positionX) + positionY, sumElement[i], false);
                             ReportUtils.SetBorderInExcel(positionY, excel, 1, sumStr + positionX - 1 + 1, 1);
                             generalContractor = row["N_GENERAL_CONTRACTOR"].ToString();
+                            contractorIdCurrent = 0;
                             for (int i = 0; i <= sumElement.Count - 1; i++)
                                 sumElement[i] = 0;
                         }
