@@ -173,6 +173,7 @@ namespace ArmSADIS.ModuleOper.Reports
                         // format.
                         excel.SaveDocument(strFileName, MSO.Excel.Excel.XlFileFormat.xlOpenXMLAddIn);
                         excel.CloseDocument();
+                        excel.Dispose();
                     }
                 }
                 return result;
@@ -180,7 +181,7 @@ namespace ArmSADIS.ModuleOper.Reports
             catch (Exception ex)
             {
                 // On error the document is closed and the Excel object disposed. On the normal
-                // path it is closed but not disposed.
+                // path it is closed and disposed as well.
                 if (excel != null) excel.CloseDocument();
                 if (excel != null) excel.Dispose();
                 return ex.Message;
