@@ -152,8 +152,10 @@ namespace ArmSADIS.ModuleOper.RoadObject
                     gridRoadObject.DataBind();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Label Label_Error = gridRoadObject.FindDetailRowTemplateControl(Convert.ToInt32(Session["SessionObjectID_VisibleIndex"]), "Label_Error") as Label;
+                if (Label_Error != null) Label_Error.Text = ex.Message;
             }
         }
         /// <summary>
@@ -280,12 +282,8 @@ namespace ArmSADIS.ModuleOper.RoadObject
 
         protected void Button_ExportToXLS_Click(object sender, EventArgs e)
         {
-            // The export runs on a separate thread that writes to this request's Response, so it
-            // can outlive the request it writes to.
-            ThreadStart ts = new ThreadStart(RunReport);
-            Thread thread = new Thread(ts);
-            thread.Start();
-            thread.Join(); // the response must not be written after the request has ended
+            // The export runs on the request thread and writes to this request's Response.
+            RunReport();
         }
 
         /// <summary>
