@@ -142,29 +142,24 @@ namespace ArmSADIS.ModuleOper.RoadObject
         {
             try
             {
-                // The new row's key is found by comparing the column maximum before and after the
-                // insert. A concurrent insert by another user could make the returned value belong
-                // to that other row. If the maximum does not grow, -1 is returned.
-                var max = QueryesSql.GetMaxFieldValue("C_OVERWORK", "D_OVERWORK");
-
+                // The new row's key is returned by the insert statement itself.
                 using (var conn = new SqlConnection(ConfigurationManager.ConnectionStrings
                     ["SmetaActiveConnectionString"].ConnectionString))
                 {
                     conn.Open();
                     using (var cmd = new SqlCommand("INSERT INTO [D_OVERWORK] " +
                                                     "([C_WORK], [C_OBJECT_ELEMENT]) " +
+                                                    "OUTPUT INSERTED.[C_OVERWORK] " +
                                                     "VALUES (@WorkIndex, @ObjectElementIndex)", conn))
                     {
                         cmd.Parameters.Add(new SqlParameter("@WorkIndex", SqlDbType.Int));
                         cmd.Parameters["@WorkIndex"].Value = workIndex;
                         cmd.Parameters.Add(new SqlParameter("@ObjectElementIndex", SqlDbType.Int));
                         cmd.Parameters["@ObjectElementIndex"].Value = objectElementIndex;
-                        cmd.ExecuteNonQuery();
+                        var inserted = cmd.ExecuteScalar();
+                        return inserted != null && inserted != DBNull.Value ? Convert.ToInt32(inserted) : -1;
                     }
                 }
-
-                var maxAfter = QueryesSql.GetMaxFieldValue("C_OVERWORK", "D_OVERWORK");
-                return maxAfter > max ? maxAfter : -1;
             }
             catch (SqlException)
             {
@@ -237,8 +232,15 @@ namespace ArmSADIS.ModuleOper.RoadObject
             var gvMain = (ASPxGridView)sender;
             // The expanded row's visible index and key are kept in session so that later button
             // handlers can find its detail grid.
-            Session[GRID_DETAIL_INDEX] = Convert.ToInt32(e.VisibleIndex);
-            Session[GRID_KEY_VALUE] = Convert.ToInt32(gvMain.GetRowValues(e.VisibleIndex, gvMain.KeyFieldName));
+            var index = e.VisibleIndex;
+            if (!e.Expanded)
+            {
+                if (getGridDetailIndex() != index) return;
+                for (index = 0; index < gvMain.VisibleRowCount && !gvMain.DetailRows.IsVisible(index); index++) { }
+                if (index == gvMain.VisibleRowCount) return;
+            }
+            Session[GRID_DETAIL_INDEX] = Convert.ToInt32(index);
+            Session[GRID_KEY_VALUE] = Convert.ToInt32(gvMain.GetRowValues(index, gvMain.KeyFieldName));
         }
 
         #endregion Обработчики событий списка назначенных работ
