@@ -43,8 +43,9 @@ namespace ArmSADIS.ModuleOper.RoadObject
                 using (ArmActiveEntities context = new ArmActiveEntities())
                 {
                     newVirtualWork.C_VIRTUAL_OBJECT = virtualObjectID;
-                    // Convert.ToInt32 turns a null combo value into 0, so with nothing selected
-                    // the insert goes ahead with work 0.
+                    // Convert.ToInt32 would turn a null combo value into 0, so nothing is
+                    // inserted when no work is selected.
+                    if (comboBoxVirtualWorks.Value == null) return;
                     newVirtualWork.C_WORK = Convert.ToInt32(comboBoxVirtualWorks.Value);
 
                     context.AddToD_VIRTUAL_OBJECT_WORK(newVirtualWork);
