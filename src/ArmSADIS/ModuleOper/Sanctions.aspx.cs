@@ -40,7 +40,8 @@ namespace ArmSADIS.ModuleOper
             // The group key from the expanded row is kept in session, and the detail grid's source
             // depends on it, so the last row expanded wins.
             object obj = gvSanctionGroup.GetRowValues(e.VisibleIndex, C_SANCTION_GROUP);
-            Session[SESSION_SANCTION_GROUP_INDEX] = obj;
+            if (e.Expanded)
+                Session[SESSION_SANCTION_GROUP_INDEX] = obj;
         }
         protected void btnRefresh_Click(object sender, EventArgs e)
         {
