@@ -486,6 +486,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             // Получить данные цикличности по идентификатору                      
             int ciclicId = Convert.ToInt32(gridCiclic.GetRowValues(gridCiclic.FocusedRowIndex, "CiclicId"));
             Ciclic ciclic = LoadCiclic(ciclicId);
+            if (ciclic == null) return;
 
             // Обновить данные для ввода
             System.Web.UI.Control spinEdit = null;
@@ -505,6 +506,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             // Получить данные цикличности по идентификатору                      
             int ciclicId = Convert.ToInt32(gridCiclic.GetRowValues(gridCiclic.FocusedRowIndex, "CiclicId"));
             Ciclic ciclic = LoadCiclic(ciclicId);
+            if (ciclic == null) return;
 
             // Обновить данные для ввода
             System.Web.UI.Control spinEdit = null;
