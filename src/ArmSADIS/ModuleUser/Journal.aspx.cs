@@ -706,6 +706,11 @@ namespace ArmSADIS.ModuleUser
                         row["C_ROAD"] = cbMaker.Value;
                         //Тип элемента
                         cbMaker = gridView.FindEditFormTemplateControl("cbElement") as ASPxComboBox;
+                        if (cbMaker.SelectedItem == null)
+                        {
+                            TreeSetValidateError("Необходимо выбрать сооружение!");
+                            return;
+                        }
                         int itemType = Convert.ToInt32(cbMaker.SelectedItem.GetValue("C_TYPE_ELEMENT"));
                         row["C_TYPE_ELEMENT"] = itemType;
                         //Расположение
@@ -743,7 +748,7 @@ namespace ArmSADIS.ModuleUser
                                 //Объем работ
                                 double val = -1;
                                 var control = gridView.FindEditFormTemplateControl("tbValue") as ASPxTextBox;
-                                double.TryParse(control.Value.ToString().Replace(".", ","), out val);
+                                double.TryParse(Convert.ToString(control.Value).Replace(".", ","), out val);
                                 if (val <= 0)
                                 {
                                     TreeSetValidateError(
@@ -1158,14 +1163,14 @@ namespace ArmSADIS.ModuleUser
             {
                 double km;
                 var tbBegKM = gridView.FindEditFormTemplateControl("tbBegKM") as ASPxTextBox;
-                if (!double.TryParse(tbBegKM.Value.ToString().Replace(".", ","), out km) || km < 0)
+                if (!double.TryParse(Convert.ToString(tbBegKM.Value).Replace(".", ","), out km) || km < 0)
                 {
                     TreeSetValidateError("Значение адреса участка должно быть целым неотрицательным числом!");
                     return false;
                 }
                 row["BEGKM"] = km;
                 var tbEndKM = gridView.FindEditFormTemplateControl("tbEndKM") as ASPxTextBox;
-                if (!double.TryParse(tbEndKM.Value.ToString().Replace(".", ","), out km) || km < 0)
+                if (!double.TryParse(Convert.ToString(tbEndKM.Value).Replace(".", ","), out km) || km < 0)
                 {
                     TreeSetValidateError("Значение адреса участка должно быть целым неотрицательным числом!");
                     return false;
@@ -1650,9 +1655,9 @@ namespace ArmSADIS.ModuleUser
         {
             string contractorComment;
             string kuratorComment;
-            QueriesJournalSql.Get_Comment(Convert.ToInt32(e.Parameter),out contractorComment,out kuratorComment);
-            lbCommentUser.Text = kuratorComment;
-            lbCommentKurator.Text = contractorComment;
+            QueriesJournalSql.Get_Comment(Convert.ToInt32(e.Parameter),out kuratorComment,out contractorComment);
+            lbCommentUser.Text = contractorComment;
+            lbCommentKurator.Text = kuratorComment;
             SessionManager.UserCommentJournalID = int.Parse(e.Parameter);
         }
 
