@@ -219,7 +219,7 @@ namespace ArmSADIS.ModuleUser
 
                 Int32 userIndex = Convert.ToInt32(Session["CurrentUserIndex"]);
                 if (userIndex == 0)
-                    userIndex = 11;
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
 
                 Int32 userContractorId;
                 ExceptionHandler.CheckIfErrorDB(DatabasesJoin.GetUserContractorId(userIndex, out userContractorId), ExceptionAction.eaErrorPage);
