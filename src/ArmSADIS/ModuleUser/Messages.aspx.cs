@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Web;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
@@ -51,8 +52,13 @@ namespace ArmSADIS.ModuleUser
             {
                 // Получаем индекс текущего пользователя
                 int userIndex = Convert.ToInt32(Session[CurrentUserIndex]);
-                // Запоминаем его индекс
-                Session[CurrentUserIndex] = (userIndex != 0) ? userIndex : 27;
+                // Проверяем его индекс
+                if (userIndex == 0)
+                {
+                    FormsAuthentication.RedirectToLoginPage();
+                    Response.End();
+                    return;
+                }
             }
             // Задержка для демонстрации отображения UpdateProgress.
             if (pcUserInfo.IsCallback)
@@ -93,7 +99,7 @@ namespace ArmSADIS.ModuleUser
         protected void btnSendMessageOnClick(object sender, EventArgs e)
         {
             int receiverIndex = -1;
-            if ((getMessageMode() == MessageModeNew) || (getMessageMode() == MessageModeReply))
+            if ((getMessageMode() == MessageModeNew) || (getMessageMode() == MessageModeReply) || (cbReceiver.SelectedItem != null))
                 receiverIndex = (cbReceiver.SelectedItem == null) ?
                     -1 : Convert.ToInt32(cbReceiver.SelectedItem.Value);
             else if (gvDraft.GetRowValues(gvDraft.FocusedRowIndex, "C_RECEIVER") != DBNull.Value)
@@ -600,6 +606,9 @@ namespace ArmSADIS.ModuleUser
                     break;
                 case MessageModeOpenFavorite:
                     senderIndex = Convert.ToInt32(gvFavorite.GetRowValues(gvFavorite.FocusedRowIndex, SENDER_INDEX));
+                    break;
+                case MessageModeOpenArchive:
+                    senderIndex = Convert.ToInt32(gvArchive.GetRowValues(gvArchive.FocusedRowIndex, SENDER_INDEX));
                     break;
             }
             DataTable table = new DataTable();
