@@ -605,6 +605,8 @@ namespace ArmSADIS.ModuleUser.Reports
             string fullSpecPath = string.Empty;
             string strPhysPath = string.Empty;
             string strKSPath = string.Empty;
+            try
+            {
             // Generated files go to ModuleUser\Reports\User; the app-relative form of the same
             // path is passed as the link stored with the report details.
             strPhysPath = Server.MapPath("~") + "\\ModuleUser\\Reports\\User";
@@ -620,8 +622,7 @@ namespace ArmSADIS.ModuleUser.Reports
             fullSpecPath = strPhysPath + @"\" + sFileName;
 
             // The template must exist as <report value>.xlsx in ModuleUser\Reports, e.g. 109.xlsx;
-            // if it is missing the copy throws before any status is recorded, so the poller never
-            // sees an end state.
+            // if it is missing the copy throws and the run ends with an error status.
             System.IO.File.Copy(Server.MapPath("~") + "\\ModuleUser\\Reports\\" + ListBox_Reports.SelectedItem.Value + ".xlsx", fullSpecPath);
 
             if (fullSpecPath != string.Empty)
@@ -705,6 +706,12 @@ namespace ArmSADIS.ModuleUser.Reports
 
                 DSReports.DataBind();
                 gridReportInfo.DataBind();
+            }
+            }
+            catch (Exception ex)
+            {
+                if (CheckedSql.GetResult(GuidId) != "Завершено")
+                    CheckedSql.Add(GuidId, "Ошибка: " + ex.Message);
             }
         }
         protected void Button_Notif_OK_Click(object sender, EventArgs e)
