@@ -27,8 +27,12 @@ namespace ArmSADIS.ModuleUser.Sprav
             {
 				//Id пользователя
                 int userId = Convert.ToInt32(Session["CurrentUserIndex"]);
-                // A missing or zero user index in the session falls back to user 11.
-                if (userId == 0) userId = 11;
+                // A missing or zero user index in the session ends the request as unauthorized.
+                if (userId == 0)
+                {
+                    Response.StatusCode = 401;
+                    Response.End();
+                }
 
 				//Id контрактора в БД КС-3
                 int contractorId;
