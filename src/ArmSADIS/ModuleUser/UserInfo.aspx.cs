@@ -67,12 +67,12 @@ namespace ArmSADIS.ModuleUser
                     {
                         // From day 21 the current month counts as the next one. For example, 25
                         // March gives April's C_MONTH, and 25 December gives January of next year.
-                        // Single throws if that month row is missing or duplicated.
+                        // Single throws if that month row is duplicated, or missing outside December.
                         if (DateTime.Now.Day >= 1 & DateTime.Now.Day <= 20) CurMonth = dc.D_MONTH.Single(c => c.YEAR == DateTime.Now.Year && c.MONTH_NUM == DateTime.Now.Month).C_MONTH;
                         else
                             if (DateTime.Now.Day >= 21 & DateTime.Now.Month != 12) CurMonth = dc.D_MONTH.Single(c => c.YEAR == DateTime.Now.Year && c.MONTH_NUM == DateTime.Now.Month + 1).C_MONTH;
                             else
-                                if (DateTime.Now.Day >= 21 & DateTime.Now.Month == 12) CurMonth = dc.D_MONTH.Single(c => c.YEAR == DateTime.Now.Year + 1 && c.MONTH_NUM == 1).C_MONTH;
+                                if (DateTime.Now.Day >= 21 & DateTime.Now.Month == 12 && dc.D_MONTH.Any(c => c.YEAR == DateTime.Now.Year + 1 && c.MONTH_NUM == 1)) CurMonth = dc.D_MONTH.Single(c => c.YEAR == DateTime.Now.Year + 1 && c.MONTH_NUM == 1).C_MONTH;
                     
                     // The total is the largest C_MONTH over the whole table, not only this year's.
                     YearMonth = dc.D_MONTH.Max(c => c.C_MONTH);
