@@ -41,7 +41,6 @@ namespace ArmSADIS.ModuleUser
             if (!IsPostBack)
             {
                 Session["LocalDownloadFileFrom"] = "ExchangeFiles";
-                if (Session["CurrentUserIndex"] == null) Session["CurrentUserIndex"] = 27;
             }
         }
 
@@ -103,7 +102,7 @@ namespace ArmSADIS.ModuleUser
             }
             else
             {
-                ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + filename + "&ALIAS=" + alias);
+                ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + HttpUtility.UrlEncode(filename) + "&ALIAS=" + HttpUtility.UrlEncode(alias));
             }
         }
 
@@ -129,7 +128,8 @@ namespace ArmSADIS.ModuleUser
                             System.IO.Directory.CreateDirectory(MapPath(UploadDirectory));
                             file.SaveAs(string.Format("{0}{1}", MapPath(UploadDirectory), alias), true);
                         }
-                        e.CallbackData = "success";
+                        e.CallbackData = alias != null ? "success" : "error";
+                        if (alias == null) e.ErrorText = "Не удалось сохранить файл.";
                     }
                     catch (System.IO.IOException ex)
                     {
