@@ -247,9 +247,10 @@ namespace ArmSADIS.UserControls
             CheckFilters();
 
             // The review-status and element filters are not part of GetFilterString; they are
-            // appended after it, so they apply only on the postback raised by their own control.
+            // appended after it. The status condition applies on every postback except the element
+            // one, and the element condition only on the postback raised by its own control.
             var tempFilter = string.Empty;
-            if (sessionFilter == __sessionKurator)
+            if (sessionFilter != __sessionElement)
             {
                 switch (Convert.ToInt32(cbFilterJFKurator.Value))
                 {
