@@ -63,6 +63,7 @@ namespace ArmSADIS
             {
                 FormsAuthentication.SignOut();
                 FormsAuthentication.RedirectToLoginPage();
+                Response.End();
             }
             else
             {
