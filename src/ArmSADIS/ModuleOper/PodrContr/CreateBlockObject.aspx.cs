@@ -65,8 +65,8 @@ namespace ArmWeb.ModuleOper.PodrContr
                 gridBlockObjects.FindDetailRowTemplateControl(visibleIndex, "ComboBox_NotUsedObjects")
                 as DevExpress.Web.ASPxEditors.ASPxComboBox;
 
-            // ComboBox_NotUsedObjects is null if no detail row exists at visibleIndex, and an
-            // empty selection converts to 0.
+            // Nothing is bound if no detail row exists at visibleIndex or no object is selected.
+            if (ComboBox_NotUsedObjects == null || ComboBox_NotUsedObjects.Value == null) return;
             int objectId = Convert.ToInt32(ComboBox_NotUsedObjects.Value);
             
             ExceptionHandler.CheckIfErrorDB(QueryesSql.BindObjectInContract(contractId, objectId), 
