@@ -10,8 +10,8 @@ namespace ArmWeb.ModuleOper.Sprav
   {
     public WorkResourceCosts()
     {
-      // The items list is static, so each new instance clears it and refills the four resources.
-      // Any older instance then sees the refilled, empty-valued list as well.
+      // Each instance has its own items list, which is cleared and filled with the four resources.
+      // Other instances keep their own lists and values.
       items.Clear();
       items.Add(new WorkResourceCost(1, WorkResourceKind.Material, "Строительные материалы"));
       items.Add(new WorkResourceCost(2, WorkResourceKind.Mechanizm, "Эксплуатация машин"));
@@ -26,7 +26,7 @@ namespace ArmWeb.ModuleOper.Sprav
       spravs.Add(new WorkResourceSprav(WorkResourceKind.Worker));
     }
 
-    private static List<WorkResourceCost> items = new List<WorkResourceCost>();
+    private List<WorkResourceCost> items = new List<WorkResourceCost>();
 
     /// <summary>
     /// Список ресурсов которые будет использоваться в расценке
