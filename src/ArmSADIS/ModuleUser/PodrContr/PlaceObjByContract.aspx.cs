@@ -14,7 +14,7 @@ namespace ArmWeb.ModuleUser.PodrContr
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            gridObjects.DataSourceID = "DSObjects";
+            gridObjects.DataSourceID = (ViewState["GridDataSourceID"] as string) ?? "DSObjects";
             gridObjects.DataBind();
             Label_Status.Text = "";
 
@@ -23,6 +23,11 @@ namespace ArmWeb.ModuleUser.PodrContr
                 PageControl_Filter.ActiveTabIndex = 0;
             }
             PageSizer1.GridView = gridObjects;
+        }
+
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
+            ViewState["GridDataSourceID"] = gridObjects.DataSourceID;
         }
 
         protected void Button_ShowAll_Click(object sender, EventArgs e)
