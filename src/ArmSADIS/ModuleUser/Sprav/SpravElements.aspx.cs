@@ -83,11 +83,11 @@ namespace ArmWeb.ModuleUser.Sprav
                 // this resolves to row 0.
                 int masterVisibleIndex = Convert.ToInt32(Session["WorkGroupExpandedID"]);
                 var combo = gridElementGroup.FindDetailRowTemplateControl(masterVisibleIndex, "ComboBox_WorkGroups") as DevExpress.Web.ASPxEditors.ASPxComboBox;
+                if (combo == null || combo.Value == null) return;
 
                 using (ArmActiveEntities entity = new ArmActiveEntities())
                 {
                     D_WORK_ELEMENT workElement = new D_WORK_ELEMENT();
-                    // A null combo value converts to 0.
                     workElement.C_WORK_GROUP = Convert.ToInt32(combo.Value);
                     // ElementID is set when the detail grid selects its data, so it belongs to the
                     // master row last bound.
@@ -115,11 +115,12 @@ namespace ArmWeb.ModuleUser.Sprav
             if (indexRecord >= 0)
             {
                 var workGroupID = (int)grid.GetRowValues(indexRecord, "C_WORK_GROUP");
+                var elementID = Convert.ToInt32(grid.GetMasterRowKeyValue());
                 using (var entity = new ArmActiveEntities())
                 {
-                    // Matches on work group only and takes the first such record; First throws if
+                    // Matches on work group and element and takes the first such record; First throws if
                     // none exists.
-                    var workElement = entity.D_WORK_ELEMENT.Where(c => c.C_WORK_GROUP == workGroupID).First();
+                    var workElement = entity.D_WORK_ELEMENT.Where(c => c.C_WORK_GROUP == workGroupID && c.C_ELEMENT == elementID).First();
                     entity.DeleteObject(workElement);
                     entity.SaveChanges();
                 }
