@@ -12,10 +12,10 @@ namespace ArmSADIS.Classes.HighLevel
     {
 
         /// <summary>
-        /// Static and shared by all instances; the constructor replaces it each time one is
-        /// created.
+        /// The list belongs to this instance, and the constructor
+        /// creates it empty.
         /// </summary>
-        private static List<ObjectItem> _listObjects;
+        private List<ObjectItem> _listObjects;
 
         public ExistObject()
         {
