@@ -5,13 +5,13 @@ using System.Data;
 namespace ArmSADIS.Classes.HighLevel
 {
     /// <summary>
-    /// Loads activity history rows as typed items. Both lists are static, so they are shared by
-    /// every instance and request, and each new History() replaces them.
+    /// Loads activity history rows as typed items. Both lists belong to the instance, and the
+    /// constructor creates them empty.
     /// </summary>
     public class History
     {
-        static List<TempHistoryItem> _list;
-        static List<HistoryItem> _list2;
+        List<TempHistoryItem> _list;
+        List<HistoryItem> _list2;
         public History()
         {
             _list = new List<TempHistoryItem>();
@@ -19,7 +19,7 @@ namespace ArmSADIS.Classes.HighLevel
         }
         public List<TempHistoryItem> getHistory()
         {
-            // Cleared and refilled on each call; callers get the shared list back, not a copy.
+            // Cleared and refilled on each call; callers get this instance's list back, not a copy.
             _list.Clear();
             DataTable dt = QueryesSql.SelectTempHistory();
             if (dt.Rows.Count > 0)
