@@ -7,8 +7,9 @@ namespace ArmSADIS.ModuleOper
     {
         /// <summary>
         /// Shared by all callers for the life of the process; entries stay until Remove is called.
+        /// Writes go through a synchronized Hashtable wrapper.
         /// </summary>
-        private static Hashtable _sqlProcess = new Hashtable();
+        private static Hashtable _sqlProcess = Hashtable.Synchronized(new Hashtable());
 
         public static string GetResult(Guid id)
         {
