@@ -45,10 +45,9 @@ namespace ArmSADIS.ModuleUser
         {
             if (!IsPostBack)
             {
-                // A zero or missing session index is replaced by user 11.
                 var userIndex = Convert.ToInt32(Session["CurrentUserIndex"]);
                 if (userIndex == 0)
-                    userIndex = 11;
+                    Response.Redirect("~/ModuleUser/ContractorUnknown.aspx");
                 int contractorId;
                 ExceptionHandler.CheckIfErrorDB(DatabasesJoin.GetUserContractorId(userIndex, out contractorId), ExceptionAction.eaErrorPage);
                 // -1 means no contractor is linked to the user. Response.Redirect ends the request
