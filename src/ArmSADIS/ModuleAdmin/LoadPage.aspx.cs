@@ -18,7 +18,12 @@ namespace ArmSADIS.ModuleAdmin
                 switch (s)
                 {
                     case "GetFiles":
-                        downloadFile = Server.MapPath(Request.Params[0]);
+                        var uploadFolder = Path.GetFullPath(Server.MapPath(System.Web.Configuration.WebConfigurationManager.AppSettings["UploadBaseURL"]));
+                        if (!uploadFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                            uploadFolder += Path.DirectorySeparatorChar;
+                        downloadFile = Path.GetFullPath(Server.MapPath(Request.Params[0]));
+                        if (!downloadFile.StartsWith(uploadFolder, StringComparison.OrdinalIgnoreCase))
+                            return;
                         downloadFileAsFake = Path.GetFileName(downloadFile);
                         break;
                     case "ExchangeFiles":

@@ -17,8 +17,16 @@ namespace ArmSADIS.ModuleUser
             switch (Convert.ToString(Session["LocalDownloadFileFrom"]))
             {
                 case "GetFiles":
-                    filePath = Server.MapPath(Request.Params[0]);
+                    string uploadDir = Path.GetFullPath(Server.MapPath(System.Web.Configuration.WebConfigurationManager.AppSettings["UploadBaseURL"]));
+                    if (!uploadDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        uploadDir += Path.DirectorySeparatorChar;
+                    filePath = Path.GetFullPath(Server.MapPath(Request.Params[0]));
                     fileName = Path.GetFileName(filePath);
+                    if (!filePath.StartsWith(uploadDir, StringComparison.OrdinalIgnoreCase))
+                    {
+                        filePath = null;
+                        fileName = null;
+                    }
                     break;
                 case "ExchangeFiles":
                     string exchangeDir = Path.GetFullPath(Server.MapPath("~/ExchangeFolder/CommonFiles/"));
