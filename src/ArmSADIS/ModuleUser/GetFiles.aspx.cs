@@ -75,7 +75,7 @@ namespace ArmSADIS.ModuleUser
 
             // Inside a callback a normal Response.Redirect cannot be used, so the DevExpress
             // callback redirect is used instead.
-            DevExpress.Web.ASPxClasses.ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + link);
+            DevExpress.Web.ASPxClasses.ASPxWebControl.RedirectOnCallback("LoadPage.aspx?ID=" + HttpUtility.UrlEncode(link));
         }
 
 
