@@ -63,7 +63,11 @@ namespace ArmSADIS.ModuleAdmin
             if (!IsPostBack)
             {
                 int userIndex = Convert.ToInt32(Session[CurrentUserIndex]);
-                Session[CurrentUserIndex] = userIndex != 0 ? userIndex : 31; // < - константа с индексом текущего пользователя :(
+                if (userIndex == 0)
+                {
+                    FormsAuthentication.RedirectToLoginPage();
+                    Response.End();
+                }
             }
             if (pcUserInfo.IsCallback) System.Threading.Thread.Sleep(1000);
         }
@@ -96,7 +100,7 @@ namespace ArmSADIS.ModuleAdmin
         protected void btnSendMessageOnClick(object sender, EventArgs e)
         {
             int receiver = -1;
-            if (getMessageMode() != MessageModeNew && getMessageMode() != MessageModeReply)
+            if (getMessageMode() != MessageModeNew && getMessageMode() != MessageModeReply && getMessageMode() != MessageModeEdit)
             {
                 if (gvDraft.GetRowValues(gvDraft.FocusedRowIndex, "C_RECEIVER") != DBNull.Value)
                     receiver = Convert.ToInt32(gvDraft.GetRowValues(gvDraft.FocusedRowIndex, "C_RECEIVER"));
@@ -631,6 +635,9 @@ namespace ArmSADIS.ModuleAdmin
                     break;
                 case MessageModeOpenFavorite:
                     senderIndex = Convert.ToInt32(gvFavorite.GetRowValues(gvFavorite.FocusedRowIndex, SENDER_INDEX));
+                    break;
+                case MessageModeOpenArchive:
+                    senderIndex = Convert.ToInt32(gvArchive.GetRowValues(gvArchive.FocusedRowIndex, SENDER_INDEX));
                     break;
             }
 
