@@ -320,14 +320,15 @@ namespace ArmSADIS.ModuleOper.Reports
                 string nameElement = String.Empty;
                 // The header rows depend on the rows arriving ordered by type object, KZP and
                 // element. A header is written only when the value differs from the previous row.
-                // The KZP and element trackers are not reset when a new type object starts, so a
-                // repeated KZP under a new type object gets no header of its own.
+                // A new type object resets the KZP and element trackers, and a new KZP the element
+                // tracker, so each group gets its own headers.
                 foreach (DataRow r in dTable.Rows)
                 {
                     #region Группировка TypeObject - KZP - Element
                     if (nameTypeObject != r["N_TYPE_OBJECT"].ToString())
                     {
                         nameTypeObject = r["N_TYPE_OBJECT"].ToString();
+                        nameKZP = nameElement = String.Empty;
                         excel.SetValueStr("A" + iRow.ToString(), r["N_TYPE_OBJECT"].ToString(), true);
                         excel.SetMerge("A" + iRow.ToString() + ":J" + iRow.ToString(), true);
                         excel.SetRGBColor("A" + iRow.ToString() + ":J" + iRow.ToString(), Color.LightGray);
@@ -338,6 +339,7 @@ namespace ArmSADIS.ModuleOper.Reports
                     if (nameKZP != r["KZP"].ToString())
                     {
                         nameKZP = r["KZP"].ToString();
+                        nameElement = String.Empty;
                         excel.SetValueStr("B" + iRow.ToString(), r["KZP"].ToString(), true);
                         excel.SetMerge("B" + iRow.ToString() + ":J" + iRow.ToString(), true);
                         excel.SetRGBColor("B" + iRow.ToString() + ":J" + iRow.ToString(), Color.LightGray);
@@ -426,13 +428,13 @@ namespace ArmSADIS.ModuleOper.Reports
 
             catch (Exception)
             {
-                // Any other failure closes and disposes the workbook and is otherwise swallowed,
-                // so the user gets no message.
+                // Any other failure closes and disposes the workbook and is rethrown.
                 if (excel != null)
                 {
                     excel.CloseDocument();
                     excel.Dispose();
                 }
+                throw;
             }
         }
 

@@ -240,11 +240,12 @@ namespace ArmSADIS.ModuleUser.Reports
                     #region Block where headers dataTable
                     // A header row is written only when the value differs from the one in the
                     // previous row. An empty first value therefore matches the empty start value
-                    // and gets no header. A new type does not reset kzp or element, so a section
-                    // name that carries on unchanged under a new type gets no header of its own.
+                    // and gets no header. A new type resets kzp and element, and a new kzp resets
+                    // element, so each section gets its own headers.
                     if (typeObject != dataRowBody["N_TYPE_OBJECT"].ToString())
                     {
                         typeObject = dataRowBody["N_TYPE_OBJECT"].ToString();
+                        kzp = element = string.Empty;
 
                         excel.SetValueStr("A" + rowNum, dataRowBody["N_TYPE_OBJECT"].ToString(), true);
                         excel.SetMerge("A" + rowNum + ":J" + rowNum, true);
@@ -259,6 +260,7 @@ namespace ArmSADIS.ModuleUser.Reports
                     if (kzp != dataRowBody["KZP"].ToString())
                     {
                         kzp = dataRowBody["KZP"].ToString();
+                        element = string.Empty;
 
                         excel.SetValueStr("B" + rowNum, dataRowBody["KZP"].ToString(), true);
                         excel.SetMerge("B" + rowNum + ":J" + rowNum, true);
@@ -349,6 +351,7 @@ namespace ArmSADIS.ModuleUser.Reports
                     excel.CloseDocument();
                     excel.Dispose();
                 }
+                throw;
             }
         }
 
