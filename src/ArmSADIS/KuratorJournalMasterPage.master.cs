@@ -36,6 +36,7 @@ namespace ArmSADIS
             if (!SessionManager.IsConflict(Page, ArmAuthentification.Application.Kurator)) return;
             FormsAuthentication.SignOut();
             FormsAuthentication.RedirectToLoginPage();
+            Response.End();
         }
         #endregion
         #endregion

@@ -39,6 +39,7 @@ namespace ArmSADIS
             {
                 FormsAuthentication.SignOut();
                 FormsAuthentication.RedirectToLoginPage();
+                Response.End();
             }
             else
             {

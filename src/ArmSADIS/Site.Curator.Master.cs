@@ -51,9 +51,10 @@ namespace ArmSADIS
                 if (SessionManager.IsConflict(Page, ArmSADIS.Classes.ArmAuthentification.Application.Kurator))
                 {
                     // Sign-out clears the forms ticket before the redirect. RedirectToLoginPage
-                    // does not end the request by itself.
+                    // does not end the request by itself, so it is ended here.
                     System.Web.Security.FormsAuthentication.SignOut();
                     System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                    Response.End();
                 }
                 //Первый вызов страницы
                 else if (!IsPostBack)

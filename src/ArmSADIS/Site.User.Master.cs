@@ -87,6 +87,7 @@ namespace ArmSADIS
             {
                 FormsAuthentication.SignOut();
                 FormsAuthentication.RedirectToLoginPage();
+                Response.End();
             }
             else
             {

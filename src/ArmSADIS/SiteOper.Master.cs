@@ -42,6 +42,7 @@ namespace ArmSADIS
             {
                 FormsAuthentication.SignOut();
                 FormsAuthentication.RedirectToLoginPage();
+                Response.End();
             }
             else if (!IsPostBack)
             {
