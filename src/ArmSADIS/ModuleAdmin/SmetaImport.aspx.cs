@@ -27,8 +27,8 @@ namespace ArmSADIS.ModuleAdmin
                             " - " + activeSmeta.First().C_MONTH_END + "." + activeSmeta.First().C_YEAR_END + ")";
                     }
                 }
-                Label_ActiveEntities.Text = rootWebConfig1.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString;
-                Label_ActiveConnection.Text = rootWebConfig1.ConnectionStrings.ConnectionStrings["SmetaActiveConnectionString"].ConnectionString;
+                Label_ActiveEntities.Text = SmetaManagement.MaskPassword(rootWebConfig1.ConnectionStrings.ConnectionStrings["ArmActiveEntities"].ConnectionString);
+                Label_ActiveConnection.Text = SmetaManagement.MaskPassword(rootWebConfig1.ConnectionStrings.ConnectionStrings["SmetaActiveConnectionString"].ConnectionString);
                 
             }
         }

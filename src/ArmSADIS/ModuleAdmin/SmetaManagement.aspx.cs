@@ -183,7 +183,7 @@ namespace ArmSADIS.ModuleAdmin
             configuration.ConnectionStrings.ConnectionStrings[param].ConnectionString = connectionString;
         }
 
-        private static string MaskPassword(string connectionString)
+        internal static string MaskPassword(string connectionString)
         {
             if (connectionString == null) return null;
             return Regex.Replace(connectionString, @"\b(password|pwd)\s*=\s*[^;""]*", "$1=*****", RegexOptions.IgnoreCase);
