@@ -18,6 +18,7 @@ namespace ArmSADIS.ModuleOper
 
         protected void gridPremiumGroup_DetailRowExpandedChanged(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             Session["PremiumGroupId"]= (sender as ASPxGridView).GetRowValues(e.VisibleIndex, "C_PREMIUM_GROUP");
         }
     }

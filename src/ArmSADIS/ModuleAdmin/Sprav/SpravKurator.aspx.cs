@@ -76,6 +76,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
 
         protected void GridUserDetailRowExpandedChanged(object sender, ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             // Stores the expanded account's key value so later handlers know which user to link
             // objects to.
             Session[TempVariableUserIndex] = Convert.ToInt32(((ASPxGridView)sender).GetRowValues(e.VisibleIndex, ((ASPxGridView)sender).KeyFieldName));

@@ -96,6 +96,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
         // Edit (Expanded)
         protected void GridAccountExpandedChanged(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             Session[TempVariableUserIndex] = Convert.ToInt32(((ASPxGridView)sender).GetRowValues(e.VisibleIndex, FieldNameUserIndex));
             Session[TempVariableVisibleIndex] = e.VisibleIndex;
         }

@@ -37,6 +37,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
 
     protected void gridGenContract_DetailRowExpandedChanged(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewDetailRowEventArgs e)
     {
+      if (!e.Expanded) return;
       var g = (sender as DevExpress.Web.ASPxGridView.ASPxGridView);
       // The key of the expanded general-contract row is kept in session so later button handlers
       // can find this detail row again.
@@ -49,6 +50,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
 
     protected void gridPodr_DetailRowExpandedChanged(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewDetailRowEventArgs e)
     {
+      if (!e.Expanded) return;
       var g = (sender as DevExpress.Web.ASPxGridView.ASPxGridView);
       // Same pattern one level down: the expanded subcontractor row is remembered for the object
       // buttons inside its detail template.

@@ -48,6 +48,7 @@ namespace ArmWeb.ModuleOper.PodrContr
         /// </summary>
         protected void gridBlockObjects_DetailRowExpandedChanged(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             Session["ContractID"]=
                 (sender as DevExpress.Web.ASPxGridView.ASPxGridView).GetRowValues(
                 e.VisibleIndex, "C_CONTRACT");

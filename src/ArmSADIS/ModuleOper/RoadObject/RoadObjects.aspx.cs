@@ -65,6 +65,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
         /// </summary>
         protected void gridRoadObject_DetailRowExpandedChanged(object sender, ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             // The expanded object's key and its visible index are kept in session so later button
             // clicks on another postback can find the same detail row.
             Session["SessionObjectID"] = (sender as ASPxGridView).GetRowValues(e.VisibleIndex, "C_OBJECT");
@@ -76,6 +77,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
         /// </summary>
         protected void gridViewElemObject_DetailRowExpandedChanged(object sender, ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             // The element key and index are stored only when an element row is expanded, so the
             // "object by element" handlers read whatever element was expanded last.
             Session["SessionElementID"] = (sender as ASPxGridView).GetRowValues(e.VisibleIndex, "C_ELEMENT");

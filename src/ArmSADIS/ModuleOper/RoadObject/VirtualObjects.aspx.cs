@@ -94,6 +94,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
 
         protected void gridVirtualObject_DetailRowExpandedChanged(object sender, ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             // The row key and its visible index are saved together so the add and delete handlers
             // can find this detail row on later postbacks.
             Session["EXPANDED_VIRTUAL_OBJECT_ID"] = (sender as ASPxGridView).GetRowValues(e.VisibleIndex, "C_VIRTUAL_OBJECT");
@@ -102,6 +103,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
 
         protected void gridVirtualWorks_DetailRowExpandedChanged(object sender, ASPxGridViewDetailRowEventArgs e)
         {
+            if (!e.Expanded) return;
             Session["EXPANDED_VIRTUAL_OBJECT_WORK_ID"] = (sender as ASPxGridView).GetRowValues(e.VisibleIndex, "C_VIRTUAL_OBJECT_WORK");
             Session["EXPANDED_VIRTUAL_OBJECT_WORK_ID_VisibleIndex"] = e.VisibleIndex;
         }
