@@ -42,13 +42,14 @@ namespace ArmSADIS.ModuleKurator
                     if (context.D_MONTH.Count(x => x.YEAR == DateTime.Now.Year) > 0)
                     {
                         // Days 1 to 20 use the current month, from day 21 the next month; after
-                        // the 21st of December this reads January of the following year.
+                        // the 21st of December this reads January of the following year, or 0 if that
+                        // month row is missing.
                         if (DateTime.Now.Day >= 1 && DateTime.Now.Day <= 20)
                             totalActsOfKey = context.D_MONTH.Single(x => x.YEAR == DateTime.Now.Year && x.MONTH_NUM == DateTime.Now.Month).C_MONTH;
                         else if (DateTime.Now.Day >= 21 && DateTime.Now.Month != 12)
                             totalActsOfKey = context.D_MONTH.Single(x => x.YEAR == DateTime.Now.Year && x.MONTH_NUM == DateTime.Now.Month + 1).C_MONTH;
                         else if (DateTime.Now.Day >= 21 && DateTime.Now.Month == 12)
-                            totalActsOfKey = context.D_MONTH.Single(x => x.YEAR == DateTime.Now.Year + 1 && x.MONTH_NUM == 1).C_MONTH;
+                            totalActsOfKey = context.D_MONTH.Where(x => x.YEAR == DateTime.Now.Year + 1 && x.MONTH_NUM == 1).Select(x => x.C_MONTH).SingleOrDefault();
                         // Max runs over every D_MONTH row, not just the current year, and becomes
                         // the per-contract total of expected acts.
                         totalActsSanction = context.D_MONTH.Max(x => x.C_MONTH);
