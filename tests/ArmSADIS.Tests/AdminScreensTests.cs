@@ -201,6 +201,7 @@ namespace ArmSADIS.Tests
             Assert.Matches("Label_ActiveSmetaName\">" + Regex.Escape(smeta) + " \\(", browser.Html);
             Assert.Contains("Initial Catalog=ArmActive", browser.Html);
             Assert.Contains("res://*/ArmModel.csdl", browser.Html);
+            Assert.DoesNotContain("ArmSadis1", browser.Html);
         }
 
         [Fact]
@@ -391,6 +392,7 @@ namespace ArmSADIS.Tests
                 {
                     chromium.Login(SuperAdmin, SuperPassword);
                     chromium.Go("ModuleAdmin/SmetaManagement.aspx");
+                    Assert.DoesNotContain("ArmSadis1", chromium.Driver.PageSource); // the connection strings are shown without the password
                     Assert.Equal(new[] { "\u2610", "\u2610" }, SmetaRow(chromium, smeta).FindElements(By.TagName("td")).Skip(10).Take(2).Select(td => td.Text)); // Активная, Рабочая
                     chromium.Click(SmetaRow(chromium, smeta).FindElement(By.LinkText("Изменить")));
                     chromium.Click(chromium.Find("div[id$=gridSmeta]").FindElement(By.LinkText("Сохранить")));

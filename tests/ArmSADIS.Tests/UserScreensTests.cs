@@ -466,10 +466,11 @@ namespace ArmSADIS.Tests
             var c = Seeded.Value;
             string root = Path.Combine(SiteFixture.Root, "src", "ArmSADIS", "UploadFiles");
             string road = c.RoadCode + "  -  Дорога " + c.Tag + " ([1km 200m] - [5km 300m]) [I]", other = "1  -  Чужая " + c.Tag + " ([0km 0m] - [1km 0m]) [I]";
-            string file = "image ([1km 200m] - [2km 0m]).jpg";
+            string file = "image ([1km 200m] - [2km 0m]).jpg", near = "image ([1km 20m] - [2km 5m]).jpg";
             Directory.CreateDirectory(Path.Combine(root, road, "2025"));
             Directory.CreateDirectory(Path.Combine(root, other, "2025"));
             File.WriteAllText(Path.Combine(root, road, "2025", file), "снимок " + c.Tag);
+            File.WriteAllText(Path.Combine(root, road, "2025", near), "снимок " + c.Tag);
             File.WriteAllText(Path.Combine(root, other, "2025", file), "чужой снимок");
             try
             {
@@ -478,6 +479,8 @@ namespace ArmSADIS.Tests
                 Assert.Contains("Дорога " + c.Tag, b.Html);
                 Assert.DoesNotContain("Чужая " + c.Tag, b.Html);
                 Assert.Contains(">1,2<", b.Html);
+                Assert.Contains(">1,02<", b.Html); // 20 m and 5 m count as metres, not as .2 and .5 km
+                Assert.Contains(">2,005<", b.Html);
 
                 int row = Regex.Matches(b.Html.Substring(0, b.Html.IndexOf("Дорога " + c.Tag)), "cbDownload.PerformCallback").Count - 1;
                 string url = CallbackRedirect(b, "ASPxCallback1", row.ToString());
@@ -750,6 +753,9 @@ namespace ArmSADIS.Tests
             string element = Unique("0 Элемент "), group = Unique("Группа ");
             int elementId = Convert.ToInt32(Active("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, (SELECT MIN(C_UNIT) FROM S_UNIT), (SELECT MIN(C_TYPE_ELEMENT) FROM S_TYPE_ELEMENT)); SELECT CAST(SCOPE_IDENTITY() AS int)", element));
             int groupId = Convert.ToInt32(Active("INSERT INTO S_WORK_GROUP (N_WORK_GROUP, KIND) VALUES (@p0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", group));
+            // another element has the same work group, linked before this one
+            int otherId = Convert.ToInt32(Active("INSERT INTO S_ELEMENT (N_ELEMENT, C_TYPE_OBJECT, C_UNIT, C_TYPE_ELEMENT) VALUES (@p0, 1, (SELECT MIN(C_UNIT) FROM S_UNIT), (SELECT MIN(C_TYPE_ELEMENT) FROM S_TYPE_ELEMENT)); SELECT CAST(SCOPE_IDENTITY() AS int)", Unique("Элемент ")));
+            Active("INSERT INTO D_WORK_ELEMENT (C_ELEMENT, C_WORK_GROUP) VALUES (@p0, @p1)", otherId, groupId);
             var b = Contractor();
             b.Get("ModuleUser/Sprav/SpravElements.aspx");
             Grid(b, "gridElementGroup", "DETAIL|" + Row(b, element));
@@ -759,7 +765,9 @@ namespace ArmSADIS.Tests
 
             Button(b, "Button_DelWork", F(Target(b, "gridWorksGroup") + "$FR", "0"));
             Assert.Equal(0, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_WORK_ELEMENT WHERE C_ELEMENT = @p0", elementId)));
-            Active("DELETE FROM S_ELEMENT WHERE C_ELEMENT = @p0", elementId);
+            Assert.Equal(1, Convert.ToInt32(Active("SELECT COUNT(*) FROM D_WORK_ELEMENT WHERE C_ELEMENT = @p0", otherId)));
+            Active("DELETE FROM D_WORK_ELEMENT WHERE C_ELEMENT = @p0", otherId);
+            Active("DELETE FROM S_ELEMENT WHERE C_ELEMENT IN (@p0, @p1)", elementId, otherId);
             Active("DELETE FROM S_WORK_GROUP WHERE C_WORK_GROUP = @p0", groupId);
         }
 
