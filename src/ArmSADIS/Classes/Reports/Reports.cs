@@ -10,8 +10,8 @@ namespace ArmSADIS.Classes.Reports
 	/// </summary>
     public static class Reports
     {
-        public static string Extention_xslx = "xlsx";
-        public static string Extention_Default = Extention_xslx;
+        public static string Extention_xlsx = "xlsx";
+        public static string Extention_Default = Extention_xlsx;
         public static string CreateReportFile( HttpServerUtility server, string reportFilesDir, string sourceFileName, string reportName, out string destFileName )
         {
             destFileName = "";

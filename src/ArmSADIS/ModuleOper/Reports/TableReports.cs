@@ -11,7 +11,7 @@ namespace ArmSADIS.ModuleOper.Reports
 	public partial class TableReports
 	{
 		#region Общие константы для всех типов отчетов
-		public const string ExtentionXslx = "xlsx";
+		public const string ExtentionXlsx = "xlsx";
 		/// <summary>
 		/// Border style applied to every filled table range through SetExcelSettings.
 		/// </summary>

@@ -28,7 +28,7 @@ namespace ArmWeb.ModuleOper.Sprav
 {
     public partial class SpravWorks : System.Web.UI.Page
     {
-        private const String extention_xslx = "xlsx";
+        private const String extention_xlsx = "xlsx";
 
         private WorkResourceCosts CurrentWorkResourceCosts()
         {

@@ -7,7 +7,7 @@ namespace ArmWeb.ModuleUser.Sprav
 {
     public partial class SpravResMachinist : System.Web.UI.Page
     {
-        private const string extention_xslx = "xlsx";
+        private const string extention_xlsx = "xlsx";
 
         protected void Page_Init(object sender, EventArgs e)
         {

@@ -12,7 +12,7 @@ namespace ArmWeb.ModuleUser.Sprav
         /// <summary>
         /// Not used by the members in this file.
         /// </summary>
-        private const string extention_xslx = "xlsx";
+        private const string extention_xlsx = "xlsx";
 
         protected void Page_Init(object sender, EventArgs e)
         {
