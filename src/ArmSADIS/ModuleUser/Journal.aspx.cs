@@ -790,9 +790,9 @@ namespace ArmSADIS.ModuleUser
                                             
                                             int? aisGroupId = null;
                                             var cbAisType = gridView.FindEditFormTemplateControl("cbWork") as ASPxComboBox;
-                                            object ttt = cbAisType.SelectedItem.GetValue("AIS_WORK_GROUP");
-                                            if (!(ttt is DBNull))
-                                                aisGroupId = Convert.ToInt32(ttt);
+                                            object aisWorkGroup = cbAisType.SelectedItem.GetValue("AIS_WORK_GROUP");
+                                            if (!(aisWorkGroup is DBNull))
+                                                aisGroupId = Convert.ToInt32(aisWorkGroup);
 
                                             string validMessage;
                                             try
@@ -861,14 +861,14 @@ namespace ArmSADIS.ModuleUser
 
         protected void checkboxSelect_CheckedChanged(object sender, EventArgs e)
         {
-            var hyperLink = sender as ASPxCheckBox;
-            var vig = hyperLink.NamingContainer as GridViewDataItemTemplateContainer;
-            DataRow row = JournalFilters1.DataTable.Rows.Find(vig.KeyValue);
+            var checkBox = sender as ASPxCheckBox;
+            var container = checkBox.NamingContainer as GridViewDataItemTemplateContainer;
+            DataRow row = JournalFilters1.DataTable.Rows.Find(container.KeyValue);
 
             int journalId = Convert.ToInt32(row["C_JOURNAL"]);
 
             List<int> ids = SelectedRowsList;
-            if (hyperLink.Checked && !ids.Contains(journalId))
+            if (checkBox.Checked && !ids.Contains(journalId))
                 ids.Add(journalId);
             else ids.Remove(journalId);
             SelectedRowsList = ids;
@@ -1124,10 +1124,10 @@ namespace ArmSADIS.ModuleUser
                 if (gridView.IsNewRowEditing)
                 {
                     var tb = gridView.FindEditFormTemplateControl("tbValue") as ASPxTextBox;
-                    string body = cb.SelectedItem != null
+                    string fotValue = cb.SelectedItem != null
                         ? cb.SelectedItem.GetValue("FOT_VALUE_NOW").ToString()
                         : null;
-                    tb.Value = body;
+                    tb.Value = fotValue;
                     var lb = gridView.FindEditFormTemplateControl("tbValueUnitName") as ASPxLabel;
                     cb = gridView.FindEditFormTemplateControl("cbWork") as ASPxComboBox;
                     lb.Text = cb.SelectedItem != null
@@ -1140,10 +1140,10 @@ namespace ArmSADIS.ModuleUser
             {
                 Session["WorkId"] = cb.Value != null ? Convert.ToInt32(cb.Value) : -1;
                 var tb = gridView.FindEditFormTemplateControl("tbValue") as ASPxTextBox;
-                string body = cb.SelectedItem != null
+                string fotValue = cb.SelectedItem != null
                     ? cb.SelectedItem.GetValue("FOT_VALUE_NOW").ToString()
                     : null;
-                tb.Value = body;
+                tb.Value = fotValue;
                 var lb = gridView.FindEditFormTemplateControl("tbValueUnitName") as ASPxLabel;
                 cb = gridView.FindEditFormTemplateControl("cbWork") as ASPxComboBox;
                 lb.Text = cb.SelectedItem != null
@@ -1210,20 +1210,20 @@ namespace ArmSADIS.ModuleUser
                 return;
 
             //Объект
-            var cearch = gridView.FindEditFormTemplateControl("cbObject") as ASPxComboBox;
-            cearch.Enabled = Convert.ToInt32(Session["RoadId"]) > 0;
+            var comboBox = gridView.FindEditFormTemplateControl("cbObject") as ASPxComboBox;
+            comboBox.Enabled = Convert.ToInt32(Session["RoadId"]) > 0;
 
             //Сооружение
             var element = gridView.FindEditFormTemplateControl("cbElement") as ASPxComboBox;
             element.Enabled = Convert.ToInt32(Session["ObjectId"]) > 0;
 
             //Месторасположение
-            cearch = gridView.FindEditFormTemplateControl("cbObjectElement") as ASPxComboBox;
-            cearch.Enabled = Convert.ToInt32(Session["ElementId"]) > 0;
+            comboBox = gridView.FindEditFormTemplateControl("cbObjectElement") as ASPxComboBox;
+            comboBox.Enabled = Convert.ToInt32(Session["ElementId"]) > 0;
 
             //Работа
-            cearch = gridView.FindEditFormTemplateControl("cbWork") as ASPxComboBox;
-            cearch.Enabled = Convert.ToInt32(Session["ObjectElementId"]) > 0;
+            comboBox = gridView.FindEditFormTemplateControl("cbWork") as ASPxComboBox;
+            comboBox.Enabled = Convert.ToInt32(Session["ObjectElementId"]) > 0;
 
             bool workVisible = Convert.ToInt32(Session["ObjectElementId"]) > 0;
             //Адрес с
@@ -1359,13 +1359,13 @@ namespace ArmSADIS.ModuleUser
         private void SetActValues(ASPxGridView grid, System.Collections.Specialized.OrderedDictionary newValues)
         {
             //Наименование
-            var aett = grid.FindEditFormTemplateControl("tbActName") as ASPxTextBox;
-            newValues["N_ACT"] = aett.Text;
+            var actNameBox = grid.FindEditFormTemplateControl("tbActName") as ASPxTextBox;
+            newValues["N_ACT"] = actNameBox.Text;
 
             //Месяц
             var cb = grid.FindEditFormTemplateControl("cbActMonth") as ASPxComboBox;
-            var dtdga = Session["ActEditMonthDataTable"] as DataTable;
-            foreach (DataRow dr in dtdga.Rows)
+            var actMonths = Session["ActEditMonthDataTable"] as DataTable;
+            foreach (DataRow dr in actMonths.Rows)
             {
                 if (Convert.ToString(dr["NAME"]) == Convert.ToString(cb.Text))
                 {
@@ -1420,8 +1420,8 @@ namespace ArmSADIS.ModuleUser
         protected void gridActs_RowValidating(object sender, DevExpress.Web.Data.ASPxDataValidationEventArgs e)
         {
             //Наименование акта
-            var aett = gridActs.FindEditFormTemplateControl("tbActName") as ASPxTextBox;
-            if (aett.Text == string.Empty)
+            var actNameBox = gridActs.FindEditFormTemplateControl("tbActName") as ASPxTextBox;
+            if (actNameBox.Text == string.Empty)
             {
                 e.RowError = "Необходимо ввести наименование!";
                 return;
@@ -1474,13 +1474,13 @@ namespace ArmSADIS.ModuleUser
             DatabindGrid();
             Check_Controls();
 
-            var otValue = sender as ASPxComboBox;
+            var contractBox = sender as ASPxComboBox;
             SessionManager.SelectedContractInfo = new SessionManager.SelectedContractInfoModel()
             {
-                ContractorName = (string)otValue.SelectedItem.GetValue("N_CONTRACTOR"),
-                BlockName = (string)otValue.SelectedItem.GetValue("N_BLOCK"),
-                GenContractName = (string)otValue.SelectedItem.GetValue("NUMBER"),
-                GeneralContractorName = (string)otValue.SelectedItem.GetValue("N_GENERAL_CONTRACTOR")
+                ContractorName = (string)contractBox.SelectedItem.GetValue("N_CONTRACTOR"),
+                BlockName = (string)contractBox.SelectedItem.GetValue("N_BLOCK"),
+                GenContractName = (string)contractBox.SelectedItem.GetValue("NUMBER"),
+                GeneralContractorName = (string)contractBox.SelectedItem.GetValue("N_GENERAL_CONTRACTOR")
             };
         }
 
