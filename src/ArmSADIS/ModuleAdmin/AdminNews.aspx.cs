@@ -111,8 +111,8 @@ namespace ArmSADIS.ModuleAdmin
             {
                 foreach (ListEditItem item in lb.SelectedItems)
                 {
-                    var unit_id = Convert.ToInt32(item.Value);
-                    QueryesSql.AddNewsLink(newsIndex, unit_id);
+                    var applicationId = Convert.ToInt32(item.Value);
+                    QueryesSql.AddNewsLink(newsIndex, applicationId);
                 }
             }
         }
@@ -191,8 +191,8 @@ namespace ArmSADIS.ModuleAdmin
             {
                 foreach (ListEditItem item in lb.SelectedItems)
                 {
-                    var unit_id = Convert.ToInt32(item.Value);
-                    QueryesSql.AddNewsLink(newsIndex, unit_id);
+                    var applicationId = Convert.ToInt32(item.Value);
+                    QueryesSql.AddNewsLink(newsIndex, applicationId);
                 }
             }
         }

@@ -711,7 +711,7 @@ namespace ArmSADIS.ModuleAdmin
             {
                 result = grid.GetRowValues(grid.FocusedRowIndex, fieldName);
             }
-            catch (Exception exс)
+            catch (Exception)
             {
                 result = null;
             }

@@ -175,9 +175,9 @@ namespace ArmSADIS.ModuleKurator
             DevExpress.Web.ASPxEditors.ASPxComboBox ObjectElement = (DevExpress.Web.ASPxEditors.ASPxComboBox)SelectSanctionData.FindControl("ComboBox_SelectObjectElement");
             if (ObjectElement.SelectedItem != null)
                 Session["Kurator-SelectObjectElement"] = Convert.ToInt32(ObjectElement.Value);
-            DevExpress.Web.ASPxEditors.ASPxTextBox RandomlPlace = (DevExpress.Web.ASPxEditors.ASPxTextBox)SelectSanctionData.FindControl("TextBox_SelectLocation");
-            if (RandomlPlace.Text.Trim() != string.Empty)
-                Session["Kurator-SelectSanctionComments"] = Convert.ToString(RandomlPlace.Text);
+            DevExpress.Web.ASPxEditors.ASPxTextBox locationBox = (DevExpress.Web.ASPxEditors.ASPxTextBox)SelectSanctionData.FindControl("TextBox_SelectLocation");
+            if (locationBox.Text.Trim() != string.Empty)
+                Session["Kurator-SelectSanctionComments"] = Convert.ToString(locationBox.Text);
 
             // Each failed check overwrites RowError, so only the last failing message reaches the
             // user.

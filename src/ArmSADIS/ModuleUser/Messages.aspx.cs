@@ -420,16 +420,16 @@ namespace ArmSADIS.ModuleUser
             ASPxGridView gv = getActiveGrid();
             if (gv != null)
             {
-                object o2 = getValueEx("MARK_ARCHIVE");
-                if (o2 != null)
-                    btnMoveToArchive.Text = (Convert.ToInt32(o2) == 1) ?
+                object markArchive = getValueEx("MARK_ARCHIVE");
+                if (markArchive != null)
+                    btnMoveToArchive.Text = (Convert.ToInt32(markArchive) == 1) ?
                         BtnTextPullOffArchive : BtnTextMakeArchive;
                 else
                     btnMoveToArchive.Text = BtnTextMakeArchive;
 
-                object o3 = getValueEx("MARK_FAVORITE");
-                if (o3 != null)
-                    btnMoveToFavorite.Text = (Convert.ToInt32(o3) == 1) ?
+                object markFavorite = getValueEx("MARK_FAVORITE");
+                if (markFavorite != null)
+                    btnMoveToFavorite.Text = (Convert.ToInt32(markFavorite) == 1) ?
                         BtnTextPullOffFavorite : BtnTextMakeFavorite;
                 else
                     btnMoveToFavorite.Text = BtnTextMakeFavorite;

@@ -237,13 +237,13 @@ namespace ArmSADIS.UserControls
         /// </summary>
         protected void dePeriodStartOnDateChanged(object sender, EventArgs e)
         {
-            var dateEnd = sender as DevExpress.Web.ASPxEditors.ASPxDateEdit;
-            if (dePeriodEnd.Date < dateEnd.Date)
-                dePeriodEnd.Date = dateEnd.Date.AddDays(1).AddSeconds(-1);
-            Date = dateEnd.Date;
+            var dateStart = sender as DevExpress.Web.ASPxEditors.ASPxDateEdit;
+            if (dePeriodEnd.Date < dateStart.Date)
+                dePeriodEnd.Date = dateStart.Date.AddDays(1).AddSeconds(-1);
+            Date = dateStart.Date;
             var table = new DataTable();
             var contractId = Convert.ToInt32(SessionManager.UserContractID);
-            var startDate = dateEnd.Date;
+            var startDate = dateStart.Date;
             var endDate = dePeriodEnd.Date;
             Date = startDate.Date;
             curDate.Text = startDate.ToShortDateString();

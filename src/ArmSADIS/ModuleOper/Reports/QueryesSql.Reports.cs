@@ -45,8 +45,8 @@ namespace ArmSADIS.ModuleOper.Reports
                     {
                         // Only the first settings row is read; its PRICE_LEVEL goes into the "in
                         // prices" caption.
-                        DataModels.TABLES_SETTINGS arun = arm.TABLES_SETTINGS.Select(c => c).FirstOrDefault();
-                        exl.SetValueStr("D4", "В ценах - " + arun.PRICE_LEVEL, true);
+                        DataModels.TABLES_SETTINGS settings = arm.TABLES_SETTINGS.Select(c => c).FirstOrDefault();
+                        exl.SetValueStr("D4", "В ценах - " + settings.PRICE_LEVEL, true);
                     }
                     // Data starts at spreadsheet row 6, below the caption rows A3 and D4 filled
                     // above.
