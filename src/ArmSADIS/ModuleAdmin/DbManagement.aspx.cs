@@ -45,7 +45,7 @@ namespace ArmSADIS.ModuleAdmin {
         }
 
         protected void ConnectOnClick(object sender, EventArgs e) {
-            var _ServerPath = Convert.ToString(cbServerList.Text);
+            var _ServerPath = cbServerList.Text;
 
             if (_ServerPath != string.Empty) {
                 var _Builder = new SqlConnectionStringBuilder { DataSource = _ServerPath, PersistSecurityInfo = true };

@@ -280,7 +280,7 @@ namespace ArmSADIS.ModuleAdmin
         protected void ASPxButton3_Click(object sender, EventArgs e)
         {                 
             //--БЕРЕМ ВЫБРАННОЕ ЗНАЧЕНИЕ
-            string selectedItem = Convert.ToString(cbDatabases.Text);
+            string selectedItem = cbDatabases.Text;
             
             //--ЕСЛИ ДОБАВЛЯЕМ НОВУЮ
             if (selectedItem != string.Empty)
@@ -308,7 +308,7 @@ namespace ArmSADIS.ModuleAdmin
         protected void ASPxButton1_Click(object sender, EventArgs e)
         {            
             //--БЕРЕМ ВЫБРАННОЕ ЗНАЧЕНИЕ
-            string selectedItem = Convert.ToString(cbServerList.Text);
+            string selectedItem = cbServerList.Text;
 
             //--ЕСЛИ ДОБАВЛЯЕМ НОВУЮ
             if (selectedItem != string.Empty)

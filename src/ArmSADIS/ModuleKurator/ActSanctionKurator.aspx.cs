@@ -177,7 +177,7 @@ namespace ArmSADIS.ModuleKurator
                 Session["Kurator-SelectObjectElement"] = Convert.ToInt32(ObjectElement.Value);
             DevExpress.Web.ASPxEditors.ASPxTextBox locationBox = (DevExpress.Web.ASPxEditors.ASPxTextBox)SelectSanctionData.FindControl("TextBox_SelectLocation");
             if (locationBox.Text.Trim() != string.Empty)
-                Session["Kurator-SelectSanctionComments"] = Convert.ToString(locationBox.Text);
+                Session["Kurator-SelectSanctionComments"] = locationBox.Text;
 
             // Each failed check overwrites RowError, so only the last failing message reaches the
             // user.

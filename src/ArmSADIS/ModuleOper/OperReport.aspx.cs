@@ -542,13 +542,13 @@ namespace ArmSADIS.ModuleOper
             if (ComboBox_GenContractor6.SelectedItem != null)
             {
                 genContractorId = Convert.ToInt32(ComboBox_GenContractor6.Value);
-                genContractorName = Convert.ToString(ComboBox_GenContractor6.Text);
+                genContractorName = ComboBox_GenContractor6.Text;
             }
 
             if (ComboBox_Contractor6.SelectedItem != null)
             {
                 contractorId = Convert.ToInt32(ComboBox_Contractor6.SelectedItem.Value);
-                contractorName = Convert.ToString(ComboBox_Contractor6.Text);
+                contractorName = ComboBox_Contractor6.Text;
             }
 
             #region Фиксирование действий в журнале

@@ -231,8 +231,8 @@ namespace ArmSADIS.ModuleUser
         {
             Session["AisResultStatus"] = null;
             Session["AisResultList"] = null;
-            var userName = (string)ConfigurationManager.AppSettings["AisUserName"].ToString();
-            var userPassword = (string)ConfigurationManager.AppSettings["AisUserPassword"].ToString();
+            var userName = ConfigurationManager.AppSettings["AisUserName"].ToString();
+            var userPassword = ConfigurationManager.AppSettings["AisUserPassword"].ToString();
             var objectAreaCodes = gvObjects.GetSelectedFieldValues(new string[] { "CODE" });
             // The step-1 selection is kept in session because gvObjects has no selection on later
             // tabs. A fresh selection replaces it, and an empty one falls back to it.
@@ -589,8 +589,8 @@ namespace ArmSADIS.ModuleUser
             }
             using (var svc = new SAVE_DATA_JOURNAL_WORKService { Url = ConfigurationManager.AppSettings["AisServiceUrl"] })
             {
-                var userName = (string)ConfigurationManager.AppSettings["AisUserName"].ToString();
-                var userPassword = (string)ConfigurationManager.AppSettings["AisUserPassword"].ToString();
+                var userName = ConfigurationManager.AppSettings["AisUserName"].ToString();
+                var userPassword = ConfigurationManager.AppSettings["AisUserPassword"].ToString();
                 svc.Credentials = new System.Net.NetworkCredential(userName, userPassword);
 
                 var userWorkData = new DATA_JOURNAL_OF_WORKType()

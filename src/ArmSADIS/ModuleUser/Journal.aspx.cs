@@ -1367,7 +1367,7 @@ namespace ArmSADIS.ModuleUser
             var actMonths = Session["ActEditMonthDataTable"] as DataTable;
             foreach (DataRow dr in actMonths.Rows)
             {
-                if (Convert.ToString(dr["NAME"]) == Convert.ToString(cb.Text))
+                if (Convert.ToString(dr["NAME"]) == cb.Text)
                 {
                     newValues["C_MONTH"] = dr["C_MONTH"];
                     break;

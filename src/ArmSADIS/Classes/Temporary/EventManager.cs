@@ -59,10 +59,7 @@ namespace ArmSADIS.Classes.Temporary
             // Needs a live HttpContext. Called outside a request, Current is null and this line
             // throws before anything is logged.
             var query = System.Web.HttpContext.Current.Request.Url.AbsoluteUri;
-            QueryesSql.PushLogEvent(
-                    Convert.ToInt32(tableIndex),
-                    Convert.ToInt32(userIndex),
-                    Convert.ToInt32(appIndex), typeIndex, query, message);
+            QueryesSql.PushLogEvent(tableIndex, userIndex, appIndex, typeIndex, query, message);
         }
 
         /// <summary>
@@ -92,7 +89,7 @@ namespace ArmSADIS.Classes.Temporary
             // anonymous session logs user -1 and application -1.
             object userIndex = page.Session["CurrentUserIndex"] ?? -1;
             object appIndex = page.Session["ApplicationId"] ?? -1;
-            pushEvent(Convert.ToInt32(tableIndex), Convert.ToInt32(userIndex), Convert.ToInt32(appIndex), typeIndex, message);
+            pushEvent(tableIndex, Convert.ToInt32(userIndex), Convert.ToInt32(appIndex), typeIndex, message);
         }
 
         /// <summary>
@@ -182,7 +179,7 @@ namespace ArmSADIS.Classes.Temporary
         {
             var userIndex = page.Session["CurrentUserIndex"] != null ? Convert.ToInt32(page.Session["CurrentUserIndex"]) : -1;
             var appIndex = page.Session["ApplicationId"] != null ? Convert.ToInt32(page.Session["ApplicationId"]) : -1;
-            var tableIndex = (int)SessionManager.GetGlobalTableIndex(page);
+            var tableIndex = SessionManager.GetGlobalTableIndex(page);
             // Only the allow codes decide whether a handler is attached. With allowInsert = -1, a
             // failed insert is not logged even if denyInsert is set. If deny is -1 while allow is
             // set, a failure is logged with type -1.

@@ -640,7 +640,7 @@ namespace ArmSADIS.ModuleKurator.Reports
             int contractorId = -1;
             int genContractId = -1;
             int calcYear = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             string cbxContractor = "(все подрядчики)";
             string cbxGenContract = "(все генконтракты)";
 
@@ -683,7 +683,7 @@ namespace ArmSADIS.ModuleKurator.Reports
             int contractorId = -1;
             int genContractId = -1;
             int calcYear = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             string cbxContractor = "(все подрядчики)";
             string cbxGenContract = "(все генконтракты)";
 
@@ -731,7 +731,7 @@ namespace ArmSADIS.ModuleKurator.Reports
             int contractorId = -1;
             int genContractId = -1;
             int calcYear = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             // The month's Value is the month code and its Text is the display name for the log.
             // With the month hidden, index 0 still supplies both.
             var calcMonth = -1;
@@ -788,7 +788,7 @@ namespace ArmSADIS.ModuleKurator.Reports
             int contractorId = -1;
             int genContractId = -1;
             int calcYear = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             var calcMonth = -1;
             int actId = -1;
             string cbxContractor = "(все подрядчики)";
@@ -860,7 +860,7 @@ namespace ArmSADIS.ModuleKurator.Reports
         {
             int calcYear = -1;
             var calcMonth = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             var genContractId = -1;
             var actSanctionId = -1;
             var cbxGeneralContractor = "(все генподрядчики)";
@@ -999,7 +999,7 @@ namespace ArmSADIS.ModuleKurator.Reports
         {
             int calcYear = -1;
             int calcMonth = -1;
-            int objectType = (int)Convert.ToInt32(RadioButton_TypeObject.Value);
+            int objectType = Convert.ToInt32(RadioButton_TypeObject.Value);
             int genContractId = -1;
             int contractorId = -1;
             string cbxGeneralContractor = "(все генподрядчики)";

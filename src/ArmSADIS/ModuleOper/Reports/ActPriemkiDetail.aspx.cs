@@ -99,7 +99,7 @@ namespace ArmSADIS.ModuleOper.Reports
         private void Check_Controls()
         {
             // The work grid is enabled only when a contract is selected.
-            bool enable = ComboBox_Contracts.SelectedIndex != -1 ? true : false;                        
+            bool enable = ComboBox_Contracts.SelectedIndex != -1;                        
             gridViewWork.Enabled = enable;            
         }                
 
@@ -107,8 +107,8 @@ namespace ArmSADIS.ModuleOper.Reports
         {
             // -3 shows the period (range) panel and -2 the single-month panel. Changing the act
             // selection always hides the current results.
-            RoundPanel_Period.Visible = Convert.ToInt32(ComboBox_Acts.SelectedItem.Value) == -3 ? true : false;
-            RoundPanel_Month.Visible = Convert.ToInt32(ComboBox_Acts.SelectedItem.Value) == -2 ? true : false;
+            RoundPanel_Period.Visible = Convert.ToInt32(ComboBox_Acts.SelectedItem.Value) == -3;
+            RoundPanel_Month.Visible = Convert.ToInt32(ComboBox_Acts.SelectedItem.Value) == -2;
 
             InvisibleGrids();
         }

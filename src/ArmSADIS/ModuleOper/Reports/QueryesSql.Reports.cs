@@ -45,7 +45,7 @@ namespace ArmSADIS.ModuleOper.Reports
                     {
                         // Only the first settings row is read; its PRICE_LEVEL goes into the "in
                         // prices" caption.
-                        DataModels.TABLES_SETTINGS settings = arm.TABLES_SETTINGS.Select(c => c).FirstOrDefault();
+                        DataModels.TABLES_SETTINGS settings = arm.TABLES_SETTINGS.FirstOrDefault();
                         exl.SetValueStr("D4", "В ценах - " + settings.PRICE_LEVEL, true);
                     }
                     // Data starts at spreadsheet row 6, below the caption rows A3 and D4 filled
