@@ -20,7 +20,7 @@ namespace ArmSADIS.ModuleAdmin
             {
                 // A fixed user index marks the super admin here, while the support messages page
                 // reads the session flag instead.
-                return SessionManager.CurrentUserInfo.UserIndex == -1987;
+                return SessionManager.CurrentUserInfo.UserIndex == SUPER_USER_KEY;
             }
         }
 

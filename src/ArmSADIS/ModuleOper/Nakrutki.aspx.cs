@@ -35,7 +35,7 @@ namespace ArmSADIS.ModuleOper
         protected void Page_Load(object sender, EventArgs e)
         {
             // Rebinds the entity data source on every request, including postbacks.
-            EventManager.wrapDataSource(Page, DSNakrutki, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, DSNakrutki);
         }
     }
 }

@@ -90,7 +90,7 @@ namespace ArmSADIS.Classes.Temporary
         {
             page.Session[CURRENT_USER_INFO] = value;
             page.Session[CURRENT_USER_INDEX] = value.UserIndex;
-            page.Session[USER_IS_SUPER_ADMIN] = ( value.UserIndex == -1987 ? 1 : (int?)null );
+            page.Session[USER_IS_SUPER_ADMIN] = ( value.UserIndex == ArmAuthentification.SUPER_USER_KEY ? 1 : (int?)null );
             page.Session[CURRENT_APP_INDEX] = value.RoleIndex;
         }
 

@@ -38,19 +38,6 @@ namespace ArmSADIS.Classes.Temporary
         ERROR_INSERT = 7
     }
 
-    /// <summary>
-    /// Коды действий для генподрядчиков в порядке аргументов wrapDataSource.
-    /// </summary>
-    public enum ParamsIndex
-    {
-        n_contractor = 2,
-        n_general_contractor = 3,
-        u_c_general_contractor = 4,
-        u_n_contractor = 5,
-        c_general_contractor = 6,
-        u_n_gen_contractor = 7
-    }
-
     public static class LogManager
     {
         public static void WriteException(System.Exception ex)

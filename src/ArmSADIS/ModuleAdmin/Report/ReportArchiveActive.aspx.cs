@@ -25,7 +25,7 @@ namespace ArmWeb.ModuleAdmin.Report
         protected void Page_Load(object sender, EventArgs e)
         {
             // Rewraps the data source on every request, postbacks included.
-            EventManager.wrapDataSource(Page, DSReportsDetail, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, DSReportsDetail);
         }
     }
 }

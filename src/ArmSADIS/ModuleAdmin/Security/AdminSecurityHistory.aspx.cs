@@ -58,7 +58,7 @@ namespace ArmSADIS.ModuleAdmin.Security
             if (e.Column.Name == "fieldUserName")
             {
                 if (e.Value == DBNull.Value) e.DisplayText = "(Не определено)";
-                else if ((int)e.Value == -1987) e.DisplayText = "Администраторы";
+                else if ((int)e.Value == ArmAuthentification.SUPER_USER_KEY) e.DisplayText = "Администраторы";
             }
         }
 

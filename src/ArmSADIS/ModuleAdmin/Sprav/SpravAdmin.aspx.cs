@@ -20,7 +20,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
                 if (!SessionManager.UserIsSuperAdmin(Page))
                     Response.Redirect("~/Account/NotFound.aspx");
 
-                SessionManager.SetGlobalTableIndex(Page, 10);
+                SessionManager.SetGlobalTableIndex(Page, (int)Titul.ArmSADIS.Core.DataTableId.GlobalSprUser);
                 WrapManager.wrapGridView(Page, GridAccount);
             }
 

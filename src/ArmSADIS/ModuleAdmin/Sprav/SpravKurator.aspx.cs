@@ -27,7 +27,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
         {
             if (!IsPostBack)
             {
-                SessionManager.SetGlobalTableIndex((System.Web.UI.Page) Page, 10);
+                SessionManager.SetGlobalTableIndex(Page, (int)Titul.ArmSADIS.Core.DataTableId.GlobalSprUser);
                 WrapManager.wrapGridView(Page, GridAccount);
             }
 

@@ -30,7 +30,7 @@ namespace ArmSADIS.ModuleAdmin.Sprav
         {
             if (!IsPostBack)
             {
-                SessionManager.SetGlobalTableIndex(Page, 10);
+                SessionManager.SetGlobalTableIndex(Page, (int)Titul.ArmSADIS.Core.DataTableId.GlobalSprUser);
 
                 WrapManager.wrapGridView(Page, GridAccount);
             }

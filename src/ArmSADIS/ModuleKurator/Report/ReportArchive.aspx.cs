@@ -27,7 +27,7 @@ namespace ArmWeb.ModuleKurator.Report
         protected void Page_Load(object sender, EventArgs e)
         {
             // Runs on every request so postbacks also use the wrapped data source.
-            EventManager.wrapDataSource(Page, DSReportsDetail, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, DSReportsDetail);
             PageSizer1.GridView = gridReportsDetail;
         }
     }

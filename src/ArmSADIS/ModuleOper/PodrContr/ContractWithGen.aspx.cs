@@ -25,7 +25,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
 
     protected void Page_Load(object sender, EventArgs e)
     {
-      EventManager.wrapDataSource(Page, DSGenContr, 4, 7, 3, 6, 2, 5);
+      EventManager.wrapDataSource(Page, DSGenContr);
 
       PageSizer1.GridView = gridGenContract;
     }

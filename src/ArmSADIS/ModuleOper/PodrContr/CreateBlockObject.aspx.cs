@@ -12,7 +12,7 @@ namespace ArmWeb.ModuleOper.PodrContr
         protected void Page_Load(object sender, EventArgs e)
         {
             // The numeric arguments are passed through unchanged to EventManager.wrapDataSource.
-            EventManager.wrapDataSource(Page, DSBlockObject, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, DSBlockObject);
             
             try
             {

@@ -27,7 +27,7 @@ namespace ArmWeb.ModuleOper.Report
         protected void Page_Load(object sender, EventArgs e)
         {
             // Called on every request so the data source is wrapped for postbacks as well.
-            EventManager.wrapDataSource(Page, DSReportsDetail, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, DSReportsDetail);
             PageSizer1.GridView = gridReportsDetail;
         }
     }

@@ -35,7 +35,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
         {
             // Runs on every load, postbacks included, so the data source is wrapped again each
             // time before the grid binds.
-            EventManager.wrapDataSource(this.Page, DSRoadObject, 4, 7, 3, 6, 2, 5); // костыль для фильтрации по полям в иерархии
+            EventManager.wrapDataSource(this.Page, DSRoadObject); // костыль для фильтрации по полям в иерархии
             PageSizer1.GridView = gridRoadObject;
         }
 
@@ -144,7 +144,7 @@ namespace ArmSADIS.ModuleOper.RoadObject
                     if (TextBox_End != null) d_object_element.ENDKM = Convert.ToDouble(TextBox_End.Value);
                     if (TextBox_Count != null) d_object_element.COUNT = Convert.ToInt32(TextBox_Count.Value);
                     if (TextBox_Length != null) d_object_element.LENGTH = Convert.ToDouble(TextBox_Length.Value);
-                    if (ComboBox_Location != null) d_object_element.LOCATION = Convert.ToString(ComboBox_Location.Text);
+                    if (ComboBox_Location != null) d_object_element.LOCATION = ComboBox_Location.Text;
 
                     ctx_armNew.AddToD_OBJECT_ELEMENT(d_object_element);
                     ctx_armNew.SaveChanges();

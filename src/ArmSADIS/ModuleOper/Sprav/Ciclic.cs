@@ -136,7 +136,7 @@ namespace ArmSADIS.ModuleOper.Sprav
 
             // Month ids are set after month values for each month, so both lookups must accept
             // numbers 1 to 12 or construction throws.
-            for (int i = 1; i <= 12; i++)
+            for (int i = 1; i <= Month.MonthCount; i++)
             {
                 SetMonthValue(i, CoefMonthDefault);  
                 SetMonthId(i, -1);
@@ -356,7 +356,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             {
                 double summa = 0;
 
-                for (int i = 1; i <= 12; i++)
+                for (int i = 1; i <= Month.MonthCount; i++)
                 {
                     summa += GetMonthValue(i);
                 }

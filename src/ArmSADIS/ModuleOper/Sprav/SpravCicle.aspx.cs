@@ -242,7 +242,7 @@ namespace ArmSADIS.ModuleOper.Sprav
                 bool exists;
                 System.Web.UI.Control spinEdit = null;
                 // The months are checked against the query results once for each of the 12 months.
-                for (int i = 1; i <= 12; ++i)
+                for (int i = 1; i <= Month.MonthCount; ++i)
                 {
                     exists = false;
                     foreach (D_MONTH obj in list) 
@@ -275,7 +275,7 @@ namespace ArmSADIS.ModuleOper.Sprav
             Label_Year.Visible = visible;
             SpinEdit_Year.Visible = visible;
             System.Web.UI.Control spinEdit = null;
-            for (int i = 1; i <= 12; ++i)
+            for (int i = 1; i <= Month.MonthCount; ++i)
             {
                 spinEdit = UpdatePanel.FindControl("SpinEdit_Month_" + i);
                 if (spinEdit != null) ((ASPxSpinEdit)spinEdit).Visible = visible;
@@ -317,7 +317,7 @@ namespace ArmSADIS.ModuleOper.Sprav
                 int monthId;
                 double monthValue;
                 int ciclicDetailId;
-                for (int i = 1; i <= 12; ++i)
+                for (int i = 1; i <= Month.MonthCount; ++i)
                 {
                     monthValue = ciclic.GetMonthValue(i);
                     monthId = ciclic.GetMonthId(i);
@@ -490,7 +490,7 @@ namespace ArmSADIS.ModuleOper.Sprav
 
             // Обновить данные для ввода
             System.Web.UI.Control spinEdit = null;
-            for (int i = 1; i <= 12; ++i)
+            for (int i = 1; i <= Month.MonthCount; ++i)
             {                                
                 // Месяца будут установлены видимыми только если была успешно загружена группа работ                
                 spinEdit = UpdatePanel.FindControl("SpinEdit_Month_" + i);
@@ -510,7 +510,7 @@ namespace ArmSADIS.ModuleOper.Sprav
 
             // Обновить данные для ввода
             System.Web.UI.Control spinEdit = null;
-            for (int i = 1; i <= 12; ++i)
+            for (int i = 1; i <= Month.MonthCount; ++i)
             {
                 // Месяца будут установлены видимыми только если была успешно загружена группа работ
                 spinEdit = UpdatePanel.FindControl("SpinEdit_Month_" + i);

@@ -23,7 +23,7 @@ namespace ArmWeb.ModuleOper.Sprav
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(this.Page, dsSeason, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, dsSeason);
         }
 
         protected void Button_ExportToXLS_Click(object sender, EventArgs e)

@@ -13,7 +13,7 @@ namespace ArmSADIS.ModuleOper.Sprav
         protected void Page_Load(object sender, EventArgs e)
         {
             // The numeric arguments are passed as they stand.
-            Classes.Temporary.EventManager.wrapDataSource(Page, SqlDSValueWork, 4, 7, 3, 6, 2, 5);
+            Classes.Temporary.EventManager.wrapDataSource(Page, SqlDSValueWork);
         }
         //***************************************************************************************************
         protected void Button_ExportToXLS_Click(object sender, EventArgs e)

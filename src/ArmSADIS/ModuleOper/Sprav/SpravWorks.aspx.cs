@@ -690,7 +690,7 @@ namespace ArmWeb.ModuleOper.Sprav
         protected void Page_Load(object sender, EventArgs e)
         {
             //поддержка виртуализации отображения данных
-            EventManager.wrapDataSource(this.Page, WorksDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, WorksDS);
 
             // динамические элементы вывода информации
             DialogManager.LoadDeleteHandler(this, this.phTallaza, gridWork);

@@ -24,7 +24,7 @@ namespace ArmWeb.ModuleUser.PodrContr
         {
             // Runs on every request, postbacks included, so the data source and delete handler are
             // rewired each time.
-            EventManager.wrapDataSource(Page, dsContractor, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, dsContractor);
             DialogManager.LoadDeleteHandler(this, phTallaza, gvContractor);
             PageSizer1.GridView = gvContractor;
         }

@@ -21,10 +21,9 @@ namespace ArmWeb.ModuleUser.PodrContr
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            // Binds the listed parameters to the data source on every load, postbacks included, so
-            // grid callbacks query with the same parameters.
-            EventManager.wrapDataSource(this.Page, this.dsGenContractor, (int)ParamsIndex.u_c_general_contractor, 
-                (int)ParamsIndex.u_n_gen_contractor, (int)ParamsIndex.n_general_contractor, (int)ParamsIndex.c_general_contractor, (int)ParamsIndex.n_contractor, (int)ParamsIndex.u_n_contractor);
+            // Logs the data source's inserts, updates and deletes on every load, postbacks included,
+            // so grid callbacks are logged too.
+            EventManager.wrapDataSource(this.Page, this.dsGenContractor);
             
             DialogManager.LoadDeleteHandler(this, this.phTallaza, this.gvGenContractors);
             PageSizer1.GridView = gvGenContractors;

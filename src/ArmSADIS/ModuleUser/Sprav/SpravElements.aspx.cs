@@ -25,7 +25,7 @@ namespace ArmWeb.ModuleUser.Sprav
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(this.Page, DSElementGroup, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, DSElementGroup);
             // Reset on each request so the client sees the deletion error flag only for the
             // request that failed.
             gridElementGroup.JSProperties["cpErrorDeleting"] = "";

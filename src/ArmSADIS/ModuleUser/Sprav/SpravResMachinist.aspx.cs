@@ -26,7 +26,7 @@ namespace ArmWeb.ModuleUser.Sprav
         {
             // The data source is wrapped on every load, postbacks included, because the wrapping
             // is not kept in view state.
-            EventManager.wrapDataSource(Page, MachinistDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, MachinistDS);
             PageSizer1.GridView = gridMachinist;
         }
 

@@ -21,7 +21,7 @@ namespace ArmWeb.ModuleUser.Sprav
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(Page, MaterialDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, MaterialDS);
             DialogManager.LoadDeleteHandler(this, phTallaza, gridMaterial);
             PageSizer1.GridView = gridMaterial;
         }

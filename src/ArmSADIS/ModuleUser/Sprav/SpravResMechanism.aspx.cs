@@ -32,7 +32,7 @@ namespace ArmWeb.ModuleUser.Sprav
         {
             // Data-source wrapping runs on every load, including postbacks, so edits are always
             // routed through the event manager.
-            EventManager.wrapDataSource(this.Page, MechanismDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, MechanismDS);
             PageSizer1.GridView = gridMechanism;
         }
 

@@ -26,7 +26,7 @@ namespace ArmWeb.ModuleUser.Sprav
         protected void Page_Load(object sender, EventArgs e)
         {
             DialogManager.LoadDeleteHandler(this, phTallaza, gridWorker);
-            EventManager.wrapDataSource(this.Page, this.WorkerDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, this.WorkerDS);
             PageSizer1.GridView = gridWorker;
         }
 

@@ -25,7 +25,7 @@ namespace ArmWeb.ModuleUser.Sprav
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(this.Page, this.StatusDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, this.StatusDS);
             DialogManager.LoadDeleteHandler(this, phTallaza, gridStatus);
         }
         

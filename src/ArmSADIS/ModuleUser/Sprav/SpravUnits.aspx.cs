@@ -30,7 +30,7 @@ namespace ArmWeb.ModuleUser.Sprav
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(Page, dsUnit, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, dsUnit);
             DialogManager.LoadDeleteHandler(this, phTallaza, gvUnit);
         }
 

@@ -31,7 +31,7 @@ namespace ArmWeb.ModuleUser.Sprav
         {
             // The numeric arguments are passed through unchanged to EventManager.wrapDataSource;
             // keep them in step with the other reference pages, which use the same sequence.
-            EventManager.wrapDataSource(Page, WorkGroupDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, WorkGroupDS);
             DialogManager.LoadDeleteHandler(Page, phTallaza, gridWorkGroup);
             if (!IsPostBack)
             {

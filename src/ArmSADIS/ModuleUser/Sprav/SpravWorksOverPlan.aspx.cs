@@ -24,14 +24,14 @@ namespace ArmWeb.ModuleUser.Sprav
         {
             if (!IsPostBack)
             {
-                SessionManager.SetGlobalTableIndex(this.Page, 6);
+                SessionManager.SetGlobalTableIndex(this.Page, (int)TabIndexSD.Work);
                 WrapManager.wrapGridView(this.Page, gridWork);
             }
         }
 
         protected void Page_Load(Object sender, EventArgs e)
         {
-            EventManager.wrapDataSource(this.Page, WorksDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(this.Page, WorksDS);
             PageSizer1.GridView = gridWork;
             
         }

@@ -25,7 +25,7 @@ namespace ArmWeb.ModuleUser.Sprav
             if (!IsPostBack)
             {
                 //Номер позиции открываемой страницы в главном меню
-                SessionManager.SetGlobalTableIndex(Page, 6);
+                SessionManager.SetGlobalTableIndex(Page, (int)TabIndexSD.Work);
                 WrapManager.wrapGridView(Page, gridWork);
             }
         }

@@ -20,7 +20,7 @@ namespace ArmWeb.ModuleUser.Sprav
             if (!IsPostBack)
             {
                 // Set only on the first request; the index value is kept for later postbacks.
-                SessionManager.SetGlobalTableIndex(Page, 6);
+                SessionManager.SetGlobalTableIndex(Page, (int)TabIndexSD.Work);
                 WrapManager.wrapGridView(Page, gridWork);
             }
         }
@@ -29,7 +29,7 @@ namespace ArmWeb.ModuleUser.Sprav
         {
             // Runs on every request, postbacks included, so the data source is rewrapped each
             // time.
-            EventManager.wrapDataSource(Page, WorksDS, 4, 7, 3, 6, 2, 5);
+            EventManager.wrapDataSource(Page, WorksDS);
             PageSizer1.GridView = gridWork;
         }
 
