@@ -639,8 +639,7 @@ namespace ArmSADIS.ModuleUser
                     // made when every amount is unchanged.
                     if (userWorkData.DATA_JOURNAL_OF_WORK.TDATA.Length > 0 && changed != -1)
                     {
-                        double result = svc.SAVE_DATA_JOURNAL_WORK(userWorkData);
-                        return result;
+                        return svc.SAVE_DATA_JOURNAL_WORK(userWorkData);
                     }
                     else return changed;
                 }

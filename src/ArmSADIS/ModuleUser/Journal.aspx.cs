@@ -1021,10 +1021,8 @@ namespace ArmSADIS.ModuleUser
         /// <param name="endKm">Окончание адреса</param>
         protected void Set_AddressValues(double begKM, double endKm)
         {
-            double km = begKM;
             var control = gridView.FindEditFormTemplateControl("tbBegKM") as ASPxTextBox;
             control.Value = begKM;
-            km = endKm;
             control = gridView.FindEditFormTemplateControl("tbEndKM") as ASPxTextBox;
             control.Value = endKm;
 

@@ -629,8 +629,7 @@ namespace ArmWeb.ModuleOper.Sprav
         [DataObjectMethod(DataObjectMethodType.Select)]
         public List<WorkResourceDetail> GetWorkResourceDetails()
         {
-            var result = GetEditCost().Items;
-            return result;
+            return GetEditCost().Items;
         }
 
         [DataObjectMethod(DataObjectMethodType.Update)]
@@ -673,9 +672,7 @@ namespace ArmWeb.ModuleOper.Sprav
         public List<WorkResourceSpravValue> GetWorkResourceSpravValues()
         {
             var cost = GetEditCost();
-            var result = CurrentWorkResourceCosts().Sprav(cost.Kind).SpravValues;
-
-            return result;
+            return CurrentWorkResourceCosts().Sprav(cost.Kind).SpravValues;
         }
 
         protected void Page_Init(object sender, EventArgs e)
