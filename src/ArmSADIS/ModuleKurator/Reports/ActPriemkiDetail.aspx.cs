@@ -217,15 +217,14 @@ namespace ArmSADIS.ModuleKurator.Reports
         string N_ELEMENT = string.Empty;
 
         // A header row is written whenever object, KZP or element changes from the previous row.
-        // This only groups correctly if the rows come back sorted in that order. A change of
-        // object resets the inner keys, so a new object always gets new KZP and element headers.
+        // This only groups correctly if the rows come back sorted in that order. A new object
+        // resets the KZP key and a new KZP the element key, so each gets its own headers.
         foreach (DataRow dr in dv.Table.Rows)
         {
           if (N_OBJECT != dr["N_TYPE_OBJECT"].ToString())
           {
             N_OBJECT = dr["N_TYPE_OBJECT"].ToString();
             KZP = null;
-            N_ELEMENT = null;
             document.SetValueStr("A" + ROW_IDX, dr["N_TYPE_OBJECT"].ToString(), true);
             document.SetMerge("A" + ROW_IDX + ":J" + ROW_IDX, true);
             document.SetRGBColor("A" + ROW_IDX + ":J" + ROW_IDX, Color.LightGray);

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using System.Web.UI.WebControls;
 using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
