@@ -486,6 +486,18 @@ namespace ArmSADIS.Tests
                 string url = CallbackRedirect(b, "ASPxCallback1", row.ToString());
                 Assert.Contains("LoadPage.aspx?ID=", url);
                 Assert.Equal("снимок " + c.Tag, b.Get(url.TrimStart('/')));
+
+                // a user without a contractor is shown no contractor's roads (contractor 30's, for one)
+                Db.Scalar(Wrk, "INSERT INTO D_CONTRACTOR (C_CONTRACTOR, N_CONTRACTOR, UNIQUE_VALUE, GENERATED_USER_ID) SELECT 30, N'Подрядчик 30', NEWID(), 0 WHERE NOT EXISTS (SELECT 1 FROM D_CONTRACTOR WHERE C_CONTRACTOR = 30)");
+                int contract30 = Worked("INSERT INTO D_CONTRACT (C_GENERAL_CONTRACT, C_CONTRACTOR, C_TYPE_BLOCK, N_CONTRACT, N_BLOCK, UNIQUE_VALUE) VALUES (@p0, 30, 1, N'К-30', N'Блок', NEWID())", c.GenContract);
+                Db.Scalar(Wrk, "INSERT INTO D_OBJECT_CONTRACT (C_CONTRACT, C_OBJECT, MONTH_BEG, MONTH_END) SELECT @p0, C_OBJECT, 13, 24 FROM D_OBJECT WHERE CODE = @p1", contract30, "OB" + c.Tag);
+                string nobody = Unique("nobody");
+                Db.AddUser(nobody, "User1pwd", 3);
+                var stranger = new Browser();
+                stranger.Login(nobody, "User1pwd");
+                stranger.Get("ModuleUser/GetFiles.aspx");
+                Db.Scalar(Wrk, "DELETE FROM D_OBJECT_CONTRACT WHERE C_CONTRACT = @p0; DELETE FROM D_CONTRACT WHERE C_CONTRACT = @p0", contract30);
+                Assert.DoesNotContain("Дорога " + c.Tag, stranger.Html);
             }
             finally
             {

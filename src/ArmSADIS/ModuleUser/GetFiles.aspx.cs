@@ -35,10 +35,6 @@ namespace ArmSADIS.ModuleUser
                     // anything else runs.
                     ExceptionHandler.CheckIfErrorDB(DatabasesJoin.GetUserContractorId(Convert.ToInt32(Session["CurrentUserIndex"]), out generalContractId), ExceptionAction.eaErrorPage);
 
-                    // A lookup result of -1 is replaced with 30, so the branch below runs for
-                    // every user.
-                    generalContractId = generalContractId == -1 ? 30 : generalContractId;
-
                     if (generalContractId != -1)
                     {
                         GetObjectList(generalContractId);
