@@ -106,6 +106,11 @@ namespace ArmSADIS.Tests
 
             browser.Get("api/user?userName=" + login + "&userPassword=wrong");
             Assert.Equal("null", browser.Html);
+
+            string disabled = "off" + login;
+            Db.AddUser(disabled, "secret", 4, false);
+            browser.Get("api/user?userName=" + disabled + "&userPassword=secret");
+            Assert.Equal("null", browser.Html);
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace ArmSADIS.api
             ArmUserInfo armUserInfo;
 
             var result = ArmAuthentification.Authentificate(userName, userPassword, out armUserInfo);
-            return armUserInfo;
+            return result == ArmAuthentification.AuthResult.AuthPass ? armUserInfo : null;
         }
 
         // GET api/user/5
