@@ -136,7 +136,8 @@ namespace ArmSADIS.Tests
                     chromium.Type("input[id$=TextBox_RepeatPass_I]", "Changed77");
                     chromium.ClickButton("Сменить пароль");
                     Assert.Contains("Пароль успешно изменен.", chromium.Text);
-                    Assert.Equal(Settings(original.Replace("password=\"" + SuperPassword + "\"", "password=\"Changed77\"")), Settings(File.ReadAllText(WebConfig)));
+                    Assert.Equal(Settings(original.Replace("passwordFormat=\"Clear\"", "passwordFormat=\"SHA1\"").Replace("password=\"" + SuperPassword + "\"",
+                        "password=\"" + System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("Changed77", "SHA1") + "\"")), Settings(File.ReadAllText(WebConfig)));
                     chromium.Login(SuperAdmin, SuperPassword);
                     Assert.Equal("/Account/Login.aspx", chromium.Path);
                     chromium.Login(SuperAdmin, "Changed77");
@@ -617,6 +618,8 @@ namespace ArmSADIS.Tests
                 Click(browser, ButtonByText(browser, "Привязать подрядчика"), "", new Dictionary<string, string> { { browser.Field("cbAvailableContractor"), index.ToString() } });
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 1 AND UNIQUE_VALUE = @p1", user, contractor)));
                 Assert.Contains(">" + name + "</td>", browser.Html);
+                Click(browser, ButtonByText(browser, "Привязать подрядчика")); // no contractor chosen: the link stays
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SmetaDBConnectionString", "SELECT COUNT(*) FROM D_USER_JOIN_SMETA WHERE C_USER = @p0 AND KIND = 1", user)));
 
                 Click(browser, ButtonByText(browser, "Отвязать"));
                 Assert.True(Shown(browser, "pcDeletePodryadchik"));
@@ -641,6 +644,7 @@ namespace ArmSADIS.Tests
                 "SELECT U.C_ROLE FROM D_USER U JOIN D_USER_JOIN_SMETA J ON J.C_USER = U.C_USER AND J.KIND = 1 WHERE J.UNIQUE_VALUE = @p0", contractor)));
             Match entry = Regex.Match(file, "Login: (\\S*" + number + ")\\s+Password: (\\S*)");
             Assert.True(entry.Success, file);
+            Assert.NotEqual(entry.Groups[1].Value, entry.Groups[2].Value); // the password is not the login
             var user = new Browser();
             user.Login(entry.Groups[1].Value, entry.Groups[2].Value);
             Assert.Contains("/ModuleUser/", user.Location.AbsolutePath);

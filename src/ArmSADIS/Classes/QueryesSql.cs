@@ -750,9 +750,10 @@ namespace ArmSADIS.Classes
             }
         }
 
-        public static void GenerateContractorUser(string login, string displayName, string department, string post, string name1, string name2, string name3, string phone, Guid guid, bool isSingle = false)
+        public static string GenerateContractorUser(string login, string displayName, string department, string post, string name1, string name2, string name3, string phone, Guid guid, bool isSingle = false)
         {
             string password = string.Empty;
+            string secret = Guid.NewGuid().ToString("N").Substring(0, 12);
             using (var sqlCon = new SqlConnection(ConfigurationManager.ConnectionStrings["SmetaDBConnectionString"].ConnectionString))
             {
                 sqlCon.Open();
@@ -760,7 +761,7 @@ namespace ArmSADIS.Classes
                 password = StringDecoder.ConvertToEng(login).Replace("\"", "").Replace(" ", "_").Replace("-", "").Replace("№", "");
 
                 // создаем пароль для пользователя
-                Guid newPassword = Authorization.MakePwd(password, password.ToLower());
+                Guid newPassword = Authorization.MakePwd(secret, password.ToLower());
 
                 // выполнение операции
                 using (var sqlCom = new SqlCommand("PROC_GENERATE_CONTRACTOR_USER", sqlCon))
@@ -779,6 +780,7 @@ namespace ArmSADIS.Classes
                     sqlCom.ExecuteNonQuery();
                 }
             }
+            return secret;
         }
 
         public static void CreateSynonymForContractorsTable()
@@ -842,8 +844,8 @@ namespace ArmSADIS.Classes
             
             CreateSynonymForContractorsTable();
 
-            // путь до папки отчетов
-            string pathCnt = System.Web.HttpContext.Current.Server.MapPath(@"~/ModuleOper/Reports");
+            // временная папка вне сайта
+            string pathCnt = Path.GetTempPath();
 
             // имя файла
             string keFileName = Guid.NewGuid().ToString() + @".passwords";
@@ -869,9 +871,8 @@ namespace ArmSADIS.Classes
                                                         .Replace("\"", "").Replace(" ", "_").Replace("-", "").Replace("№", "");
 
                         sb.AppendLine(string.Format("Login: {0}", loginName));
-                        sb.AppendLine(string.Format("Password: {0}", loginName));
                             
-                        QueryesSql.GenerateContractorUser(sqlReader["N_CONTRACTOR"].ToString(),
+                        string password = QueryesSql.GenerateContractorUser(sqlReader["N_CONTRACTOR"].ToString(),
                                                           sqlReader["N_CONTRACTOR"].ToString(),
                                                           sqlReader["DEPARTMENT"].ToString(),
                                                           sqlReader["POST"].ToString(),
@@ -881,6 +882,7 @@ namespace ArmSADIS.Classes
                                                           sqlReader["PHONE"].ToString(),
                                                           (Guid)sqlReader["UNIQUE_VALUE"],
                                                           false);
+                        sb.AppendLine(string.Format("Password: {0}", password));
                         sb.AppendLine("-----------------------------------------------------------------------------");
                     }
             }

@@ -80,14 +80,15 @@ namespace ArmSADIS.ModuleAdmin.Security
                 if (user != null)
                 {
                     if (TextBox_OldPass.Text.Trim() == string.Empty ||
-                        !TextBox_OldPass.Text.Equals(Convert.ToString(user.Password)))
+                        !FormsAuthentication.Authenticate(user.Name, TextBox_OldPass.Text))
                     {
                         LabelError.Visible = true;
                         LabelError.Text = "Ошибка ввода старого пароля";
                         return;
                     }
 
-                    user.Password = TextBox_NewPass.Text;
+                    section.Forms.Credentials.PasswordFormat = FormsAuthPasswordFormat.SHA1;
+                    user.Password = FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox_NewPass.Text, "SHA1");
                     config.Save();
                     Panel_ChangePass.Visible = false;
                     Label_ChangeSuccess.Visible = true;

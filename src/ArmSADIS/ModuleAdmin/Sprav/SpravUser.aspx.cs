@@ -152,12 +152,12 @@ namespace ArmSADIS.ModuleAdmin.Sprav
             int visibleIndex = Convert.ToInt32(Session[TempVariableVisibleIndex]);
 
             ASPxGridView gv = GridAccount.FindDetailRowTemplateControl(visibleIndex, "gvExistContractors") as ASPxGridView;
-            if (gv != null) if (gv.VisibleRowCount > 0)
+            ASPxComboBox cb = GridAccount.FindDetailRowTemplateControl(visibleIndex, "cbAvailableContractor") as ASPxComboBox;
+            if (gv != null && cb != null && cb.SelectedItem != null) if (gv.VisibleRowCount > 0)
             {
                 QueryesSql.DeleteAllContractorLink(userIndex);
             }
 
-            ASPxComboBox cb = GridAccount.FindDetailRowTemplateControl(visibleIndex, "cbAvailableContractor") as ASPxComboBox;
             if (cb != null) if (cb.SelectedItem != null)
             {
                 QueryesSql.AddContractorLink(userIndex, new Guid(Convert.ToString(cb.SelectedItem.GetValue(FieldNameGUID))));
