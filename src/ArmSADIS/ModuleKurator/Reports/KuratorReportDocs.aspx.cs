@@ -513,8 +513,13 @@ namespace ArmSADIS.ModuleKurator.Reports
 
                 // The report is built on a separate thread so that this request can return at once
                 // and the browser can poll. RunReport reads control values from this page instance
-                // after the redirect has ended the request.
-                ThreadStart ts = RunReport;
+                // after the redirect has ended the request; its failure is reported to the polling
+                // page, not left to end the process.
+                ThreadStart ts = () =>
+                {
+                    try { RunReport(); }
+                    catch (Exception ex) { if (CheckedSql.GetResult(GuidId) != "Завершено") CheckedSql.Add(GuidId, "Ошибка: " + ex.Message); }
+                };
                 Thread t = new Thread(ts);
                 t.Start();
             

@@ -108,8 +108,13 @@ namespace ArmSADIS.ModuleOper.Reports
             GuidId = Guid.NewGuid();
             // RunReport runs on a separate thread and still reads this page's controls and Server
             // after Response.Redirect ends the request, so it depends on the page object staying
-            // usable after the response.
-            ThreadStart job = new ThreadStart(RunReport);
+            // usable after the response. Its failure is reported to the polling page, not left to
+            // end the process.
+            ThreadStart job = new ThreadStart(() =>
+            {
+                try { RunReport(); }
+                catch (Exception ex) { if (CheckedSql.GetResult(GuidId) != "Завершено") CheckedSql.Add(GuidId, "Ошибка: " + ex.Message); }
+            });
             Thread thread = new Thread(job);
             thread.Start();
 
