@@ -557,7 +557,8 @@ namespace ArmSADIS.ModuleUser
         /// </summary>
         private double SaveModifiedDataToAis(AisWorkType aisWorkType)
         {
-            // For a work type without a case below, resTable stays null.
+            // For a work type without a case below, or one whose fetch failed, resTable stays null
+            // and there is nothing to send back.
             DataTable resTable = null;
             ASPxGridView grid = null;
             switch (aisWorkType)
@@ -587,6 +588,8 @@ namespace ArmSADIS.ModuleUser
                         break;
                     }
             }
+            if (resTable == null)
+                return -1;
             using (var svc = new SAVE_DATA_JOURNAL_WORKService { Url = ConfigurationManager.AppSettings["AisServiceUrl"] })
             {
                 var userName = ConfigurationManager.AppSettings["AisUserName"].ToString();
