@@ -623,6 +623,14 @@ namespace ArmSADIS.Tests
             Send(b, null, "", form);
             Assert.EndsWith("/ModuleUser/Journal.aspx", b.Location.AbsolutePath);
             Assert.Equal(1, JournalCount(c));
+
+            // an emptied volume is told on the error tab, not a crash
+            b.Get("ModuleUser/JournalAddWorks.aspx");
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridWorks") + "$SEL", c.Work + "_" + c.Element));
+            Send(b, "Button_Next", "", F("=" + Uid(b.Html, "gridObjects") + "$SEL", c.Object.ToString()));
+            Send(b, null, "", F("tbValue", "", "=" + Uid(b.Html, "Button_Add") + ".x", "1", "=" + Uid(b.Html, "Button_Add") + ".y", "1"));
+            Assert.Contains("Не указан объем работ", b.Html);
+            Assert.Equal(1, JournalCount(c));
         }
 
         [Fact]

@@ -488,9 +488,9 @@ namespace ArmSADIS.ModuleUser
 
                 object syncNode = new object();
 
-                // Rows without an AIS_WORK_GROUP keep the volume the user typed. Rows with a group
-                // get their volume recalculated from AIS data.
-                if (!string.IsNullOrEmpty(Convert.ToString(node)))
+                // Rows without an AIS_WORK_GROUP, or with no AisManager in session, keep the volume
+                // the user typed. Rows with a group get their volume recalculated from AIS data.
+                if (aisMng != null && !string.IsNullOrEmpty(Convert.ToString(node)))
                 {
                     lock (syncNode)
                     {
@@ -505,22 +505,29 @@ namespace ArmSADIS.ModuleUser
                 }
 
                 // A null volume means there was no recalculation or it produced nothing. The typed
-                // text must then parse as a number in the current culture.
+                // text must then parse as a number in the current culture; a row on another page of
+                // the grid has no editor and keeps its listed volume.
                 if (workValue == null)
                 {
                     ASPxTextBox tbValue = gridWorkObjects.FindRowCellTemplateControl(gridWorkObjects.FindVisibleIndexByKeyValue(code),
                         (GridViewDataColumn)gridWorkObjects.Columns["colValue"], "tbValue") as ASPxTextBox;
-                    workValue = Convert.ToDouble(tbValue.Text);
+                    double typedValue;
+                    if (tbValue == null)
+                        workValue = Convert.ToDouble(gridWorkObjects.GetRowValuesByKeyValue(code, "WORK_VALUE"));
+                    else if (double.TryParse(tbValue.Text, out typedValue))
+                        workValue = typedValue;
+                    else
+                        messages.Add(new JournalMessage { MessageType = JournalMessageTypes.CalcWorkValueError, MessageText = "Не указан объем работ" });
                 }
 
                 // Areas (C_TYPE_ELEMENT = 2) take kilometres from the editable spin edits. Other
-                // types take the stored BEGKM and ENDKM.
+                // types, and areas on another page of the grid, take the stored BEGKM and ENDKM.
                 int C_TYPE = Convert.ToInt32(gridWorkObjects.GetRowValuesByKeyValue(code, "C_TYPE_ELEMENT")); // для объектов типа площадка (C_TYPE=2) километры берутся из полей ввода
 
                 object begKm = 0;
                 object endKm = 0;
 
-                if (C_TYPE == 2)
+                if (C_TYPE == 2 && gridWorkObjects.FindRowCellTemplateControl(gridWorkObjects.FindVisibleIndexByKeyValue(code), (GridViewDataColumn)gridWorkObjects.Columns["colBegKm"], "seBegKm") != null)
                 {
                     begKm = (gridWorkObjects.FindRowCellTemplateControl(gridWorkObjects.FindVisibleIndexByKeyValue(code), (GridViewDataColumn)gridWorkObjects.Columns["colBegKm"], "seBegKm") as ASPxSpinEdit).Number;
                     endKm = (gridWorkObjects.FindRowCellTemplateControl(gridWorkObjects.FindVisibleIndexByKeyValue(code), (GridViewDataColumn)gridWorkObjects.Columns["colEndKm"], "seEndKm") as ASPxSpinEdit).Number;
