@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxEditors;
@@ -233,9 +234,10 @@ namespace ArmSADIS.UserControls
                 var filter = sender as ASPxDateEdit;
                 Session[sessionFilter] = Convert.ToDateTime(filter.Date);
                 var contract = Convert.ToInt32(SessionManager.UserContractID);
-                var dt = new DataTable();
-                // A date change swaps the session table for an empty one, so the general and child
-                // lists are rebuilt with only their placeholder items.
+                DataTable dt;
+                // A date change reads the contract's journal anew, and the general and child lists
+                // are rebuilt from it.
+                ExceptionHandler.CheckIfErrorDB(QueriesJournalSql.Get_JornalGrid(contract, out dt), ExceptionAction.eaErrorPage);
                 DataTable = dt;
                 FillGeneralFiltersValues();
             }
