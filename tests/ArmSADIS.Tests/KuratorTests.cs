@@ -285,9 +285,14 @@ namespace ArmSADIS.Tests
         [Fact]
         public void JournalActTreeFiltersByYear()
         {
-            var c = new Contract();
-            var b = Curator(c);
+            Contract c = new Contract(), other = new Contract();
+            int user;
+            string login = NewCurator(c, out user, "Kurator1");
+            Db.Scalar("SmetaDBConnectionString", "INSERT INTO D_USER_JOIN_SMETA (C_USER, KIND, UNIQUE_VALUE) VALUES (@p0, 3, @p1)", user, other.ObjectGuid);
+            var b = new Browser();
+            b.Login(login, "Kurator1");
             b.Get("ModuleKurator/JournalActKurator.aspx");
+            Choose(b, "ComboBox_Contract", c.Id);
             Assert.Contains(c.OldWork, b.Html);
             Assert.Contains(c.Work, b.Html);
 
@@ -295,6 +300,9 @@ namespace ArmSADIS.Tests
             Assert.Contains(c.OldWork, b.Html);
             Assert.DoesNotContain(c.Work, b.Html);
             Assert.Contains("Март", b.Html); // the month filter now lists the months of 2024 that have works
+
+            Choose(b, "ComboBox_Contract", other.Id); // the last contract's year filter does not hide the next one's works
+            Assert.Contains(other.Work, b.Html);
         }
 
         [Fact]

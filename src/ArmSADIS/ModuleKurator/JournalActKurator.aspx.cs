@@ -211,6 +211,11 @@ namespace ArmSADIS.ModuleKurator
     }
     void FiltersClear()
     {
+      Session["FilterYear"] = -1;
+      Session["FilterMonth"] = -1;
+      Session["FilterRoad"] = -1;
+      Session["FilterElement"] = -1;
+      Session["FilterWork"] = -1;
       Session["FilterObject"] = -1;
       Session["FilterDateBeg"] = DateTime.MinValue;
       Session["FilterDateEnd"] = DateTime.MinValue;
@@ -392,10 +397,10 @@ namespace ArmSADIS.ModuleKurator
     }
     protected void ComboBox_Contract_SelectedIndexChanged(object sender, EventArgs e)
     {
+      FiltersClear();
       SetContractTree(Convert.ToInt32(ComboBox_Contract.Value));
       DatabindTree();
       treeList.ExpandAll();
-      FiltersClear();
       FiltersDataBind();
     }
     protected void treeList_HtmlRowPrepared(object sender, TreeListHtmlRowEventArgs e)
