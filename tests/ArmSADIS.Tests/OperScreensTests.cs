@@ -315,6 +315,7 @@ namespace ArmSADIS.Tests
             Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
             Button(b, "Button_AddPodr", F(b.Field("ComboBox_Podr"), other.ToString()));
             int contract = Convert.ToInt32(Active("SELECT C_CONTRACT FROM D_CONTRACT WHERE C_GENERAL_CONTRACT = @p0 AND C_CONTRACTOR = @p1", gen, other));
+            Assert.NotEqual(Guid.Empty, (Guid)Active("SELECT UNIQUE_VALUE FROM D_CONTRACT WHERE C_CONTRACT = @p0", contract)); // each contract gets its own identifier
             b.Get("ModuleOper/PodrContr/ContractWithGen.aspx");
             Grid(b, "gridGenContract", "DETAIL|" + Row(b, "ГК " + name));
             Grid(b, "gridPodr", "DETAIL|" + Row(b, "Подрядчик " + name + "-2", "gridPodr"));

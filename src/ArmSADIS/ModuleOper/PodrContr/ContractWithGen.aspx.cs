@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using ArmSADIS.Classes;
 using ArmSADIS.Classes.Temporary;
 using ArmSADIS.DataModels;
 using ArmSADIS.ModuleOper.Reports;
@@ -79,8 +80,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
           newContract.N_CONTRACT = "нет контракта";
           newContract.N_BLOCK = "";
           newContract.DEFLATOR = 0.0;
-          // new Guid() is the all-zero value, not a freshly generated identifier.
-          newContract.UNIQUE_VALUE = new Guid();
+          newContract.UNIQUE_VALUE = Guid.NewGuid();
 
           _context.AddToD_CONTRACT(newContract);
           _context.SaveChanges();
@@ -92,7 +92,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
       }
       catch (Exception ex)
       {
-
+        ExceptionHandler.CheckIfErrorDB(ex.Message);
       }
     }
 
@@ -110,9 +110,8 @@ namespace ArmSADIS.ModuleOper.PodrContr
         var cmbObjs = gridPodr.FindDetailRowTemplateControl(indexCont, "ListBox_Objects") as DevExpress.Web.ASPxEditors.ASPxListBox;
         var cmbRoads = gridPodr.FindDetailRowTemplateControl(indexCont, "ComboBox_Roads") as DevExpress.Web.ASPxEditors.ASPxComboBox;
 
-        // The list box value is cast directly to int, so it must be a boxed int here or the cast
-        // throws into the empty catch.
-        if ((int)cmbObjs.Value < 0) return;
+        // With nothing selected the value is null, converts to 0 and nothing is added.
+        if (Convert.ToInt32(cmbObjs.Value) < 0) return;
 
         var contractID = (int)gridPodr.GetRowValues(indexCont, "C_CONTRACT");
         var roadID = Convert.ToInt32(cmbRoads.Value);
@@ -169,7 +168,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
       }
       catch (Exception ex)
       {
-
+        ExceptionHandler.CheckIfErrorDB(ex.Message);
       }
     }
 
@@ -235,7 +234,7 @@ namespace ArmSADIS.ModuleOper.PodrContr
       }
       catch (Exception ex)
       {
-
+        ExceptionHandler.CheckIfErrorDB(ex.Message);
       }
     }
 
