@@ -680,6 +680,8 @@ namespace ArmSADIS.Tests
         public void AisImportSavesChangedVolumeBackToAisAndWritesTheJournal()
         {
             var c = new Contractor(inAis: true);
+            // a cleaning record of the roadside has no work of the program: it gets no row, and the roadway's still does
+            AisSave(c.Code, "Roadside", "Sweeper", "2", 1);
             AisSave(c.Code, "Roadway", "Sweeper", "2", 4);
             var b = c.Browser;
             c.OpenJournal();
@@ -691,7 +693,7 @@ namespace ArmSADIS.Tests
             Assert.Contains("Подметально-уборочная машина", b.Html);
             // the contractor corrects the volume: the next step sends it to AIS, which answers it from then on
             Send(b, "btnNext", "", F("tbValue", "3,5"));
-            Assert.Equal(3.5, AisGet(c.Code, "2"));
+            Assert.Equal(3.5 + 1, AisGet(c.Code, "2"));
             Send(b, "btnNext");
             Send(b, "btnNext");
             Send(b, "btnNext");

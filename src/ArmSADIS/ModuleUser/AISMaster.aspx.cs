@@ -468,10 +468,12 @@ namespace ArmSADIS.ModuleUser
         /// </summary>
         private void CreateRow(ref DataTable table, int rowIndex, OBJ_JOURNAL_OF_WORK_IntType work)
         {
-            // A missing element or work match leaves the XElement null, and the later attribute
-            // reads then throw. GetAisResults catches this and shows the message.
+            // A record without an element or work match has no work of this program, so it gets
+            // no row, and the type's other records are still bound.
             XElement element = elemtsXml.Descendants("element").FirstOrDefault(x => x.Attribute("aisType").Value == work.ELEMENT_AREAS);
             XElement workXmlElement = GetWorkXmlElement((AisWorkType)(byte)Convert.ToInt32(work.NAME_OF_WORK), work.ELEMENT_AREAS, work.TYPE_OF_VEHICLE);
+            if (element == null || workXmlElement == null)
+                return;
 
                         table.Rows.Add(new object[]{rowIndex, Convert.ToDateTime(Session["aisMasterDate"]), work.AREAS_CODE,
                                         work.ELEMENT_AREAS, ArmSADIS.Classes.Extantions.EnumExt.GetEnumItemDescription(typeof(ElementArea), work.ELEMENT_AREAS),
